@@ -1,0 +1,16 @@
+using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
+using PririRa.Analysis.NamedDataProvider;
+
+namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.DispensationOrderGeneration
+{
+    public interface IAQDispensationOrderGenerationDefaultParameterProvider : IDispensationOrderGenerationDefaultParameterProvider
+    {
+        /// <summary>
+        /// Blank order preferred when generating dispensation orders for this step.
+        /// </summary>
+        string PreferredBlankOrder
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Sellezo.PyroSmart.Gui.Base
+{
+    /// <summary>
+    /// Base overview control. All of its members do nothing, or return null, false or 0, until a
+    /// subclass overrides them.
+    /// </summary>
+    public class BaseAnalysisOverViewInterface : UserControl, IAnalyisGUI, IAnalysisView
+    {
+        #region IAnalyisGUI Members
+
+        public virtual void SetController(AnalysisPolymorphismController controller)
+        {
+        }
+
+        /// <summary>
+        /// The default returns null, not an empty list, so callers need to check for null.
+        /// </summary>
+        public virtual List<int> GetSelectedCells()
+        {
+            return null;
+        }
+
+        public virtual void ClearCellStatus(int cell)
+        {
+        }
+
+        public virtual void UpdateCellStatus(int cell)
+        {
+        }
+
+        public virtual void UpdateView()
+        {
+        }
+
+        public virtual PlateSetupControl GetPlateNavigator()
+        {
+            return null;
+        }
+
+        public virtual bool HasPlateNavigator()
+        {
+            return false;
+        }
+
+        public virtual void SetPlateNavigator(PlateSetupControl ctrl)
+        {
+        }
+
+        public virtual void SetActiveWell(int cell_number)
+        {
+        }
+
+        public virtual void SaveApplyWellChanges()
+        {
+        }
+
+        public virtual void HandleApplyChanges(ApplyChangesEventArg e, MessageBoxButtons messageBoxButton)
+        {
+        }
+
+        public virtual void SetRightAxis()
+        {
+        }
+
+        public virtual PlateSetupControl PlateNavigator
+        {
+            get { return null; }
+            set { }
+        }
+
+        public virtual List<int> selected_cells
+        {
+            get { return null; }
+            set { }
+        }
+
+        /// <summary>
+        /// The default active cell is 0, and the value assigned to it is ignored.
+        /// </summary>
+        public virtual int active_cell
+        {
+            get { return 0; }
+            set { }
+        }
+
+        public virtual Sellezo.PyroSmart.Gui.Base.AnalysisPolymorphismController analysisController
+        {
+            get { return null; }
+            set { }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+using Sellezo.PyroSmart.Gui.Base;
+using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
+using Sellezo.PyroSmart.Gui.UserControls.Base;
+
+namespace Sellezo.PyroSmart.Gui.Base
+{
+    public partial class BaseAnalysisSetupViewInterface : UserControl
+    {
+        public BaseAnalysisSetupViewInterface()
+        {
+        }
+
+        virtual public void SetController(AnalysisPolymorphismController controller)
+        {
+
+        }
+
+        /// <summary>
+        /// Defaults to true even though the navigator getters below return null.
+        /// </summary>
+        virtual public bool HasPlateNavigator()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Base returns null; derived views supply their navigator.
+        /// </summary>
+        virtual public PlateSetupControl GetPlateNavigator()
+        {
+            return null;
+        }
+
+        virtual public PlateSetupControl PlateNavigator
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Empty by default; derived views select the well with this number.
+        /// </summary>
+        virtual public void SetActiveWell(int cell_number)
+        {
+
+        }
+
+    }
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using Sellezo.PyroSmart.Utils;
+
+namespace Sellezo.PyroSmart.Gui.Base
+{
+    /// <summary>
+    /// A well options control that holds three drop down lists.
+    /// </summary>
+    public partial class BaseWellOptions : UserControl
+    {
+        public BaseWellOptions()
+        {
+            // Creates the image list and drop-down lists read below, so it must run first.
+            InitializeComponent();
+            // Image indices must exist in the designer's image list.
+            this.wellDropDownListCell1.ActiveItem = new WellDropDownListItem(this.imageListViewOptions.Images[1], "Assay", WellOptions.WellParamters.Assay);
+            this.wellDropDownListCell2.ActiveItem = new WellDropDownListItem(this.imageListViewOptions.Images[3], "Sample ID", WellOptions.WellParamters.SampleID);
+            this.wellDropDownListCell3.ActiveItem = new WellDropDownListItem(this.imageListViewOptions.Images[5], "Note", WellOptions.WellParamters.Note);
+           }
+    }
+}

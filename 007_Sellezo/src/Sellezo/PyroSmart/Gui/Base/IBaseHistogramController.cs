@@ -1,0 +1,10 @@
+namespace Sellezo.PyroSmart.Gui.Base
+{
+    /// <summary>
+    /// Gives histogram controllers access to the well's entry controller.
+    /// </summary>
+    interface IBaseHistogramController
+    {
+        IEntryController EntryController { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Sellezo.PyroSmart.Gui.Base
+{
+    /// <summary>
+    /// Raised with the name of a newly created file.
+    /// </summary>
+    public delegate void NewFileCreated(string name);
+}

@@ -1,0 +1,149 @@
+namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.CpGAnalysis
+{
+    using Sellezo.PyroSmart.Exceptions;
+    using System;
+    using System.Reflection;
+
+    /// <summary>
+    /// Runs the CpG methylation pipeline for one well. Each step writes its output into the result
+    /// object, and later steps run only when the step results they need are non-null. A missing
+    /// step result therefore skips its dependants rather than failing the run.
+    /// </summary>
+    public class CpGAnalysisMethod : BaseAnalysisMethod, IAnalysisMethod
+    {
+        public CpGAnalysisMethod()
+        {
+            m_name = Assembly.GetExecutingAssembly().GetName().Name;
+            m_version = Assembly.GetExecutingAssembly().GetName().Version;
+            m_requiredAssemblyVersions.Add("PyroSmartAnalysis", base.Version);
+            m_requiredAssemblyVersions.Add("InitialAnalysisSteps", base.Version);
+            m_requiredAssemblyVersions.Add("GeneralAnalysisSteps", base.Version);
+            m_requiredAssemblyVersions.Add("VariablePositionAnalysisSteps", base.Version);
+            m_requiredAssemblyVersions.Add("AQAnalysisSteps", base.Version);
+            m_requiredAssemblyVersions.Add("CpGAnalysisSteps", base.Version);
+        }
+
+        public ISetCpGAnalysisMethodParameters GetDefaultParameters()
+        {
+            return new CpGAnalysisParameters();
+        }
+
+        /// <summary>
+        /// Returns null only when the dispensation moments, dispensation order, intensities or time
+        /// stamps are empty. Otherwise it returns the passed-in result, which may be partially
+        /// filled if a PyroSmartException stopped the pipeline part way.
+        /// </summary>
+        public IAnalysisMethodResult Run(IAnalysisMethodInData analysisMethodInData, IAnalysisMethodParameters analysisMethodParameters, IAnalysisMethodResult analysisMethodResult)
+        {
+            // The argument types are checked before any casts, so a wrong type produces a
+            // PyroSmartAnalysisException naming the type instead of an InvalidCastException. This
+            // check lies outside the try block, so the exception reaches the caller.
+            if (!(analysisMethodResult is CpGAnalysisMethodResult))
+            {
+                throw new PyroSmartAnalysisException("Wrong in data type (" + analysisMethodResult.GetType().ToString() + ") in CpG analysis method");
+            }
+            if (!(analysisMethodInData is ITheoreticalDataProvider))
+            {
+                throw new PyroSmartAnalysisException("Wrong in data type (" + analysisMethodInData.GetType().ToString() + ") in CpG analysis method");
+            }
+            if (!(analysisMethodParameters is ICpGAnalysisMethodParameters))
+            {
+                throw new PyroSmartAnalysisException("Wrong parameter type (" + analysisMethodParameters.GetType().ToString() + ") in CpG analysis method");
+            }
+            CpGAnalysisMethodResult result = (CpGAnalysisMethodResult) analysisMethodResult;
+            ITheoreticalDataProvider dataProvider = (ITheoreticalDataProvider) analysisMethodInData;
+            ICpGAnalysisMethodParameters parameters = (ICpGAnalysisMethodParameters) analysisMethodParameters;
+            // Name and version are stamped before the try block, so even a result produced after a
+            // failure records which method made it.
+            result.AnalysisMethodVersion = base.Version;
+            result.AnalysisMethodName = base.Name;
+            try
+            {
+                // Assembly version mismatches are raised inside the try block, so they are
+                // recorded on the result through HandleAnalysisException instead of escaping.
+                base.VerifyAssemblyVersions(Assembly.GetExecutingAssembly().GetReferencedAssemblies());
+                // All four raw arrays must be non-empty. If any one is empty, no step runs and
+                // null is returned.
+                if (((analysisMethodInData.DispMoments.Length > 0) && (analysisMethodInData.DispOrder.Length > 0)) && ((analysisMethodInData.Intensities.Length > 0) && (analysisMethodInData.TimeStamps.Length > 0)))
+                {
+                    Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData inData = new Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData(dataProvider);
+                    result.ParseSequenceAnalysisResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence.ParseSequenceAnalysis.Calculate(inData, parameters.ParseSequenceParameters);
+                    if (result.ParseSequenceAnalysisResult != null)
+                    {
+                        // The theoretical histogram is built only from a successfully parsed
+                        // sequence.
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData inData1 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData(analysisMethodInData, result.ParseSequenceAnalysisResult.ParsedS2A);
+                        result.CreateTheoreticalHistogramResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.CreateTheoreticalHistogram.CreateCpGTheoreticalHistogramAnalysis.Calculate(inData1, parameters.CreateTheoreticalHistogramParameters);
+                    }
+                    // Baseline measurement does not depend on the sequence parse, so it runs even
+                    // when parsing produced no result.
+                    Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData inData2 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData(analysisMethodInData);
+                    result.MeasureBaseLineAnalysisResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineAnalysis.Calculate(inData2, parameters.MeasureBaseLineParameters);
+                    if (result.MeasureBaseLineAnalysisResult != null)
+                    {
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData inData3 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData(analysisMethodInData, result.MeasureBaseLineAnalysisResult);
+                        result.PeakCharacterisationAnalysisResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationAnalysis.Calculate(inData3, parameters.PeakCharacterisationParameters);
+                    }
+                    // Peak usage needs both the expected histogram and the measured peaks, so both
+                    // step results must be present.
+                    if ((result.CreateTheoreticalHistogramResult != null) && (result.PeakCharacterisationAnalysisResult != null))
+                    {
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.DetermineUseOfPeaks.CpGDetermineUseOfPeaksInData inData4 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.DetermineUseOfPeaks.CpGDetermineUseOfPeaksInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, result.PeakCharacterisationAnalysisResult);
+                        result.DetermineUseOfPeaksResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.DetermineUseOfPeaks.CpGDetermineUseOfPeaksAnalysis.Calculate(inData4, parameters.DetermineUseOfPeaksParameters);
+                    }
+                    if (result.CreateTheoreticalHistogramResult != null)
+                    {
+                        // Compensation works on the uncompensated theoretical histogram from the
+                        // creation step. Later steps use the compensated histogram instead.
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData inData5 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram);
+                        result.CompensateTheoreticalHistogramResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramAnalysis.Calculate(inData5, parameters.CompensateTheoreticalHistogramParameters);
+                    }
+                    if (((result.CompensateTheoreticalHistogramResult != null) && (result.PeakCharacterisationAnalysisResult != null)) && (result.DetermineUseOfPeaksResult != null))
+                    {
+                        // Scaling uses only the peaks chosen as scale peaks by the peak-usage
+                        // step, so that step must have produced a result.
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData inData6 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData(result.CompensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult, result.DetermineUseOfPeaksResult.ScalePeaks);
+                        result.ComputeScaleAndDropOffResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffAnalysis.Calculate(inData6, parameters.ComputeScaleAndDropOffParameters);
+                    }
+                    if ((result.ComputeScaleAndDropOffResult != null) && (result.PeakCharacterisationAnalysisResult != null))
+                    {
+                        // Methylation uses the histogram as returned by the scale step, not the
+                        // one from the compensation step.
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.MethylationCalculation.MethylationCalculationInData inData7 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.MethylationCalculation.MethylationCalculationInData(result.ComputeScaleAndDropOffResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult);
+                        result.MethylationCalculationResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.MethylationCalculation.MethylationCalculationAnalysis.Calculate(inData7, parameters.MethylationCalculationParameters);
+                    }
+                    // Quality rating needs every earlier measured result. If any one is null, no
+                    // quality result is produced.
+                    if (((result.MethylationCalculationResult != null) && (result.MeasureBaseLineAnalysisResult != null)) && ((result.PeakCharacterisationAnalysisResult != null) && (result.ComputeScaleAndDropOffResult != null)) && (result.DetermineUseOfPeaksResult != null))
+                    {
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.CalculateQuality.CpGCalculateQualityInData inData8 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.CalculateQuality.CpGCalculateQualityInData(analysisMethodInData, result.MethylationCalculationResult.TheoreticalHistogram, result.MeasureBaseLineAnalysisResult, result.PeakCharacterisationAnalysisResult, result.ComputeScaleAndDropOffResult, result.DetermineUseOfPeaksResult);
+                        result.CalculateQualityResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.CalculateQuality.CpGCalculateQualityAnalysis.Calculate(inData8, parameters.CalculateQualityParameters);
+                    }
+                    // Peak statistics are optional and are controlled by the PeakStatistics
+                    // parameter. Their output is not stored on the result.
+                    if (parameters.PeakStatistics && (result.PeakCharacterisationAnalysisResult != null) && (result.CreateTheoreticalHistogramResult != null))
+                    {
+                        // The total quality is taken with both limits set to 0. It may be called
+                        // before any quality result exists, if quality rating was skipped.
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsInData inData9 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, result.GetTotalQuality(0, 0), result.PeakCharacterisationAnalysisResult);
+                        Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsAnalysis.Calculate(inData9, new Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsParameters(parameters.RunName, parameters.WellNr, parameters.CompensateTheoreticalHistogramParameters.APeakAdjustmentFactor));
+                    }
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (PyroSmartException exception)
+            {
+                // Only PyroSmartException is caught. Any other exception type propagates to the
+                // caller.
+                HandleAnalysisException(result, exception);
+            }
+            return result;
+        }
+
+        Version IAnalysisMethod.Version =>
+            base.Version;
+    }
+}

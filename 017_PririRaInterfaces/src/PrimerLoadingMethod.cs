@@ -1,0 +1,12 @@
+namespace PririRa.Interfaces
+{
+    /// <summary>
+    /// How primers are loaded into the injectors for a run.
+    /// </summary>
+    public enum PrimerLoadingMethod
+    {
+        None,
+        Manual,
+        Automatic,
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using PririRa.PlugInInterfaces;
+
+namespace PririRa.Gui
+{
+    public partial class ShortcutBrowserControl : UserControl, IShortcutBrowser
+    {
+        #region Constants
+        /// <summary>
+        /// Matches the classic Windows MAX_PATH limit of 260 characters, including the terminating
+        /// null.
+        /// </summary>
+        private const int MaxPathLength = 260;
+        private const int FlagNone = 0;
+        /// <summary>
+        /// Image indexes refer to positions in fileImageList and must stay in step with the order
+        /// of its images. Several constants share the values 5 and 12, so those nodes show the same
+        /// image.
+        /// </summary>
+        private const int ImageIndexAnalysisResult = 28;
+        private const int ImageIndexAssaySetupFile = 23;
+        private const int ImageIndexCpgAssay = 21;
+        private const int ImageIndexAqaAssay = 19;
+        private const int ImageIndexSqaAssay = 22;
+        private const int ImageIndexGtAssay = 20;
+        private const int ImageIndexThree = 3;
+        private const int ImageIndexFour = 4;
+        private const int ImageIndexFive = 5;
+        private const int FoundNodeImageIndex = 27;
+        private const int ImageIndexSeven = 7;
+        private const int ImageIndexEight = 8;
+        private const int ImageIndexNine = 9;
+        private const int ImageIndexTwelve = 12;
+        private const int ImageIndexTwelveAlt = 12;
+        private const int ImageIndexLegacyRunFile = 25;
+        private const int ImageIndexLegacyRunFileAlt = 26;
+        private const int ImageIndexFiveAlt = 5;
+        private const int ImageIndexTwelveSecond = 12;
+        #endregion
+
+        #region Controls
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.TreeView shortcutTree;
+        private System.Windows.Forms.LinkLabel firstLinkLabel;
+        private System.Windows.Forms.LinkLabel secondLinkLabel;
+        private System.Windows.Forms.ImageList fileImageList;
+        private System.Windows.Forms.ContextMenuStrip treeContextMenu;
+        private System.Windows.Forms.ToolStripMenuItem deleteShortcutMenuItem;
+        private System.Windows.Forms.ToolTip toolTip;
+        private System.Windows.Forms.ToolStripMenuItem renameItem;
+        private System.Windows.Forms.ToolStripMenuItem addFileShortcutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addFolderShortcutMenuItem;
+        private System.Windows.Forms.ToolStripSeparator menuSeparator;
+        private System.Windows.Forms.ToolStripMenuItem copyAndRerunMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem assaySetupMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem refreshItem;
+        private System.Windows.Forms.ToolStripMenuItem cutItem;
+        private System.Windows.Forms.ToolStripMenuItem copyItem;
+        private System.Windows.Forms.ToolStripMenuItem pasteItem;
+        private System.Windows.Forms.ToolStripMenuItem analysisMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem expandAllItem;
+        private System.Windows.Forms.ToolStripMenuItem collapseAllItem;
+        private System.Windows.Forms.ToolStripMenuItem createRunMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem moveDownItem;
+        private System.Windows.Forms.ToolStripMenuItem assaySetupMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem exportMenuItem;
+        private System.Windows.Forms.Timer blockEventTimer;
+        private System.Windows.Forms.ToolStripMenuItem favoriteItem;
+        private System.Windows.Forms.ToolStripMenuItem unfavoriteItem;
+        private System.Windows.Forms.ToolStripMenuItem tagItem;
+        private System.Windows.Forms.ToolStripMenuItem untagItem;
+        private System.Windows.Forms.ToolStripMenuItem hideItem;
+        private System.Windows.Forms.HelpProvider helpProvider;
+        private System.Windows.Forms.ToolStripMenuItem helpItem;
+        private System.Windows.Forms.ToolStripMenuItem aboutItem;
+        private System.Windows.Forms.ToolStripMenuItem settingsItem;
+        #endregion
+
+        #region Private Variables
+        private string[] rootFolderPaths;
+        private bool isLoading;
+        private bool isDragging;
+        private bool isCreatingAssay;
+        private bool isSorted;
+        private bool isUpdatingTree;
+        private Dictionary<string, FileSystemWatcher> fileWatchers;
+
+        #region Event Handlers
+        private fileOpenSelectedTypeHandler fileOpenHandler;
+        private fileOpenSelectedHandler fileOpenCallback;
+        private fileOpenSelectedTypeHandler fileOpenSelectedTypeCallback;
+        private plugInFileOpenSelectedHandler newRunSetupHandler;
+        private fileOpenSelectedHandler fileOpenSelectedCallback;
+        private fileOpenSelectedHandler fileOpenSelectedHandlerCallback;
+        #endregion
+
+        private System.Drawing.Point lastMouseLocation;
+        protected bool _node_found;
+        private TreeNode foundNode;
+        private string lastTooltipText;
+        private object refreshLock;
+        /// <summary>
+        /// Static, so one selector is shared by every instance of this control.
+        /// </summary>
+        private static Func<string, string> assaySetupFilterKeySelector;
+        #endregion
+
+        #region Win32 Stuff
+        [DllImport("Shell32.dll", CharSet = CharSet.Auto)]
+        public static extern int ShellExecuteEx(SHELLEXECUTEINFO shinfo);
+        #endregion
+
+        /// <summary>
+        /// Runs the cleanup only when called from Dispose(); on the finalizer path, managed objects
+        /// may already be finalized and must not be touched.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (blockEventTimer != null)
+                {
+                    // Stops the timer and detaches its handler before disposing it, so no queued
+                    // Tick can reach BlockEventTimer_Tick on a control that is being torn down.
+                    // Setting the field to null makes a second Dispose skip this block.
+                    blockEventTimer.Stop();
+                    blockEventTimer.Tick -= BlockEventTimer_Tick;
+                    blockEventTimer.Dispose();
+                    blockEventTimer = null;
+                }
+                // Dropping the callbacks releases the objects that registered them, so the host is
+                // not kept alive by this control, and any late call finds no handler.
+                fileOpenHandler = null;
+                fileOpenCallback = null;
+                fileOpenSelectedTypeCallback = null;
+                newRunSetupHandler = null;
+                fileOpenSelectedCallback = null;
+                fileOpenSelectedHandlerCallback = null;
+                #region Dispose File Watcher
+                if (fileWatchers != null)
+                {
+                    foreach (KeyValuePair<string, FileSystemWatcher> folderWatcher in fileWatchers)
+                    {
+                        // Turns off event raising before disposing each watcher, so no further
+                        // change notifications are started while the watchers are released. The
+                        // dictionary itself is not cleared.
+                        folderWatcher.Value.EnableRaisingEvents = false;
+                        folderWatcher.Value.Dispose();
+                    }
+                }
+                #endregion
+                // The designer container owns the components added to it, such as the image list,
+                // tooltip and help provider, and disposing it releases them all together.
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            // The base call is made on both paths, so the child controls and the window handle are
+            // always released.
+            base.Dispose(disposing);
+        }
+    }
+}

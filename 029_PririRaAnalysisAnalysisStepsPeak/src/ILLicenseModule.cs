@@ -1,0 +1,7 @@
+namespace PririRa.Analysis.AnalysisSteps.PeakStatistics
+{
+    /// <summary>
+    /// Internal type with no members, declared in this namespace.
+    /// </summary>
+    class ILLicenseModule{}
+}

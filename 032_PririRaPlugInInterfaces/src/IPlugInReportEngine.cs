@@ -1,0 +1,10 @@
+namespace PririRa.PlugInInterfaces {
+    /// <summary>
+    /// Report engine passed to report factories.
+    /// </summary>
+    public interface IPlugInReportEngine {
+        
+        int[] GetCellArrayList();
+
+    }
+}

@@ -1,0 +1,8 @@
+internal class ILLicenseModule
+{
+	#region ILLicenseModule Implementation
+
+	public ILLicenseModule(){}
+
+	#endregion // ILLicense Implementation
+}

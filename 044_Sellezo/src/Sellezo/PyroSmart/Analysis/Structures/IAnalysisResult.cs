@@ -1,0 +1,7 @@
+namespace Sellezo.PyroSmart.Analysis.Structures
+{
+    public interface IAnalysisResult
+    {
+        AnalysisQuality Quality { get; }
+    }
+}

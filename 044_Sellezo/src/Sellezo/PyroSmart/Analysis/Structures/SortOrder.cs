@@ -1,0 +1,10 @@
+using Sellezo.PyroSmart.Utils;
+
+namespace Sellezo.PyroSmart.Analysis.Structures
+{
+    public enum SortOrder
+    {
+        Increasing,
+        Decreasing
+    }
+}

@@ -1,0 +1,100 @@
+using Sellezo.PyroSmart.Utils;
+
+namespace Sellezo.PyroSmart.Gui.Utils
+{
+    /// <summary>
+    /// Describes one node in the database browser tree: its kind, where it comes from, its display
+    /// name, its image and the assay type it belongs to.
+    /// </summary>
+    public class TreeNodeInfo
+    {
+        public enum TreeNodeInfoType
+        {
+            root,
+            folder,
+            entry,
+            run,
+            file
+        }
+
+        private TreeNodeInfoType _type;
+        public TreeNodeInfoType NodeType
+        {
+            get
+            {
+                return _type;
+            }
+            set
+            {
+                _type = value;
+            }
+        }
+        private string _source ="";
+        public string Source
+        {
+            get
+            {
+                return _source;
+            }
+            set
+            {
+                _source = value;
+            }
+        }
+        private string _name = "";
+        public string Name
+        {
+            get
+            {
+                return _name;
+            }
+            set
+            {
+                _name = value;
+            }
+        }
+        /// <summary>
+        /// -1 means no image has been chosen; the constructor always overwrites it.
+        /// </summary>
+        private int _image_index = -1;
+
+        public int ImageIndex
+        {
+            get
+            {
+                return _image_index;
+            }
+            set
+            {
+                _image_index = value;
+            }
+        }
+
+        private AssayType _app_type;
+        
+        /// <summary>
+        /// Values are stored as given; a null source or name replaces the empty-string defaults.
+        /// </summary>
+        public TreeNodeInfo(TreeNodeInfoType type, string source, string name, int image, 
+            AssayType ApplicationType)
+        {
+            _type = type;
+            _source = source;
+            _name = name;
+            _image_index = image;
+            _app_type = ApplicationType;
+        }
+
+        public AssayType ApplicationType
+        {
+            get
+            {
+                return _app_type;
+            }
+            set
+            {
+                _app_type = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using Sellezo.PyroSmart.Analysis.Structures;
+
+namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
+{
+    /// <summary>
+    /// Base and dispensation counts split into good, uncertain and failed, together with the
+    /// warnings that were raised.
+    /// </summary>
+    public class SQACalculateQualityResult
+    {
+        public SQACalculateQualityResult()
+        {
+            // The parameterless constructor leaves an empty warning list; the other constructor
+            // stores the passed list as given, which may be null.
+            WarningMessages = new List<Warning>();
+        }
+        public SQACalculateQualityResult(int nrGoodBases, int nrUncertainBases, int nrFailedBases, int nrOfGoodDispensations, 
+                                int nrOfUncertainDispensations, int nrOfFailedDispensations, List<Warning> warningMessages)
+        {
+            NrGoodBases = nrGoodBases;
+            NrUncertainBases = nrUncertainBases;
+            NrFailedBases = nrFailedBases;
+            NrOfGoodDispensations = nrOfGoodDispensations;
+            NrOfUncertainDispensations = nrOfUncertainDispensations;
+            NrOfFailedDispensations = nrOfFailedDispensations;
+            WarningMessages = warningMessages;
+        }
+
+        public int NrGoodBases { get; set; }
+        public int NrUncertainBases { get; set; }
+        public int NrFailedBases { get; set; }
+        public int NrOfGoodDispensations { get; set; }
+        public int NrOfUncertainDispensations { get; set; }
+        public int NrOfFailedDispensations { get; set; }
+        public List<Warning> WarningMessages { get; set; }
+    }
+}

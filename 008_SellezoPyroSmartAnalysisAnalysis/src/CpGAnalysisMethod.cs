@@ -1,6 +1,6 @@
-namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.CpGAnalysis
+namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
 {
-    using Sellezo.PyroSmart.Exceptions;
+    using PririRa.Exceptions;
     using System;
     using System.Reflection;
 

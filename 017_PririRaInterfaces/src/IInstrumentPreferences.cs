@@ -41,7 +41,7 @@ namespace PririRa.Interfaces
         /// <summary>
         /// The SystemType that this document is relevant for
         /// </summary>
-        Instrument.SystemType Type
+        Utils.Instrument.SystemType Type
         {
             // Kind of system these preferences are for.
             get;

@@ -93,7 +93,7 @@ namespace PririRa.Interfaces
         /// <summary>
         /// Accessor for what type of instrument that the run was run on
         /// </summary>
-        Instrument.SystemType InstrumentType
+        Utils.Instrument.SystemType InstrumentType
         {
             // Type of the instrument, recorded when the run starts.
             get;
@@ -407,7 +407,7 @@ namespace PririRa.Interfaces
         /// <param name="serialNumber">The instruments serialnumber that is starting the run</param>
         /// <param name="ipNumber">The instruments ipnumber that is starting the run</param>
         /// <param name="instrumentType">The instrument sttart type</param>
-        void Start(String instrumentName, String serialNumber, String ipNumber, Instrument.SystemType instrumentType);
+        void Start(String instrumentName, String serialNumber, String ipNumber, Utils.Instrument.SystemType instrumentType);
 
         /// <summary>
         /// Constructs a date utc and sends that to the finish with timestamp method

@@ -263,7 +263,7 @@ namespace PririRa.Interfaces
         /// Gets the instrumentparameters
         /// </summary>
         /// <returns>Array of instrumentparameters</returns>
-        string[] GetInstrumentParameters(Instrument.SystemType systemType);
+        string[] GetInstrumentParameters(Utils.Instrument.SystemType systemType);
 
         /// <summary>
         /// Gets the instrumentparameters

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using PririRa.Analysis.AnalysisMethods.VariablePositionAnalysis;
 using PririRa.Analysis.AnalysisSteps.MeasureBaseLine;
 using PririRa.Analysis.AnalysisSteps.PeakCharacterisation;
 using PririRa.Analysis.AnalysisSteps.ParseSequence;
@@ -11,8 +10,6 @@ using PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff;
 using PririRa.Analysis.AnalysisSteps.GTAnalysis.GenotypeCalculation;
 using PririRa.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks;
-using PririRa.Analysis.AnalysisMethods.PyrogramCharacterization;
-using PririRa.Analysis.AnalysisMethodExecutor;
 using Utils = PririRa.Utils;
 
 namespace PririRa.Analysis.AnalysisMethods.GTAnalysis

@@ -1,4 +1,3 @@
-using PririRa.Analysis.AnalysisMethods.VariablePositionAnalysis;
 using PririRa.Analysis.AnalysisSteps.MeasureBaseLine;
 using PririRa.Analysis.AnalysisSteps.PeakCharacterisation;
 using PririRa.Analysis.AnalysisSteps.ParseSequence;

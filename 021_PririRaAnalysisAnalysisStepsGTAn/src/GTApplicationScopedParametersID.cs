@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Xml.Serialization;
-using PririRa.Analysis.AnalysisSteps.GeneralAnalysis;
 
 namespace PririRa.Analysis.AnalysisSteps.GTAnalysis
 {

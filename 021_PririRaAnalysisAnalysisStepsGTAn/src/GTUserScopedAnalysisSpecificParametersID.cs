@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using System.Xml.Serialization;
-using PririRa.Analysis.AnalysisSteps.GeneralAnalysis;
 
 namespace PririRa.Analysis.AnalysisSteps.GTAnalysis
 {

@@ -5,23 +5,13 @@ using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks;
-using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.SequenceCheck;
 using PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram;
-using PririRa.Analysis.AnalysisSteps.RunProperties;
 using PririRa.Analysis.AnalysisSteps.PeakStatistics;
 using PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks;
-using PririRa.Analysis.AnalysisSteps.AQAnalysis.ParseSequence;
-using PririRa.Analysis.Stepwise.Common.Database;
-using PririRa.Analysis.Stepwise.Common.Parameters;
-using PririRa.Analysis.AnalysisMethods.AllelQuantificationAnalysis.AllelQuantificationAnalysisDetails;
-using PririRa.Analysis.AnalysisMethods.AllelQuantificationAnalysis.AllelQuantificationAnalysisDefaultParameters;
 using PririRa.Analysis.AnalysisSteps.MeasureBaseLine;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality;
 using PririRa.Utils;
-using PririRa.Analysis.Stepwise.MethAnalysis.Visitors;
-using PririRa.Analysis.AnalysisMethods.VariablePositionAnalysis.VariablePositionAnalysisDefaultParameters;
-using PririRa.Analysis.AnalysisMethods.VariablePositionAnalysis.VariablePositionAnalysisDetails;
 
 namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
 {

@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using PririRa.Analysis.Structures;
 using PririRa.Utils;
 using PririRa.GlobalResources;
-using PririRa.GlobalResources.Documentation;
-using PririRa.GlobalResources.Documentation.Analysis;
-using PririRa.GlobalResources.Resources;
-using PririRa.GlobalResources.Documentation.Messages;
-using PririRa.GlobalResources.Documentation.Spelling;
 
 namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Exceptions {
+namespace PririRa.Exceptions {
     /// <summary>
     /// Thrown when a file save fails because the underlying file is read only.
     /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace Sellezo.PyroSmart.Exceptions
+namespace PririRa.Exceptions
 {
     /// <summary>
     /// This exception is the base class for all exceptions that would be triggered due to a 

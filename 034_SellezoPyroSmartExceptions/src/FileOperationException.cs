@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Exceptions {
+namespace PririRa.Exceptions {
     /// <summary>
     /// This Exception is thrown when a file related opereation fails due to
     /// a fault in pyrosmart application such as trying to save to a read only file.

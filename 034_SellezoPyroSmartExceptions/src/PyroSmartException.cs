@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Sellezo.PyroSmart.Exceptions {
+namespace PririRa.Exceptions {
     /// <summary>
     /// This class is the base class for all application specific exceptions.
     /// </summary>
@@ -15,6 +15,13 @@ namespace Sellezo.PyroSmart.Exceptions {
         public PyroSmartException(String message) : base(message) { }
 
         public PyroSmartException(String message, Exception inner) : base(message, inner) { }
+
+        public PyroSmartException(String message, int messageId) : base(message) { MessageId = messageId; }
+
+        public PyroSmartException(String message, int messageId, Exception inner) : base(message, inner) { MessageId = messageId; }
+
+        /// <summary>The number of the warning message that tells of this exception, if any.</summary>
+        public int MessageId { get; private set; }
 
         /// <summary>
         /// Called by the runtime when the exception is deserialized. It is protected because only

@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Exceptions
+namespace PririRa.Exceptions
 {
     /// <summary>
     /// Thrown when a unique constraint is violated on entities.

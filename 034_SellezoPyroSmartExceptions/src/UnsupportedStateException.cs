@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Exceptions
+namespace PririRa.Exceptions
 {
     /// <summary>
     /// Derives directly from PyroSmartException, so file and business-rule handlers do not catch

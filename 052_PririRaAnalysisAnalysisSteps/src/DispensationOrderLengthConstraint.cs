@@ -1,6 +1,5 @@
 using PririRa.Analysis.Structures;
 using PririRa.GlobalResources;
-using PririRa.PyroSmartUtils;
 using System;
 using System.Collections.Generic;
 

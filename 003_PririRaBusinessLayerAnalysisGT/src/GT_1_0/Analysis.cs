@@ -403,7 +403,7 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
                     }
                 }
             }
-            catch (Exceptions.PyroSmartException ex)
+            catch (PririRa.Exceptions.PyroSmartException ex)
            {
                 throw ex;
             }

@@ -6,31 +6,31 @@ using System.Xml;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
+namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
 {
 	/// <summary>
 	/// Analysis part of a run. WellAnalysis and CurrentWellSetup are optional child objects, and
 	/// Note is an optional string.
 	/// </summary>
 	[EditorBrowsable(EditorBrowsableState.Advanced)]
-	[XmlType(TypeName="CRunAnalysis", Namespace="PyroSmartDO_1_1.xsd")]
+	[XmlType(TypeName="CRunAnalysis", Namespace="PyroSmartDO_1_2.xsd")]
 	[Serializable()]
 	public class CRunAnalysis 
 	{
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		[XmlElement(Type=typeof(WellAnalysis), ElementName="WellAnalysis", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+		[XmlElement(Type=typeof(WellAnalysis), ElementName="WellAnalysis", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_2.xsd")]
 		public WellAnalysis __WellAnalysis = null;
 	
 	
 		/// <summary>
 		/// A null Note writes no element. An empty string writes an empty Note element.
 		/// </summary>
-		[XmlElement(ElementName="Note", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, DataType="string", Namespace="PyroSmartDO_1_1.xsd")]
+		[XmlElement(ElementName="Note", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, DataType="string", Namespace="PyroSmartDO_1_2.xsd")]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public string __Note;
 	
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		[XmlElement(Type=typeof(CurrentWellSetup), ElementName="CurrentWellSetup", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+		[XmlElement(Type=typeof(CurrentWellSetup), ElementName="CurrentWellSetup", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_2.xsd")]
 		public CurrentWellSetup __CurrentWellSetup = null;
 
 		/// <summary>Optional property: Allocates the type if necessary.</summary>
@@ -78,12 +78,12 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 	/// <summary>
 	/// List of per-well result groups, written as repeated WellAnalysisMethodResults elements.
 	/// </summary>
-	[XmlType(TypeName="WellAnalysis", Namespace="PyroSmartDO_1_1.xsd")]
+	[XmlType(TypeName="WellAnalysis", Namespace="PyroSmartDO_1_2.xsd")]
 	[Serializable()]
 	public class WellAnalysis 
 	{
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		[XmlElement(Type=typeof(WellAnalysisMethodResults), ElementName="WellAnalysisMethodResults", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+		[XmlElement(Type=typeof(WellAnalysisMethodResults), ElementName="WellAnalysisMethodResults", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_2.xsd")]
 		public WellAnalysisMethodResultsCollection __WellAnalysisMethodResultsCollection = null;
 	
 		/// <summary>Enumerates all elements of this collection.</summary>
@@ -146,7 +146,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 	/// Results for one well. WellNr is written as an attribute with no namespace. Two lists of the
 	/// same element type are kept apart only by their element names.
 	/// </summary>
-	[XmlType(TypeName="WellAnalysisMethodResults", Namespace="PyroSmartDO_1_1.xsd")]
+	[XmlType(TypeName="WellAnalysisMethodResults", Namespace="PyroSmartDO_1_2.xsd")]
 	[Serializable()]
 	public class WellAnalysisMethodResults 
 	{
@@ -159,7 +159,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 		public string __WellNr;
 	
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		[XmlElement(Type=typeof(CWellAnalysisMethodResult), ElementName="WellAnalysisMethodResult", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+		[XmlElement(Type=typeof(CWellAnalysisMethodResult), ElementName="WellAnalysisMethodResult", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_2.xsd")]
 		public CWellAnalysisMethodResultCollection __WellAnalysisMethodResultCollection = null;
 	
 		/// <summary>
@@ -167,7 +167,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 		/// two lists stay separate in the XML.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		[XmlElement(Type=typeof(CWellAnalysisMethodResult), ElementName="UserWellAnalysisMethodResult", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+		[XmlElement(Type=typeof(CWellAnalysisMethodResult), ElementName="UserWellAnalysisMethodResult", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_2.xsd")]
 		public CWellAnalysisMethodResultCollection __UserWellAnalysisMethodResultCollection = null;
 
 		[XmlIgnore]
@@ -215,12 +215,12 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 	/// <summary>
 	/// List of per-well analysis setups, written as repeated CurrentWellAnalysisSetup elements.
 	/// </summary>
-	[XmlType(TypeName="CurrentWellSetup", Namespace="PyroSmartDO_1_1.xsd")]
+	[XmlType(TypeName="CurrentWellSetup", Namespace="PyroSmartDO_1_2.xsd")]
 	[Serializable()]
 	public class CurrentWellSetup 
 	{
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		[XmlElement(Type=typeof(CurrentWellAnalysisSetup), ElementName="CurrentWellAnalysisSetup", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+		[XmlElement(Type=typeof(CurrentWellAnalysisSetup), ElementName="CurrentWellAnalysisSetup", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_2.xsd")]
 		public CurrentWellAnalysisSetupCollection __CurrentWellAnalysisSetupCollection = null;
 	
 		/// <summary>Enumerates all elements of this collection.</summary>
@@ -279,11 +279,12 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 		}
 	}
 	
+#if DATALAYER_DUPLICATE_COPY // one copy built: the 1_2 CurrentWellAnalysisSetup stands in 014 PyroSmartDO_1_2/CurrentWellAnalysisSetup.cs
 	/// <summary>
 	/// Setups for one well, keyed by the WellNr attribute. The type also acts as the collection of
 	/// its WellAnalysisSetup elements.
 	/// </summary>
-	[XmlType(TypeName="CurrentWellAnalysisSetup", Namespace="PyroSmartDO_1_1.xsd")]
+	[XmlType(TypeName="CurrentWellAnalysisSetup", Namespace="PyroSmartDO_1_2.xsd")]
 	[Serializable()]
 	public class CurrentWellAnalysisSetup 
 	{
@@ -295,7 +296,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 		public string __WellNr;
 	
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		[XmlElement(Type=typeof(CWellAnalysisSetup), ElementName="WellAnalysisSetup", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+		[XmlElement(Type=typeof(CWellAnalysisSetup), ElementName="WellAnalysisSetup", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_2.xsd")]
 		public CWellAnalysisSetupCollection __WellAnalysisSetupCollection = null;
 
 		/// <summary>Enumerates all elements of this collection.</summary>
@@ -366,4 +367,5 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 			set { __WellAnalysisSetupCollection = value; }
 		}
 	}
+#endif
 }

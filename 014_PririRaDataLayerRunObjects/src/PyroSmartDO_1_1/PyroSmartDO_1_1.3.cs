@@ -532,6 +532,7 @@ public class CPyretInstrumentParameters {
   }
 }
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: CRunSetup and WellSetups stand in 013 PyroSmartDO_1_1/CRunSetup.cs and WellSetups.cs
 /// <summary>
 /// Serialized shape of one run setup. Name, CreatedBy and CreatedDate are XML attributes on the
 /// CRunSetup element. The rest are child elements in the PyroSmartDO_1_1.xsd namespace.
@@ -851,4 +852,5 @@ public class WellSetups {
     }
   }
 }
+#endif
 }

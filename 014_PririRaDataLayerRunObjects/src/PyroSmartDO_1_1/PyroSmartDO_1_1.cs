@@ -1,5 +1,6 @@
 namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 {
+#if DATALAYER_DUPLICATE_COPY // one copy built: these collections stand in 013 PyroSmartDO_1_1/PyroSmartDO_1_1.designer.cs
     /// <summary>
     /// CWellDataCollection
     /// </summary>
@@ -159,6 +160,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
             }
         }
     }
+#endif
 
     /// <summary>
     /// CWellInfoCollection
@@ -208,6 +210,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
         }
     }
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: these collections stand in 013 PyroSmartDO_1_1/PyroSmartDO_1_1.designer.cs
     /// <summary>
     /// CWellSetupCollection
     /// </summary>
@@ -303,6 +306,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
             }
         }
     }
+#endif
 
     /// <summary>
     /// CChangeCollection
@@ -353,6 +357,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
         }
     }
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: these types stand fuller in 013 PyroSmartDO_1_1 (designer, CSample, DataLayer1_1, C24/C96WellPlateLayout, CWellAnalysisSetup, CWellAnalysisMethodResult)
     /// <summary>
     /// DispensationCollection
     /// </summary>
@@ -1025,4 +1030,5 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1
 
         #endregion
     }
+#endif
 }

@@ -2,6 +2,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
     using System.Runtime.InteropServices;
     using System.Xml.Serialization;
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: WellSetups, Batch and the fuller CInstrument stand in 013 PyroSmartDO_1_2 (WellSetups.cs, Batch.cs, PyroSmartRunData_1.2.cs)
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="WellSetups", Namespace="PyroSmartDO_1_2.xsd")]
     public class WellSetups {
@@ -222,6 +223,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
             }
         }
     }
+#endif
     
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.SerializableAttribute()]
@@ -552,6 +554,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
         }
     }
     
+#if DATALAYER_DUPLICATE_COPY // one copy built: these types stand (fuller) in 013 PyroSmartDO_1_2/PyroSmartDO.cs and CPyretRunInstruction.cs
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="WellDatas", Namespace="PyroSmartDO_1_2.xsd")]
     public class WellDatas {
@@ -931,4 +934,5 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
             }
         }
     }
+#endif
 }

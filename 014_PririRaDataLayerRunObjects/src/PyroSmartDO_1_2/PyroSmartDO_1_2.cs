@@ -155,6 +155,7 @@ public new CComponent this[int index] { get { return (CComponent) base[index];} 
 }
 
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: this type stands in 013 PyroSmartDO_1_2 (VirtualPyroSmartDO_1_2V.Designer.cs)
 /// <summary>
 /// Name and CreatedBy are attributes and are omitted when null. Note is a qualified child element.
 /// </summary>
@@ -217,6 +218,7 @@ set { __Note = value; }
 /// </summary>
 public CSample() { __CreatedDate = System.DateTime.Now; }
 }
+#endif
 
 
 [System.Serializable]
@@ -244,6 +246,7 @@ set { __PyretRunInstruction = value; }
 }
 
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: this type stands in 013 PyroSmartDO_1_2 (VirtualPyroSmartDO_1_2V.Designer.cs)
 [System.Serializable]
 [System.Xml.Serialization.XmlTypeAttribute(TypeName="C96WellPlateLayout", Namespace="PyroSmartDO_1_2.xsd")]
 [System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -276,9 +279,11 @@ set { __Columns = value; __ColumnsSpecified = true; }
 [System.Xml.Serialization.XmlIgnoreAttribute] [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
 public bool __ColumnsSpecified;
 }
+#endif
 }
 
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: CTypeAndVersion stands in 013 TypeAndVersion/CTypeAndVersion.cs
 namespace TypeAndVersion {
 
 
@@ -330,10 +335,12 @@ public bool __MajorSpecified;
 [XmlAnyElement] public System.Xml.XmlElement Any;
 }
 }
+#endif
 
 
 namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: this type stands in 013 PyroSmartDO_1_2 (CWellAnalysisSetup.cs)
 /// <summary>
 /// The base class lives in the TypeAndVersion XML namespace, while Note here is qualified with
 /// PyroSmartDO_1_2.xsd. Renaming either namespace changes what existing files can be read.
@@ -352,6 +359,7 @@ get { return __Note; }
 set { __Note = value; }
 }
 }
+#endif
 
 
 [System.Serializable]
@@ -387,6 +395,7 @@ set { __PlateLayout_96Wells = value; }
 }
 
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: this type stands in 013 PyroSmartDO_1_2 (VirtualPyroSmartDO_1_2V.Designer.cs)
 [System.Serializable]
 [System.Xml.Serialization.XmlTypeAttribute(TypeName="C24WellPlateLayout", Namespace="PyroSmartDO_1_2.xsd")]
 [System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -417,8 +426,10 @@ set { __Columns = value; __ColumnsSpecified = true; }
 [System.Xml.Serialization.XmlIgnoreAttribute] [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
 public bool __ColumnsSpecified;
 }
+#endif
 
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: this type stands in 013 PyroSmartDO_1_2 (CComponent.cs)
 /// <summary>
 /// Name and Version are plain strings without Specified flags, so null is the only way to leave
 /// either one out.
@@ -445,4 +456,5 @@ get { return __Version; }
 set { __Version = value; }
 }
 }
+#endif
 }

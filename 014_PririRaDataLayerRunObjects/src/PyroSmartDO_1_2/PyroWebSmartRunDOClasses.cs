@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 
-using PririRa.DataLayer.RunObjects.Shared;
+// using PririRa.DataLayer.RunObjects.Shared; (a namespace that stands nowhere; nothing here uses it)
 
 
 namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
@@ -404,6 +404,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
 	}
 	#endregion
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: CRunInfo and WellInfos stand in 013 PyroSmartDO_1_2/PyroSmartDO_1.2.2.cs
 	#region CRunInfo
 
 	/// <summary>
@@ -690,6 +691,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
 		}	
 	}
 	#endregion
+#endif
 		
 	#region CChange
 

@@ -1,7 +1,7 @@
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SNPAnalysis.GenotypeCalculation
+namespace PririRa.Analysis.AnalysisSteps.GTAnalysis.GenotypeCalculation
 {
-	using Sellezo.PyroSmart.Analysis.AnalysisSteps.PolymorphismCalculation;
-	using Sellezo.PyroSmart.Analysis.Structures;
+	using PririRa.Analysis.AnalysisSteps.PolymorphismCalculation;
+	using PririRa.Analysis.Structures;
 
 	/// <summary>
 	/// GenotypeCalculation analysis indata class

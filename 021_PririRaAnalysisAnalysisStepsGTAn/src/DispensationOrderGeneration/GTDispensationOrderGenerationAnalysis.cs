@@ -1,8 +1,8 @@
 using System;
+using SequencePosition = PririRa.Analysis.Structures.SequencePosition;
 using System.Collections.Generic;
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
 using PririRa.Analysis.Structures;
-using PririRa.Analysis.AnalysisSteps.GTAnalysis.Structure.Constraints;
 using PririRa.GlobalResources.AnalysisGT;
 
 namespace PririRa.Analysis.AnalysisSteps.GTAnalysis.DispensationOrderGeneration {

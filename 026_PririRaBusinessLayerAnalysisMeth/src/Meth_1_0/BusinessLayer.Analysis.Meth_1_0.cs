@@ -31,6 +31,20 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         private const string AnalysisType = "Meth";
 
         /// <summary>
+        /// Element and attribute names of the assay design document read by
+        /// ReadFromAssayDesignDocument.
+        /// </summary>
+        private const string AssayElemPosName = "Name";
+        private const string AssayElem = "Element";
+        private const string AssayOrgTemplate = "Template";
+        private const string AssayTemPos = "Sequence";
+        private const string AssayAnalysisParameters = "Analysis";
+        private const string AssayElementInstance = "ElementInstance";
+        private const string AssayAssayElement = "Sequence";
+        private const string AssayAssayComment = "PositionName";
+        private const string AssayVarPosIndex = "index";
+
+        /// <summary>
         /// Setups and results are looked up under these version numbers.
         /// </summary>
         private const Int32 MinimumMajorVersion = 1;
@@ -523,7 +537,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
             {
                 // Q24 systems read the Q24 settings, and every other system type reads the ID
                 // settings.
-                if (SystemSettings.Value.SystemType == Instrument.SystemType.Q24)
+                if (SystemSettings.Value.SystemType == Utils.Instrument.SystemType.Q24)
                     return GeneralApplicationScopedParametersQ24.Value.IgnoreHighPreSequencingSignal;
                 else
                     return GeneralApplicationScopedParametersID.Value.IgnoreHighPreSequencingSignal;
@@ -540,7 +554,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == Instrument.SystemType.Q24)
+                if (SystemSettings.Value.SystemType == Utils.Instrument.SystemType.Q24)
                     return GeneralApplicationScopedParametersQ24.Value.SaveIgnoredWarnings;
                 else
                     return GeneralApplicationScopedParametersID.Value.SaveIgnoredWarnings;
@@ -557,7 +571,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == Instrument.SystemType.Q24)
+                if (SystemSettings.Value.SystemType == Utils.Instrument.SystemType.Q24)
                     return GeneralApplicationScopedParametersQ24.Value.IgnoreLowSignalToNoiseRatio;
                 else
                     return GeneralApplicationScopedParametersID.Value.IgnoreLowSignalToNoiseRatio;
@@ -575,7 +589,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == Instrument.SystemType.Q24)
+                if (SystemSettings.Value.SystemType == Utils.Instrument.SystemType.Q24)
                     return GeneralApplicationScopedParametersQ24.Value.IgnoreInitialBaselineDrift;
                 else
                     return GeneralApplicationScopedParametersID.Value.IgnoreInitialBaselineDrift;
@@ -592,7 +606,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == Instrument.SystemType.Q24)
+                if (SystemSettings.Value.SystemType == Utils.Instrument.SystemType.Q24)
                     return GeneralApplicationScopedParametersQ24.Value.IgnorePossibleDispensationErrors;
                 else
                     return GeneralApplicationScopedParametersID.Value.IgnorePossibleDispensationErrors;
@@ -609,7 +623,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == Instrument.SystemType.Q24)
+                if (SystemSettings.Value.SystemType == Utils.Instrument.SystemType.Q24)
                     return GeneralApplicationScopedParametersQ24.Value.IgnoreWidePeaks;
                 else
                     return GeneralApplicationScopedParametersID.Value.IgnoreWidePeaks;
@@ -719,14 +733,14 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// <returns>
         /// The A peak reduction factor from the user settings.
         /// </returns>
-        public static Decimal GetApeakReductionFactorStartValue(Instrument.SystemType systemType)
+        public static Decimal GetApeakReductionFactorStartValue(Utils.Instrument.SystemType systemType)
         {
             // Only Id and Q24 have user-scoped values; any other system type throws.
             switch (systemType)
             {
-                case Instrument.SystemType.Id:
+                case Utils.Instrument.SystemType.Id:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersID.Value.APeakReductionFactor;
-                case Instrument.SystemType.Q24:
+                case Utils.Instrument.SystemType.Q24:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersQ24.Value.APeakReductionFactor;
                 default:
                     throw new PyroSmartAnalysisException("Could not find correct APeakReductionFactor");
@@ -738,13 +752,13 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// </summary>
         /// <param name="systemType">Type of the system.</param>
         /// <returns>The RLU cut off check value from the user settings.</returns>
-        public static Decimal GetRLUCutOffCheckValueStartValue(Instrument.SystemType systemType)
+        public static Decimal GetRLUCutOffCheckValueStartValue(Utils.Instrument.SystemType systemType)
         {
             switch (systemType)
             {
-                case Instrument.SystemType.Id:
+                case Utils.Instrument.SystemType.Id:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersID.Value.RluCutoffCheckLimit;
-                case Instrument.SystemType.Q24:
+                case Utils.Instrument.SystemType.Q24:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersQ24.Value.RluCutoffCheckLimit;
                 default:
                     throw new PyroSmartAnalysisException("Could not find correct RLUCutOffCheckValue");
@@ -756,13 +770,13 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// </summary>
         /// <param name="systemType">Type of the system.</param>
         /// <returns>The RLU cut off failed value from the user settings.</returns>
-        public static Decimal GetRLUCutOffFailedValueStartValue(Instrument.SystemType systemType)
+        public static Decimal GetRLUCutOffFailedValueStartValue(Utils.Instrument.SystemType systemType)
         {
             switch (systemType)
             {
-                case Instrument.SystemType.Id:
+                case Utils.Instrument.SystemType.Id:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersID.Value.RluCutoffFailLimit;
-                case Instrument.SystemType.Q24:
+                case Utils.Instrument.SystemType.Q24:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersQ24.Value.RluCutoffFailLimit;
                 default:
                     throw new PyroSmartAnalysisException("Could not find correct RLUCutOffFailedValue");
@@ -776,13 +790,13 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// <returns>
         /// The bisulfiteTreatmentControlCheckLevel from the user settings.
         /// </returns>
-        public static Decimal GetBisulfiteTreatmentControlCheckLevelStartValue(Instrument.SystemType systemType)
+        public static Decimal GetBisulfiteTreatmentControlCheckLevelStartValue(Utils.Instrument.SystemType systemType)
         {
             switch (systemType)
             {
-                case Instrument.SystemType.Id:
+                case Utils.Instrument.SystemType.Id:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersID.Value.BisulfiteConversionControlCheckLimit;
-                case Instrument.SystemType.Q24:
+                case Utils.Instrument.SystemType.Q24:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersQ24.Value.BisulfiteConversionControlCheckLimit;
                 default:
                     throw new PyroSmartAnalysisException("Could not find correct BisulfiteTreatmentControlCheckLevel");
@@ -794,13 +808,13 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// </summary>
         /// <param name="systemType">Type of the system.</param>
         /// <returns>The bisulfiteTreatmentControl 'Fail' level from the user settings.</returns>
-        public static Decimal GetBisulfiteTreatmentControlFailedLevelStartValue(Instrument.SystemType systemType)
+        public static Decimal GetBisulfiteTreatmentControlFailedLevelStartValue(Utils.Instrument.SystemType systemType)
         {
             switch (systemType)
             {
-                case Instrument.SystemType.Id:
+                case Utils.Instrument.SystemType.Id:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersID.Value.BisulfiteConversionControlFailLimit;
-                case Instrument.SystemType.Q24:
+                case Utils.Instrument.SystemType.Q24:
                     return (Decimal)MethUserScopedAnalysisSpecificParametersQ24.Value.BisulfiteConversionControlFailLimit;
                 default:
                     throw new PyroSmartAnalysisException("Could not find correct BisulfiteTreatmentControlCheckLevel");
@@ -2084,7 +2098,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// <returns>The correct Meth Default Parameters.</returns>
         protected static IMethDefaultParameterProvider GetMethDefaultParameters()
         {
-            if (SystemSettings.Value.SystemType == Instrument.SystemType.Q24)
+            if (SystemSettings.Value.SystemType == Utils.Instrument.SystemType.Q24)
                 return new MethDefaultParametersQ24();
             else
                 return new MethDefaultParametersId();

@@ -40,6 +40,42 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Unable to find {0} under the root node {1}.
+        /// </summary>
+        internal static string UnableToFindLabelUnderGivenRootNode {
+            get {
+                return ResourceManager.GetString("UnableToFindLabelUnderGivenRootNode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The node value extractor was ended without being started.
+        /// </summary>
+        internal static string IllegalToEndNodeValueExtractorWhichIsNotInstantiated {
+            get {
+                return ResourceManager.GetString("IllegalToEndNodeValueExtractorWhichIsNotInstantiated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The node value extractor needs a root node name and a node name.
+        /// </summary>
+        internal static string IllegalToHaveEmptyRootOrNodeNameWhenEndingExtractorSetup {
+            get {
+                return ResourceManager.GetString("IllegalToHaveEmptyRootOrNodeNameWhenEndingExtractorSetup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The polymorphism type is not implemented.
+        /// </summary>
+        internal static string Analysis_UnimplementedPolymorphismType {
+            get {
+                return ResourceManager.GetString("Analysis_UnimplementedPolymorphismType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Another Polymorphism already uses this name.
         /// </summary>
         internal static string AnotherPolymorphismAlreadyusesThisName {

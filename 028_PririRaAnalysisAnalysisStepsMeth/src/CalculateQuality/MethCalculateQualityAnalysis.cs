@@ -6,8 +6,6 @@ using PririRa.Analysis.Structures;
 using PririRa.Utils;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
 using PririRa.GlobalResources;
-using PririRa.PyroSmartException;
-using PririRa.Analysis.AnalysisSteps.DispensationCalculateQuality;
 using PririRa.Analysis.AnalysisSteps.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality;
 

@@ -1,17 +1,10 @@
 using PririRa.Analysis.Structures;
-using PririRa.Analysis.AnalysisSteps.CalculateConcentration;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality;
 using PririRa.Utils;
-using PririRa.Analysis.AnalysisSteps.AQAnalysis.SignalProcessing;
 using PririRa.Analysis.AnalysisSteps.CalculateQuality;
 using PririRa.GlobalResources;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
-using PririRa.Analysis.AnalysisSteps.AQAnalysis.DetermineUseOfPeaks;
-using PririRa.Analysis.AnalysisSteps.PririRa.AQAnalysis.CalculateConcentration;
-using PririRa.GlobalResources.Resources;
 using System.Resources;
-using PririRa.Analysis.AnalysisSteps.PririRa.AQAnalysis.DetermineUseOfPeaks;
-using PririRa.Analysis.AnalysisSteps.QuantificationAnalysis.DetermineUseOfPeaks;
 using PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks;
 
 

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
-using PririRa.Analysis.AnalysisSteps.AnalysisErrors;
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
 using PririRa.Analysis.Structures;
 using PririRa.Utils;
 using PririRa.Exceptions;
-using PririRa.GlobalResources.Documentation.Helps;
-using PririRa.GlobalResources.Documentation.Analysis;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.SequenceToAnalyzeGeneration;
 
 namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DispensationOrderGeneration

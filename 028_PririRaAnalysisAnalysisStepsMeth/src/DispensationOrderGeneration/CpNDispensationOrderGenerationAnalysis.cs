@@ -3,7 +3,6 @@ using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
 using PririRa.Analysis.Structures;
 using PririRa.Exceptions;
-using PririRa.GlobalResources.AnalysisMeth;
 using PririRa.Utils;
 
 

@@ -1,4 +1,5 @@
 using System;
+using SequencePosition = PririRa.Analysis.Structures.SequencePosition;
 using System.Collections.Generic;
 using System.Text;
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;

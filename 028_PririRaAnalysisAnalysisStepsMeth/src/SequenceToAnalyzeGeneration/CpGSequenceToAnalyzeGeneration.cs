@@ -1,9 +1,6 @@
 using System;
-using PririRa.GlobalResources.Documentation;
 using PririRa.GlobalResources;
-using PririRa.GlobalResources.Resources;
 using PririRa.Utils;
-using PririRa.GlobalResources.Documentation.Analysis;
 using System.Text.RegularExpressions;
 
 namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.SequenceToAnalyzeGeneration

@@ -1,4 +1,3 @@
-using PyroMark;
 using PririRa.Analysis.AnalysisSteps;
 
 namespace PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks

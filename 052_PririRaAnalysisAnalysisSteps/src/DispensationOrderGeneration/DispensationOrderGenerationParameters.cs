@@ -1,4 +1,3 @@
-using PririRa.Properties;
 
 namespace PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration
 {

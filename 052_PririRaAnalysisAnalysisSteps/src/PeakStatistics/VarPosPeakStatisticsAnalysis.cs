@@ -1,14 +1,10 @@
 using PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram;
 using PririRa.Analysis.AnalysisSteps.ParseSequence;
-using PririRa.Analysis.AnalysisSteps.GraphicResolution;
 using PririRa.Analysis.Structures;
 using PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff;
 using PririRa.Analysis.AnalysisSteps.PolymorphismCalculation;
-using PririRa.Analysis.AnalysisSteps.BaseCalling;
-using PririRa.Analysis.HelperClasses;
 using PririRa.Analysis.AnalysisSteps.PeakStatistics;
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
-using PririRa.Constants.GeneralAnalysisStepsConstants;
 
 namespace PririRa.Analysis.AnalysisSteps.PeakStatistics {
     public class VarPosPeakStatisticsAnalysis : PeakStatisticsAnalysis {

@@ -5,7 +5,6 @@ using PririRa.GlobalResources;
 using PririRa.Utils;
 using PririRa.Analysis.Structures;
 using PririRa.Analysis.AnalysisSteps.PolymorphismCalculation;
-using PririRa.MatlabWrapper;
 using PririRa.Exceptions;
 
 namespace PririRa.Analysis.AnalysisSteps.PolymorphismCalculation

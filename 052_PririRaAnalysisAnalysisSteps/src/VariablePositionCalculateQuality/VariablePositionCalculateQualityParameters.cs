@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using PririRa.Analysis;
 using PririRa.Analysis.AnalysisSteps.CalculateQuality;
-using PririRa.Analysis.Exception;
 using PririRa.Analysis.Structures;
 using PririRa.GlobalResources;
-using PririRa.PyroSmartUtils;
 using PririRa.Utils;
 
 namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality

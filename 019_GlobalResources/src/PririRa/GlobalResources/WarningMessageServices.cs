@@ -6,18 +6,19 @@ using PririRa.GlobalResources.AnalysisAQ;
 using PririRa.GlobalResources.AnalysisGT;
 using PririRa.GlobalResources.AnalysisMeth;
 using PririRa.GlobalResources.AnalysisSQA;
-using PririRa.GlobalResources.Collection;
-using PririRa.GlobalResources.Consensus;
-using PririRa.GlobalResources.Consumables;
 using PririRa.GlobalResources.General;
-using PririRa.GlobalResources.PrepInstr;
-using PririRa.GlobalResources.Reagents;
 
 namespace PririRa.GlobalResources
 {
     /// <summary>Retrieve fixed PririRa software messages from the resource files.</summary>
     public static class WarningMessageServices
     {
+        /// <summary>Put around the list of dispensations that a check or fail warning names.</summary>
+        public const string CHECK_WARNING_INIT_STRING = " (";
+        public const string CHECK_WARNING_END_STRING = ")";
+        public const string FAIL_WARNING_INIT_STRING = " (";
+        public const string FAIL_WARNING_END_STRING = ")";
+
         /// <summary>
         /// Gets the analysis warning message for the sequence quality analysis.
         /// </summary>
@@ -682,7 +683,52 @@ namespace PririRa.GlobalResources
             /// <summary>
             /// Uncertain Template Noise
             /// </summary>
-            UncertainTemplateNoise = 1044
+            UncertainTemplateNoise = 1044,
+            // Further warnings the analysis steps give.
+            Analysis_InDelInHomopolymer = 1045,
+            Analysis_OutOfPhaseTooLong = 1046,
+            DropProblemNoDrops = 1047,
+            DropProblemSeenInDetail = 1048,
+            DropProblemSuspectDrops = 1049,
+            DropProblemsDetected = 1050,
+            FailedPatternQuality = 1051,
+            FailedPatternQualityShort = 1052,
+            GENERAL_BASELINE_DRIFT_WARNING = 1053,
+            GENERAL_DISPENSATION_CAL_WARNING = 1054,
+            GENERAL_MISSING_CYCLEPEAK_WARNING = 1055,
+            GENERAL_NORMALIZATION_WARNING = 1056,
+            GENERAL_PEAK_WIDTH_WARNING = 1057,
+            GENERAL_QDROPOFF_WARNING = 1058,
+            GENERAL_QNORM_WARNING = 1059,
+            GENERAL_REFERENCE_PATTERN_QUALITY_WARNING = 1060,
+            GENERAL_RLUCUTOFF_WARNING = 1061,
+            GENERAL_SIGNAL_TO_NOISE_RATIO_WARNING = 1062,
+            GENERAL_SURROUNDING_QUALITY_WARNING_MANY_CYCLES = 1063,
+            GENERAL_TEMPLATE_NOISE_WARNING = 1064,
+            Generic_InvalidPatternForm = 1065,
+            HighPatternDeviation = 1066,
+            HighPatternDeviationAtSampleSeq = 1067,
+            NoDispensationOrderFound = 1068,
+            NotEnoughConstantPeaksInTemplate = 1069,
+            REFERENCE_PATTERN_QUALITY_WARNING = 1070,
+            SequenceToLongOutOfPhase = 1071,
+            TooMuchNucleotideHomopolymers = 1072,
+            ToomuchVariationToCallDispensation = 1073,
+            VAR_POS_BASELINE_DRIFT_WARNING = 1074,
+            VAR_POS_DISPENSATION_CAL_WARNING = 1075,
+            VAR_POS_INDEL_HOMOPOLYMER_WARNING = 1076,
+            VAR_POS_MEAN_PEAK_WIDTH_WARNING = 1077,
+            VAR_POS_NORMALIZATION_WARNING = 1078,
+            VAR_POS_NR_OF_REFERENCE_PEAKS_WARNING = 1079,
+            VAR_POS_QDROPOFF_WARNING = 1080,
+            VAR_POS_QNORM_WARNING = 1081,
+            VAR_POS_REFERENCE_PATTERN_QUALITY_WARNING = 1082,
+            VAR_POS_RLUCUTOFF_WARNING = 1083,
+            VAR_POS_SIGNAL_TO_NOISE_RATIO_WARNING = 1084,
+            VAR_POS_SURROUNDING_QUALITY_WARNING = 1085,
+            VAR_POS_SURROUNDING_QUALITY_WARNING_MANY_CYCLES = 1086,
+            VAR_POS_TEMPLATE_NOISE_WARNING = 1087,
+            WRN_1019_DISPORDER_EXCEEDS_LENGTH_LIMIT = 1088
         }
         /// <summary>
         /// Names of the sequence quality analysis warnings defined in the resource file
@@ -729,7 +775,12 @@ namespace PririRa.GlobalResources
             /// <summary>
             /// Uncertain Pattern Quality (has to be parsed)
             /// </summary>
-            UncertainPatternQuality = 2009
+            UncertainPatternQuality = 2009,
+            // Further warnings the analysis steps give.
+            MoreThanOneVariationInOutOfPhase = 2010,
+            NotImplementedInPart = 2011,
+            ProblemsInDefineRegions = 2012,
+            ProblemsInTheDispensationOrder = 2013
         }
         /// <summary>
         /// Names of the genotype analysis warnings defined in the resource file
@@ -793,6 +844,14 @@ namespace PririRa.GlobalResources
             /// Not Supported (General Error Message)
             /// </summary>
             NotSupportedGeneral = 3016,
+            // Further warnings the analysis steps give.
+            GENO_MISM = 3017,
+            LOGIC_ERROR = 3018,
+            UNKPOS_INPHASE = 3019,
+            UNKPOS_OUTOFPHASE = 3020,
+            invalidGenotype = 3021,
+            multipleGenotypesAchievable = 3022,
+            toCheckGenotype = 3023
         }
         /// <summary>
         /// Names of the methylation analysis warnings defined in the resource file
@@ -867,7 +926,32 @@ namespace PririRa.GlobalResources
             /// <summary>
             /// No valid bisulfite control for bisulfite control sequence
             /// </summary>
-            NotValidBC = 4024
+            NotValidBC = 4024,
+            // Further warnings the analysis steps give.
+            AnyCpNSNPContainsNoAlleles = 4025,
+            AnyMixedRegionContainsTooManySNPs = 4026,
+            BisulfitSequenceIsNotPure = 4027,
+            BisulfiteControlNotPermitted = 4028,
+            BisulfiteConversionWarn4006 = 4029,
+            BisulfiteConversionWarn4020 = 4030,
+            CpG_InvalidCpGLinks_Forward = 4031,
+            CpG_InvalidCpGLinks_Reverse = 4032,
+            CpNWrongAlleles = 4033,
+            InPhaseRegionContainsUnknownNucleotides = 4034,
+            METH_ForwardSBBTSequenceContainsReverseMethylation = 4035,
+            METH_NotAnalyzable_InsufficientData = 4036,
+            METH_NotAnalyzable_NoMethylationSite = 4037,
+            METH_NotAnalyzable_WrongTemplate = 4038,
+            METH_OnlyOIcalculationIsPossible = 4039,
+            METH_ReverseSBBTSequenceContainsForwardMethylation = 4040,
+            NoCompleteCpNInRegionAnalysisRetain = 4041,
+            NoFormalizedCpGTHVariantConstraint = 4042,
+            OneOrMoreSNPInForwardSBBTSequenceContainsWarningSite = 4043,
+            OneOrMoreSNPInReverseSBBTSequenceContainsWarningSite = 4044,
+            RetainingCompleteCpNAsConserved = 4045,
+            RetainingDetection = 4046,
+            SequenceConstraintViolation = 4047,
+            UnknownNucleotidesInOutOfPhaseGaps = 4048
         }
         /// <summary>
         /// Names of the sequence quality analysis warnings defined in the resource file

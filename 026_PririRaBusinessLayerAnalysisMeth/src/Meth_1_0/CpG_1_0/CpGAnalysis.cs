@@ -189,7 +189,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
                 {
                     // Only add catch-up and restart in the forward part.
                     PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure.CpGSequence s2a = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure.CpGSequence(sequence);
-                    if (s2a.GetDirection() == SequenceDirection.forward)
+                    if (s2a.GetDirection() == SequenceDirection.Forward)
                     {
                         // Works from the original dispensationOrder and the converted result, so
                         // both must still describe the same dispensations at this point.

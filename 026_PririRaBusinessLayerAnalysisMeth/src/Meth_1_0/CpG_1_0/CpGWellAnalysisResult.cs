@@ -109,6 +109,15 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
 
 
         /// <summary>
+        /// Creates the result of an analysis of the setup from the setup's XML.
+        /// </summary>
+        public CpGWellAnalysisResult(IMethylationWellAnalysisSetup setup)
+            : this()
+        {
+            wrapper = new CpG_1_0_Wrapper(((IWellAnalysisSetup)setup).ToXMLElement());
+        }
+
+        /// <summary>
         /// created only to make the setup xml dom'able, please do not use wrapper function
         /// </summary>
         private CpGWellAnalysisResult()
@@ -129,7 +138,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
     /// constructor from a CpGAnalysis (business)
     /// </summary>
     /// <param name="result"></param>
-        public CpGWellAnalysisResult(CpGAnalysis result)
+        public CpGWellAnalysisResult(PririRa.DataLayer.Analysis.CpG_1_0.CpGAnalysis result)
         {
             // Unlike the other public constructors, this one leaves the application name and
             // version fields unset, so they keep their defaults (null and 0) unless the setters

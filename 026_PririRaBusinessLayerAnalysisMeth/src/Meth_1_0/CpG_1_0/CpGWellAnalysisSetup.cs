@@ -43,7 +43,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
     /// <summary>
     /// Keeps the stored parameters as they are; no defaults are applied.
     /// </summary>
-    public CpGWellAnalysisSetup( CpGAnalysis setup )
+    public CpGWellAnalysisSetup( PririRa.DataLayer.Analysis.CpG_1_0.CpGAnalysis setup )
     {
       m_CreatedDate = DateTime.Now;      
       m_CpGInternal = new CpG_1_0_Wrapper( setup );

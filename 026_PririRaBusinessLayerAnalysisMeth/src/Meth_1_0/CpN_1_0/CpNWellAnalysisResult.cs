@@ -14,6 +14,11 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
 	/// </summary>
 	internal class CpNWellAnalysisResult : IMethylationWellAnalysisResult
 	{
+		/// <summary>
+		/// Name of the root element of the stored result (the XmlRoot of CpNAnalysis).
+		/// </summary>
+		public const string TagName = "CpNAnalysis";
+
 		private readonly DateTime createdDate;
 		private readonly string createdBy;
 		private CpN_1_0_Wrapper cpN;
@@ -33,7 +38,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
 		public CpNWellAnalysisResult(string sequence)
 		{
 			this.createdDate = DateTime.Now;
-			this.createdBy = BusinessLayer.BusinessObjects.PyroSmartUser.Instance().Name;
+			this.createdBy = PyroSmartUser.Instance().Name;
 			this.cpN = new CpN_1_0_Wrapper(sequence);
 
 			// Records the application that created the result. These fields can be overwritten
@@ -52,7 +57,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
         private CpNWellAnalysisResult()
         {
             this.createdDate = DateTime.Now;
-            this.createdBy = BusinessLayer.BusinessObjects.PyroSmartUser.Instance().Name;
+            this.createdBy = PyroSmartUser.Instance().Name;
 			this.applicationProductName = Utils.ApplicationInfo.ProductName;
 			this.applicationMajorVersion = Utils.ApplicationInfo.MajorVersion;
 			this.applicationMinorVersion = Utils.ApplicationInfo.MinorVersion;
@@ -61,13 +66,22 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
         }
 
 		/// <summary>
+		/// Creates the result of an analysis of the setup from the setup's XML.
+		/// </summary>
+		public CpNWellAnalysisResult(IMethylationWellAnalysisSetup setup)
+			: this()
+		{
+			this.cpN = new CpN_1_0_Wrapper(((IWellAnalysisSetup)setup).ToXMLElement());
+		}
+
+		/// <summary>
 		/// Constructor
 		/// </summary>
 		public CpNWellAnalysisResult(CpNAnalysis result)
 		{
 			this.cpN = new CpN_1_0_Wrapper(result);
 			this.createdDate = DateTime.Now;
-			this.createdBy = BusinessLayer.BusinessObjects.PyroSmartUser.Instance().Name;
+			this.createdBy = PyroSmartUser.Instance().Name;
 		}
 
 		/// <summary>
@@ -128,6 +142,11 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
 			IMethylationWellAnalysisSetup setup = new CpNWellAnalysisSetup(this.ToXMLElement());
 			return setup;
 		}
+
+        public IWellAnalysisSetup GetSetup()
+        {
+            throw new NotImplementedException();
+        }
 
         public int GetTotalNrPolymorphisms()
         {

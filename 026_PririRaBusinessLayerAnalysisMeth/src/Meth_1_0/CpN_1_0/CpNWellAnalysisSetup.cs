@@ -23,6 +23,10 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
     /// </summary>
     internal class CpNWellAnalysisSetup : IWellAnalysisSetup, IPolymorphismWellAnalysisSetup, IMethylationWellAnalysisSetup, IWellAnalysisSetupParameters, IPolymorphismWellAnalysisSetupParameters, IMethylationWellAnalysisSetupParameters
     {
+        /// <summary>
+        /// Name of the root element of the stored setup (the XmlRoot of CpNAnalysis).
+        /// </summary>
+        public const string TagName = "CpNAnalysis";
 
         private CpN_1_0_Wrapper m_setupWrapper;
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml;
-using PyroMark.PCSDefinitions;
 using PririRa.Utils;
 using PririRa.Exceptions;
 

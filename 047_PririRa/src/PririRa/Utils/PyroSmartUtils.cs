@@ -29,6 +29,8 @@ namespace PririRa.Utils
         /// Value: High
         /// </summary>
         High = 4,
+        // Further names PririRa callers use.
+        NoMethylation, None, UndefinedLimits
     }
     
     /// <summary>
@@ -51,6 +53,8 @@ namespace PririRa.Utils
         /// Value: Average
         /// </summary>
         Average = 2,
+        // Further names PririRa callers use.
+        OUTOFPHASE
     }
     
     /// <summary>
@@ -78,6 +82,8 @@ namespace PririRa.Utils
         /// Value: Unresolvable
         /// </summary>
         Unresolvable = 3,
+        // Further names PririRa callers use.
+        Right, Left
     }
     
     /// <summary>
@@ -100,6 +106,8 @@ namespace PririRa.Utils
         /// Value: High
         /// </summary>
         High = 2,
+        // Further names PririRa callers use.
+        Average, Lenient, Loose, Medium, S1_0, Strict, Stringent
     }
     
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using PyroSmartUtilsDefinitions;
 
 namespace PririRa.Utils
 {

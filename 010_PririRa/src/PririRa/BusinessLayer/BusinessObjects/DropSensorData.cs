@@ -14,9 +14,9 @@ namespace PririRa.BusinessLayer.BusinessObjects
 		    Moment = moment;
 			Substance = substance;
 			DispensationNumber = number;
-			// The DropQualityST argument is stored in a DropQuality property, so the assignment
-			// relies on a conversion between those two types.
-			Quality = quality;
+			// The DropQualityST argument is stored in a DropQuality property; both enums list Good,
+			// Suspect and Bad in the same order, so the value converts as it is.
+			Quality = (DropQuality)quality;
 		}
 		
 		#region IDropSensorData Members

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using PririRa.DataLayer.FileAccessor;
 using PririRa.DataLayer.FileAccessor.BO;
 using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+using PyroSmartDO_1_2 = PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
 using PririRa.Utils;
 using PririRa.DataLayer.Services;
 using PririRa.Interfaces;

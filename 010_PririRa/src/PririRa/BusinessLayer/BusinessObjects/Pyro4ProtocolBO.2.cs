@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PririRa.DataLayer.FileAccessor;
 using PririRa.DataLayer.RunObjects;
+using PyroSmartDO_1_2 = PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
 using PririRa.Interfaces;
 
 namespace PririRa.BusinessLayer.BusinessObjects

@@ -487,8 +487,8 @@ namespace PririRa.BusinessLayer.BusinessObjects
             PyroSmartBO pyroSmartBO = obj as PyroSmartBO;
             if (pyroSmartBO != null)
             {
-                // The path must contain a backslash, since an index of -1 makes Substring throw.
-                int indexNameStart = path.LastIndexOf('\\');
+                // The path must contain a directory separator, since an index of -1 makes Substring throw.
+                int indexNameStart = path.LastIndexOf(Path.DirectorySeparatorChar);
                 string pathDir = path.Substring(0, indexNameStart);
                 // The limits 247 for the folder and 259 for the full path match the classic
                 // Windows MAX_PATH rule.

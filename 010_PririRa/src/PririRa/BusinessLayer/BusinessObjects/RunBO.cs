@@ -57,6 +57,33 @@ namespace PririRa.BusinessLayer.BusinessObjects
         }
 
         ///<summary>
+        /// Creates a new run with the 24-well (8*3) or the 96-well (12*8) plate layout
+        ///</summary>
+        public RunBO(PlateFormats plateFormats) : base()
+        {
+            //Controls that the run has been initialized
+            RunState state = State;
+
+            if (FA.PyroSmartDO.Run.__PlateLayout == null)
+            {
+                FA.PyroSmartDO.Run.PlateLayout = new CPlateLayout();
+                switch (plateFormats)
+                {
+                    case PlateFormats.Q24:
+                        FA.PyroSmartDO.Run.PlateLayout.PlateLayout_24Wells = new C24WellPlateLayout();
+                        FA.PyroSmartDO.Run.PlateLayout.PlateLayout_24Wells.Columns = 8;
+                        FA.PyroSmartDO.Run.PlateLayout.PlateLayout_24Wells.Rows = 3;
+                        break;
+                    case PlateFormats.Q96:
+                        FA.PyroSmartDO.Run.PlateLayout.PlateLayout_96Wells = new C96WellPlateLayout();
+                        FA.PyroSmartDO.Run.PlateLayout.PlateLayout_96Wells.Columns = 12;
+                        FA.PyroSmartDO.Run.PlateLayout.PlateLayout_96Wells.Rows = 8;
+                        break;
+                }
+            }
+        }
+
+        ///<summary>
         /// Writeabble constructor method
         ///<param name="fa">FileAccessor containing all the runfields as PyroSmartRunDO</param>
         ///</summary>
@@ -222,7 +249,7 @@ namespace PririRa.BusinessLayer.BusinessObjects
             RunSetupServices.AddWellSetup(ref pyroSmartDO, wellSetup.ToPyroSmartDO(), WellNrToWellName(wellNr));
 
             //Update PyretRunInstruction            
-            if (GetInstrumentSetup() != null && GetInstrumentSetup().InstrumentType == Instrument.SystemType.P4)
+            if (GetInstrumentSetup() != null && GetInstrumentSetup().InstrumentType == Utils.Instrument.SystemType.P4)
             {
                 RunInstruction = GeneratePyretRunInstruction();
             }
@@ -1527,11 +1554,11 @@ namespace PririRa.BusinessLayer.BusinessObjects
         private string GeneratePyretRunInstruction()
         {
             IInstrumentSetup setup = this.GetInstrumentSetup();
-            if (setup == null || setup.InstrumentType != Instrument.SystemType.P4)
+            if (setup == null || setup.InstrumentType != Utils.Instrument.SystemType.P4)
             {
                 return string.Empty;
             }
-            if (setup.InstrumentType == Instrument.SystemType.P4 && PlateFormat != PlateFormats.P24Wells)
+            if (setup.InstrumentType == Utils.Instrument.SystemType.P4 && PlateFormat != PlateFormats.P24Wells)
             {
                 return string.Empty;
             }
@@ -1680,7 +1707,7 @@ namespace PririRa.BusinessLayer.BusinessObjects
         {
             get
             {
-                if (this.GetInstrumentSetup() != null && this.GetInstrumentSetup().InstrumentType == Instrument.SystemType.P4)
+                if (this.GetInstrumentSetup() != null && this.GetInstrumentSetup().InstrumentType == Utils.Instrument.SystemType.P4)
                 {
                     if (this.ToPyroSmartDO().Run.RunSetup.__RunInstruction == null)
                     {
@@ -1705,7 +1732,7 @@ namespace PririRa.BusinessLayer.BusinessObjects
                 else
                 {
                     IInstrumentSetup setup = this.GetInstrumentSetup();
-                    if (setup == null || setup.InstrumentType != Instrument.SystemType.P4)
+                    if (setup == null || setup.InstrumentType != Utils.Instrument.SystemType.P4)
                     {
                         this.ToPyroSmartDO().Run.RunSetup.RunInstruction = null;
                     }
@@ -1732,9 +1759,9 @@ namespace PririRa.BusinessLayer.BusinessObjects
             }
         }
 
-        /// <see cref="IRun.Start(string, string, string, Instrument.SystemType)"/>
+        /// <see cref="IRun.Start(string, string, string, Utils.Instrument.SystemType)"/>
         public void Start(string instrumentName, string serialNumber, string ipNumber,
-            Instrument.SystemType instrumentType)
+            Utils.Instrument.SystemType instrumentType)
         {
             _intensityDataCache = new List<decimal>[96];
             _timeStampsCache = new List<long>();
@@ -1831,7 +1858,7 @@ namespace PririRa.BusinessLayer.BusinessObjects
         }
 
         /// <see cref="IRun.InstrumentType"/>
-        public Instrument.SystemType InstrumentType
+        public Utils.Instrument.SystemType InstrumentType
         {
             get
             {

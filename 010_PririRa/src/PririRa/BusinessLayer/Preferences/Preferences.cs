@@ -9,6 +9,24 @@ namespace PririRa.BusinessLayer.Preferences
         private string _preferencesDir;
 
         /// <summary>
+        /// Reads the preferences back from the directory's backup file; without one, a single
+        /// empty row (type 0) is made so the properties can be read.
+        /// </summary>
+        public Preferences(string preferencesDir)
+        {
+            _preferencesDir = preferencesDir;
+            _preferencesDS = new PreferencesDS();
+            if (System.IO.File.Exists(_preferencesDir + @"\instrument_preferences_backup.xml"))
+            {
+                _preferencesDS.ReadXml(_preferencesDir + @"\instrument_preferences_backup.xml");
+            }
+            else
+            {
+                _preferencesDS.InstrumentPreferences.AddInstrumentPreferencesRow("", "", "", 0);
+            }
+        }
+
+        /// <summary>
         /// Writes to the backup file name in the preferences directory, overwriting any earlier
         /// backup.
         /// </summary>

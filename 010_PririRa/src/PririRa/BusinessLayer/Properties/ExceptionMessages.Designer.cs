@@ -170,6 +170,42 @@ namespace PririRa.BusinessLayer.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Unable to add the intensities: their number is not that of the active wells.
+        /// </summary>
+        internal static string RunBO_AddIntensitiesToActiveWells_UnableToAdd_number_isnot_that_of_active {
+            get {
+                return ResourceManager.GetString("RunBO_AddIntensitiesToActiveWells_UnableToAdd_number_isnot_that_of_active", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The number of well intensities is not equal to the number of active wells.
+        /// </summary>
+        internal static string RunBO_CachePictureData_WellIntensties_notEqualTo_ActiveWells {
+            get {
+                return ResourceManager.GetString("RunBO_CachePictureData_WellIntensties_notEqualTo_ActiveWells", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Could not add the assay setup to the run. Its name or dispensation order is empty.
+        /// </summary>
+        internal static string RunBO_SetWellSetup_ArgumentNull {
+            get {
+                return ResourceManager.GetString("RunBO_SetWellSetup_ArgumentNull", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Could not add the assay setup to the run. All the assay setups with a certain name in a run setup must have the same dispensation order.
+        /// </summary>
+        internal static string RunBO_SetWellSetup_WellSetupAlreadyExists {
+            get {
+                return ResourceManager.GetString("RunBO_SetWellSetup_WellSetupAlreadyExists", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The well setup lacks dispensationorder for multi shot.
         /// </summary>
         internal static string RunBO_SetWellSetup_Missing_Multishot_Dispensationorder {
@@ -184,6 +220,15 @@ namespace PririRa.BusinessLayer.Properties {
         internal static string UnnamedPyroSmartObject {
             get {
                 return ResourceManager.GetString("UnnamedPyroSmartObject", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The operation is not allowed in the current state.
+        /// </summary>
+        internal static string UnsupportedState {
+            get {
+                return ResourceManager.GetString("UnsupportedState", resourceCulture);
             }
         }
         

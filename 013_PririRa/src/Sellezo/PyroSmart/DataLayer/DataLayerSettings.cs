@@ -1,5 +1,5 @@
-namespace Sellezo.PyroSmart.DataLayer {
-    using Sellezo.PyroSmart.DataLayer.Properties;
+namespace PririRa.DataLayer {
+    using PririRa.DataLayer.Properties;
     using System.Configuration;
     
     

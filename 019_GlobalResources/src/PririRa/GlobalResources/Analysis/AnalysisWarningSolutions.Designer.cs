@@ -5,10 +5,12 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
-using RuntimeSupport = SecurityRuntime.RuntimeSupport;
 
 namespace PririRa.GlobalResources.Analysis
 {
+    // Inside the namespace: the global namespace RuntimeSupport (044) would clash with this alias at file level.
+    using RuntimeSupport = SecurityRuntime.RuntimeSupport;
+
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode]
     internal class AnalysisWarningSolutions
     {

@@ -15,7 +15,9 @@ namespace PririRa.IDMD.Protocol
             NOT_CONNECTED_AND_NOT_RUNNING,
             NOT_CONNECTED_AND_RUNNING,
             CONNECTED_AND_NOT_RUNNING,
-            CONNECTED_AND_RUNNING
+            CONNECTED_AND_RUNNING,
+            // A run is going on and a client is attached to it, so a stop must go to the instrument.
+            Busy = CONNECTED_AND_RUNNING
         };
 
         public enum CoverStatus

@@ -413,6 +413,7 @@ namespace PririRa.IDMD.Protocol
             set
             {
                 m_barcode = value;
+                UpdateSize ();
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PririRa.Analysis.FileInterpreter;
 using System.Collections.Specialized;
 using PririRa.Exceptions;
 using PririRa.GlobalResources.Analysis;
@@ -346,7 +345,7 @@ namespace PririRa.Analysis.Structures
 
                 seq.Add(actualSequence);
 
-                alleles.Add(new Allele(seq));
+                alleles.Add(new Allele(new SequenceIterator(seq)));
             }
         }
 

@@ -33,7 +33,7 @@ namespace PririRa.Analysis.Structures
 
         public override string ToString() 
         {
-            if (m_representationMode == RepresentationMode.SequenceMode)
+            if (m_representationMode == RepresentationMode.FULL)
             {
                 return base.ToString();
             }
@@ -70,7 +70,7 @@ namespace PririRa.Analysis.Structures
         {
             get
             {
-                if (m_representationMode == RepresentationMode.SequenceMode)
+                if (m_representationMode == RepresentationMode.FULL)
                 {
                     // Sequence mode indexes the whole representation string rather than a single
                     // allele.
@@ -88,7 +88,7 @@ namespace PririRa.Analysis.Structures
         {
             get
             {
-                if (m_representationMode == RepresentationMode.SequenceMode)
+                if (m_representationMode == RepresentationMode.FULL)
                 {
                     return this.ToString().Length;
                 }
@@ -108,9 +108,9 @@ namespace PririRa.Analysis.Structures
         {
             get
             {
-                // Requires one parenthesised pair of nucleotide runs split by a slash, such as
-                // "(C/T)"; the text around it is matched by the leading and trailing ".*".
-                return @".*\(((" + PririRa.Utils.IUPACCodes.NucleotideCodes + @")+/(" + PririRa.Utils.IUPACCodes.NucleotideCodes + @")+)\).*";
+                // Two or more parenthesised runs of bases joined by "/", such as "(AT)/(G)",
+                // captured as "haplotypeReference"; each run is one "h1_h2" capture.
+                return @"(?<haplotypeReference>([(](?<h1_h2>[" + PririRa.Utils.IUPACCodes.NucleotideCodes + @"]*)[)]/)+[(](?<h1_h2>[" + PririRa.Utils.IUPACCodes.NucleotideCodes + @"]*)[)])";
             }
         }
 

@@ -49,6 +49,16 @@ namespace PririRa.Analysis.Structures
 			m_intensities = intensities;
 			m_dispensations = dispensations;
 		}
+
+		public Histogram(double[] intensities, string dispensations)
+			: this(intensities, dispensations.ToCharArray())
+		{
+		}
+
+		public Histogram(double[] intensities, char[] dispensations)
+			: this(new List<double>(intensities), new List<char>(dispensations))
+		{
+		}
 		#endregion
 
         #region Public methods

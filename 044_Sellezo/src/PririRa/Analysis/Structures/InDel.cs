@@ -37,7 +37,7 @@ namespace PririRa.Analysis.Structures
         {
             // In sequence mode the full representation string is returned; otherwise only the
             // currently active allele.
-            if(m_representationMode == RepresentationMode.SequenceMode)
+            if(m_representationMode == RepresentationMode.FULL)
             {
                 return base.ToString();
             }
@@ -118,7 +118,7 @@ namespace PririRa.Analysis.Structures
         {
             get
             {
-                if(m_representationMode == RepresentationMode.SequenceMode)
+                if(m_representationMode == RepresentationMode.FULL)
                 {
                     // Indexes into the whole representation, so idx ranges over ToString().Length,
                     // not over an allele.
@@ -136,7 +136,7 @@ namespace PririRa.Analysis.Structures
         {
             get
             {
-                if(m_representationMode == RepresentationMode.SequenceMode)
+                if(m_representationMode == RepresentationMode.FULL)
                 {
                     return this.ToString().Length;
                 }
@@ -152,17 +152,17 @@ namespace PririRa.Analysis.Structures
         #region Regular Expression
 
         /// <summary>
-        /// Doesnt allow XXnnXX but XXnXXn......
+        /// One bracket group, captured as "indelReference"; its content, captured as "Inserted", is
+        /// a run of bases ("[AT]"), one IUPAC code ("[Y]") or bases joined by slashes ("[C/T]").
         /// </summary>
         static public string RegEx
         {
             get
             {
-                return @"(X*(A|C|G|T)*(" + IUPACCodes.NucleotideCodes +
-                             @")+|\[(" + IUPACCodes.IupacCodes +
-                            @")+\]|\((" + IUPACCodes.NucleotideCodes +
-                            @")+\))+X*(" + IUPACCodes.NucleotideCodes +
-                            @")*";
+                return @"(?<indelReference>\[((?<Inserted>[" + IUPACCodes.NucleotideCodes +
+                            @"]*)|(?<Inserted>[" + IUPACCodes.IupacCodes +
+                            @"])|(?<Inserted>([" + IUPACCodes.NucleotideCodes + @"]/)+[" + IUPACCodes.NucleotideCodes +
+                            @"]))\])";
             }
         }
 

@@ -12,6 +12,10 @@ namespace PririRa.Analysis.Structures
     /// <summary>
     /// Only variations are given a residue letter.
     /// </summary>
-    ALLELES
+    ALLELES,
+    /// <summary>
+    /// Set on a copy of a sequence for dispensation order generation; read like ALLELES.
+    /// </summary>
+    Dummy
   }
 }

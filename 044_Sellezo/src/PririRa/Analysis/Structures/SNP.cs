@@ -39,7 +39,7 @@ namespace PririRa.Analysis.Structures {
         }
 
         public override string ToString() {
-            if (this.m_representationMode == RepresentationModeEnum.Full) {
+            if (this.m_representationMode == RepresentationMode.FULL) {
                 return base.ToString();
             }
             else {
@@ -223,7 +223,7 @@ namespace PririRa.Analysis.Structures {
         /// </summary>
         public override char this[int idx] {
             get {
-                if (m_representationMode == RepresentationModeEnum.Full) {
+                if (m_representationMode == RepresentationMode.FULL) {
                     return this.ToString()[idx];
                 }
                 return Alleles[ActiveAlleleIdx][0];
@@ -231,7 +231,7 @@ namespace PririRa.Analysis.Structures {
         }
         public override int Length {
             get {
-                if (m_representationMode == RepresentationModeEnum.Full) {
+                if (m_representationMode == RepresentationMode.FULL) {
                     return base.ToString().Length;
                 }
                 else { // m_RepresentationMode == RepresentationModeEnum.AlleleOnly
@@ -251,11 +251,14 @@ namespace PririRa.Analysis.Structures {
             get { return "((([" + IUPACCodes.NucleotideCodes + "]*/" +
                         "[" + IUPACCodes.NucleotideCodes + "]*)+))"; }
         }
+        /// <summary>
+        /// One SNP, captured as "snpReference": single bases or codes joined by slashes ("C/T",
+        /// "R/T"), or one IUPAC code ("Y").
+        /// </summary>
         public static string RegEx {
-            get { return "((([" + IUPACCodes.IupacCodes + "]+/" +
-                        "[" + IUPACCodes.NucleotideCodes + "]*)+)|(" +
-                        "([" + IUPACCodes.NucleotideCodes + "]*/" +
-                        "[" + IUPACCodes.NucleotideCodes + "]+)+))"; }
+            get { return "(?<snpReference>([" + IUPACCodes.NucleotideCodes + IUPACCodes.IupacCodes + "]/)+" +
+                        "[" + IUPACCodes.NucleotideCodes + IUPACCodes.IupacCodes + "]|" +
+                        "[" + IUPACCodes.IupacCodes + "])"; }
         }
         public static string IUPACodes { 
             get { return IUPACCodes.IupacCodes; }

@@ -14,6 +14,10 @@ namespace PririRa.Analysis.Structures
         /// </summary>
         /// <param name="message">The error message of this error.</param>
         /// <param name="sequenceArea">The sequence area of this error.</param>
+        public SequenceError(SequenceArea sequenceArea) : this(string.Empty, sequenceArea)
+        {
+        }
+
         public SequenceError(string message, SequenceArea sequenceArea)
         {
             // Neither argument is checked, so both may be null.

@@ -22,6 +22,25 @@ namespace PririRa.Analysis.Structures
         private SequencePosition m_sequencePosition;
 
         /// <summary>
+        /// Constructs a SequenceIterator at position (0, -1), before the beginning of the sequence
+        /// </summary>
+        public SequenceIterator(Sequence sequence) : this(sequence, new SequencePosition(0, -1)) { }
+
+        public SequenceIterator(Sequence sequence, SequencePosition sequencePosition)
+        {
+            if (sequence == null)
+                throw new ArgumentNullException("sequence");
+            if (sequencePosition == null)
+                throw new ArgumentNullException("sequencePosition");
+            if (sequencePosition.SubSequenceIndex < 0 || sequencePosition.SubSequenceIndex >= sequence.Count)
+                throw new SequenceException(AnalysisExceptions.IndexOutOfRangeInSequenceIterator);
+            if (sequencePosition.Offset < -1 || sequencePosition.Offset >= sequence.SubSequences[sequencePosition.SubSequenceIndex].Length)
+                throw new SequenceException(AnalysisExceptions.IndexOutOfRangeInSequenceIterator);
+            m_sequence = sequence;
+            m_sequencePosition = sequencePosition;
+        }
+
+        /// <summary>
         /// Gets the integer value of the next position
         /// </summary>
         /// <remarks>Corresponds to ++ operator</remarks>

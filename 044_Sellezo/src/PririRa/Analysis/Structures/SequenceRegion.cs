@@ -3,8 +3,6 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using PririRa.Analysis.Engine;
-using PririRa.Analysis.Result;
 using PririRa.Utils;
 using PririRa.Exceptions;
 
@@ -24,6 +22,14 @@ namespace PririRa.Analysis.Structures
         protected Sequence m_sequence;
         protected TheoreticalAlternative[] m_theoreticalAlternatives;
         private List<IRegionResult> m_regionResults = null;
+
+        public SequenceRegion(Sequence sequenceToAnalyze, string dispensationOrder)
+            : base(sequenceToAnalyze.ToString())
+        {
+            m_dispensationOrder = dispensationOrder;
+            m_sequence = sequenceToAnalyze;
+            Initialize();
+        }
 
 		
         #region Methods

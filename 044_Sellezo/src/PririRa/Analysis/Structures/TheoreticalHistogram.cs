@@ -9,7 +9,6 @@ namespace PririRa.Analysis.Structures
     using System.Text;
 
     using GlobalResources;
-    using PyroMark;
     using PririRa.Analysis.AnalysisSteps;
     using PririRa.Exceptions;
     using PririRa.GlobalResources.Analysis;

@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     #region Enums
     /// <summary>
@@ -93,7 +93,10 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// Represents a plug-in assay (e.g. SARS-CoV-2)
         /// </summary>
-        PLUGIN
+        PLUGIN,
+        // Further names PririRa callers use.
+        AssayTypePolymorphism, AssayType_Meth, GT, Meth, Methylation, MethylationAssay, POLYMORPHISM,
+        sqa
     }
     #endregion Enums
 }

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     /// <summary>
     /// Only a holder for the tip enum; it has no members of its own.

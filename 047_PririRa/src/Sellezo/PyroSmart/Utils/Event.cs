@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     #region Enums
 
@@ -20,7 +20,10 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// The dispensation region defined by the undefined dispensation area.
         /// </summary>
-        UNDEFINED
+        UNDEFINED,
+        // Further names PririRa callers use.
+        BackUpCheck, BlankCheck, Both, Constant, ConstantRegion, DefineRegion, NotVariable, Overhang,
+        Unanalyzable, Variable, VariableRegion
     }
 
     /// <summary>
@@ -51,7 +54,9 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// The event carries a user information.
         /// </summary>
-        INFORMATION = 5
+        INFORMATION = 5,
+        // Further names PririRa callers use.
+        Audit, Error, Fatal, Info, Information, None, Success, Warning
     }
 
     /// <summary>
@@ -87,7 +92,10 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// The event type is a recovery notification.
         /// </summary>
-        RECOVERY
+        RECOVERY,
+        // Further names PririRa callers use.
+        BEMS, Completed, Control, Error, Hardware, HistoricStart, Info, Information, Instrument,
+        Progress, Resume, Software, Start, Warning
     }
     #endregion Enums
 }

@@ -1,10 +1,5 @@
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils.Instrument
 {
-	/// <summary>
-	/// This class defines the different types of instrument of the system.
-	/// </summary>
-	public class Instrument
-	{
 		#region Public Enums
 
 		// The instrument is PyroMark MD it is a "2"
@@ -22,8 +17,14 @@ namespace Sellezo.PyroSmart.Utils
 			Unknown = 0,
 			ID = 1,
 			MD = 2,
-            Pyret = 3
+            Pyret = 3,
+			Q24 = 4,
+			// Other names PririRa callers use for the same systems.
+			None = Unknown, Id = ID, PyroMarkID = ID, PyroMark_ID = ID, PyroMarkMD = MD, P4 = Pyret,
+			PyroMarkQ24 = Q24, PyroMark_Q24 = Q24, PririRaQ24 = Q24, PowerPyroMark = Q24,
+			// Systems only some callers name.
+			CompactPyroMarkQ24 = 5, CompactPyroMark, Q48, Q_48, PyroMarkQ96, MP24, PSQ96MA, SQX, PSQ_HQ, PSQ_HS,
+			HIS_24_System, HIS_96_System, SystemType_PSQ96, SystemType_PSQ96_24_48, Undefined
 		}
 		#endregion Public Enums
-	}
 }

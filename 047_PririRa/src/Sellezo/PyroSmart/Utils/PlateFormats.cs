@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     #region Enums
     /// <summary>
@@ -19,7 +19,15 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// The plate format is an 8x3 format
         /// </summary>
-        EightByThree
+        EightByThree,
+        // Other names PririRa callers use for the 24-well and the 96-well plate.
+        P24Wells = EightByThree, Q24 = EightByThree, Format24 = EightByThree, Well24 = EightByThree,
+        PlateFormat_24Wells = EightByThree,
+        EightByTwelve = TwelveByEight, P96Wells = TwelveByEight, Q96 = TwelveByEight, Plate_96 = TwelveByEight,
+        Format96 = TwelveByEight, Format96Wells = TwelveByEight, Well96 = TwelveByEight, W96 = TwelveByEight,
+        _96Wells = TwelveByEight, NinetySix = TwelveByEight, Seq96 = TwelveByEight,
+        // Formats only some callers name.
+        Disc48 = 3, HighThroughPut, StandardFormat, Normal, PlateFormat_348Wells, ThreeSixty, _384Wells
     }
     #endregion Enums
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     #region Enums
     /// <summary>
@@ -48,7 +48,10 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// InDel Polymorphism
         /// </summary>
-        InDel = 3
+        InDel = 3,
+        // Further names PririRa callers use.
+        A, AQ, CpGMeth, CpN, CpNMeth, INDEL, Indel, Methylation, OtherFlag, Polymorphism_C_T, Q, SE,
+        SNPFlag, Unknown, cpg
     }
     #endregion Enums
 }

@@ -3,7 +3,7 @@ using System.Text;
 using System.Runtime.InteropServices;
 
 
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     /// <summary>
     /// Provides methods for product upgrade testing.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     #region Enums
     /// <summary>
@@ -47,7 +47,20 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// Quality not set!
         /// </summary>
-        Exception
+        Exception,
+        // Further names PririRa callers use.
+        Acceptable, Acceptable_Border, Accepted, AcceptedQuestionable, AnalysisException,
+        AnalysisFailed, AnalysisNotSupported, BAD, Bad, Blocked, BorderLineBad, BorderLineGood,
+        CHECKEDQUALITY, CORRECTED, CheckRecommended, Checked, Completely, ConfirmedCheckOrFailed,
+        ConfirmedFailed, ConfirmedPassed, Default, Disabled, EDITED, EDIT_CORRECTED, Error,
+        Excellent, ExcellentAllele1, ExcellentAllele1AndAllele2, ExcellentAllele2, Excluded, FAIL,
+        FAILEDQUALITY, FIRST_OR_REPEAT, Fail, Faulty, GOOD, Good, High, Info, InformationMissing,
+        InsufficientData, Invalid, LMNUpper, Likelyfailed, Low, Lower, ManuallyChecked,
+        ManuallyFailed, ManuallyPassed, Medium, Mutation, NA, NA_insufficientdata, NA_notanalyzed,
+        NA_notsupported, Na, NoQuality, NoResult, NotAnalyzed, NotEvaluable, Ok, Optimal,
+        OptimalToCheck, PASSEDQUALITY, Pass, Poly_Results, Questionable, Rejected, Test, ToCheck,
+        UNDEFINED, UnAnalyzed, UnableToCalculate, Unbrief, Uncertain, Undefined, Unknown, Unusable,
+        Upper, Useable, WARNING, Warning, failed, noneDefined, passed, uncertain
     }
     #endregion Enums
 }

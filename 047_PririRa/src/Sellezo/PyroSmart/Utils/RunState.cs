@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     #region Enums
 
@@ -25,7 +25,9 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// The run is finished.
         /// </summary>
-        FINNISHED
+        FINNISHED,
+        // Further names PririRa callers use.
+        Finished, NotStarted, Notfound, Processed, Running, Started
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 
-    namespace Sellezo.PyroSmart.Utils
+    namespace PririRa.Utils
     {
         /// <summary>
         /// Both conversions follow the current thread culture, so a string written under one

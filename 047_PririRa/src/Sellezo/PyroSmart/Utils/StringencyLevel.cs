@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     #region Enums
 
@@ -28,26 +28,10 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// User defined Stringency
         /// </summary>
-        UserDefined = 3
-    }
-
-    /// <summary>
-    /// The SSA stringency value
-    /// </summary>
-    public enum StringencyValue
-    {
-        /// <summary>
-        /// Low stringency
-        /// </summary>
-        Low,
-        /// <summary>
-        /// Normal stringency
-        /// </summary>
-        Normal,
-        /// <summary>
-        /// High stringency
-        /// </summary>
-        High
+        UserDefined = 3,
+        // Further names PririRa callers use.
+        Auto, Average, Custom, Loose, Medium, Off, Strict, StringencyHigh, StringencyLow,
+        StringencyNormal, StringencyUserDefined, User, custom, loose, medium, tight
     }
     #endregion Enums
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Utils
+namespace PririRa.Utils
 {
     #region Enums
     /// <summary>
@@ -26,7 +26,11 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// High-level severity
         /// </summary>
-        High = 3
+        High = 3,
+        // Further names PririRa callers use.
+        Alert, ERROR, Error, Event, Harmless, INFO, Ignore, Info, Informative, Manual, Medium,
+        NoWarning, None, OnApprove, OnSubmit, Online, Service, Severe, ShortInformation, Warning,
+        mildWarning
     }
 
     /// <summary>
@@ -67,7 +71,17 @@ namespace Sellezo.PyroSmart.Utils
         /// <summary>
         /// A warning that does not fit into the other categories.
         /// </summary>
-        Warning
+        Warning,
+        // Further names PririRa callers use.
+        AdviceAnalyseResult, AnalysisWarning, AnalysisWarningRun, AssayWarning, Bisulfite,
+        BisulfiteConversionCheck, Bug, CalibrationStartup, CheckExpectedResult, CpN, DISPENSATION,
+        GENERAL, GENERAL_POLYMORPHISM, GENERAL_WARNING, General, GeneralAnalysis,
+        General_Polymorphism, Genotype, Hardstop, Hidden, HighlyRecommendedRepeatSample, ISU,
+        Ignored, Info, InformationAnalysis, ManualEventMarking, NONSPECIFIC, None, Normalization,
+        NotAnalyzed, NrOfALNoFound, POOR_QUALITY, Pittide, Polymorphism, PolymorphismWarning,
+        Quality, ReagentLevel, RecommendedRepeatSample, Result, SA, SIGNAL, SQA_1_0, SignalChange,
+        Softstop, Technical, TrashRecommended, Urgent, Usage, UserMessage, VariablePosition,
+        WarningRun, overall_analysis
     }
     #endregion Enums
 }

@@ -1,5 +1,4 @@
 using System;
-using PririRa.Analysis.AnalysisSteps.PolymorphismAnalysis;
 using PririRa.Analysis.Structures;
 
 namespace PririRa.Analysis.AnalysisSteps.AQAnalysis

@@ -3,8 +3,6 @@ using System.Configuration;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml;
 using System.Collections.Generic;
-using PririRa.Analysis.AnalysisSteps.General;
-using PririRa.Analysis.AnalysisSteps.General.Settings;
 namespace PririRa.Analysis.AnalysisSteps.AQAnalysis
 {
 	/// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Text;
 
 using PririRa.Analysis.Structures;
-using PririRa.Analysis.PyroSmart.AnalysisRelated;
 
 namespace PririRa.Analysis.AnalysisSteps.AQAnalysis
 {

@@ -2,12 +2,13 @@ using System;
 using System.Linq;
 using System.Xml.Serialization;
 
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Sellezo.PyroSmart.DataLayer.FileAccessor;
-using Sellezo.PyroSmart.Utils;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+using PririRa.DataLayer.FileAccessor;
+using PririRa.Interfaces;
+using PririRa.Utils;
 
 
-namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
+namespace PririRa.BusinessLayer.BusinessObjects
 {
     /// <summary>
     /// The base class for all Business objects. It contains all methods that are
@@ -78,6 +79,14 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             // After Dispose, FA is null. This member and the others that use FA without a check
             // then throw NullReferenceException. Only Close and Source allow for a null FA.
             get { return FA.PyroSmartDO; }
+        }
+
+        /// <summary>
+        /// The data object behind this business object (not a copy).
+        /// </summary>
+        public PyroSmartDO ToPyroSmartDO()
+        {
+            return PyroSmartDO;
         }
         #endregion
 
@@ -333,7 +342,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             string source,
             string fromValue,
             string toValue,
-            AssayType type)
+            string type)
         {
             // Create new log entry
             CChange change = new CChange();
@@ -381,7 +390,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             string fromValue,
             string toValue,
             string wellID,
-            AssayType type)
+            string type)
         {
             // Create new log entry
             CChange change = new CChange();
@@ -413,4 +422,4 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
         }
         #endregion
     }//class PyroSmartBO
-}//namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
+}//namespace PririRa.BusinessLayer.BusinessObjects

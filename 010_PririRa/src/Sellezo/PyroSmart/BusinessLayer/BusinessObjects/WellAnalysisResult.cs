@@ -1,11 +1,9 @@
 using System;
 using System.Xml;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.BusinessLayer.Analysis;
-using Sellezo.PyroSmart.BusinessLayer.Properties;
-using Sellezo.PyroSmart.DataLayer.RunObjects.RunDataObjects;
+using PririRa.Utils;
+using PririRa.Interfaces;
 
-namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
+namespace PririRa.BusinessLayer.BusinessObjects
 {
 	/// <summary>
 	/// A well analysis result as raw XML. It records which method version produced it and which
@@ -17,16 +15,16 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
         private readonly string _type;
         private readonly int _majorVersion;
         private readonly int _minorVersion;
-        private readonly string _methodName;
-        private readonly int _methodMajorVersion;
-        private readonly int _methodMinorVersion;
-        private readonly int _methodBuildVersion;
-        private readonly int _methodRevisionVersion;
-        private readonly string _applicationName;
-        private readonly int _applicationMajorVersion;
-        private readonly int _applicationMinorVersion;
-        private readonly int _applicationRevisionVersion;
-        private readonly int _applicationBuildVersion;
+        private string _methodName;
+        private int _methodMajorVersion;
+        private int _methodMinorVersion;
+        private int _methodBuildVersion;
+        private int _methodRevisionVersion;
+        private string _applicationName;
+        private int _applicationMajorVersion;
+        private int _applicationMinorVersion;
+        private int _applicationRevisionVersion;
+        private int _applicationBuildVersion;
         private readonly string _namespace;
         private readonly DateTime _createdDate;
         private readonly string _createdBy;
@@ -77,9 +75,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
         /// taken from the stored data, so reloading keeps the original values.
         /// </summary>
         public WellAnalysisResult(
-            Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1.CWellAnalysisMethodResult wellAnalysisMethodResultDO)
+            PririRa.DataLayer.RunObjects.PyroSmartDO_1_2.CWellAnalysisMethodResult wellAnalysisMethodResultDO)
         {
-            _type = wellAnalysisMethodResultDO.WellAnalysisResult.Type;
+            _type = wellAnalysisMethodResultDO.WellAnalysisResult.AssayType;
             _majorVersion = wellAnalysisMethodResultDO.WellAnalysisResult.Major;
             _minorVersion = wellAnalysisMethodResultDO.WellAnalysisResult.Minor;
             _methodName = wellAnalysisMethodResultDO.AnalysisMethodName;
@@ -99,7 +97,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 
             // Deep copy, so the result does not share nodes with the data object it was loaded
             // from.
-            _wellAnalysisResultXML = (XmlElement)wellAnalysisMethodResultDO.WellAnalysisResult.AnyElement.CloneNode(true);
+            _wellAnalysisResultXML = (XmlElement)wellAnalysisMethodResultDO.WellAnalysisResult.Any.CloneNode(true);
             // The namespace is read from the copied element rather than stored separately.
             _namespace = _wellAnalysisResultXML.NamespaceURI;
             _createdDate = wellAnalysisMethodResultDO.CreatedDate;
@@ -152,6 +150,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             {
                 return _methodName;
             }
+            set
+            {
+                _methodName = value;
+            }
         }
 
         public bool IsEdited()
@@ -169,7 +171,32 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             throw new NotImplementedException();
         }
 
-        public void AddWarning(string message, WarningSeverity severity, WarningType type)
+        public void AddWarning(string message, int messageId, WarningSeverity severity, WarningType type)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int NrWarningsEqualOrHigher(WarningSeverity warningSeverity)
+        {
+            throw new NotImplementedException();
+        }
+
+        public IRegionWarning[] GetAllWarningsDistinctly()
+        {
+            throw new NotImplementedException();
+        }
+
+        public IRegionWarning[] GetAllWarningsBasedOnIdsDistinctly()
+        {
+            throw new NotImplementedException();
+        }
+
+        public IRegionWarning[] GetAllWarningsDistinctlyEqualOrHigher(WarningSeverity warningSeverity)
+        {
+            throw new NotImplementedException();
+        }
+
+        public IRegionWarning[] GetAllWarningsBasedOnIdsDistinctlyEqualOrHigher(WarningSeverity warningSeverity)
         {
             throw new NotImplementedException();
         }
@@ -207,6 +234,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             {
                 return _methodMajorVersion;
             }
+            set
+            {
+                _methodMajorVersion = value;
+            }
         }
 
         public int MethodMinorVersion
@@ -214,6 +245,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             get
             {
                 return _methodMinorVersion;
+            }
+            set
+            {
+                _methodMinorVersion = value;
             }
         }
 
@@ -223,6 +258,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             {
                 return _methodBuildVersion;
             }
+            set
+            {
+                _methodBuildVersion = value;
+            }
         }
 
         public int MethodRevisionVersion
@@ -230,6 +269,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             get
             {
                 return _methodRevisionVersion;
+            }
+            set
+            {
+                _methodRevisionVersion = value;
             }
         }
 
@@ -239,6 +282,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             {
                 return _applicationMajorVersion;
             }
+            set
+            {
+                _applicationMajorVersion = value;
+            }
         }
 
         public int ApplicationMinorVersion
@@ -246,6 +293,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             get
             {
                 return _applicationMinorVersion;
+            }
+            set
+            {
+                _applicationMinorVersion = value;
             }
         }
 
@@ -255,6 +306,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             {
                 return _applicationBuildVersion;
             }
+            set
+            {
+                _applicationBuildVersion = value;
+            }
         }
 
         public int ApplicationRevisionVersion
@@ -263,6 +318,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             {
                 return _applicationRevisionVersion;
             }
+            set
+            {
+                _applicationRevisionVersion = value;
+            }
         }
 
         public string ApplicationName
@@ -270,6 +329,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             get
             {
                 return _applicationName;
+            }
+            set
+            {
+                _applicationName = value;
             }
         }
 

@@ -1,9 +1,9 @@
 using System;
-using Sellezo.PyroSmart.BusinessLayer.Properties;
+using PririRa.Interfaces;
 using System.Xml;
 
 
-namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
+namespace PririRa.BusinessLayer.BusinessObjects
 {
 	/// <summary>
 	/// Holds a well analysis setup as raw XML plus its type, version and namespace. The parameter
@@ -40,10 +40,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 
         public WellAnalysisSetup(TypeAndVersion.CTypeAndVersion wellAnalysisSetup)
         {
-            _type = wellAnalysisSetup.Type;
+            _type = wellAnalysisSetup.AssayType;
             _majorVersion = wellAnalysisSetup.Major;
             _minorVersion = wellAnalysisSetup.Minor;
-            _analysisSetupXML = (XmlElement)wellAnalysisSetup.AnyElement.CloneNode(true);
+            _analysisSetupXML = (XmlElement)wellAnalysisSetup.Any.CloneNode(true);
             // The namespace is read from the stored element, so it always matches the XML returned
             // by ToXMLElement.
             _namespace = _analysisSetupXML.NamespaceURI;
@@ -115,6 +115,11 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
         }
 
         public virtual string GetDispOrder()
+        {
+            throw new NotImplementedException();
+        }
+
+        public string GetMultiShotDispensationOrder()
         {
             throw new NotImplementedException();
         }

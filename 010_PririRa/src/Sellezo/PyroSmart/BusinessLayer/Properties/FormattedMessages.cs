@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.BusinessLayer.Properties
+namespace PririRa.BusinessLayer.Properties
 {
     /// <summary>
     /// Each helper puts the given file name into the {0} placeholder of its resource message.

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.BusinessLayer.Properties {
+namespace PririRa.BusinessLayer.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -50,7 +50,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Unsaved File.
         /// </summary>
-        internal static string NewUnsavedFileNamed {
+        internal static string NewFileName {
             get {
                 return ResourceManager.GetString("NewUnsavedFileNamed", resourceCulture);
             }

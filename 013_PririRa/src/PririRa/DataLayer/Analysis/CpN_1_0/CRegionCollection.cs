@@ -3,7 +3,7 @@ namespace PririRa.DataLayer.Analysis.CpN_1_0
 	using System;
 	using System.ComponentModel;
 	using System.Xml.Serialization;
-	using PyroMark.XMLSerializerUtilities;
+	// using PyroMark.XMLSerializerUtilities; (nothing here uses it)
 	using PririRa.DataLayer;
 
 	[Serializable()]

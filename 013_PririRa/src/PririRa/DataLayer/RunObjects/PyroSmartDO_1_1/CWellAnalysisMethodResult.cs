@@ -65,8 +65,8 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1 {
         public bool __AppBuildSpecified;
         [XmlAttribute(AttributeName="AppName", DataType="string"), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
         public string __AppName;
-        [XmlElement(Type = typeof(PririRa.DataLayer.RunObjects.TypeAndVersion.CTypeAndVersion), ElementName="WellAnalysisResult", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd"), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public PririRa.DataLayer.RunObjects.TypeAndVersion.CTypeAndVersion __WellAnalysisResult;
+        [XmlElement(Type = typeof(TypeAndVersion.CTypeAndVersion), ElementName="WellAnalysisResult", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd"), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public TypeAndVersion.CTypeAndVersion __WellAnalysisResult;
         [XmlIgnore]
         #region AnalysisMethodName Field
         public string AnalysisMethodName{
@@ -264,10 +264,10 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1 {
         /// </summary>
         [XmlIgnore]
         #region WellAnalysisResult Field
-        public PririRa.DataLayer.RunObjects.TypeAndVersion.CTypeAndVersion WellAnalysisResult{
+        public TypeAndVersion.CTypeAndVersion WellAnalysisResult{
             get {
                 if ((this.__WellAnalysisResult == null)) {
-                    this.__WellAnalysisResult = new PririRa.DataLayer.RunObjects.TypeAndVersion.CTypeAndVersion();
+                    this.__WellAnalysisResult = new TypeAndVersion.CTypeAndVersion();
                 }
                 return this.__WellAnalysisResult;
             }

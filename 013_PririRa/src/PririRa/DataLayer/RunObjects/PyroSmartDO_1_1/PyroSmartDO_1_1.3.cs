@@ -563,13 +563,13 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1 {
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public bool __CreatedDateSpecified;
         
-        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(CPririRaIDInstrumentParameters), ElementName="PririRaIDInstrumentParameters", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(CPyroMarkIDInstrumentParameters), ElementName="PririRaIDInstrumentParameters", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public CPririRaIDInstrumentParameters __PririRaIDInstrumentParameters;
+        public CPyroMarkIDInstrumentParameters __PririRaIDInstrumentParameters;
         
-        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(CPririRaMDInstrumentParameters), ElementName="PririRaMDInstrumentParameters", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
+        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(CPyroMarkMDInstrumentParameters), ElementName="PririRaMDInstrumentParameters", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
-        public CPririRaMDInstrumentParameters __PririRaMDInstrumentParameters;
+        public CPyroMarkMDInstrumentParameters __PririRaMDInstrumentParameters;
         
         [System.Xml.Serialization.XmlElementAttribute(Type=typeof(CPyretInstrumentParameters), ElementName="PyretInstrumentParameters", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="PyroSmartDO_1_1.xsd")]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -635,10 +635,10 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1 {
         /// Reading this getter creates the block, and it is then written even if it is empty.
         /// </summary>
         [System.Xml.Serialization.XmlIgnore()]
-        public CPririRaIDInstrumentParameters PririRaIDInstrumentParameters {
+        public CPyroMarkIDInstrumentParameters PririRaIDInstrumentParameters {
             get {
                 if (this.__PririRaIDInstrumentParameters == null) {
-                    this.__PririRaIDInstrumentParameters = new CPririRaIDInstrumentParameters();
+                    this.__PririRaIDInstrumentParameters = new CPyroMarkIDInstrumentParameters();
                 }
                 return this.__PririRaIDInstrumentParameters;
             }
@@ -651,10 +651,10 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_1 {
         /// Same lazy creation: reading the property causes the element to be written.
         /// </summary>
         [System.Xml.Serialization.XmlIgnore()]
-        public CPririRaMDInstrumentParameters PririRaMDInstrumentParameters {
+        public CPyroMarkMDInstrumentParameters PririRaMDInstrumentParameters {
             get {
                 if (this.__PririRaMDInstrumentParameters == null) {
-                    this.__PririRaMDInstrumentParameters = new CPririRaMDInstrumentParameters();
+                    this.__PririRaMDInstrumentParameters = new CPyroMarkMDInstrumentParameters();
                 }
                 return this.__PririRaMDInstrumentParameters;
             }

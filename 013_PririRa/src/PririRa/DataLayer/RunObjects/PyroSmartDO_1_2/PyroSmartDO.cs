@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.Collections;
 namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
 {
+#if DATALAYER_DUPLICATE_COPY // one copy built: the fuller CRunData (with RawData) stands in 014 PyroSmartDO_1_2/PyroSmartDO_1_2.2.cs
 		/// <summary>
 		/// Root object of a run file. Its XML type lives in the "PyroSmartDO_1_2.xsd" namespace,
 		/// and every child element is namespace-qualified with the same string. Changing either
@@ -234,6 +235,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
 				set { this.__EndDate = value; }
 			}
 		}// CRunData
+#endif
 
 				/// <summary>
 				/// Wrapper that serializes as a WellDatas element. Each item appears directly

@@ -1,6 +1,6 @@
-namespace Sellezo.PyroSmart.DataLayer.Exceptions
+namespace PririRa.DataLayer.Exceptions
 {
-    using PyroSmart.Exceptions;
+    using PririRa.Exceptions;
     using System;
     using System.Runtime.Serialization;
 

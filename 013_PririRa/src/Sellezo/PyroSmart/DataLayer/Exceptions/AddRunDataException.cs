@@ -1,9 +1,9 @@
 using System;
 using System.Data.Common;
 using System.Runtime.Serialization;
-using Sellezo.PyroSmart.Exceptions;
+using PririRa.Exceptions;
 
-namespace Sellezo.PyroSmart.DataLayer.Exceptions
+namespace PririRa.DataLayer.Exceptions
 {
     /// <summary>
     /// Lets the exception be serialized along with its base state.

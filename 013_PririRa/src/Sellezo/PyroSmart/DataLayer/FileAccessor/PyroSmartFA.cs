@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Xml.Serialization;
-using Sellezo.PyroSmart.DataLayer.Services;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Sellezo.PyroSmart.DataLayer.RunObjects.CommonDO_1_0;
+using PririRa.DataLayer.Services;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+// using Sellezo.PyroSmart.DataLayer.RunObjects.CommonDO_1_0; (stands nowhere; nothing here uses it)
 
-using Sellezo.PyroSmart.DataLayer.Properties;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Utils;
+using PririRa.DataLayer.Properties;
+using PririRa.Exceptions;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.DataLayer.FileAccessor
+namespace PririRa.DataLayer.FileAccessor
 {
     /// <summary>
     /// FileAccessor object to PyroSmart

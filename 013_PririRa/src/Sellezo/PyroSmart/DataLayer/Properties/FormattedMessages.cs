@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.DataLayer.Properties
+namespace PririRa.DataLayer.Properties
 {
     /// <summary>
     /// Error messages that need additional formatting before 

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.DataLayer.Properties {
+namespace PririRa.DataLayer.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -2,15 +2,15 @@
 
 using System;
 
-using Sellezo.PyroSmart.Utils.Instrument;
+using PririRa.Utils.Instrument;
 
-using DO = Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Exce = Sellezo.PyroSmart.Exceptions;
-using Properties = Sellezo.PyroSmart.DataLayer.Properties;
+using DO = PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+using Exce = PririRa.Exceptions;
+using Properties = PririRa.DataLayer.Properties;
 
 #endregion
 
-namespace Sellezo.PyroSmart.DataLayer.Services
+namespace PririRa.DataLayer.Services
 {
     public class InstrumentSetupServices
     {

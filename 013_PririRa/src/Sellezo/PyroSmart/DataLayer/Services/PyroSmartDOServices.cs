@@ -1,9 +1,9 @@
 using System;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
 using System.IO;
 using System.Xml.Serialization;
 
-namespace Sellezo.PyroSmart.DataLayer.Services
+namespace PririRa.DataLayer.Services
 {
     public class PyroSmartDOServices
     {
@@ -335,7 +335,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
 
             if (smartObj == null)
             {
-                return PyroSmartDOType.Null;
+                return PyroSmartDOType.None;
             }
 
             // Checks run in a fixed order: Run, RunInfo, RunSetup, WellSetup, InstrumentSetup. If
@@ -364,15 +364,15 @@ namespace Sellezo.PyroSmart.DataLayer.Services
             }
 
             // An object with none of the five members set is reported the same as a null object.
-            return PyroSmartDOType.Null;
+            return PyroSmartDOType.None;
         }
 
         public enum PyroSmartDOType
         {
             /// <summary>
-            /// Null is 0, so it is also the default value of an uninitialised PyroSmartDOType.
+            /// None is 0, so it is also the default value of an uninitialised PyroSmartDOType.
             /// </summary>
-            Null = 0,
+            None = 0,
             Run,
             RunSetup,
             RunInfo,

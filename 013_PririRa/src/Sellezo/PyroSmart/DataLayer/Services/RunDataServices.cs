@@ -1,13 +1,13 @@
-using Sellezo.PyroSmart.DataLayer.Exceptions;
-using Sellezo.PyroSmart.DataLayer.Properties;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Utils;
+using PririRa.DataLayer.Exceptions;
+using PririRa.DataLayer.Properties;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+using PririRa.Exceptions;
+using PririRa.Utils;
 using System;
 using System.Xml;
 using System.Collections.Generic;
 
-namespace Sellezo.PyroSmart.DataLayer.Services
+namespace PririRa.DataLayer.Services
 {
     /// <summary>
     /// Contains methods and help functions for handling data to and from the RunData structure.
@@ -207,16 +207,16 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 case EventType.Instrument:
                     t = RunEventTypeST.Instrument;
                     break;
-                case EventType.Temperature:
+                case EventType.ENVIRONMENTDATA:
                     t = RunEventTypeST.EnvironmentData;
                     break;
-                case EventType.Lid:
+                case EventType.LID:
                     t = RunEventTypeST.Lid;
                     break;
-                case EventType.Recovery:
+                case EventType.RECOVERY:
                     t = RunEventTypeST.Recovery;
                     break;
-                case EventType.User:
+                case EventType.USEREVENT:
                     t = RunEventTypeST.User;
                     break;
                 default:
@@ -657,7 +657,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
             string instrumentName,
             string serialNumber,
             string ipNumber,
-            Instrument.SystemType instrumentType,
+            Utils.Instrument.SystemType instrumentType,
             DateTime startDate)
         {
             // The instrument type is converted before run.RunData is assigned. An unsupported type
@@ -668,7 +668,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
             runData.Instrument.Name = instrumentName;
             runData.Instrument.SerialNumber = serialNumber;
             // The start date is stored as text produced by StringDate.
-            runData.StartDate = Sellezo.PyroSmart.Utils.StringDate.ToString(startDate);
+            runData.StartDate = PririRa.Utils.StringDate.ToString(startDate);
 
             run.RunData = runData;
         }
@@ -678,19 +678,19 @@ namespace Sellezo.PyroSmart.DataLayer.Services
         /// </summary>
         /// <param name="instrumentType">The instrument type.</param>
         /// <returns>DataLayer instrument type.</returns>
-        public static InstrumentTypeST ToInstrumentType(Instrument.SystemType instrumentType)
+        public static InstrumentTypeST ToInstrumentType(Utils.Instrument.SystemType instrumentType)
         {
             switch (instrumentType)
             {
-                case Instrument.SystemType.ID:
+                case Utils.Instrument.SystemType.ID:
                     return InstrumentTypeST.ID;
-                case Instrument.SystemType.MD:
+                case Utils.Instrument.SystemType.MD:
                     return InstrumentTypeST.MD;
-                case Instrument.SystemType.Pyret:
+                case Utils.Instrument.SystemType.Pyret:
                     return InstrumentTypeST.Pyret;
                 // Undefined gets its own message, separate from values this converter does not
                 // know.
-                case Instrument.SystemType.Undefined:
+                case Utils.Instrument.SystemType.Undefined:
                     throw new AddRunDataException(ExceptionMessages.AttemptToAddDataForunknownInstrumentType);
                 default:
                     throw new AddRunDataException(ExceptionMessages.UnsupportedInstrumentType);
@@ -702,17 +702,17 @@ namespace Sellezo.PyroSmart.DataLayer.Services
         /// </summary>
         /// <param name="instrumentType">The DataLayer instrument type.</param>
         /// <returns>Instrument type.</returns>
-        public static Instrument.SystemType ToInstrumentType(InstrumentTypeST instrumentType)
+        public static Utils.Instrument.SystemType ToInstrumentType(InstrumentTypeST instrumentType)
         {
             // Undefined has no DataLayer value here and falls to the default throw.
             switch (instrumentType)
             {
                 case InstrumentTypeST.ID:
-                    return Instrument.SystemType.ID;
+                    return Utils.Instrument.SystemType.ID;
                 case InstrumentTypeST.MD:
-                    return Instrument.SystemType.MD;
+                    return Utils.Instrument.SystemType.MD;
                 case InstrumentTypeST.Pyret:
-                    return Instrument.SystemType.Pyret;
+                    return Utils.Instrument.SystemType.Pyret;
                 default:
                     throw new AddRunDataException(ExceptionMessages.UnsupportedInstrumentType);
             }
@@ -1427,8 +1427,8 @@ namespace Sellezo.PyroSmart.DataLayer.Services
         {
             // Both dates are stored with StringDate, the same as in CreateNewRunData, so this
             // overwrites the start date set at creation.
-            runData.StartDate = Sellezo.PyroSmart.Utils.StringDate.ToString(startedDate);
-            runData.EndDate = Sellezo.PyroSmart.Utils.StringDate.ToString(endDate);
+            runData.StartDate = PririRa.Utils.StringDate.ToString(startedDate);
+            runData.EndDate = PririRa.Utils.StringDate.ToString(endDate);
         }
 
 
@@ -1438,20 +1438,20 @@ namespace Sellezo.PyroSmart.DataLayer.Services
         /// <param name="terminated"></param>
         /// <returns></returns>
         /// <exception cref="UnsupportedStateException">Happens if unsupported value is added.</exception>
-        public static Utils.RunTerminated ToRunTerminated(Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1.TerminationST terminated)
+        public static Utils.RunTerminated ToRunTerminated(PririRa.DataLayer.RunObjects.PyroSmartDO_1_2.TerminationST terminated)
         {
             switch (terminated)
             {
                 // A run cancelled because values could not be adjusted counts as aborted with an
                 // error.
-                case Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1.TerminationST.CancelledCouldNotAdjustValues:
-                    return Utils.RunTerminated.AbortedErrorOccurred;
-                case Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1.TerminationST.Failure:
-                    return Utils.RunTerminated.AbortedFailed;
-                case Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1.TerminationST.Normal:
-                    return Utils.RunTerminated.FinishedNormally;
-                case Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1.TerminationST.StoppedByUser:
-                    return Utils.RunTerminated.AbortedByUser;
+                case PririRa.DataLayer.RunObjects.PyroSmartDO_1_2.TerminationST.CancelledCouldNotAdjustValues:
+                    return Utils.RunTerminated.CancelledCouldNotAdjustValues;
+                case PririRa.DataLayer.RunObjects.PyroSmartDO_1_2.TerminationST.Failure:
+                    return Utils.RunTerminated.Failure;
+                case PririRa.DataLayer.RunObjects.PyroSmartDO_1_2.TerminationST.Normal:
+                    return Utils.RunTerminated.Normal;
+                case PririRa.DataLayer.RunObjects.PyroSmartDO_1_2.TerminationST.StoppedByUser:
+                    return Utils.RunTerminated.StoppedByUser;
                 default:
                     // Any termination not listed, including values added to TerminationST later,
                     // throws instead of falling back to a default.

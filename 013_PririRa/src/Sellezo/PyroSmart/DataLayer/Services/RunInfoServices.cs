@@ -1,9 +1,9 @@
 using System;
 using System.Xml.Serialization;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Sellezo.PyroSmart.DataLayer;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+using PririRa.DataLayer;
 
-namespace Sellezo.PyroSmart.DataLayer.Services
+namespace PririRa.DataLayer.Services
 {
 	public class RunInfoServices
 	{

@@ -6,11 +6,11 @@ using System.Security.Principal;
 using System.Xml.Schema;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using Sellezo.PyroSmart.DataLayer.Properties;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Sellezo.PyroSmart.Utils;
+using PririRa.DataLayer.Properties;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.DataLayer.Services
+namespace PririRa.DataLayer.Services
 {
     /// <summary>
     /// Run services
@@ -186,12 +186,12 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 // han denna inte blivit satt, följdaktligen, så har körningen bara skapats.
                 if (String.IsNullOrEmpty(run.RunData.TimeStamps))
                 {
-                    SetStatus(ref run, RunState.CREATED);
+                    SetStatus(ref run, RunState.NotStarted);
                 }
                 else
                 {
                     // Ifall finns timestamps så måste ju testet ha avslutats
-                    SetStatus(ref run, RunState.FINISHED);
+                    SetStatus(ref run, RunState.Finished);
                 }
             }
             return ToState(run.Status);
@@ -208,15 +208,15 @@ namespace Sellezo.PyroSmart.DataLayer.Services
             switch (status)
             {
                 case RunStatusST.CREATED:
-                    return RunState.CREATED;
+                    return RunState.NotStarted;
                 case RunStatusST.FINISHED:
-                    return RunState.FINISHED;
+                    return RunState.Finished;
                 case RunStatusST.RUNNING:
-                    return RunState.RUNNING;
+                    return RunState.Running;
                 case RunStatusST.UNKNOWN:
                     return RunState.UNKNOWN;
                 default:
-                    throw new Sellezo.PyroSmart.Exceptions.UnsupportedStateException(
+                    throw new PririRa.Exceptions.UnsupportedStateException(
                                             ExceptionMessages.UnsupportedRunStatus);
             }
 
@@ -231,16 +231,16 @@ namespace Sellezo.PyroSmart.DataLayer.Services
         {
             switch (state)
             {
-                case RunState.CREATED:
+                case RunState.NotStarted:
                     return RunStatusST.CREATED;
-                case RunState.FINISHED:
+                case RunState.Finished:
                     return RunStatusST.FINISHED;
-                case RunState.RUNNING:
+                case RunState.Running:
                     return RunStatusST.RUNNING;
                 case RunState.UNKNOWN:
                     return RunStatusST.UNKNOWN;
                 default:
-                    throw new Sellezo.PyroSmart.Exceptions.UnsupportedStateException(
+                    throw new PririRa.Exceptions.UnsupportedStateException(
                                             ExceptionMessages.UnsupportedRunStatus);
             }
 

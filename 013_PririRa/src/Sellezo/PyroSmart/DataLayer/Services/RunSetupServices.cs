@@ -6,11 +6,11 @@ using System.Security.Principal;
 using System.Xml.Schema;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using Sellezo.PyroSmart.DataLayer.Properties;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using SellezoUtils = Sellezo.PyroSmart.Utils;
+using PririRa.DataLayer.Properties;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+using SellezoUtils = PririRa.Utils;
 
-namespace Sellezo.PyroSmart.DataLayer.Services
+namespace PririRa.DataLayer.Services
 {
     /// <summary>
     /// RunSetup services
@@ -91,7 +91,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                         // In this branch alone the well must equal wellNr; in the three branches
                         // below it must differ from wellNr.
                         if (name == wellSetup.Name &&
-                            dispensationOrder == wellSetup.DispensationOrder && Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) == wellSetup.WellNr)
+                            dispensationOrder == wellSetup.DispensationOrder && PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) == wellSetup.WellNr)
                         {
                             return true;
                         }
@@ -111,7 +111,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                     {
                         // Here a name match counts only when it is in some other well, so the well
                         // being edited does not find itself.
-                        if (name == wellSetup.Name && Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) != wellSetup.WellNr)
+                        if (name == wellSetup.Name && PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) != wellSetup.WellNr)
                         {
                             return true;
                         }
@@ -128,7 +128,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 {
                     if (wellNr != null)
                     {
-                        if (dispensationOrder == wellSetup.DispensationOrder && Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) != wellSetup.WellNr)
+                        if (dispensationOrder == wellSetup.DispensationOrder && PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) != wellSetup.WellNr)
                         {
                             return true;
                         }
@@ -147,7 +147,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 {
                     if (wellNr != null)
                     {
-                        if (Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) != wellSetup.WellNr)
+                        if (PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) != wellSetup.WellNr)
                         {
                             return true;
                         }
@@ -191,7 +191,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 {
                         if (wellNr != null)
                         {
-                            if (Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) != wellSetup.WellNr)
+                            if (PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) != wellSetup.WellNr)
                             {
                                 return true;
                             }
@@ -237,7 +237,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 {
                     // wellNr is not nullable here, so the well at that index is always left out of
                     // the result.
-                    if (Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, wellNr) != wellSetup.WellNr)
+                    if (PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, wellNr) != wellSetup.WellNr)
                     {
                         list.Add(wellSetup);
                     }
@@ -270,7 +270,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                     if (wellNr != null)
                     {
                         if (name == wellSetup.Name &&
-                            dispensationOrder == wellSetup.DispensationOrder && Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) != wellSetup.WellNr)
+                            dispensationOrder == wellSetup.DispensationOrder && PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) != wellSetup.WellNr)
                         {
                             list.Add(wellSetup);
                         }
@@ -288,7 +288,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 {
                     if (wellNr != null)
                     {
-                        if (name == wellSetup.Name && Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) != wellSetup.WellNr)
+                        if (name == wellSetup.Name && PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) != wellSetup.WellNr)
                         {
                             list.Add(wellSetup);
                         }
@@ -305,7 +305,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 {
                     if (wellNr != null)
                     {
-                        if (dispensationOrder == wellSetup.DispensationOrder && Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) != wellSetup.WellNr)
+                        if (dispensationOrder == wellSetup.DispensationOrder && PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) != wellSetup.WellNr)
                         {
                             list.Add(wellSetup);
                         }
@@ -323,7 +323,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
                 {
                     if (wellNr != null)
                     {
-                        if (Sellezo.PyroSmart.Utils.PlateFormat.WellName(Sellezo.PyroSmart.Utils.PlateFormats.Plate96Well, (int)wellNr) != wellSetup.WellNr)
+                        if (PririRa.Utils.PlateFormat.WellName(PririRa.Utils.PlateFormats.EightByTwelve, (int)wellNr) != wellSetup.WellNr)
                         {
                             list.Add(wellSetup);
                         }

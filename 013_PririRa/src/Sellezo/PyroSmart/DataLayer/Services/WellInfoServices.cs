@@ -1,8 +1,8 @@
 using System;
 using System.Xml.Serialization;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
 
-namespace Sellezo.PyroSmart.DataLayer.Services
+namespace PririRa.DataLayer.Services
 {
     public class WellInfoServices
     {

@@ -1,8 +1,8 @@
 using System;
 using System.Xml.Serialization;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
 
-namespace Sellezo.PyroSmart.DataLayer.Services
+namespace PririRa.DataLayer.Services
 {
     public class WellSetupServices
     {
@@ -44,7 +44,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
             {
                 if (wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].Major == majorVersion &&
                     wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].Minor == minorVersion &&
-                    wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].Type == type)
+                    wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].AssayType == type)
                 {
                     temp = true; 
                     return temp;
@@ -61,7 +61,7 @@ namespace Sellezo.PyroSmart.DataLayer.Services
             bool temp = false;
             for (int i = 0; i < wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection.Count; i++)
             {
-                if (wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].Type == type)
+                if (wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].AssayType == type)
                 {
                     temp = true;
                     return temp;

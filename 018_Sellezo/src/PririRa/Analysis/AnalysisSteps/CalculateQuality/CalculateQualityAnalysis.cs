@@ -2,9 +2,7 @@ namespace PririRa.Analysis.AnalysisSteps.CalculateQuality
 {
   #region Using Directives
   using System;
-  using PririRa.Analysis.SdkWrapper;
   using PririRa.Analysis.Structures;
-  using PyroMark.Structures;
   using PririRa.Exceptions;
   using PririRa.Analysis.MatlabWrapper;
   using PririRa.GlobalResources.Analysis;

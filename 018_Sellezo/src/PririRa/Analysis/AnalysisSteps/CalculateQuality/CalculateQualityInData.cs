@@ -1,9 +1,7 @@
 namespace PririRa.Analysis.AnalysisSteps.CalculateQuality
 {
   #region Using Directives
-  using PririRa.Analysis.SdkWrapper;
   using PririRa.Analysis.Structures;
-  using PyroMark.Structures;
   #endregion
 
   /// <summary>

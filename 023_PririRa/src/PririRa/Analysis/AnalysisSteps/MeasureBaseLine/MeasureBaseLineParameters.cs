@@ -1,6 +1,5 @@
 using PririRa.Analysis;
 using PririRa.Analysis.AnalysisSteps.AdjustPeaks;
-using PririRa.Analysis.BaseCalculator.ClassicBaseCalculator.Threshold;
 using PririRa.Analysis.Structures;
 
 namespace PririRa.Analysis.AnalysisSteps.MeasureBaseLine

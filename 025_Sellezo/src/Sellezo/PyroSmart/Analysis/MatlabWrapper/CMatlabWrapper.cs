@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 using Microsoft.Win32;
 
-namespace Sellezo.PyroSmart.Analysis.MatlabWrapper
+namespace PririRa.Analysis.MatlabWrapper
 {
     [ClassInterface(ClassInterfaceType.None)]
     public class CMatlabWrapper

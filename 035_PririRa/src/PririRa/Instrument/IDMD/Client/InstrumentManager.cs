@@ -2,7 +2,6 @@ using System;
 using System.Net.NetworkInformation;
 using PririRa.Instrument.IDMD.Protocol;
 using PririRa.IDMD.Protocol;
-using PririRa.IDMD.Exception;
 
 namespace PririRa.Instrument.IDMD.Client {
     /// <summary>
@@ -134,41 +133,41 @@ namespace PririRa.Instrument.IDMD.Client {
         #region EVENT LISTENER
         public delegate void newRunStartedDelegate(String runId);
         public event newRunStartedDelegate OnNewRunEvent;
-        public delegate void endOfRunDelegate(Boolean succeeded, long timeStamp);
+        public delegate void endOfRunDelegate(Boolean succeeded, uint timeStamp);
         public event endOfRunDelegate OnEndOfRunEvent;
-        public delegate void errorEventDelegate(uint transaction_number, ErrorEvent e);
+        public delegate void errorEventDelegate(long transaction_number, ErrorEvent e);
         public event errorEventDelegate OnErrorEvent;
-        public delegate void dispensationDelegate(uint transaction_number, int well, String reagent, long timeStamp);
+        public delegate void dispensationDelegate(long transaction_number, int well, char reagent, long timeStamp);
         public event dispensationDelegate OnDispensationEvent;
-        public delegate void stateChangeDelegate(uint transaction_number, String stateName, long timeStamp);
+        public delegate void stateChangeDelegate(long transaction_number, String stateName, long timeStamp);
         public event stateChangeDelegate OnStateChangeEvent;
-        public delegate void blockTempDelegate(uint transaction_number, double value, long timeStamp);
+        public delegate void blockTempDelegate(long transaction_number, float value, long timeStamp);
         public event blockTempDelegate OnBlockTempEvent;
-        public delegate void blockTempOutOfRangeDelegate(uint transaction_number, double value, long timeStamp);
+        public delegate void blockTempOutOfRangeDelegate(long transaction_number, float value, long timeStamp);
         public event blockTempOutOfRangeDelegate OnBlockTempOutOfRangeEvent;
-        public delegate void blockTempInRangeDelegate(uint transaction_number, double value, long timeStamp);
+        public delegate void blockTempInRangeDelegate(long transaction_number, float value, long timeStamp);
         public event blockTempInRangeDelegate OnBlockTempInRangeEvent;
-        public delegate void mixerSpeedDelegate(int transaction_number, double value, long timeStamp);
+        public delegate void mixerSpeedDelegate(long transaction_number, float value, long timeStamp);
         public event mixerSpeedDelegate OnMixerSpeedEvent;
-        public delegate void mixerSpeedInRangeDelegate(uint transaction_number, double value, long timeStamp);
+        public delegate void mixerSpeedInRangeDelegate(long transaction_number, float value, long timeStamp);
         public event mixerSpeedInRangeDelegate OnMixerSpeedInRangeEvent;
-        public delegate void mixerSpeedOutOfRangeDelegate(uint transaction_number, double value, long timeStamp);
+        public delegate void mixerSpeedOutOfRangeDelegate(long transaction_number, float value, long timeStamp);
         public event mixerSpeedOutOfRangeDelegate OnMixerSpeedOutOfRangeEvent;
-        public delegate void pressureDelegate(uint transaction_number, double value, long timeStamp);
+        public delegate void pressureDelegate(long transaction_number, float value, long timeStamp);
         public event pressureDelegate OnPressureEvent;
-        public delegate void pressureInRangeDelegate(uint transaction_number, double value, long timeStamp);
+        public delegate void pressureInRangeDelegate(long transaction_number, float value, long timeStamp);
         public event pressureInRangeDelegate OnPressureInRangeEvent;
-        public delegate void pressureOutOfRangeDelegate(uint transaction_number, double value, long timeStamp);
+        public delegate void pressureOutOfRangeDelegate(long transaction_number, float value, long timeStamp);
         public event pressureOutOfRangeDelegate OnPressureOutOfRangeEvent;
-        public delegate void cameraDelegate(uint transaction_number, byte[] picture, long timeStamp);
+        public delegate void cameraDelegate(long transaction_number, System.Collections.ArrayList picture, long timeStamp);
         public event cameraDelegate OnCameraEvent;
-        public delegate void endOfTestDispensationEventDelegate(uint transaction_number, String status);
+        public delegate void endOfTestDispensationEventDelegate(long transaction_number, EndOfTestDispensationEvent.STATUS_TYPE status);
         public event endOfTestDispensationEventDelegate OnEndTestDispensationEvent;        
         public delegate void endRestoreBackupDelegate();
         public event endRestoreBackupDelegate OnEndRestoreBackup;
         public delegate void connectionListDelegate(System.Net.Sockets.SocketException e);
         public event connectionListDelegate OnConnectionLostEvent;
-        public delegate void lidEventDelegate(uint transactionNumber, long timeStamp, Boolean reagentChamberLidOpen, Boolean robotLidOpen, Boolean stackerOpen);
+        public delegate void lidEventDelegate(long transactionNumber, long timeStamp, Boolean reagentChamberLidOpen, Boolean robotLidOpen, Boolean stackerOpen);
         public event lidEventDelegate OnLidEvent;
 
         public bool BlockTempEvent(uint transaction_number, RegulationEvent obj) {

@@ -34,6 +34,20 @@ namespace PririRa.Instrument.IDMD.Protocol
          UpdateSize();
       }
       /// <summary>
+      /// Creates the event from a header already read; offset points just past the header.
+      /// </summary>
+      public ErrorEvent(Header header, byte[] buffer, int offset) : base(header)
+      {
+         errorMessage = LoadString(buffer, offset);
+         offset += 4 + errorMessage.Length;
+         errorType = LoadString(buffer, offset);
+         offset += 4 + errorType.Length;
+         file = LoadString(buffer, offset);
+         offset += 4 + file.Length;
+         line = BitConverter.ToInt32(buffer, offset);
+         errorcode = BitConverter.ToInt32(buffer, offset + 4);
+      }
+      /// <summary>
       /// Creates object from byte array
       /// </summary>
       /// <param name="buffer">Byte Array to load</param>

@@ -3,7 +3,7 @@ namespace PririRa.Instrument.IDMD.Protocol
 	using System;
 	using System.Text;
 
-	using global::PririRa.Instrument.PririRa.Protocol.Properties;
+	using global::PririRa.Instrument.PyroMark.Protocol.Properties;
 
 
 	

@@ -1,6 +1,5 @@
 using System;
 using System.Net.Sockets;
-using IDMD.Common;
 using PririRa.IDMD.Protocol;
 
 namespace PririRa.Instrument.IDMD.Protocol

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
 	/// <summary>
 	/// Contains the quality and warnings for an analysis
@@ -97,23 +97,23 @@ namespace Sellezo.PyroSmart.Analysis.Structures
 		/// <summary>
 		/// Adds the given quality to this object.
 		/// This method follows the following addition scheme:
-		/// Passed + Poor = Poor
+		/// Passed + Check = Check
 		/// Passed + Failed = Failed
 		/// Passed + Passed = Passed
-		/// Poor + Passed = Poor
-		/// Poor + Poor = Poor
-		/// Poor + Failed = Failed
+		/// Check + Passed = Check
+		/// Check + Check = Check
+		/// Check + Failed = Failed
 		/// Failed + Failed = Failed
 		/// Failed + Passed = Failed
-		/// Failed + Poor = Failed
+		/// Failed + Check = Failed
 		/// </summary>
 		public void AddQuality(Quality quality)
 		{
-			// Poor can only go down to Failed; Passed and NA take any new value; Failed keeps its
+			// Check can only go down to Failed; Passed and NA take any new value; Failed keeps its
 			// value except for AnalysisFailed below.
 			switch (m_quality)
 			{
-				case Quality.Poor:
+				case Quality.Check:
 					if (quality == Quality.Failed)
 						m_quality = quality;
 					break;

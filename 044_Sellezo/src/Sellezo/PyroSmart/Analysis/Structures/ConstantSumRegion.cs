@@ -1,8 +1,7 @@
 using System;
-using Sellezo.PyroSmart.Utilities;
 using System.Xml.Serialization;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
 	/// <summary>
 	/// User defined portion of a sequence string that will always have a signal go to zero at the last

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
     /// <summary>
     /// Represents an error that was discovered durin a constraint test

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
 	/// <summary>
 	/// Summary description for ConstraintWarning. The areas of the warning are the starting points of the alleles where constraint has been violated.

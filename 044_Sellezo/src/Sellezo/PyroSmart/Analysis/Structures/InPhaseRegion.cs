@@ -1,7 +1,7 @@
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Analysis.Properties;
+using PririRa.Exceptions;
+using PririRa.GlobalResources.Analysis;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
 	/// <summary>
 	/// Summary description for InPhaseRegion.
@@ -14,7 +14,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
 		public InPhaseRegion(Sequence sequenceToAnalyze, string dispensationOrder) : base(sequenceToAnalyze, dispensationOrder)
 		{		
 			if(Alleles.Count > 1)
-				throw new SequenceException(ExceptionMessages.NotValidConstantRegion);
+				throw new SequenceException(AnalysisExceptions.NotValidConstantRegion);
 		}
 
 		public override object Clone()

@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
 	/// <summary>
 	/// The region in the sequence analysis viewer that holds a SNP

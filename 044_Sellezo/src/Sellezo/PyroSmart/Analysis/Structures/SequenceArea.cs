@@ -1,27 +1,8 @@
 using System.Collections.Generic;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
-    /// <summary>
-    /// Orders areas by Start only, ascending; areas with equal Start compare as equal, so Length
-    /// never affects the order.
-    /// </summary>
-    public class SequenceAreaComparer : IComparer<SequenceArea>
-    {
-        public int Compare(SequenceArea a1, SequenceArea a2)
-        {
-            if (a1.Start > a2.Start)
-            {
-                return 1;
-            }
-            else if (a1.Start < a2.Start)
-            {
-                return -1;
-            }
-            return 0;
-        }
-    }
-
+    // SequenceAreaComparer is built from its PririRa copy, SequenceAreaComparer.cs.
     /// <summary>
     /// A span of positions given by a start and a length; neither value is checked, so negative or
     /// zero lengths are kept as given.

@@ -1,9 +1,9 @@
 using System;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Analysis.Properties;
+using PririRa.Utils;
+using PririRa.Exceptions;
+using PririRa.GlobalResources.Analysis;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
     /// <summary>
     /// One dispensation slot inside a region; every value it returns is read through the region's
@@ -32,7 +32,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
             }
             if (position < 0 || position >= region.Length)
             {
-                throw new AnalysisException(ExceptionMessages.InvalidRegionPosition);
+                throw new AnalysisException(AnalysisExceptions.InvalidRegionPosition);
             }
             m_region = region;
             m_position = position;
@@ -85,7 +85,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         {
             if (idx >= m_region.TheoreticalAlternatives.Length)
             {
-                throw new AnalysisException(ExceptionMessages.IndexOutOfRangeInSequenceDispensation);
+                throw new AnalysisException(AnalysisExceptions.IndexOutOfRangeInSequenceDispensation);
             }
             return m_region.TheoreticalAlternatives[idx].GetIdealIntensity(m_position);
         }
@@ -107,7 +107,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         {
             if (idx >= m_region.TheoreticalAlternatives.Length)
             {
-                throw new AnalysisException(ExceptionMessages.IndexOutOfRangeInSequenceDispensation);
+                throw new AnalysisException(AnalysisExceptions.IndexOutOfRangeInSequenceDispensation);
             }
             return m_region.TheoreticalAlternatives[idx].GetCompensatedIntensity(m_position);
         }
@@ -127,12 +127,12 @@ namespace Sellezo.PyroSmart.Analysis.Structures
                 {
                     if (sf != m_region.TheoreticalAlternatives[idx].GetScaleFactor(m_position))
                     {
-                        throw new AnalysisException(ExceptionMessages.InconsistentScaleFactors);
+                        throw new AnalysisException(AnalysisExceptions.InconsistentScaleFactors);
                     }
                 }
                 return sf;
             }
-            throw new AnalysisException(ExceptionMessages.NoTheoAltInRegion);
+            throw new AnalysisException(AnalysisExceptions.NoTheoAltInRegion);
         }
 
         /// <summary>
@@ -162,12 +162,12 @@ namespace Sellezo.PyroSmart.Analysis.Structures
                 {
                     if (cf != m_region.TheoreticalAlternatives[idx].GetCompressionFactor(m_position))
                     {
-                        throw new AnalysisException(ExceptionMessages.InconsistentCompressionFactors);
+                        throw new AnalysisException(AnalysisExceptions.InconsistentCompressionFactors);
                     }
                 }
                 return cf;
             }
-            throw new AnalysisException(ExceptionMessages.NoTheoAltInRegion);
+            throw new AnalysisException(AnalysisExceptions.NoTheoAltInRegion);
         }
 
         public void SetCompressionFactor(double value)

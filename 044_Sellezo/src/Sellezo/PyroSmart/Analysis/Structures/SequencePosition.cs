@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
 	/// <summary>
 	/// Used for pointing out positions in Sequence objects

@@ -1,8 +1,8 @@
 using System;
 
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
     /// <summary>
     /// Represents a warning that can be discovered during analysis
@@ -11,8 +11,9 @@ namespace Sellezo.PyroSmart.Analysis.Structures
     public class Warning : ICloneable
     {
         string m_message;
-        WarningSeverity m_severity = WarningSeverity.NORMAL;
-        WarningType m_type = WarningType.Unspecified;
+        int m_messageId;
+        WarningSeverity m_severity = WarningSeverity.Normal;
+        WarningType m_type = WarningType.Warning;
 
         /// <summary>
         /// Initializes a new instance of the Warning class
@@ -63,6 +64,24 @@ namespace Sellezo.PyroSmart.Analysis.Structures
             m_message = message;
             m_type = type;
             m_severity = severity;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the Warning class with the id of its message
+        /// </summary>
+        public Warning(string message, int messageId)
+        {
+            m_message = message;
+            m_messageId = messageId;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the Warning class with the id of its message
+        /// </summary>
+        public Warning(string message, int messageId, WarningType type, WarningSeverity severity)
+            : this(message, type, severity)
+        {
+            m_messageId = messageId;
         }
 
         /// <summary>
@@ -127,6 +146,15 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         }
 
 
+        /// <summary>
+        /// Id of the warning message
+        /// </summary>
+        public int MessageId
+        {
+            get { return m_messageId; }
+            set { m_messageId = value; }
+        }
+
         #region ICloneable Members
 
         /// <summary>
@@ -139,7 +167,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         {
             // The copy keeps message, type and severity, so it is equal to the original under
             // Equals.
-            return new Warning(this.m_message, this.m_type, this.m_severity);
+            return new Warning(this.m_message, this.m_messageId, this.m_type, this.m_severity);
         }
 
         #endregion

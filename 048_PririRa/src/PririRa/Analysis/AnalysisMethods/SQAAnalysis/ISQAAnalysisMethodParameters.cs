@@ -1,18 +1,11 @@
 using System.Resources;
 using PririRa.Analysis.AnalysisSteps.AdjustPeaks;
-using PririRa.Analysis.AnalysisSteps.GeneralAnalysisSteps.CreateHomopolymerScoreContainers;
 using PririRa.Analysis.AnalysisSteps.MeasureBaseLine;
 using PririRa.Analysis.AnalysisSteps.PeakCharacterisation;
-using PririRa.Analysis.AnalysisSteps.PeakStatisticsAnalysis.CalculateStatistics;
-using PririRa.Analysis.AnalysisSteps.PeakStatisticsAnalysis.GenerateButtons;
-using PririRa.Analysis.AnalysisSteps.PeakStatisticsAnalysis.PlotGraphs;
-using PririRa.Analysis.AnalysisSteps.SQAAnalysis.Basecalling;
 using PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify;
 using PririRa.Analysis.Structures;
 using PririRa.Utils;
-using PririRa.Utils.Exceptions;
-using PririRa.Utils.Structures;
 
 namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
 {

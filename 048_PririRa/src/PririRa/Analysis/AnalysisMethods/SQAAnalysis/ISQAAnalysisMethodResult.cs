@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System.Resources;
-using PririRa.Analysis.AnalysisSteps.SQAAnalysis.Basecalling;
 using PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify;
 using PririRa.Analysis.Structures;
-using PririRa.Analysis.Structures.PeakStatisticsAnalysis;
 using PririRa.Utils;
-using PririRa.Utils.Exceptions;
-using PririRa.Utils.Structures;
 
 namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
 {

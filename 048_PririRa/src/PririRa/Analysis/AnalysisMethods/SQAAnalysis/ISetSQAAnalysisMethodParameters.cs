@@ -1,12 +1,6 @@
 using System.Resources;
-using PririRa.Analysis.AnalysisSteps.GeneralAnalysisSteps.CreateHomopolymerScoreContainers;
-using PririRa.Analysis.AnalysisSteps.PeakStatisticsAnalysis.CalculateStatistics;
-using PririRa.Analysis.AnalysisSteps.PeakStatisticsAnalysis.GenerateButtons;
-using PririRa.Analysis.AnalysisSteps.PeakStatisticsAnalysis.PlotGraphs;
 using PririRa.Analysis.Structures;
 using PririRa.Utils;
-using PririRa.Utils.Exceptions;
-using PririRa.Utils.Structures;
 
 namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
 {

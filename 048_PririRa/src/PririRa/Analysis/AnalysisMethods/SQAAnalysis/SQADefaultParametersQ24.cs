@@ -1,34 +1,16 @@
 using System.Collections.Generic;
-using PririRa.Analysis.AnalysisSteps.GeneralAnalysis;
 using PririRa.Analysis.AnalysisSteps.PeakStatistics;
 using PririRa.Analysis.AnalysisSteps.CalculateQuality;
-using PyroMark.Data;
-using PririRa.Analysis.AnalysisSteps.Properties;
 using PririRa.Exceptions;
 using PririRa.Utils;
 using PririRa.Analysis.AnalysisSteps;
-using PyroMark.GenericAnalysis;
-using PririRa.Analysis.AnalysisSteps.InitialAnalysis;
 using PririRa.Analysis.AnalysisSteps.PeakCharacterisation;
 using PririRa.Analysis.AnalysisSteps.SQAAnalysis;
 using PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify;
 using PririRa.Analysis.AnalysisSteps.MeasureBaseLine;
 using PririRa.Analysis.AnalysisSteps.AdjustPeaks;
-using PririRa.Analysis.AnalysisSteps.SQAAnalysis.DetectErrors;
-using PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateForPreviousPeaks;
-using PyroMark.GenericAnalysis.Math;
-using PririRa.Analysis.AnalysisSteps.SQAAnalysis.TrimpPeakAnalysis;
-using PyroMark.Data.DataModel;
-using PyroMark.Data.DataModel.SimpleBaseClasses;
-using PyroMark.Data.DataModel.BaseClasses;
-using PyroMark.Data.DataModel.Extensions;
-using PyroMark.Data.DataModel.AnalysisClasses;
-using PyroMark.GenericAnalysis.PyroSmartAnalysis;
 using System.Windows.Forms;
-using PririRa.Analysis.AnalysisSteps.QCWarningAssembly;
-using PyroMark.Constants;
-using PyroMark.GenericDefinitions;
 
 
 namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis

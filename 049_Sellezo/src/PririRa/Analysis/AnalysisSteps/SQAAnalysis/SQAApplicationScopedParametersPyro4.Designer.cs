@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using System.Threading;
-using GlobalResources;
 using System.Collections.Generic;
 
 namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis

@@ -144,18 +144,37 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
 
         public void SetOriginalBaseCalledSequence(String sequence)
         {
-            SQAAnalysis.SetOriginalBaseCalledSequence(sequence);
+            SQAAnalysis.OriginalBaseCalledSequence = sequence;
         }
 
         public void SetCurrentBaseCalledSequence(string sequence)
         {
-            SQAAnalysis.SetCurrentBaseCalledSequence(sequence);
+            SQAAnalysis.CurrentBaseCalledSequence = sequence;
         }
 
         public void SetNormalizedSignalValues(decimal[] values)
         {
             // The decimal values are stored as one string by ArrayAsString.
             SQAAnalysis.SetNormalizedSignalValues(ArrayAsString.ToString(values));
+        }
+
+        /// <summary>
+        /// Stores one ';'-separated row per level (row 0 is level 1), the form
+        /// GetDropOffFunctions reads back.
+        /// </summary>
+        public void SetDropOffFunctions(double[,] curves)
+        {
+            string[] rows = new string[curves.GetLength(0)];
+            for (int level = 0; level < rows.Length; level++)
+            {
+                StringBuilder sb = new StringBuilder();
+                for (int i = 0; i < curves.GetLength(1); i++)
+                {
+                    sb.Append(XmlConvert.ToString(curves[level, i])).Append(';');
+                }
+                rows[level] = sb.ToString();
+            }
+            SQAAnalysis.SetDropOffFunctions(rows);
         }
 
         public double[] GetDropOffFunctions(int level)
@@ -187,12 +206,12 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
 
         public String GetOriginalBaseCalledSequence()
         {
-            return SQAAnalysis.OriginalBaseCalledSequence();
+            return SQAAnalysis.OriginalBaseCalledSequence;
         }
 
         public String GetCurrentBaseCalledSequence()
         {
-            return SQAAnalysis.CurrentBaseCalledSequence();
+            return SQAAnalysis.CurrentBaseCalledSequence;
         }
 
         /// <summary>
@@ -204,7 +223,7 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
             // With no argument, the stored current sequence is cleaned once by the recursive call.
             // The second pass finds no brackets or gap marks left, so it leaves the text as it is.
             if (baseCalledSequence == null)
-                baseCalledSequence = GetCurrentBaseCalledSequenceForFasta(SQAAnalysis.CurrentBaseCalledSequence());
+                baseCalledSequence = GetCurrentBaseCalledSequenceForFasta(SQAAnalysis.CurrentBaseCalledSequence);
 
             // Splitting on both brackets makes every odd index text that was inside a [..] pair,
             // so only the even indexes are kept. For example, "AC[GT]A-C" splits to "AC", "GT",
@@ -284,9 +303,9 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
 
         public double NormAmp
         {
-            get { return SQAAnalysis.NormalizedAmplitude(); }
+            get { return SQAAnalysis.NormalizedAmplitude; }
             // Setting this writes straight through to the stored analysis.
-            set { SQAAnalysis.SetNormAmp(value); }
+            set { SQAAnalysis.NormalizedAmplitude = value; }
         }
 
         public bool IsEdited()
@@ -346,7 +365,7 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
 
         public int GetQualityControlWindow()
         {
-            return SQAAnalysis.QualityControlWindow();
+            return SQAAnalysis.QualityControlWindow;
         }
 
         public IWellAnalysisSetup GetSetup()

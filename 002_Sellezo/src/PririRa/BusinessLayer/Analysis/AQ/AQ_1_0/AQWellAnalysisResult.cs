@@ -78,6 +78,16 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
             creator = PyroSmartUser.Instance().Name;
         }
         /// <summary>
+        /// Creates the result of an analysis of the setup: its XML (setup part filled in), with
+        /// the creation stamp and application info of now.
+        /// </summary>
+        public AQWellAnalysisResult(IAQWellAnalysisSetup setup)
+            : this()
+        {
+            wrapper = new AQ_1_0_Wrapper(((IWellAnalysisSetup)setup).ToXMLElement());
+        }
+
+        /// <summary>
         /// Loads a stored result: the creation date and creator come from the caller instead of the
         /// current time and user, and the application and method fields keep their default values.
         /// </summary>
@@ -131,6 +141,11 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
             // callers get a new object that does not follow later edits.
             IAQWellAnalysisSetup tmp = new AQWellAnalysisSetup(this.ToXMLElement());
             return tmp;
+        }
+
+        public IWellAnalysisSetup GetSetup()
+        {
+            throw new NotImplementedException();
         }
 
         public int GetTotalNrPolymorphisms()

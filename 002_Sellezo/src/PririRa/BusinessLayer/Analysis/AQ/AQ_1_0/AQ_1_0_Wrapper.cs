@@ -335,7 +335,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
             }
             if (alleleFrequency < 0)
             {
-                throw new Exceptions.PyroSmartException(ExceptionMessages.FrequencylessThanZero);
+                throw new PririRa.Exceptions.PyroSmartException(ExceptionMessages.FrequencylessThanZero);
             }
             DataLayer.Analysis.AQ_1_0.CAlleleResult allele_DO = GetAlleleResult(polymorphismIndex, allele.ToString());
             // Stored with 4 decimal places. For example, 0.123456 is stored as 0.1235. The
@@ -1739,7 +1739,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
         {
             // The default depends on the configured system type. It is written into the data
             // object on first read, so it is saved from then on.
-            Instrument.SystemType system = SystemSettings.Value.SystemType;
+            Utils.Instrument.SystemType system = SystemSettings.Value.SystemType;
             if (!_AQAnalysis.AQ_1_0.Parameters.__APeakReductionFactorSpecified)
             {
                 _AQAnalysis.AQ_1_0.Parameters.APeakReductionFactor = Analysis.GetApeakReductionFactorStartValue(system);
@@ -1756,7 +1756,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
         {
             if (!_AQAnalysis.AQ_1_0.Parameters.RLUCutOff.__CheckLimitSpecified)
             {
-                Instrument.SystemType system = SystemSettings.Value.SystemType;
+                Utils.Instrument.SystemType system = SystemSettings.Value.SystemType;
                 // A value stored in the older single RLUCutOffValue field becomes the check limit
                 // before the system default is used.
                 if (_AQAnalysis.AQ_1_0.Parameters.__RLUCutOffValueSpecified)
@@ -1778,7 +1778,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
 
         public decimal GetRLUCutOffFailedLimit()
         {
-            Instrument.SystemType system = SystemSettings.Value.SystemType;
+            Utils.Instrument.SystemType system = SystemSettings.Value.SystemType;
             if (!_AQAnalysis.AQ_1_0.Parameters.RLUCutOff.__FailedLimitSpecified)
             {
                 _AQAnalysis.AQ_1_0.Parameters.RLUCutOff.FailedLimit = Analysis.GetRLUCutOffFailedValueStartValue(system);

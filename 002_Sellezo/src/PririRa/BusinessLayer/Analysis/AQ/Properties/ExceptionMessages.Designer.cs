@@ -255,6 +255,15 @@ namespace PririRa.BusinessLayer.Analysis.AQ.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Unknown instrument type.
+        /// </summary>
+        internal static string UnknownInstrument_Type {
+            get {
+                return ResourceManager.GetString("UnknownInstrument_Type", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Warnings are only available for variable regions.
         /// </summary>
         internal static string WarningsOnlySupportedonVariableRegions {

@@ -1,20 +1,20 @@
 using System;
 using System.Collections.Generic;
-using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.CreateTheoreticalHistogram;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.DetermineUseOfPeaks;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.CompensateTheoreticalHistogram;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Analysis.Structures;
+using PririRa.Analysis.AnalysisSteps.ParseSequence;
+using PririRa.Analysis.AnalysisSteps.MeasureBaseLine;
+using PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram;
+using PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff;
+using PririRa.Analysis.AnalysisSteps.PeakCharacterisation;
+using PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks;
+using PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram;
+using PririRa.Analysis.AnalysisSteps.AQAnalysis;
+using PririRa.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation;
+using PririRa.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality;
+using PririRa.Utils;
 
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.AQAnalysis
+namespace PririRa.Analysis.AnalysisMethods.AQAnalysis
 {
     /// <summary>
     /// Contains the results of the analysis.

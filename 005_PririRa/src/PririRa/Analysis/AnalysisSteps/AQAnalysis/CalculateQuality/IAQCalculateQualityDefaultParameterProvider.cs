@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
-using PririRa.Analysis.DefaultParameter;
-using PririRa.Analysis.NamedDataProvider;
 using PririRa.Analysis.Structures;
-using PririRa.Data;
 using PririRa.Utils;
 using PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality;
 using PririRa.Analysis.AnalysisSteps.CalculateQuality;

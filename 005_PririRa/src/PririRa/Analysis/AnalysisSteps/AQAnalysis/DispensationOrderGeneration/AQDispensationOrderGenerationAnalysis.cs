@@ -1,11 +1,11 @@
 using System;
+using SequencePosition = PririRa.Analysis.Structures.SequencePosition;
 using System.Collections.Generic;
 using PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram;
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
 using PririRa.Analysis.Structures;
 using PririRa.Exceptions;
 using PririRa.GlobalResources.AnalysisAQ;
-using PririRa.GlobalResources.AnalysisCommon;
 
 namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.DispensationOrderGeneration
 {

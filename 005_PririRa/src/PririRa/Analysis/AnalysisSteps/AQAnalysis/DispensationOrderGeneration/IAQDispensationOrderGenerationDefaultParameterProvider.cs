@@ -1,5 +1,4 @@
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
-using PririRa.Analysis.NamedDataProvider;
 
 namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.DispensationOrderGeneration
 {

@@ -1,6 +1,4 @@
-using PririRa.Analysis.AnalysisSteps.PolymorphismAnalysis;
 using PririRa.Analysis.AnalysisSteps.PolymorphismCalculation;
-using PririRa.Analysis.PyroSmart.AnalysisRelated;
 using PririRa.Analysis.Structures;
 
 namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation

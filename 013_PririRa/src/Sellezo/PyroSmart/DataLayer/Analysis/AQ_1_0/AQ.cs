@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0 {
+namespace PririRa.DataLayer.Analysis.AQ_1_0 {
     using System;
     using System.Xml.Serialization;
     using System.ComponentModel;
@@ -84,6 +84,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0 {
         }
     }
     
+#if DATALAYER_DUPLICATE_COPY // one copy built: the PririRa copies of these collections stand in 013 PririRa/DataLayer/Analysis/AQ_1_0/CSequence.cs
     /// <summary>
     /// Typed wrapper over ArrayList. The base Add(object) is still reachable, and anything stored
     /// that is not a CWarning makes the typed indexer throw InvalidCastException on read.
@@ -368,6 +369,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0 {
             }
         }
     }
+#endif
     
     /// <summary>
     /// Region data stored as XML attributes. Only Position has a Specified flag, so a Position of 0

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0;
+using PririRa.DataLayer.Analysis.AQ_1_0;
 
-namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
+namespace PririRa.DataLayer.Analysis.AQ_1_0
 {
     /// <summary>
     /// The root node of the result file

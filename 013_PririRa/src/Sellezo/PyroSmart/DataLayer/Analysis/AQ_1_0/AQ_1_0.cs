@@ -1,6 +1,6 @@
-namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
+namespace PririRa.DataLayer.Analysis.AQ_1_0
 {
-    using Sellezo.PyroSmart.DataLayer;
+    using PririRa.DataLayer;
     using System;
     using System.ComponentModel;
     using System.Runtime.InteropServices;
@@ -812,13 +812,13 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
         public SignalToNoise __SignalToNoise;
         
-        [System.Xml.Serialization.XmlElementAttribute(ElementName="StringencyLevel", Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="AQ_1_0", IsNullable=false, Type=typeof(StringencyLevel))]
+        [System.Xml.Serialization.XmlElementAttribute(ElementName="StringencyLevel", Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="AQ_1_0", IsNullable=false, Type=typeof(CStringencyLevel))]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-        public StringencyLevel __StringencyLevel;
+        public CStringencyLevel __StringencyLevel;
         
-        [System.Xml.Serialization.XmlElementAttribute(ElementName="Quality", Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="AQ_1_0", IsNullable=false, Type=typeof(Quality))]
+        [System.Xml.Serialization.XmlElementAttribute(ElementName="Quality", Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="AQ_1_0", IsNullable=false, Type=typeof(CQuality))]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-        public Quality __Quality;
+        public CQuality __Quality;
         
         [System.Xml.Serialization.XmlElementAttribute(ElementName="RLUCutOff", Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="AQ_1_0", IsNullable=false, Type=typeof(RLUCutOff))]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -890,10 +890,10 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
         }
         
 		[System.Xml.Serialization.XmlIgnoreAttribute()]
-        public StringencyLevel StringencyLevel {
+        public CStringencyLevel StringencyLevel {
             get {
                 if ((this.__StringencyLevel == null)) {
-                    this.__StringencyLevel = new StringencyLevel();
+                    this.__StringencyLevel = new CStringencyLevel();
                 }
                 return this.__StringencyLevel;
             }
@@ -903,10 +903,10 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
         }
         
 		[System.Xml.Serialization.XmlIgnoreAttribute()]
-        public Quality Quality {
+        public CQuality Quality {
             get {
                 if ((this.__Quality == null)) {
-                    this.__Quality = new Quality();
+                    this.__Quality = new CQuality();
                 }
                 return this.__Quality;
             }

@@ -1,8 +1,8 @@
 using System;
 using System.Xml.Serialization;
-using Sellezo.PyroSmart.SmartExceptionHandling;
+// using Sellezo.PyroSmart.SmartExceptionHandling; (a namespace that stands nowhere; nothing here uses it)
 
-namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
+namespace PririRa.DataLayer.Analysis.AQ_1_0
 {
 	/// <summary>
 	/// Defines the stringency of the search criteria used in a specific MTS Module.
@@ -33,7 +33,9 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
 		/// User defined stringency level. This is only used in the edit dialog.
 		/// </summary>
 		[XmlEnum("UserDefined")]
-		UserDefined
+		UserDefined,
+		// values the business-layer wrappers use
+		Custom, loose, medium, tight
 	}
 
 
@@ -59,7 +61,9 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
 		/// Least stringent setting.
 		/// </summary>
 		[XmlEnum("Low")]
-		Low
+		Low,
+		// values the business-layer wrappers use
+		Medium
 	}
 
 
@@ -92,7 +96,9 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
 		/// The warning has high severity.
 		/// </summary>
 		[XmlEnum("High")]
-		High
+		High,
+		// values the business-layer wrappers use
+		Manual, OnApprove, OnSubmit, Online
 	}
 
 
@@ -144,10 +150,12 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
 		/// </summary>
 		[XmlEnum("GeneralWarning")]
 		GeneralWarning,
+		// values the business-layer wrappers use
+		Bug, General, Genotype, Hardstop, HiddenHardStop, Quality, Result, WarningSoftstop
 	}
 }
 
-namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
+namespace PririRa.DataLayer.Analysis.CpG_1_0
 {
 
 	/// <summary>
@@ -179,6 +187,8 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		/// </summary>
 		[XmlEnum("SNP")]
 		SNP,
+		// values the business-layer wrappers use
+		Methylation
 	}
 
 	/// <summary>
@@ -285,7 +295,9 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		/// Result was ignored. 
 		/// </summary>
 		[XmlEnum("I")]
-		I
+		I,
+		// values the business-layer wrappers use
+		Checked, ConfirmedCheckOrFailed, ConfirmedFailed, ConfirmedPassed, Failed, Passed, Unknown
 	}
 
 	/// <summary>
@@ -317,7 +329,9 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		/// User defined stringency level. This is only used in the edit dialog.
 		/// </summary>
 		[XmlEnum("UserDefined")]
-		UserDefined
+		UserDefined,
+		// values the business-layer wrappers use
+		Average, Loose, Strict, User
 	}
 
 
@@ -343,7 +357,9 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		/// Least stringent setting.
 		/// </summary>
 		[XmlEnum("Low")]
-		Low
+		Low,
+		// values the business-layer wrappers use
+		Average, Loose, Strict
 	}
 
 
@@ -376,7 +392,9 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		/// The warning has high severity.
 		/// </summary>
 		[XmlEnum("High")]
-		High
+		High,
+		// values the business-layer wrappers use
+		Alert, Event, NoWarning, Warning
 	}
 
 
@@ -428,10 +446,20 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		/// </summary>
 		[XmlEnum("GeneralWarning")]
 		GeneralWarning,
+		// values the business-layer wrappers use
+		AdviceAnalyseResult, CalibrationStartup, GeneralPolymorphismWarning, Ignored, InformationAnalysis, ManualEventMarking, None, PolymorphismInformation, Usage
 	}
+
+	/// <summary>Whether a position was analyzed; the CpG wrapper maps it to and from ResultType.</summary>
+	[Serializable]
+	public enum STResultType { Analyzed, Skipped }
+
+	/// <summary>Direction of the sequence before bisulfite treatment (CCpG_1_0.SBBTDirection).</summary>
+	[Serializable]
+	public enum SequenceDirection { None, Forward, Reverse }
 }
 
-namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
+namespace PririRa.DataLayer.Analysis.SQA_1_0
 {
 
 	/// <summary>
@@ -472,6 +500,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
 	}
 
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: the SQA_1_0 warning enums stand beside their data classes in SQA_1_0/SQA_1_0.cs
 	/// <summary>
 	/// Defines the different severities of warnings.
 	/// </summary>
@@ -554,4 +583,5 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
 		[XmlEnum("GeneralWarning")]
 		GeneralWarning,
 	}
+#endif
 }

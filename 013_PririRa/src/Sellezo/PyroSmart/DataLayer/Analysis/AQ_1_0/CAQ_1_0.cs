@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Sellezo.PyroSmart.DataLayer.Analysis;
+using PririRa.DataLayer.Analysis;
 
-namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
+namespace PririRa.DataLayer.Analysis.AQ_1_0
 {
     /// <summary>
     /// Each attribute pairs with an XmlIgnore'd ...Specified flag. XmlSerializer omits the
@@ -309,7 +309,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
     [Serializable]
     [XmlType(TypeName="StringencyLevel", Namespace="AQ_1_0")]
     [XmlRoot]
-    public class StringencyLevel 
+    public class CStringencyLevel 
     {
         /// <summary>
         /// An unspecified Level reads as the enum's default member and is not written.
@@ -401,7 +401,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0
     [Serializable]
     [XmlType(TypeName="Quality", Namespace="AQ_1_0")]
     [XmlRoot]
-    public class Quality 
+    public class CQuality 
     {
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         [XmlAttribute(DataType="int", AttributeName="MaximumNrCheckedOrFailedForPassedQuality", Form = System.Xml.Schema.XmlSchemaForm.Unqualified, Namespace = "AQ_1_0")]

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0 {
+namespace PririRa.DataLayer.Analysis.AQ_1_0 {
     /// <summary>
     /// SchemaVersion names this set of generated types; files of another schema version are handled
     /// elsewhere.
@@ -74,5 +74,11 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0 {
         
         [System.Xml.Serialization.XmlEnumAttribute("I")]
         I,
+    	// values the business-layer wrappers use
+    	Acceptable, AcceptableBorder, Bad, BorderLineBad, BorderLineGood, Good, Test
     }
+
+    /// <summary>How a result is given; the AQ wrapper maps it to and from ResultType.</summary>
+    [System.Serializable]
+    public enum STResultType { Freq, FreqMul10 }
 }

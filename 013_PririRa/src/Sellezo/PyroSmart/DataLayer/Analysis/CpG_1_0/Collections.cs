@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 
-namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
+namespace PririRa.DataLayer.Analysis.CpG_1_0
 {
     /// <summary>
     /// Typed wrapper over ArrayList. The untyped base members still accept any object, and the

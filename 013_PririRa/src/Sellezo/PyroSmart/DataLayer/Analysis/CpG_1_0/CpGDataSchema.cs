@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0 {
+namespace PririRa.DataLayer.Analysis.CpG_1_0 {
     using System.Xml.Serialization;
     using System;
     using System.ComponentModel;
@@ -433,17 +433,17 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0 {
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
         public SignalToNoise __SignalToNoise;
 
-        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(StringencyLevel), ElementName="StringencyLevel", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="CpG_1_0")]
+        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(CStringencyLevel), ElementName="StringencyLevel", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="CpG_1_0")]
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
-        public StringencyLevel __StringencyLevel;
+        public CStringencyLevel __StringencyLevel;
 
         [System.Xml.Serialization.XmlElementAttribute(Type=typeof(BisulfiteTreatmentControlLevel), ElementName="BisulfiteTreatmentControlLevel", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="CpG_1_0")]
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
         public BisulfiteTreatmentControlLevel __BisulfiteTreatmentControlLevel;
 
-        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(Quality), ElementName="Quality", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="CpG_1_0")]
+        [System.Xml.Serialization.XmlElementAttribute(Type=typeof(CQuality), ElementName="Quality", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="CpG_1_0")]
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
-        public Quality __Quality;
+        public CQuality __Quality;
 
         [System.Xml.Serialization.XmlElementAttribute(Type=typeof(RLUCutOff), ElementName="RLUCutOff", IsNullable=false, Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="CpG_1_0")]
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
@@ -528,10 +528,10 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0 {
         /// changes the saved XML.
         /// </summary>
         [XmlIgnore()]
-        public StringencyLevel StringencyLevel {
+        public CStringencyLevel StringencyLevel {
             get {
                 if ((this.__StringencyLevel == null)) {
-                    this.__StringencyLevel = new StringencyLevel();
+                    this.__StringencyLevel = new CStringencyLevel();
                 }
                 return this.__StringencyLevel;
             }
@@ -562,10 +562,10 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0 {
         /// separate element type.
         /// </summary>
         [XmlIgnore()]
-        public Quality Quality {
+        public CQuality Quality {
             get {
                 if ((this.__Quality == null)) {
-                    this.__Quality = new Quality();
+                    this.__Quality = new CQuality();
                 }
                 return this.__Quality;
             }
@@ -794,7 +794,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0 {
     [System.Xml.Serialization.XmlRootAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="StringencyLevel", Namespace="CpG_1_0")]
     [System.Serializable()]
-    public class StringencyLevel {
+    public class CStringencyLevel {
         
         [System.Xml.Serialization.XmlAttributeAttribute(AttributeName="Level")]
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
+namespace PririRa.DataLayer.Analysis.CpG_1_0
 {
 	using System.Xml.Serialization;
 
@@ -10,7 +10,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 	[System.SerializableAttribute()]
 	[System.Xml.Serialization.XmlTypeAttribute(TypeName="Quality", Namespace="CpG_1_0")]
 	[System.Xml.Serialization.XmlRootAttribute()]
-	public class Quality
+	public class CQuality
 	{
 		[System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="int", AttributeName="MaximumNrCheckedOrFailedForPassedQuality", Namespace="CpG_1_0")]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]

@@ -1,7 +1,8 @@
-namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0 {
+namespace PririRa.DataLayer.Analysis.CpG_1_0 {
     using System.Xml.Schema;
     using System.Xml.Serialization;
 
+#if DATALAYER_DUPLICATE_COPY // one copy built: the PririRa copies of these collections stand in 013 PririRa/DataLayer/Analysis/CpG_1_0/CpG_1_0.cs
     /// <summary>
     /// Typed wrapper over ArrayList. ArrayList.Add(object) and the other untyped members stay
     /// public, so anything can be stored, but this indexer's getter casts and throws
@@ -165,6 +166,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0 {
             }
         }
     }
+#endif
 
     /// <summary>
     /// Holds polymorphism definitions and sequences. XmlSerializer writes the public __-prefixed
@@ -649,6 +651,19 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0 {
             set {
                 __SequenceBeforeBisulfiteTreatment = value;
             }
+        }
+
+        // Direction of the sequence before bisulfite treatment; the CpG wrapper reads and sets it.
+        [System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "SBBTDirection")]
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public SequenceDirection __SBBTDirection;
+        [System.Xml.Serialization.XmlIgnore()]
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public bool __SBBTDirectionSpecified;
+        [System.Xml.Serialization.XmlIgnore()]
+        public SequenceDirection SBBTDirection {
+            get { return __SBBTDirection; }
+            set { __SBBTDirection = value; __SBBTDirectionSpecified = true; }
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "Note", DataType = "string", Namespace="CpG_1_0", Form = XmlSchemaForm.Unqualified)]

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Collections;
 using System.Xml.Schema;
 
-namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
+namespace PririRa.DataLayer.Analysis.SQA_1_0
 {
 	/// <summary>
 	/// Root element SQAAnalysis in namespace SQA_1_0. Its one child is read and written through the
@@ -20,7 +20,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
 		/// </summary>
 		[System.Xml.Serialization.XmlElementAttribute("SQA_1_0", typeof(CSQA_1_0), ElementName="SQA_1_0", Namespace="SQA_1_0", Form=System.Xml.Schema.XmlSchemaForm.Qualified, IsNullable=false)]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		public Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0.CSQA_1_0 __SQA_1_0;
+		public PririRa.DataLayer.Analysis.SQA_1_0.CSQA_1_0 __SQA_1_0;
 		///<summary>
 		/// Gets or sets SQA_1_0 value.
 		/// </summary>
@@ -417,7 +417,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
 	[Serializable()]
 	public class Warnings {
 		
-		[System.Xml.Serialization.XmlElementAttribute("Warning", typeof(Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0.CWarning), ElementName="Warning", Namespace="SQA_1_0", Form=System.Xml.Schema.XmlSchemaForm.Qualified, IsNullable=false)]
+		[System.Xml.Serialization.XmlElementAttribute("Warning", typeof(PririRa.DataLayer.Analysis.SQA_1_0.CWarning), ElementName="Warning", Namespace="SQA_1_0", Form=System.Xml.Schema.XmlSchemaForm.Qualified, IsNullable=false)]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public CWarningCollection __WarningCollection;
 		

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
+namespace PririRa.DataLayer.Analysis.SQA_1_0
 {
 	using System.Xml.Serialization;
 	using System;
@@ -342,6 +342,8 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
 		
 		/// <remarks/>
 		NONE,
+		// values the business-layer wrappers use
+		Error, Ignore, Information, Warning
 	}
 
 	/// <remarks/>
@@ -364,6 +366,8 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0
         /// </summary>
         [Obsolete("Use SMALLQ instead")]
         smallq,
+    	// values the business-layer wrappers use
+    	ISU, NrOfALNoFound, ReagentLevel, SA, SQA_1_0, UserMessage, VariablePosition
     }
 
 	/// <remarks/>

@@ -6,11 +6,11 @@ using System.Reflection;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 using System.Xml.Schema;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.DataLayer.Properties;
+using PririRa.Exceptions;
+using PririRa.Utils;
+using PririRa.DataLayer.Properties;
 
-namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
+namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
 {
     /// <summary>
     /// Reads a saved run stream, upgrades 1.0 content to 1.1 and deserializes it with schema
@@ -42,12 +42,12 @@ namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
         /// <summary>
         /// the name of the newest schema
         /// </summary>
-        private string _pyroSmartDoSchema = "PyroSmartDO_1_1.xsd";
+        private string _pyroSmartDoSchema = "PyroSmartDO_1_2.xsd";
 
         /// <summary>
         /// the file name of the newest schema
         /// </summary>
-        private string _pyroSmartDoSchemaFileName = Resources.RelativePathTo_1_1_SchemaDefinition;
+        private string _pyroSmartDoSchemaFileName = "PyroSmartDO_1_2.xsd";
 
         /// <summary>
         /// File name of transform from 1.0 to 1.1
@@ -55,14 +55,14 @@ namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
         private string _pyroSmart_1_0_to_1_1_FileName = Resources.TransformName_1_0_to_1_1;
 
         /// <summary>
-        /// Location of the schema files
+        /// Location of the schema files (the CodeBase URI made a local path: mono reads the bare URI as a relative path)
         /// </summary>
-        private string _schemaLocation = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), @"Schemas\");
+        private string _schemaLocation = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "Schemas");
 
         /// <summary>
         /// Location of the transform files
         /// </summary>
-        private string _transformLocation = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase), @"Transforms\");
+        private string _transformLocation = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "Transforms");
 
 
 
@@ -221,12 +221,12 @@ namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
 
         private Stream Convert_to_PyroSmartDO_1_0(Stream iStream)
         {
-            // The comparisons ignore case; only the 1.1 and 1.0 schema names are accepted,
+            // The comparisons ignore case; only the newest (1.2) and 1.0 schema names are accepted,
             // anything else throws.
             string fileVersion = PyroSmartFileInfo.GetXMLSchemaVersion(iStream);
             bool cultureInvariant = true;
-            //The file has 1_1 schema so we'll just return it then
-            if (String.Compare(fileVersion, Resources.SchemaName_1_1, cultureInvariant) == 0)
+            //The file has the newest (1_2) schema so we'll just return it then
+            if (String.Compare(fileVersion, _pyroSmartDoSchema, cultureInvariant) == 0)
             {
                 return iStream;
             }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis
 {
     /// <summary>
     /// Collects SQA warnings indexed by byte/bit position and appends the dispensation numbers they

@@ -1,12 +1,12 @@
 using System;
 using System.Xml;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0.SQAAnalysisMethod;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
+using PririRa.Utils;
+using PririRa.Interfaces;
+using PririRa.DataLayer.Analysis.SQA_1_0;
+using PririRa.BusinessLayer.BusinessObjects;
 
 
-namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
+namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
 {
     #region SQAWellAnalysisSetup
     /// <summary>
@@ -71,11 +71,11 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             get
             {
-                return _wrapper.APeakReductionFactor;
+                return _wrapper.PeakReductionFactor;
             }
             set
             {
-                _wrapper.APeakReductionFactor = value;
+                _wrapper.PeakReductionFactor = value;
             }
         }
 
@@ -101,11 +101,11 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             get
             {
-                return _wrapper.Homopolymer;
+                return _wrapper.HomoPolymer;
             }
             set
             {
-                _wrapper.Homopolymer = value;
+                _wrapper.HomoPolymer = value;
             }
         }
 
@@ -159,8 +159,8 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         /// </summary>
         public decimal RLUCutOffCheckValue
         {
-            get { return _wrapper.RLUCutOffCheckedValue; }
-            set { _wrapper.RLUCutOffCheckedValue = value; }
+            get { return _wrapper.RluCheckLimit; }
+            set { _wrapper.RluCheckLimit = value; }
         }
 
         /// <summary>
@@ -168,8 +168,8 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         /// </summary>
         public decimal RLUCutOffFailedValue
         {
-            get { return _wrapper.RLUCutOffFailedValue; }
-            set { _wrapper.RLUCutOffFailedValue = value; }
+            get { return _wrapper.RluFailedLimit; }
+            set { _wrapper.RluFailedLimit = value; }
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         /// <param name="dispOrder">Dispensation order</param>
         public void SetDispOrder(string dispOrder)
         {
-            _wrapper.DispOrder = dispOrder;
+            _wrapper.DispensationOrder = dispOrder;
         }
 
         /// <summary>
@@ -363,7 +363,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         /// <param name="shortDispOrder">Short dispensation order</param>
         public void SetShortDispOrder(string shortDispOrder)
         {
-            _wrapper.ShortDispOrder = shortDispOrder;
+            _wrapper.ShortDispensation = shortDispOrder;
         }
         /// <summary>
         /// Method set the dispensation order without parameter check
@@ -380,7 +380,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         /// <returns>Dispensation order</returns>
         public string GetDispOrder()
         {
-            return _wrapper.DispOrder;
+            return _wrapper.DispensationOrder;
         }
 
         /// <summary>
@@ -389,7 +389,12 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         /// <returns>Short dispensation order</returns>
         public string GetShortDispOrder()
         {
-            return _wrapper.ShortDispOrder;
+            return _wrapper.ShortDispensation;
+        }
+
+        public string GetMultiShotDispensationOrder()
+        {
+            return _wrapper.MultiShotDispensationOrder;
         }
         
         /// <summary>

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0 {
+namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0 {
     using System.Configuration;
     
     
@@ -73,9 +73,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0 {
         /// </summary>
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Normal")]
-        public global::Sellezo.PyroSmart.Utils.StringencyLevel StringencyLevel {
+        public global::PririRa.Utils.StringencyLevel StringencyLevel {
             get {
-                return ((global::Sellezo.PyroSmart.Utils.StringencyLevel)(this["StringencyLevel"]));
+                return ((global::PririRa.Utils.StringencyLevel)(this["StringencyLevel"]));
             }
         }
         

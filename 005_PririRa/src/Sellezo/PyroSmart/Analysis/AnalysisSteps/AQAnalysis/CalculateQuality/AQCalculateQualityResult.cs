@@ -1,10 +1,10 @@
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality
+namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality
 {
     using System.Collections.Generic;
 
-    using Sellezo.PyroSmart.Analysis.AnalysisSteps.VariablePositionCalculateQuality;
-    using Sellezo.PyroSmart.Analysis.Structures;
-    using Sellezo.PyroSmart.Utils;
+    using PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality;
+    using PririRa.Analysis.Structures;
+    using PririRa.Utils;
 
 	/// <summary>
 	/// Contains quality results. These can either be for the entire sequence or

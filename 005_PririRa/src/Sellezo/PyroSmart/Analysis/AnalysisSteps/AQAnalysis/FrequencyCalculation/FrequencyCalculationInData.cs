@@ -1,7 +1,7 @@
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation
+namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation
 {
-    using Sellezo.PyroSmart.Analysis.AnalysisSteps.PolymorphismCalculation;
-    using Sellezo.PyroSmart.Analysis.Structures;
+    using PririRa.Analysis.AnalysisSteps.PolymorphismCalculation;
+    using PririRa.Analysis.Structures;
 
     /// <summary>
     /// Gives the frequency step its own input type; everything it holds comes from the base class.

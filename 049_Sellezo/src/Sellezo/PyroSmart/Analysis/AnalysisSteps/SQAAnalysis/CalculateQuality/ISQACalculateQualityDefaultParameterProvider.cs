@@ -1,9 +1,9 @@
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.CalculateQuality;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Analysis.AnalysisSteps.CalculateQuality;
+using PririRa.Utils;
 using System.Collections.Generic;
 
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
 {
     /// <summary>
     /// Supplies the SQA defaults copied by SQACalculateQualityParameters; the SFP lists are indexed

@@ -2,16 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
-using Sellezo.PyroSmart.Analysis;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.CalculateQuality;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.Properties;
-using Sellezo.PyroSmart.Analysis.Attributes;
-using Sellezo.PyroSmart.Analysis.MatlabWrapper;
-using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Analysis;
+using PririRa.Analysis.AnalysisSteps.CalculateQuality;
+using PririRa.Analysis.AnalysisSteps.SQAAnalysis.Properties;
+using PririRa.Analysis.MatlabWrapper;
+using PririRa.Analysis.Structures;
+using PririRa.Exceptions;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
 {
     /// <summary>
     /// SQA overload of the CalculateQualityAnalysis

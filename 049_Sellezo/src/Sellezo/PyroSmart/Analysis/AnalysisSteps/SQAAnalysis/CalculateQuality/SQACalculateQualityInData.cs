@@ -1,8 +1,8 @@
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.CalculateQuality;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify;
-using Sellezo.PyroSmart.Analysis.Structures;
+using PririRa.Analysis.AnalysisSteps.CalculateQuality;
+using PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify;
+using PririRa.Analysis.Structures;
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
 {
     /// <summary>
     /// Quality-check input for the SQA analysis. It carries the compensate-and-classify outputs
@@ -43,7 +43,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
         public double QNorm { get; private set; }
         public double QKnownBases { get; private set; }
         public Histogram ClassificationDeviations { get; private set; }
-        public Sellezo.PyroSmart.Utils.Quality Quality { get; private set; }
+        public PririRa.Utils.Quality Quality { get; private set; }
         #endregion
     }
 }

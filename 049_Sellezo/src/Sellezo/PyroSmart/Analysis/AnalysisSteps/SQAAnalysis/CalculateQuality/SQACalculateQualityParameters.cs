@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.CalculateQuality;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.Properties;
+using PririRa.Utils;
+using PririRa.Exceptions;
+using PririRa.Analysis.Structures;
+using PririRa.Analysis.AnalysisSteps.CalculateQuality;
+using PririRa.Analysis.AnalysisSteps.SQAAnalysis.Properties;
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
 {
     /// <summary>
     /// Quality parameters specific to SQA, copied from the default provider when constructed; the

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Sellezo.PyroSmart.Analysis.Structures;
+using PririRa.Analysis.Structures;
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
 {
     /// <summary>
     /// Base and dispensation counts split into good, uncertain and failed, together with the

@@ -2,16 +2,14 @@
 
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Sellezo.PyroSmartUtils;
 using MatlabWrapper;
-using Sellezo.PyroSmart.Analysis;
-using Sellezo.PyroSmart;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis;
+using PririRa.Analysis;
+using PririRa.Analysis.AnalysisSteps.SQAAnalysis;
 
 #endregion
 
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
 {
     /// <summary>
     /// Supplies the default settings for the compensate-and-classify step; each property is
@@ -23,8 +21,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClas
         /// <summary>
         /// Plus and minus shift compensation are switched on separately, each with its own level.
         /// </summary>
-        bool PlusShiftCompensation { get; }
-        bool MinusShiftCompensation { get; }
+        bool PlusShiftCompOn { get; }
+        bool MinusShiftCompOn { get; }
         int PlusShiftCompLevel { get; }
         int MinusShiftCompLevel { get; }
         double OnePeakLimit { get; }

@@ -1,14 +1,14 @@
 using System;
 using System.Linq;
 using System.Text;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.Properties;
-using Sellezo.PyroSmart.Analysis.MatlabWrapper;
-using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Analysis.AnalysisSteps.SQAAnalysis.Properties;
+using PririRa.Analysis.MatlabWrapper;
+using PririRa.Analysis.Structures;
+using PririRa.Exceptions;
+using PririRa.Utils;
 using System.Runtime.InteropServices;
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
 {
     /// <summary>
     /// Runs the compensate-and-classify step through the native MATLAB library. It then discards

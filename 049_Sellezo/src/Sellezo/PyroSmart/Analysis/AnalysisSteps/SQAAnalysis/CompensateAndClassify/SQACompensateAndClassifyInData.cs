@@ -1,7 +1,6 @@
-using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakPropertiesAnalysis;
+using PririRa.Analysis.Structures;
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
 {
     /// <summary>
     /// Collects the inputs for compensate-and-classify from earlier steps; values are taken once in

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
 {
     /// <summary>
     /// Parameters for compensate-and-classify. With a null provider every value stays at its
@@ -13,8 +13,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClas
         {
             if (defaultValues != null)
             {
-                PlusShiftCompensation = defaultValues.PlusShiftCompensation;
-                MinusShiftCompensation = defaultValues.MinusShiftCompensation;
+                PlusShiftCompensation = defaultValues.PlusShiftCompOn;
+                MinusShiftCompensation = defaultValues.MinusShiftCompOn;
                 PlusShiftCompLevel = defaultValues.PlusShiftCompLevel;
                 MinusShiftCompLevel = defaultValues.MinusShiftCompLevel;
                 OnePeakLimit = defaultValues.OnePeakLimit;

@@ -1,7 +1,7 @@
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Analysis.Structures;
+using PririRa.Utils;
+using PririRa.Analysis.Structures;
 
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
 {
     /// <summary>
     /// Output of the compensate-and-classify step. The defaults give a failed quality with empty

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.Properties {
+namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -1,0 +1,371 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace PririRa.DataLayer.Analysis.CpN_1_0
+{
+	// CpN_1_0 analysis data (namespace "CpN_1_0"), stored in a run file as a well analysis result or setup.
+	// No file held these classes; written from their users, the CpN business-layer wrapper in 026,
+	// with only the members it uses. The collections and CRegionsWarnings stand beside this file.
+
+	[Serializable]
+	[XmlRoot("CpNAnalysis", Namespace="CpN_1_0", IsNullable=false)]
+	public class CpNAnalysis
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("CpN_1_0", Namespace="CpN_1_0")] public CCpN_1_0 __CpN_1_0;
+		[XmlIgnore] public CCpN_1_0 CpN_1_0 { get { if (__CpN_1_0 == null) __CpN_1_0 = new CCpN_1_0(); return __CpN_1_0; } set { __CpN_1_0 = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CCpN_1_0", Namespace="CpN_1_0")]
+	public class CCpN_1_0
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Note")] public string __Note;
+		[XmlIgnore] public string Note { get { return __Note; } set { __Note = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("SequenceBeforeBisulfiteTreatment")] public string __SequenceBeforeBisulfiteTreatment;
+		[XmlIgnore] public string SequenceBeforeBisulfiteTreatment { get { return __SequenceBeforeBisulfiteTreatment; } set { __SequenceBeforeBisulfiteTreatment = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("SBBTDirection")] public SequenceDirection __SBBTDirection;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __SBBTDirectionSpecified;
+		[XmlIgnore] public SequenceDirection SBBTDirection { get { return __SBBTDirection; } set { __SBBTDirection = value; __SBBTDirectionSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("Regions", Namespace="CpN_1_0")] public CRegions __Regions;
+		[XmlIgnore] public CRegions Regions { get { if (__Regions == null) __Regions = new CRegions(); return __Regions; } set { __Regions = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("S2A", Namespace="CpN_1_0")] public CS2A __S2A;
+		[XmlIgnore] public CS2A S2A { get { if (__S2A == null) __S2A = new CS2A(); return __S2A; } set { __S2A = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("Parameters", Namespace="CpN_1_0")] public CParameters __Parameters;
+		[XmlIgnore] public CParameters Parameters { get { if (__Parameters == null) __Parameters = new CParameters(); return __Parameters; } set { __Parameters = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CRegions", Namespace="CpN_1_0")]
+	public class CRegions
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Pattern")] public string __Pattern;
+		[XmlIgnore] public string Pattern { get { return __Pattern; } set { __Pattern = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("CopyNumber")] public int __CopyNumber;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __CopyNumberSpecified;
+		[XmlIgnore] public int CopyNumber { get { return __CopyNumber; } set { __CopyNumber = value; __CopyNumberSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("OverallQuality")] public STResultQuality __OverallQuality;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __OverallQualitySpecified;
+		[XmlIgnore] public STResultQuality OverallQuality { get { return __OverallQuality; } set { __OverallQuality = value; __OverallQualitySpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("DispensationOrder")] public string __DispensationOrder;
+		[XmlIgnore] public string DispensationOrder { get { return __DispensationOrder; } set { __DispensationOrder = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("MultiShotDispensationOrder")] public string __MultiShotDispensationOrder;
+		[XmlIgnore] public string MultiShotDispensationOrder { get { return __MultiShotDispensationOrder; } set { __MultiShotDispensationOrder = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("AnalyzableDispensationOrderLength")] public int __AnalyzableDispensationOrderLength;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __AnalyzableDispensationOrderLengthSpecified;
+		[XmlIgnore] public int AnalyzableDispensationOrderLength { get { return __AnalyzableDispensationOrderLength; } set { __AnalyzableDispensationOrderLength = value; __AnalyzableDispensationOrderLengthSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("Warnings", Namespace="CpN_1_0")] public CRegionsWarnings __Warnings;
+		[XmlIgnore] public CRegionsWarnings Warnings { get { if (__Warnings == null) __Warnings = new CRegionsWarnings(); return __Warnings; } set { __Warnings = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CRegion), ElementName="ConstantRegion", Namespace="CpN_1_0")] public CRegionCollection __ConstantRegionCollection;
+		[XmlIgnore] public CRegionCollection ConstantRegionCollection { get { if (__ConstantRegionCollection == null) __ConstantRegionCollection = new CRegionCollection(); return __ConstantRegionCollection; } set { __ConstantRegionCollection = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CVariableRegion), ElementName="VariableRegion", Namespace="CpN_1_0")] public CVariableRegionCollection __VariableRegionCollection;
+		[XmlIgnore] public CVariableRegionCollection VariableRegionCollection { get { if (__VariableRegionCollection == null) __VariableRegionCollection = new CVariableRegionCollection(); return __VariableRegionCollection; } set { __VariableRegionCollection = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CRegion", Namespace="CpN_1_0")]
+	public class CRegion
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Pattern")] public string __Pattern;
+		[XmlIgnore] public string Pattern { get { return __Pattern; } set { __Pattern = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Position")] public int __Position;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __PositionSpecified;
+		[XmlIgnore] public int Position { get { return __Position; } set { __Position = value; __PositionSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("DispensationOrder")] public string __DispensationOrder;
+		[XmlIgnore] public string DispensationOrder { get { return __DispensationOrder; } set { __DispensationOrder = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("CompensatedTheoreticalHeights")] public string __CompensatedTheoreticalHeights;
+		[XmlIgnore] public string CompensatedTheoreticalHeights { get { return __CompensatedTheoreticalHeights; } set { __CompensatedTheoreticalHeights = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CVariableRegion", Namespace="CpN_1_0")]
+	public class CVariableRegion : CRegion
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CPolymorphismResult), ElementName="Polymorphism", Namespace="CpN_1_0")] public CPolymorphismResultCollection __PolymorphismCollection;
+		[XmlIgnore] public CPolymorphismResultCollection PolymorphismCollection { get { if (__PolymorphismCollection == null) __PolymorphismCollection = new CPolymorphismResultCollection(); return __PolymorphismCollection; } set { __PolymorphismCollection = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CSequence), ElementName="Sequence", Namespace="CpN_1_0")] public CSequenceCollection __SequenceCollection;
+		[XmlIgnore] public CSequenceCollection SequenceCollection { get { if (__SequenceCollection == null) __SequenceCollection = new CSequenceCollection(); return __SequenceCollection; } set { __SequenceCollection = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("Warnings", Namespace="CpN_1_0")] public Warnings __Warnings;
+		[XmlIgnore] public Warnings Warnings { get { if (__Warnings == null) __Warnings = new Warnings(); return __Warnings; } set { __Warnings = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="Warnings", Namespace="CpN_1_0")]
+	public class Warnings
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CWarning), ElementName="Warning", Namespace="CpN_1_0")] public CWarningCollection __WarningCollection;
+		[XmlIgnore] public CWarningCollection WarningCollection { get { if (__WarningCollection == null) __WarningCollection = new CWarningCollection(); return __WarningCollection; } set { __WarningCollection = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CWarning", Namespace="CpN_1_0")]
+	public class CWarning
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Severity")] public STWarningSeverity __Severity;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __SeveritySpecified;
+		[XmlIgnore] public STWarningSeverity Severity { get { return __Severity; } set { __Severity = value; __SeveritySpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Type")] public STWarningType __Type;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __TypeSpecified;
+		[XmlIgnore] public STWarningType Type { get { return __Type; } set { __Type = value; __TypeSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Message")] public string __Message;
+		[XmlIgnore] public string Message { get { return __Message; } set { __Message = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CSequence", Namespace="CpN_1_0")]
+	public class CSequence
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Position")] public int __Position;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __PositionSpecified;
+		[XmlIgnore] public int Position { get { return __Position; } set { __Position = value; __PositionSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Pattern")] public string __Pattern;
+		[XmlIgnore] public string Pattern { get { return __Pattern; } set { __Pattern = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CPolymorphism", Namespace="CpN_1_0")]
+	public class CPolymorphism : CSequence
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Type")] public STPolymorphismType __Type;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __TypeSpecified;
+		[XmlIgnore] public STPolymorphismType Type { get { return __Type; } set { __Type = value; __TypeSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Name")] public string __Name;
+		[XmlIgnore] public string Name { get { return __Name; } set { __Name = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CPolymorphismResult", Namespace="CpN_1_0")]
+	public class CPolymorphismResult : CPolymorphism
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Quality")] public STResultQuality __Quality;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __QualitySpecified;
+		[XmlIgnore] public STResultQuality Quality { get { return __Quality; } set { __Quality = value; __QualitySpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("EditedQuality")] public STResultQuality __EditedQuality;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __EditedQualitySpecified;
+		[XmlIgnore] public STResultQuality EditedQuality { get { return __EditedQuality; } set { __EditedQuality = value; __EditedQualitySpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("QualityEditedBy")] public string __QualityEditedBy;
+		[XmlIgnore] public string QualityEditedBy { get { return __QualityEditedBy; } set { __QualityEditedBy = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("QualityEditedDate")] public System.DateTime __QualityEditedDate;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __QualityEditedDateSpecified;
+		[XmlIgnore] public System.DateTime QualityEditedDate { get { return __QualityEditedDate; } set { __QualityEditedDate = value; __QualityEditedDateSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CAlleleResult), ElementName="Allele", Namespace="CpN_1_0")] public CAlleleResultCollection __AlleleCollection;
+		[XmlIgnore] public CAlleleResultCollection AlleleCollection { get { if (__AlleleCollection == null) __AlleleCollection = new CAlleleResultCollection(); return __AlleleCollection; } set { __AlleleCollection = value; } }
+		[XmlIgnore] public int Count { get { return AlleleCollection.Count; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CPolymorphismSetup", Namespace="CpN_1_0")]
+	public class CPolymorphismSetup : CPolymorphism
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Analyze")] public bool __Analyze;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __AnalyzeSpecified;
+		[XmlIgnore] public bool Analyze { get { return __Analyze; } set { __Analyze = value; __AnalyzeSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CAlleleSetup), ElementName="Allele", Namespace="CpN_1_0")] public CAlleleSetupCollection __AlleleCollection;
+		[XmlIgnore] public CAlleleSetupCollection AlleleCollection { get { if (__AlleleCollection == null) __AlleleCollection = new CAlleleSetupCollection(); return __AlleleCollection; } set { __AlleleCollection = value; } }
+		[XmlIgnore] public int Count { get { return AlleleCollection.Count; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CAllele", Namespace="CpN_1_0")]
+	public class CAllele
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Name")] public string __Name;
+		[XmlIgnore] public string Name { get { return __Name; } set { __Name = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Pattern")] public string __Pattern;
+		[XmlIgnore] public string Pattern { get { return __Pattern; } set { __Pattern = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Nr")] public int __Nr;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __NrSpecified;
+		[XmlIgnore] public int Nr { get { return __Nr; } set { __Nr = value; __NrSpecified = true; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CAlleleSetup", Namespace="CpN_1_0")]
+	public class CAlleleSetup : CAllele
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("MinNormalValue")] public decimal __MinNormalValue;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __MinNormalValueSpecified;
+		[XmlIgnore] public decimal MinNormalValue { get { return __MinNormalValue; } set { __MinNormalValue = value; __MinNormalValueSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("MaxNormalValue")] public decimal __MaxNormalValue;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __MaxNormalValueSpecified;
+		[XmlIgnore] public decimal MaxNormalValue { get { return __MaxNormalValue; } set { __MaxNormalValue = value; __MaxNormalValueSpecified = true; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CAlleleResult", Namespace="CpN_1_0")]
+	public class CAlleleResult : CAllele
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Frequency")] public decimal __Frequency;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __FrequencySpecified;
+		[XmlIgnore] public decimal Frequency { get { return __Frequency; } set { __Frequency = value; __FrequencySpecified = true; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CS2A", Namespace="CpN_1_0")]
+	public class CS2A
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Pattern")] public string __Pattern;
+		[XmlIgnore] public string Pattern { get { return __Pattern; } set { __Pattern = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CPolymorphismSetup), ElementName="Polymorphism", Namespace="CpN_1_0")] public CPolymorphismSetupCollection __PolymorphismCollection;
+		[XmlIgnore] public CPolymorphismSetupCollection PolymorphismCollection { get { if (__PolymorphismCollection == null) __PolymorphismCollection = new CPolymorphismSetupCollection(); return __PolymorphismCollection; } set { __PolymorphismCollection = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CSequence), ElementName="Sequence", Namespace="CpN_1_0")] public CSequenceCollection __SequenceCollection;
+		[XmlIgnore] public CSequenceCollection SequenceCollection { get { if (__SequenceCollection == null) __SequenceCollection = new CSequenceCollection(); return __SequenceCollection; } set { __SequenceCollection = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CParameters", Namespace="CpN_1_0")]
+	public class CParameters
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("APeakReductionFactor")] public decimal __APeakReductionFactor;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __APeakReductionFactorSpecified;
+		[XmlIgnore] public decimal APeakReductionFactor { get { return __APeakReductionFactor; } set { __APeakReductionFactor = value; __APeakReductionFactorSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("RLUCutOffValue")] public decimal __RLUCutOffValue;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __RLUCutOffValueSpecified;
+		[XmlIgnore] public decimal RLUCutOffValue { get { return __RLUCutOffValue; } set { __RLUCutOffValue = value; __RLUCutOffValueSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("DispensationParameters", Namespace="CpN_1_0")] public CDispensationParameters __DispensationParameters;
+		[XmlIgnore] public CDispensationParameters DispensationParameters { get { if (__DispensationParameters == null) __DispensationParameters = new CDispensationParameters(); return __DispensationParameters; } set { __DispensationParameters = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("SupressWarnings", Namespace="CpN_1_0")] public SupressWarnings __SupressWarnings;
+		[XmlIgnore] public SupressWarnings SupressWarnings { get { if (__SupressWarnings == null) __SupressWarnings = new SupressWarnings(); return __SupressWarnings; } set { __SupressWarnings = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("SignalToNoise", Namespace="CpN_1_0")] public SignalToNoise __SignalToNoise;
+		[XmlIgnore] public SignalToNoise SignalToNoise { get { if (__SignalToNoise == null) __SignalToNoise = new SignalToNoise(); return __SignalToNoise; } set { __SignalToNoise = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("StringencyLevel", Namespace="CpN_1_0")] public CStringencyLevel __StringencyLevel;
+		[XmlIgnore] public CStringencyLevel StringencyLevel { get { if (__StringencyLevel == null) __StringencyLevel = new CStringencyLevel(); return __StringencyLevel; } set { __StringencyLevel = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("BisulfiteTreatmentControlLevel", Namespace="CpN_1_0")] public BisulfiteTreatmentControlLevel __BisulfiteTreatmentControlLevel;
+		[XmlIgnore] public BisulfiteTreatmentControlLevel BisulfiteTreatmentControlLevel { get { if (__BisulfiteTreatmentControlLevel == null) __BisulfiteTreatmentControlLevel = new BisulfiteTreatmentControlLevel(); return __BisulfiteTreatmentControlLevel; } set { __BisulfiteTreatmentControlLevel = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("Quality", Namespace="CpN_1_0")] public CQuality __Quality;
+		[XmlIgnore] public CQuality Quality { get { if (__Quality == null) __Quality = new CQuality(); return __Quality; } set { __Quality = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement("RLUCutOff", Namespace="CpN_1_0")] public RLUCutOff __RLUCutOff;
+		[XmlIgnore] public RLUCutOff RLUCutOff { get { if (__RLUCutOff == null) __RLUCutOff = new RLUCutOff(); return __RLUCutOff; } set { __RLUCutOff = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="SupressWarnings", Namespace="CpN_1_0")]
+	public class SupressWarnings
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("SaveIgnoredWarnings")] public bool __SaveIgnoredWarnings;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __SaveIgnoredWarningsSpecified;
+		[XmlIgnore] public bool SaveIgnoredWarnings { get { return __SaveIgnoredWarnings; } set { __SaveIgnoredWarnings = value; __SaveIgnoredWarningsSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("IgnoreLowSignalToNoiseRatio")] public bool __IgnoreLowSignalToNoiseRatio;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __IgnoreLowSignalToNoiseRatioSpecified;
+		[XmlIgnore] public bool IgnoreLowSignalToNoiseRatio { get { return __IgnoreLowSignalToNoiseRatio; } set { __IgnoreLowSignalToNoiseRatio = value; __IgnoreLowSignalToNoiseRatioSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("IgnoreInitialBaselineDrift")] public bool __IgnoreInitialBaselineDrift;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __IgnoreInitialBaselineDriftSpecified;
+		[XmlIgnore] public bool IgnoreInitialBaselineDrift { get { return __IgnoreInitialBaselineDrift; } set { __IgnoreInitialBaselineDrift = value; __IgnoreInitialBaselineDriftSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("IgnorePossibleDispensationErrors")] public bool __IgnorePossibleDispensationErrors;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __IgnorePossibleDispensationErrorsSpecified;
+		[XmlIgnore] public bool IgnorePossibleDispensationErrors { get { return __IgnorePossibleDispensationErrors; } set { __IgnorePossibleDispensationErrors = value; __IgnorePossibleDispensationErrorsSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("IgnoreWidePeaks")] public bool __IgnoreWidePeaks;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __IgnoreWidePeaksSpecified;
+		[XmlIgnore] public bool IgnoreWidePeaks { get { return __IgnoreWidePeaks; } set { __IgnoreWidePeaks = value; __IgnoreWidePeaksSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("IgnoreHighPreSequencingSignal")] public bool __IgnoreHighPreSequencingSignal;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __IgnoreHighPreSequencingSignalSpecified;
+		[XmlIgnore] public bool IgnoreHighPreSequencingSignal { get { return __IgnoreHighPreSequencingSignal; } set { __IgnoreHighPreSequencingSignal = value; __IgnoreHighPreSequencingSignalSpecified = true; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="SignalToNoise", Namespace="CpN_1_0")]
+	public class SignalToNoise
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("TemplateLimit")] public decimal __TemplateLimit;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __TemplateLimitSpecified;
+		[XmlIgnore] public decimal TemplateLimit { get { return __TemplateLimit; } set { __TemplateLimit = value; __TemplateLimitSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("PolymorphismCheckLimit")] public decimal __PolymorphismCheckLimit;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __PolymorphismCheckLimitSpecified;
+		[XmlIgnore] public decimal PolymorphismCheckLimit { get { return __PolymorphismCheckLimit; } set { __PolymorphismCheckLimit = value; __PolymorphismCheckLimitSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("PolymorphismFailedLimit")] public decimal __PolymorphismFailedLimit;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __PolymorphismFailedLimitSpecified;
+		[XmlIgnore] public decimal PolymorphismFailedLimit { get { return __PolymorphismFailedLimit; } set { __PolymorphismFailedLimit = value; __PolymorphismFailedLimitSpecified = true; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="StringencyLevel", Namespace="CpN_1_0")]
+	public class CStringencyLevel
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Level")] public STStringencyLevel __Level;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __LevelSpecified;
+		[XmlIgnore] public STStringencyLevel Level { get { return __Level; } set { __Level = value; __LevelSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("CpNSumStringency")] public STStringencyValue __CpNSumStringency;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __CpNSumStringencySpecified;
+		[XmlIgnore] public STStringencyValue CpNSumStringency { get { return __CpNSumStringency; } set { __CpNSumStringency = value; __CpNSumStringencySpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("CpNPatternStringency")] public STStringencyValue __CpNPatternStringency;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __CpNPatternStringencySpecified;
+		[XmlIgnore] public STStringencyValue CpNPatternStringency { get { return __CpNPatternStringency; } set { __CpNPatternStringency = value; __CpNPatternStringencySpecified = true; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="Quality", Namespace="CpN_1_0")]
+	public class CQuality
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("MaximumNrCheckedOrFailedForPassedQuality")] public int __MaximumNrCheckedOrFailedForPassedQuality;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __MaximumNrCheckedOrFailedForPassedQualitySpecified;
+		[XmlIgnore] public int MaximumNrCheckedOrFailedForPassedQuality { get { return __MaximumNrCheckedOrFailedForPassedQuality; } set { __MaximumNrCheckedOrFailedForPassedQuality = value; __MaximumNrCheckedOrFailedForPassedQualitySpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("MaximumNrFailedForCheckedQuality")] public int __MaximumNrFailedForCheckedQuality;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __MaximumNrFailedForCheckedQualitySpecified;
+		[XmlIgnore] public int MaximumNrFailedForCheckedQuality { get { return __MaximumNrFailedForCheckedQuality; } set { __MaximumNrFailedForCheckedQuality = value; __MaximumNrFailedForCheckedQualitySpecified = true; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="RLUCutOff", Namespace="CpN_1_0")]
+	public class RLUCutOff
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("CheckLimit")] public decimal __CheckLimit;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __CheckLimitSpecified;
+		[XmlIgnore] public decimal CheckLimit { get { return __CheckLimit; } set { __CheckLimit = value; __CheckLimitSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("FailedLimit")] public decimal __FailedLimit;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __FailedLimitSpecified;
+		[XmlIgnore] public decimal FailedLimit { get { return __FailedLimit; } set { __FailedLimit = value; __FailedLimitSpecified = true; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="CDispensationParameters", Namespace="CpN_1_0")]
+	public class CDispensationParameters
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("QualityPeaks")] public string __QualityPeaks;
+		[XmlIgnore] public string QualityPeaks { get { return __QualityPeaks; } set { __QualityPeaks = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("NonSpecificSignalSubtraction")] public string __NonSpecificSignalSubtraction;
+		[XmlIgnore] public string NonSpecificSignalSubtraction { get { return __NonSpecificSignalSubtraction; } set { __NonSpecificSignalSubtraction = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("NormalizationPeaks")] public string __NormalizationPeaks;
+		[XmlIgnore] public string NormalizationPeaks { get { return __NormalizationPeaks; } set { __NormalizationPeaks = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("BlankCheck")] public string __BlankCheck;
+		[XmlIgnore] public string BlankCheck { get { return __BlankCheck; } set { __BlankCheck = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("BlankFail")] public string __BlankFail;
+		[XmlIgnore] public string BlankFail { get { return __BlankFail; } set { __BlankFail = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("BisulfiteControls")] public string __BisulfiteControls;
+		[XmlIgnore] public string BisulfiteControls { get { return __BisulfiteControls; } set { __BisulfiteControls = value; } }
+	}
+
+	[Serializable]
+	[XmlType(TypeName="BisulfiteTreatmentControlLevel", Namespace="CpN_1_0")]
+	public class BisulfiteTreatmentControlLevel
+	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("CheckLevel")] public decimal __CheckLevel;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __CheckLevelSpecified;
+		[XmlIgnore] public decimal CheckLevel { get { return __CheckLevel; } set { __CheckLevel = value; __CheckLevelSpecified = true; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("FailLevel")] public decimal __FailLevel;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __FailLevelSpecified;
+		[XmlIgnore] public decimal FailLevel { get { return __FailLevel; } set { __FailLevel = value; __FailLevelSpecified = true; } }
+	}
+
+	[Serializable]
+	public enum SequenceDirection { forward, reversed, forwardOrReversed }
+
+	[Serializable]
+	public enum STPolymorphismType { snp, aq, cpn }
+
+	[Serializable]
+	public enum STResultQuality { noQuality, accepted, acceptedQuestionable, checkRecommended, questionable, rejected }
+
+	[Serializable]
+	public enum STResultType { genotyping, methylation }
+
+	[Serializable]
+	public enum STStringencyLevel { low, med, high, custom }
+
+	[Serializable]
+	public enum STStringencyValue { low, med, high }
+
+	[Serializable]
+	public enum STWarningSeverity { info, shortInfo, warning, error }
+
+	[Serializable]
+	public enum STWarningType { Information, General_Polymorphism, bisulfite, bisulfiteControl, cpn, normalization, pittide, polymorphism, technical }
+}

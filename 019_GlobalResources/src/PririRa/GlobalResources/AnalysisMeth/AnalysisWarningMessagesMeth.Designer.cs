@@ -1,0 +1,25 @@
+namespace PririRa.GlobalResources.AnalysisMeth {
+    /// <summary>
+    ///   The messages of the Meth analysis warnings, keyed "ID" + warning number, read by WarningMessageServices.
+    /// </summary>
+    internal class AnalysisWarningMessagesMeth {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("PririRa.GlobalResources.AnalysisMeth.AnalysisWarningMessagesMeth", typeof(AnalysisWarningMessagesMeth).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static global::System.Globalization.CultureInfo Culture {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+    }
+}

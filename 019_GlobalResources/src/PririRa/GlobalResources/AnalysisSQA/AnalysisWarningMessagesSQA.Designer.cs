@@ -1,0 +1,25 @@
+namespace PririRa.GlobalResources.AnalysisSQA {
+    /// <summary>
+    ///   The messages of the SQA analysis warnings, keyed "ID" + warning number, read by WarningMessageServices.
+    /// </summary>
+    internal class AnalysisWarningMessagesSQA {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("PririRa.GlobalResources.AnalysisSQA.AnalysisWarningMessagesSQA", typeof(AnalysisWarningMessagesSQA).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static global::System.Globalization.CultureInfo Culture {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+    }
+}

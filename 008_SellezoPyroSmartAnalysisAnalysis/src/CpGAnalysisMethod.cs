@@ -1,5 +1,6 @@
 namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
 {
+    using PririRa.Analysis.AnalysisSteps.MethylationAnalysis;
     using PririRa.Exceptions;
     using System;
     using System.Reflection;
@@ -9,9 +10,9 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
     /// object, and later steps run only when the step results they need are non-null. A missing
     /// step result therefore skips its dependants rather than failing the run.
     /// </summary>
-    public class CpGAnalysisMethod : BaseAnalysisMethod, IAnalysisMethod
+    public class MethAnalysisMethod : BaseAnalysisMethod, IAnalysisMethod
     {
-        public CpGAnalysisMethod()
+        public MethAnalysisMethod()
         {
             m_name = Assembly.GetExecutingAssembly().GetName().Name;
             m_version = Assembly.GetExecutingAssembly().GetName().Version;
@@ -21,11 +22,6 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
             m_requiredAssemblyVersions.Add("VariablePositionAnalysisSteps", base.Version);
             m_requiredAssemblyVersions.Add("AQAnalysisSteps", base.Version);
             m_requiredAssemblyVersions.Add("CpGAnalysisSteps", base.Version);
-        }
-
-        public ISetCpGAnalysisMethodParameters GetDefaultParameters()
-        {
-            return new CpGAnalysisParameters();
         }
 
         /// <summary>
@@ -38,7 +34,7 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
             // The argument types are checked before any casts, so a wrong type produces a
             // PyroSmartAnalysisException naming the type instead of an InvalidCastException. This
             // check lies outside the try block, so the exception reaches the caller.
-            if (!(analysisMethodResult is CpGAnalysisMethodResult))
+            if (!(analysisMethodResult is MethAnalysisMethodResult))
             {
                 throw new PyroSmartAnalysisException("Wrong in data type (" + analysisMethodResult.GetType().ToString() + ") in CpG analysis method");
             }
@@ -46,13 +42,13 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
             {
                 throw new PyroSmartAnalysisException("Wrong in data type (" + analysisMethodInData.GetType().ToString() + ") in CpG analysis method");
             }
-            if (!(analysisMethodParameters is ICpGAnalysisMethodParameters))
+            if (!(analysisMethodParameters is IMethAnalysisMethodParameters))
             {
                 throw new PyroSmartAnalysisException("Wrong parameter type (" + analysisMethodParameters.GetType().ToString() + ") in CpG analysis method");
             }
-            CpGAnalysisMethodResult result = (CpGAnalysisMethodResult) analysisMethodResult;
+            MethAnalysisMethodResult result = (MethAnalysisMethodResult) analysisMethodResult;
             ITheoreticalDataProvider dataProvider = (ITheoreticalDataProvider) analysisMethodInData;
-            ICpGAnalysisMethodParameters parameters = (ICpGAnalysisMethodParameters) analysisMethodParameters;
+            IMethAnalysisMethodParameters parameters = (IMethAnalysisMethodParameters) analysisMethodParameters;
             // Name and version are stamped before the try block, so even a result produced after a
             // failure records which method made it.
             result.AnalysisMethodVersion = base.Version;
@@ -64,60 +60,60 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
                 base.VerifyAssemblyVersions(Assembly.GetExecutingAssembly().GetReferencedAssemblies());
                 // All four raw arrays must be non-empty. If any one is empty, no step runs and
                 // null is returned.
-                if (((analysisMethodInData.DispMoments.Length > 0) && (analysisMethodInData.DispOrder.Length > 0)) && ((analysisMethodInData.Intensities.Length > 0) && (analysisMethodInData.TimeStamps.Length > 0)))
+                if (((analysisMethodInData.DispMoments.Length > 0) && (analysisMethodInData.DispensationOrder.Length > 0)) && ((analysisMethodInData.Intensities.Length > 0) && (analysisMethodInData.TimeStamps.Length > 0)))
                 {
-                    Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData inData = new Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData(dataProvider);
-                    result.ParseSequenceAnalysisResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence.ParseSequenceAnalysis.Calculate(inData, parameters.ParseSequenceParameters);
+                    PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData inData = new PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData(dataProvider);
+                    result.ParseSequenceAnalysisResult = PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceAnalysis.Calculate(inData, parameters.ParseSequenceParameters);
                     if (result.ParseSequenceAnalysisResult != null)
                     {
                         // The theoretical histogram is built only from a successfully parsed
                         // sequence.
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData inData1 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData(analysisMethodInData, result.ParseSequenceAnalysisResult.ParsedS2A);
-                        result.CreateTheoreticalHistogramResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.CreateTheoreticalHistogram.CreateCpGTheoreticalHistogramAnalysis.Calculate(inData1, parameters.CreateTheoreticalHistogramParameters);
+                        PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData inData1 = new PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData(analysisMethodInData, result.ParseSequenceAnalysisResult.ParsedS2A);
+                        result.CreateTheoreticalHistogramResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CreateTheoreticalHistogram.MethCreateTheoreticalHistogramAnalysis.Calculate(inData1, parameters.CreateTheoreticalHistogramParameters);
                     }
                     // Baseline measurement does not depend on the sequence parse, so it runs even
                     // when parsing produced no result.
-                    Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData inData2 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData(analysisMethodInData);
-                    result.MeasureBaseLineAnalysisResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineAnalysis.Calculate(inData2, parameters.MeasureBaseLineParameters);
+                    PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData inData2 = new PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData(analysisMethodInData);
+                    result.MeasureBaseLineAnalysisResult = PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineAnalysis.Calculate(inData2, parameters.MeasureBaseLineParameters);
                     if (result.MeasureBaseLineAnalysisResult != null)
                     {
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData inData3 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData(analysisMethodInData, result.MeasureBaseLineAnalysisResult);
-                        result.PeakCharacterisationAnalysisResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationAnalysis.Calculate(inData3, parameters.PeakCharacterisationParameters);
+                        PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData inData3 = new PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData(analysisMethodInData, result.MeasureBaseLineAnalysisResult);
+                        result.PeakCharacterisationAnalysisResult = PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationAnalysis.Calculate(inData3, parameters.PeakCharacterisationParameters);
                     }
                     // Peak usage needs both the expected histogram and the measured peaks, so both
                     // step results must be present.
                     if ((result.CreateTheoreticalHistogramResult != null) && (result.PeakCharacterisationAnalysisResult != null))
                     {
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.DetermineUseOfPeaks.CpGDetermineUseOfPeaksInData inData4 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.DetermineUseOfPeaks.CpGDetermineUseOfPeaksInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, result.PeakCharacterisationAnalysisResult);
-                        result.DetermineUseOfPeaksResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.DetermineUseOfPeaks.CpGDetermineUseOfPeaksAnalysis.Calculate(inData4, parameters.DetermineUseOfPeaksParameters);
+                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksInData inData4 = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, dataProvider.SequenceToAnalyze, ((IMethTheoreticalDataProvider) dataProvider).SequenceBeforeBisulfiteTreatment, ((IDispensationOrderProvider) analysisMethodInData).MultiShotDispensationOrder, result.PeakCharacterisationAnalysisResult);
+                        result.DetermineUseOfPeaksResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksAnalysis.Calculate(inData4, parameters.DetermineUseOfPeaksParameters);
                     }
                     if (result.CreateTheoreticalHistogramResult != null)
                     {
                         // Compensation works on the uncompensated theoretical histogram from the
                         // creation step. Later steps use the compensated histogram instead.
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData inData5 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram);
-                        result.CompensateTheoreticalHistogramResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramAnalysis.Calculate(inData5, parameters.CompensateTheoreticalHistogramParameters);
+                        PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData inData5 = new PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, ((IDispensationOrderProvider) analysisMethodInData).MultiShotDispensationOrder);
+                        result.CompensateTheoreticalHistogramResult = PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramAnalysis.Calculate(inData5, parameters.CompensateTheoreticalHistogramParameters);
                     }
                     if (((result.CompensateTheoreticalHistogramResult != null) && (result.PeakCharacterisationAnalysisResult != null)) && (result.DetermineUseOfPeaksResult != null))
                     {
                         // Scaling uses only the peaks chosen as scale peaks by the peak-usage
                         // step, so that step must have produced a result.
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData inData6 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData(result.CompensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult, result.DetermineUseOfPeaksResult.ScalePeaks);
-                        result.ComputeScaleAndDropOffResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffAnalysis.Calculate(inData6, parameters.ComputeScaleAndDropOffParameters);
+                        PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData inData6 = new PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData(result.CompensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult, result.DetermineUseOfPeaksResult.ScalePeaks);
+                        result.ComputeScaleAndDropOffResult = PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffAnalysis.Calculate(inData6, parameters.ComputeScaleAndDropOffParameters);
                     }
                     if ((result.ComputeScaleAndDropOffResult != null) && (result.PeakCharacterisationAnalysisResult != null))
                     {
                         // Methylation uses the histogram as returned by the scale step, not the
                         // one from the compensation step.
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.MethylationCalculation.MethylationCalculationInData inData7 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.MethylationCalculation.MethylationCalculationInData(result.ComputeScaleAndDropOffResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult);
-                        result.MethylationCalculationResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.MethylationCalculation.MethylationCalculationAnalysis.Calculate(inData7, parameters.MethylationCalculationParameters);
+                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationInData inData7 = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationInData(result.ComputeScaleAndDropOffResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult);
+                        result.MethylationCalculationResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationAnalysis.Calculate(inData7, parameters.MethylationCalculationParameters);
                     }
                     // Quality rating needs every earlier measured result. If any one is null, no
                     // quality result is produced.
                     if (((result.MethylationCalculationResult != null) && (result.MeasureBaseLineAnalysisResult != null)) && ((result.PeakCharacterisationAnalysisResult != null) && (result.ComputeScaleAndDropOffResult != null)) && (result.DetermineUseOfPeaksResult != null))
                     {
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.CalculateQuality.CpGCalculateQualityInData inData8 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.CalculateQuality.CpGCalculateQualityInData(analysisMethodInData, result.MethylationCalculationResult.TheoreticalHistogram, result.MeasureBaseLineAnalysisResult, result.PeakCharacterisationAnalysisResult, result.ComputeScaleAndDropOffResult, result.DetermineUseOfPeaksResult);
-                        result.CalculateQualityResult = Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.CalculateQuality.CpGCalculateQualityAnalysis.Calculate(inData8, parameters.CalculateQualityParameters);
+                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData inData8 = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData(analysisMethodInData, result.MethylationCalculationResult.TheoreticalHistogram, result.MeasureBaseLineAnalysisResult, result.PeakCharacterisationAnalysisResult, result.ComputeScaleAndDropOffResult, result.DetermineUseOfPeaksResult);
+                        result.CalculateQualityResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityAnalysis.Calculate(inData8, parameters.CalculateQualityParameters);
                     }
                     // Peak statistics are optional and are controlled by the PeakStatistics
                     // parameter. Their output is not stored on the result.
@@ -125,8 +121,8 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
                     {
                         // The total quality is taken with both limits set to 0. It may be called
                         // before any quality result exists, if quality rating was skipped.
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsInData inData9 = new Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, result.GetTotalQuality(0, 0), result.PeakCharacterisationAnalysisResult);
-                        Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsAnalysis.Calculate(inData9, new Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsParameters(parameters.RunName, parameters.WellNr, parameters.CompensateTheoreticalHistogramParameters.APeakAdjustmentFactor));
+                        PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsInData inData9 = new PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, result.GetTotalQuality(0, 0), result.PeakCharacterisationAnalysisResult);
+                        PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsAnalysis.Calculate(inData9, new PririRa.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsParameters(parameters.RunName, parameters.WellNr, parameters.CompensateTheoreticalHistogramParameters.APeakAdjustmentFactor));
                     }
                 }
                 else

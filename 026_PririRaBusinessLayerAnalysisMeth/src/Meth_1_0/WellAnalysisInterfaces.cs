@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PririRa.Utils;
+using SequenceDirection = PririRa.Utils.SequenceDirection;
 using PririRa.Analysis.Structures;
 using PririRa.Interfaces;
 using PririRa.DataLayer.Analysis.CpG_1_0;

@@ -5,6 +5,7 @@ using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
 using PyroSmart.DataLayer;
 using PririRa.Interfaces;
 using PririRa.Utils;
+using SequenceDirection = PririRa.Utils.SequenceDirection;
 using PririRa.Analysis.Structures;
 using PririRa.DataLayer.Analysis;
 using PririRa.DataLayer.Analysis.CpG_1_0;

@@ -77,7 +77,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public CpNWellAnalysisResult(CpNAnalysis result)
+		public CpNWellAnalysisResult(PririRa.DataLayer.Analysis.CpN_1_0.CpNAnalysis result)
 		{
 			this.cpN = new CpN_1_0_Wrapper(result);
 			this.createdDate = DateTime.Now;

@@ -14,6 +14,7 @@ using PririRa.Analysis.AnalysisSteps.Settings;
 using PririRa.BusinessLayer.Analysis;
 using PririRa.Interfaces;
 using PririRa.Utils;
+using SequenceDirection = PririRa.Utils.SequenceDirection;
 
 namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
 {
@@ -60,7 +61,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
         /// Loads a setup from DB into business object.
         /// </summary>
         /// <param name="setup"></param>
-        public CpNWellAnalysisSetup(CpNAnalysis setup)
+        public CpNWellAnalysisSetup(PririRa.DataLayer.Analysis.CpN_1_0.CpNAnalysis setup)
         {
             this.m_CreatedDate = DateTime.Now;
             m_setupWrapper = new CpN_1_0_Wrapper(setup);

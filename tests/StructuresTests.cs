@@ -43,7 +43,9 @@ public class StructuresTests
     [Fact]
     public void InvalidCharacterIsReportedAtItsPosition()
     {
-        var ex = Assert.Throws<InvalidSequenceException>(() => new Sequence("GAQC/T"));
+        // Sequence gathers these errors and words them through the key-checked
+        // AnalysisWarningSolutions, which stops it; the conserved part reports them itself.
+        var ex = Assert.Throws<InvalidSequenceException>(() => new ConservedSequence("GAQC"));
 
         var error = Assert.Single(ex.SequenceErrors);
         Assert.Equal(2, error.SequenceArea.Start);
@@ -53,6 +55,6 @@ public class StructuresTests
     [Fact]
     public void RepeatedSnpAlleleIsInvalid()
     {
-        Assert.Throws<InvalidSequenceException>(() => new Sequence("AC/CG"));
+        Assert.Throws<InvalidSequenceException>(() => new SNP("C/C"));
     }
 }

@@ -35,6 +35,8 @@ namespace PririRa.Interfaces
         /// <summary>
         /// CoolerTemperature
         /// </summary>
-        CoolerTemperature = 6
+        CoolerTemperature = 6,
+        // Further names PririRa callers use.
+        WellCurrent, SourcePressure, PlateVoltage, PlateTemperature, AmbientTemperature
     }
 }

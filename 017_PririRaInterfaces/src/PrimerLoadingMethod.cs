@@ -8,5 +8,7 @@ namespace PririRa.Interfaces
         None,
         Manual,
         Automatic,
+        // Further names PririRa callers use.
+        Batch
     }
 }

@@ -123,6 +123,15 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
             return qualities;
         }
 
+        /// <summary>
+        /// The quality of one methylation site, in the order of GetSiteQualites; NA past the last.
+        /// </summary>
+        public Quality GetSiteQuality(int polyIdx)
+        {
+            List<Quality> qualities = GetSiteQualites();
+            return polyIdx >= 0 && polyIdx < qualities.Count ? qualities[polyIdx] : Quality.NA;
+        }
+
         public override ResultType GetRegionResultType(int regionIdx)
         {
             if (m_methylationCalculationResult != null && m_methylationCalculationResult.TheoreticalHistogram.Regions.Count > regionIdx)

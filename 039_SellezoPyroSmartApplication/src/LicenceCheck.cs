@@ -7,6 +7,8 @@ using System.Security.Cryptography;
 
 namespace Sellezo.PyroSmart.Application
 {
+    using Gui = PririRa.Gui;
+
     public class LicenceCheck
     {
         public static bool CheckLicenses()

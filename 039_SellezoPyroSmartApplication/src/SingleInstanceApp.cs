@@ -1,14 +1,14 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.ApplicationServices;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 using System.Reflection;
-using Sellezo.PyroSmart.Exceptions;
+using PririRa.Exceptions;
 using System.Threading;
 using System.Globalization;
-using Sellezo.PyroSmart.Gui;
+using PririRa.Gui;
 using Sellezo.PyroSmart.MainApplication;
-using Sellezo.PyroSmart.Gui.Utils;
+using PririRa.Gui.Utils;
 using Sellezo.PyroSmart.MainApplication.Properties;
 
 /// <summary>

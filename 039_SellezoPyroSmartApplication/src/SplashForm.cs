@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
 namespace Sellezo.PyroSmart.Application
 {

@@ -94,6 +94,17 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
 		}// END CONSTRUCTOR GTWellAnalysisResult
         #endregion GTWellAnalysisResult
 
+        #region GTWellAnalysisResult created from a setup
+        /// <summary>
+        /// Creates the result of an analysis of the setup from the setup's XML.
+        /// </summary>
+        public GTWellAnalysisResult(IGTWellAnalysisSetup setup)
+            : this()
+        {
+            wrapper = new GT_1_0_Wrapper(((IWellAnalysisSetup)setup).ToXMLElement());
+        }
+        #endregion GTWellAnalysisResult created from a setup
+
         #region GTWellAnalysisResult created from Analysis
         /// <summary>
         /// This constructor sets the creator from the current user but sets no application or

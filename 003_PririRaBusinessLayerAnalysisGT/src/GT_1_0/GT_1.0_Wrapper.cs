@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using PyroMark;
+// using PyroMark; (nothing here uses it)
 using PririRa.Analysis.Structures;
 using PririRa.BusinessLayer.Analysis.GT.Properties;
 using PririRa.BusinessLayer.BusinessObjects;
@@ -1078,7 +1078,7 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
             var flag = PolymorphismFlag.None;
             for (int i = 0; i < polyIndexes.Length; i++)
             {
-                flag |= Polymorphism.ToPolymorphismFlag(GetPolymorphismType(polyIndexes[i]));
+                flag |= GetPolymorphismType(polyIndexes[i]).ToPolymorphismFlag();
             }
 
             return flag;

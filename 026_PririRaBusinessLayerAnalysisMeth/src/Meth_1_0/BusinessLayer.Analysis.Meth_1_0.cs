@@ -263,7 +263,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
                 var mData = new MethDetermineUseOfPeaksInData();
                 // Built directly from the text without CpNSequence validation; invalid input still
                 // ends in an empty array through the catches.
-                mData.TheoreticalHistogram = new TheoreticalHistogram(s2a, dispensationOrder);
+                mData.TheoreticalHistogram = new TheoreticalHistogram(new Sequence(s2a), dispensationOrder);
 
                 var parms = new MethDetermineUseOfPeaksParameters(new MethDefaultParametersId());
                 var                     res               = DetermineUseOfPeaksAnalysis.Calculate(mData, parms);
@@ -296,7 +296,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
                 // An invalid sequence or analysis failure gives an empty array instead of an
                 // exception.
                 var mData = new MethDetermineUseOfPeaksInData();
-                mData.TheoreticalHistogram = new TheoreticalHistogram(s2a, dispensationOrder);
+                mData.TheoreticalHistogram = new TheoreticalHistogram(new Sequence(s2a), dispensationOrder);
                 mData.SequenceBeforeBisulfiteTreatment = sbbt;
 
                 var parms             = new MethDetermineUseOfPeaksParameters(new MethDefaultParametersId());

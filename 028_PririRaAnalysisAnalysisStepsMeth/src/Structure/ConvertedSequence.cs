@@ -20,13 +20,13 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure
             {
                 if (c == 'C')
                 {
-                    if (direction == SequenceDirection.undefined) direction = SequenceDirection.sense;
-                    else if (direction == SequenceDirection.antisense) direction = SequenceDirection.inconsistent;
+                    if (direction == SequenceDirection.Undefined) direction = SequenceDirection.Reverse;
+                    else if (direction == SequenceDirection.Forward) direction = SequenceDirection.Conflicting;
                 }
                 if (c == 'G')
                 {
-                    if (direction == SequenceDirection.undefined) direction = SequenceDirection.antisense;
-                    else if (direction == SequenceDirection.sense) direction = SequenceDirection.inconsistent;
+                    if (direction == SequenceDirection.Undefined) direction = SequenceDirection.Forward;
+                    else if (direction == SequenceDirection.Reverse) direction = SequenceDirection.Conflicting;
                 }
             }
             return direction;

@@ -25,6 +25,26 @@ namespace PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration
 
 		private bool m_includeBlankDispensation;
 
+		/// <summary>
+		/// Every field is copied from the provider once, here; a null provider leaves them 0.
+		/// </summary>
+		public DispensationOrderGenerationParameters(IDispensationOrderGenerationDefaultParameterProvider defaultParameters)
+		{
+			if (defaultParameters != null)
+			{
+				m_shortestDistanceBetweenBlanks = defaultParameters.ShortestDistanceBetweenBlanks;
+				m_minimalNumberOfReferencePeaks = defaultParameters.MinimalNumberOfConstantPeaks;
+				m_maximalNumberOfTrailingReferencePeaks = defaultParameters.MaximalNumberOfTrailingConstantPeaks;
+				m_MaxReferencePeakMultiplicity = defaultParameters.MaxReferencePeakMultiplicity;
+				m_MinPeakMultiplicityForDoubleDispensation = defaultParameters.MinPeakMultiplicityForDoubleDispensation;
+				m_maxNrOfOutOfPhaseAlleles = defaultParameters.MaxNrOfOutOfPhaseAlleles;
+				m_DispensationOrderLengthWarningLimit = defaultParameters.DispensationOrderLengthWarningLimit;
+				m_LongOutOfPhaseStretchLimit = defaultParameters.LongOutOfPhaseStretchLimit;
+				m_nrOfUniqueDispensationInLongInDels = defaultParameters.NrOfUniqueDispensationInLongInDels;
+				m_inDelHomopolymerWarningLimit = defaultParameters.InDelHomopolymerWarningLimit;
+			}
+		}
+
 		public int ShortestDistanceBetweenBlanks
 		{
 			get

@@ -51,6 +51,35 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
 
 		private List<double> m_NormalizationStringencyFactors;
 
+		/// <summary>
+		/// Every field is copied from the provider once, here.
+		/// </summary>
+		public VariablePositionCalculateQualityParameters(IVariablePositionCalculateQualityDefaultParameterProvider defaultValues) : base(defaultValues)
+		{
+			m_NrOfIncludedQualityPeaksAfterVariableRegion = defaultValues.NrOfIncludedQualityPeaksAfterVariableRegion;
+			m_MinimumNumberOfPeaksInWindow = defaultValues.MinimumNumberOfPeaksInWindow;
+			m_NrOfSpfPercentageForOverallWarning = defaultValues.NumberOfSpfPercentageForOverallWarning;
+			m_NrOfSpfForOverallWarning = defaultValues.NumberOfSpfForOverallWarning;
+			m_maxPeakHeightForQualityPeaks = defaultValues.MaxPeakHeightForQualityPeaks;
+			m_polymorphismSignalToNoiseLimits = defaultValues.PolymorphismSignalToNoiseLimits;
+			m_polymorphismSpfLimits = defaultValues.PolymorphismSpfLimits;
+			m_surroundingSpfLimits = defaultValues.SurroundingSpfLimits;
+			m_surroundingScoreLimits = defaultValues.SurroundingScoreLimits;
+			m_nrOfReferencePeaksLimits = defaultValues.NrOfReferencePeaksLimits;
+			m_referencePeakPatternLimits = defaultValues.ReferencePeakPatternLimits;
+			m_qNormLimits = defaultValues.QNormLimits;
+			m_qDropOffLimits = defaultValues.QDropOffLimits;
+			m_inDelHomopolymerWarningLimit = defaultValues.InDelHomopolymerWarningLimit;
+			m_surroundingScoreInDelFactor = defaultValues.SurroundingScoreInDelFactor;
+			m_surroundingSpfInDelFactor = defaultValues.SurroundingSpfInDelFactor;
+			m_normalizationDeviationLimits = defaultValues.NormalizationDeviationLimits;
+			m_lowerPeakErrorToleranceCurves = defaultValues.LowerPeakErrorToleranceCurves;
+			m_higherPeakErrorToleranceCurves = defaultValues.HigherPeakErrorToleranceCurves;
+			m_NormalizationDeviationStringencyLevel = defaultValues.NormalizationDeviationStringencyLevel;
+			m_NormalizationStringencyFactors = defaultValues.NormalizationStringencyFactors;
+			APeakReductionFactor = defaultValues.APeakReductionFactor;
+		}
+
 		public double GetLowerPeakErrorTolerance(double multiplicity)
 		{
 			for (var i = 0; i < LowerPeakErrorToleranceCurves.Count - 1; i++)

@@ -56,6 +56,16 @@ namespace PririRa.Gui
 
         #endregion
 
+        public MainForm()
+        {
+            InitializeComponent();
+            m_mdi_controller = new MDIController(this);
+            m_mdi_controller.OnRunEnabled += OnRunEnabledChanged;
+            m_mdi_controller.OnRunStarted += _mdi_controller_OnRunStarted;
+            BaseAnalysisController.OnNewFileCreated += HandleNewFileCreated;
+            SetRunMenus();
+        }
+
         #region Split Button Helpers
 
         private void SetSplitButtonsDefaultItem(ToolStripSplitButton splitButton, ToolStripMenuItem newDefaultItem)

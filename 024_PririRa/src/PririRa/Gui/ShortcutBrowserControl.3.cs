@@ -17,7 +17,6 @@ using PririRa.Gui.Utils;
 using PririRa.PlugInInterfaces;
 using PririRa.PlugIns;
 using PririRa.Utils.Instrument;
-using PririRa.Gui.Utils.Extensions;
 using PririRa.Interfaces;
 
 namespace PririRa.Gui

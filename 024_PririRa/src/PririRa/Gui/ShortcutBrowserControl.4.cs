@@ -7,17 +7,13 @@ using PririRa.Gui.Base;
 using PririRa.Gui.Properties;
 using PririRa.Gui.UserControls;
 using PririRa.Interfaces;
-using PyroMark.ApplicationData;
 using PririRa.Utils;
 using PririRa.Exceptions;
 using PririRa.BusinessLayer.BusinessObjects;
 using System.IO;
-using PririRa.Gui.UserControls.SearchForm;
-using PyroMark.Algorithms;
 using PririRa.Analysis;
 using System.Xml.Linq;
 using PririRa.PlugInInterfaces;
-using PririRa.Gui.Plugins;
 
 
 namespace PririRa.Gui

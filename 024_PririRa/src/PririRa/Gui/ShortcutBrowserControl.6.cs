@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using PririRa.Gui;
 using PririRa.Gui.Properties;
 using PririRa.Gui.Utils;
-using PyroMark;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.PlugInInterfaces;
 using PririRa.Exceptions;

@@ -42,44 +42,6 @@ namespace PririRa.Gui
         private const int ImageIndexTwelveSecond = 12;
         #endregion
 
-        #region Controls
-        private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.TreeView shortcutTree;
-        private System.Windows.Forms.LinkLabel firstLinkLabel;
-        private System.Windows.Forms.LinkLabel secondLinkLabel;
-        private System.Windows.Forms.ImageList fileImageList;
-        private System.Windows.Forms.ContextMenuStrip treeContextMenu;
-        private System.Windows.Forms.ToolStripMenuItem deleteShortcutMenuItem;
-        private System.Windows.Forms.ToolTip toolTip;
-        private System.Windows.Forms.ToolStripMenuItem renameItem;
-        private System.Windows.Forms.ToolStripMenuItem addFileShortcutMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem addFolderShortcutMenuItem;
-        private System.Windows.Forms.ToolStripSeparator menuSeparator;
-        private System.Windows.Forms.ToolStripMenuItem copyAndRerunMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem assaySetupMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem refreshItem;
-        private System.Windows.Forms.ToolStripMenuItem cutItem;
-        private System.Windows.Forms.ToolStripMenuItem copyItem;
-        private System.Windows.Forms.ToolStripMenuItem pasteItem;
-        private System.Windows.Forms.ToolStripMenuItem analysisMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem expandAllItem;
-        private System.Windows.Forms.ToolStripMenuItem collapseAllItem;
-        private System.Windows.Forms.ToolStripMenuItem createRunMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem moveDownItem;
-        private System.Windows.Forms.ToolStripMenuItem assaySetupMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem exportMenuItem;
-        private System.Windows.Forms.Timer blockEventTimer;
-        private System.Windows.Forms.ToolStripMenuItem favoriteItem;
-        private System.Windows.Forms.ToolStripMenuItem unfavoriteItem;
-        private System.Windows.Forms.ToolStripMenuItem tagItem;
-        private System.Windows.Forms.ToolStripMenuItem untagItem;
-        private System.Windows.Forms.ToolStripMenuItem hideItem;
-        private System.Windows.Forms.HelpProvider helpProvider;
-        private System.Windows.Forms.ToolStripMenuItem helpItem;
-        private System.Windows.Forms.ToolStripMenuItem aboutItem;
-        private System.Windows.Forms.ToolStripMenuItem settingsItem;
-        #endregion
-
         #region Private Variables
         private string[] rootFolderPaths;
         private bool isLoading;

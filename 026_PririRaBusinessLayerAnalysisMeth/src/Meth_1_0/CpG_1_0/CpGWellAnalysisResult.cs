@@ -1,6 +1,6 @@
 using System;
 using PririRa.DataLayer.Analysis.CpG_1_0;
-using CPGBusinessLayer;
+// using CPGBusinessLayer; (nothing here uses it)
 using PririRa.Utils;
 using System.Xml;
 using PririRa.BusinessLayer.BusinessObjects;

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using PririRa.Analysis.AnalysisSteps;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
-using PyroSmart.DataLayer;
+// using PyroSmart.DataLayer; (nothing here uses it)
 using PririRa.Interfaces;
 using PririRa.Utils;
 using SequenceDirection = PririRa.Utils.SequenceDirection;

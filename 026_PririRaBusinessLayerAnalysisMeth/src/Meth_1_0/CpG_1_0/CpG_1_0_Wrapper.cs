@@ -1717,7 +1717,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
 
             for (int i = 0; i < polyIndexesInFirstRegion.Length; i++)
             {
-                region1Flag = region1Flag | Polymorphism.ToPolymorphismFlag(this.GetPolymorphismType(polyIndexesInFirstRegion[i]));
+                region1Flag = region1Flag | this.GetPolymorphismType(polyIndexesInFirstRegion[i]).ToPolymorphismFlag();
             }
             return region1Flag;
         }

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PririRa.BusinessLayer.Analysis.Step;
-using PririRa.BusinessLayer.Resource;
+// using PririRa.BusinessLayer.Analysis.Step; (nothing here uses it)
+// using PririRa.BusinessLayer.Resource; (nothing here uses it)
 using PririRa.Analysis.Structures;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis;
-using PyroMark.Util;
+// using PyroMark.Util; (nothing here uses it)
 using PririRa.Utils;
 using PririRa.Utils.Instrument;
 using PririRa.Analysis;
@@ -21,7 +21,7 @@ using System.Collections;
 
 using PririRa.DataLayer.Analysis.CpN_1_0;
 using PririRa.Interfaces;
-using PyroMark.Flags;
+// using PyroMark.Flags; (nothing here uses it)
 using CpNCore = PririRa.DataLayer.Analysis.CpN_1_0;
 
 namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0

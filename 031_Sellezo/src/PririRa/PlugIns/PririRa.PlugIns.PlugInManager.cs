@@ -58,6 +58,12 @@ namespace PririRa.PlugIns
 
         #region Constructor
 
+        private PlugInManager()
+        {
+            hostVersion = ApplicationInfo.VersionString;
+            InitPlugionCollections();
+        }
+
         /// <summary>
         /// Initializes the various plug-ins collections
         /// </summary>

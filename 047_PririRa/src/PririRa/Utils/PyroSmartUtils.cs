@@ -54,7 +54,10 @@ namespace PririRa.Utils
         /// </summary>
         Average = 2,
         // Further names PririRa callers use.
-        OUTOFPHASE
+        OUTOFPHASE,
+        // Further names PririRa callers use.
+        Frequency, Copynumber, Analyzed, Skipped, Methylation, Genotyping, NoResultType, Multi,
+        Single, NotSet
     }
     
     /// <summary>
@@ -83,7 +86,9 @@ namespace PririRa.Utils
         /// </summary>
         Unresolvable = 3,
         // Further names PririRa callers use.
-        Right, Left
+        Right, Left,
+        // Further names PririRa callers use.
+        Reversed, ForwardOrReversed, None
     }
     
     /// <summary>
@@ -140,6 +145,8 @@ namespace PririRa.Utils
         /// Value: GT
         /// </summary>
         GT = 4,
+        // Further names PririRa callers use.
+        MethylationAnalysis, MethylationAndPolymorphism
     }
 }
 

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using PririRa.Gui.UserControls.PlateSetupControl;
 
-using PririRa.Gui.UserControls.PlateSetupControl.CellStatus;
-using PririRa.Gui.Utils.ProgressWindow;
 using PririRa.Interfaces;
 
 namespace PririRa.Gui.Base

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Utils;
-using PririRa.Interfaces.Chart;
 using PririRa.Interfaces;
 using PririRa.Utils.Instrument;
 

@@ -9,7 +9,6 @@ using System.Text;
 using PririRa.Gui.UserControls;
 using PririRa.Gui.UserControls.PlateSetupControl;
 using PririRa.Gui.UserControls.PyroPlot;
-using PririRa.Gui.AnalysisSingleAssayPolymorphism;
 using PririRa.Gui.Base.Properties;
 using PririRa.Gui.Utils;
 
@@ -18,7 +17,6 @@ using PririRa.Interfaces;
 using PririRa.Utils;
 using PririRa.BusinessLayer.Analysis;
 using PririRa.GlobalResources;
-using PririRa.Instruments;
 using PririRa.BusinessLayer;
 
 namespace PririRa.Gui.Base

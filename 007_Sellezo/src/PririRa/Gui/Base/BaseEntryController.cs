@@ -6,7 +6,6 @@ using PririRa.Exceptions;
 using PririRa.Gui.Base.Properties;
 using PririRa.Interfaces;
 using PririRa.Utils;
-using Analysis.Polymorphism;
 using PririRa.BusinessLayer.Analysis;
 
 namespace PririRa.Gui.Base

@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Drawing;
 
-using PririRa.Gui.Resources;
 using PririRa.Utils;
 using PririRa.Exceptions;
 using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Gui.UserControls;
 using PririRa.Gui.UserControls.PyroChartControl;
-using PririRa.Gui.UserControls.PyroPlot.MemberClasses;
 using PririRa.Interfaces;
 
 

@@ -3,21 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using PririRa.Analysis.AlleleQuantification;
-using PririRa.Analysis.GenotypeAnalysis;
-using PririRa.Analysis.Processing;
-using PririRa.Analysis.Steps;
-using PririRa.Analysis.Variation;
 using PririRa.Exceptions;
-using PririRa.Gui.UserControls.LogCtrl;
 using PririRa.Gui.UserControls.PlateSetupControl;
 using PririRa.Gui.UserControls.PyroPlot;
-using PririRa.Gui.UserControls.WellInfo;
 using PririRa.Interfaces;
-using PyroMark.Report;
-using PyroMark.Report.ReportInterpreters;
 using PririRa.Utils;
-using PririRa.Utils.SupportedProducts;
 using PririRa.Utils.WellOptions;
 
 namespace PririRa.Gui.Base

@@ -4,12 +4,10 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using PririRa.Gui.Utils;
 using PririRa.Gui.UserControls.PlateSetupControl;
-using UIUtil;
 using PririRa.Utils;
 using PririRa.Interfaces;
 using PririRa.Exceptions;
 using System.Xml.XPath;
-using PririRa.Gui.UserControls.MethylationAnalysisDisplayControl;
 using PririRa.Gui.Base.Properties;
 using System.ComponentModel;
 namespace PririRa.Gui.Base

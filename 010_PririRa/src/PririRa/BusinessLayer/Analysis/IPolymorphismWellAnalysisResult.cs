@@ -1,8 +1,8 @@
 using System;
 using PririRa.Interfaces;
 using PririRa.Utils;
-using PyroMark.PyrogramProtocol;
-using PririRa.BusinessLayer.ReportGeneration;
+// using PyroMark.PyrogramProtocol; (nothing here uses it)
+// using PririRa.BusinessLayer.ReportGeneration; (nothing here uses it)
 
 namespace PririRa.BusinessLayer.Analysis
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using PririRa.Analysis.Facade;
+// using PririRa.Analysis.Facade; (nothing here uses it)
 
 namespace PririRa.BusinessLayer.BusinessObjects
 {

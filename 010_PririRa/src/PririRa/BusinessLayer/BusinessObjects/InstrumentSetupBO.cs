@@ -7,7 +7,7 @@ using PyroSmartDO_1_2 = PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
 using PririRa.Utils;
 using PririRa.DataLayer.Services;
 using PririRa.Interfaces;
-using PririRa.Utils.Diagnostics;
+// using PririRa.Utils.Diagnostics; (nothing here uses it)
 using PririRa.Utils.Instrument;
 
 namespace PririRa.BusinessLayer.BusinessObjects

@@ -1935,15 +1935,15 @@ namespace PririRa.BusinessLayer.BusinessObjects
                 string dispensationOrder = string.Empty;
                 if (_sDispensationMoment != null && _eDispensationMoment != null)
                 {
-                    dispensationOrder = "esd";
+                    dispensationOrder = "ES";
                 }
                 else if (_sDispensationMoment != null)
                 {
-                    dispensationOrder = "sd";
+                    dispensationOrder = "S";
                 }
                 else if (_eDispensationMoment != null)
                 {
-                    dispensationOrder = "ed";
+                    dispensationOrder = "E";
                 }
                 dispensationOrder += _dispensationorder;
                 return dispensationOrder;

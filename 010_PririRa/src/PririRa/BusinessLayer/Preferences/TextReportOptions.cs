@@ -1,8 +1,8 @@
 using System.Configuration;
 using System.Threading;
 using Integrity;
-using PyroMark.UtilsPyroDefinitions.AssayData;
-using PririRa.Utils.General;
+// using PyroMark.UtilsPyroDefinitions.AssayData; (nothing here uses it)
+// using PririRa.Utils.General; (nothing here uses it)
 
 namespace PririRa.BusinessLayer.Preferences
 {

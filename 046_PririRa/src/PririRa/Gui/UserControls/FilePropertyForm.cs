@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Utils;
 using PririRa.Utils.Instrument;
-using PririRa.Utils.Resources;
 using PririRa.Gui.Utils;
 
 namespace PririRa.Gui.UserControls

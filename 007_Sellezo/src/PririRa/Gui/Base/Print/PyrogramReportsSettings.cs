@@ -1,14 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using PyroMark.Common;
-using PyroMark.Common.Strings;
 using PririRa.BusinessLayer;
-using PririRa.BusinessLayer.Runs;
-using PririRa.BusinessLayer.Wells.WellResults;
-using PririRa.Gui.Plot;
-using PririRa.Gui.Plot.PyrogramPlot;
-using PririRa.Gui.Print;
 
 namespace PririRa.Gui.Base.Print
 {

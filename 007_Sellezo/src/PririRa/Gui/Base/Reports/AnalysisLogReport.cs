@@ -6,14 +6,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using PririRa.BusinessLayer.Analysis;
-using PririRa.BusinessLayer.Analysis.Algorithms;
-using PririRa.BusinessLayer.RunData.RunDataV11.Domain;
 using PririRa.Gui.Base.Reports.Report;
 using PririRa.Interfaces;
 using PririRa.Utils;
-using PyroSmartDataLayer.Base;
-using PyroSmartGUIUtils.Localization;
-using PyroSmartUtils.Xml;
 
 
 namespace PririRa.Gui.Base.Reports

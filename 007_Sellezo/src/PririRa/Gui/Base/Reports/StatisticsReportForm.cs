@@ -4,9 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using PyroMark.Notifications;
 using PririRa.Exceptions;
-using PririRa.Analysis.BusinessLayer;
 
 namespace PririRa.Gui.Base.Reports
 {

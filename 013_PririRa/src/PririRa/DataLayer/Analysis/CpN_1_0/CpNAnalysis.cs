@@ -81,6 +81,9 @@ namespace PririRa.DataLayer.Analysis.CpN_1_0
 	[XmlType(TypeName="CVariableRegion", Namespace="CpN_1_0")]
 	public class CVariableRegion : CRegion
 	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("ResultType")] public STResultType __ResultType;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __ResultTypeSpecified;
+		[XmlIgnore] public STResultType ResultType { get { return __ResultType; } set { __ResultType = value; __ResultTypeSpecified = true; } }
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CPolymorphismResult), ElementName="Polymorphism", Namespace="CpN_1_0")] public CPolymorphismResultCollection __PolymorphismCollection;
 		[XmlIgnore] public CPolymorphismResultCollection PolymorphismCollection { get { if (__PolymorphismCollection == null) __PolymorphismCollection = new CPolymorphismResultCollection(); return __PolymorphismCollection; } set { __PolymorphismCollection = value; } }
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CSequence), ElementName="Sequence", Namespace="CpN_1_0")] public CSequenceCollection __SequenceCollection;
@@ -109,6 +112,9 @@ namespace PririRa.DataLayer.Analysis.CpN_1_0
 		[XmlIgnore] public STWarningType Type { get { return __Type; } set { __Type = value; __TypeSpecified = true; } }
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Message")] public string __Message;
 		[XmlIgnore] public string Message { get { return __Message; } set { __Message = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("MessageId")] public int __MessageId;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __MessageIdSpecified;
+		[XmlIgnore] public int MessageId { get { return __MessageId; } set { __MessageId = value; __MessageIdSpecified = true; } }
 	}
 
 	[Serializable]
@@ -151,6 +157,7 @@ namespace PririRa.DataLayer.Analysis.CpN_1_0
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CAlleleResult), ElementName="Allele", Namespace="CpN_1_0")] public CAlleleResultCollection __AlleleCollection;
 		[XmlIgnore] public CAlleleResultCollection AlleleCollection { get { if (__AlleleCollection == null) __AlleleCollection = new CAlleleResultCollection(); return __AlleleCollection; } set { __AlleleCollection = value; } }
 		[XmlIgnore] public int Count { get { return AlleleCollection.Count; } }
+		public CAlleleResult Add(CAlleleResult obj) { return AlleleCollection.Add(obj); }
 	}
 
 	[Serializable]
@@ -163,6 +170,7 @@ namespace PririRa.DataLayer.Analysis.CpN_1_0
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CAlleleSetup), ElementName="Allele", Namespace="CpN_1_0")] public CAlleleSetupCollection __AlleleCollection;
 		[XmlIgnore] public CAlleleSetupCollection AlleleCollection { get { if (__AlleleCollection == null) __AlleleCollection = new CAlleleSetupCollection(); return __AlleleCollection; } set { __AlleleCollection = value; } }
 		[XmlIgnore] public int Count { get { return AlleleCollection.Count; } }
+		public CAlleleSetup Add(CAlleleSetup obj) { return AlleleCollection.Add(obj); }
 	}
 
 	[Serializable]
@@ -346,13 +354,13 @@ namespace PririRa.DataLayer.Analysis.CpN_1_0
 	}
 
 	[Serializable]
-	public enum SequenceDirection { forward, reversed, forwardOrReversed }
+	public enum SequenceDirection { forward, reversed, forwardOrReversed, Forward, Reversed, ForwardOrReversed }
 
 	[Serializable]
 	public enum STPolymorphismType { snp, aq, cpn }
 
 	[Serializable]
-	public enum STResultQuality { noQuality, accepted, acceptedQuestionable, checkRecommended, questionable, rejected }
+	public enum STResultQuality { noQuality, accepted, acceptedQuestionable, @checked, checkRecommended, questionable, rejected }
 
 	[Serializable]
 	public enum STResultType { genotyping, methylation }

@@ -85,6 +85,9 @@ namespace PririRa.DataLayer.Analysis.GT_1_0
 	[XmlType(TypeName="CVariableRegion", Namespace="GT_1_0")]
 	public class CVariableRegion : CRegion
 	{
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("ResultType")] public STResultType __ResultType;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __ResultTypeSpecified;
+		[XmlIgnore] public STResultType ResultType { get { return __ResultType; } set { __ResultType = value; __ResultTypeSpecified = true; } }
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CPolymorphismResult), ElementName="Polymorphism", Namespace="GT_1_0")] public CPolymorphismResultCollection __PolymorphismCollection;
 		[XmlIgnore] public CPolymorphismResultCollection PolymorphismCollection { get { if (__PolymorphismCollection == null) __PolymorphismCollection = new CPolymorphismResultCollection(); return __PolymorphismCollection; } set { __PolymorphismCollection = value; } }
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CSequence), ElementName="Sequence", Namespace="GT_1_0")] public CSequenceCollection __SequenceCollection;
@@ -113,6 +116,9 @@ namespace PririRa.DataLayer.Analysis.GT_1_0
 		[XmlIgnore] public STWarningType Type { get { return __Type; } set { __Type = value; __TypeSpecified = true; } }
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Message")] public string __Message;
 		[XmlIgnore] public string Message { get { return __Message; } set { __Message = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("MessageId")] public int __MessageId;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __MessageIdSpecified;
+		[XmlIgnore] public int MessageId { get { return __MessageId; } set { __MessageId = value; __MessageIdSpecified = true; } }
 	}
 
 	[Serializable]
@@ -168,6 +174,7 @@ namespace PririRa.DataLayer.Analysis.GT_1_0
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlElement(Type=typeof(CAlleleSetup), ElementName="Allele", Namespace="GT_1_0")] public CAlleleSetupCollection __AlleleCollection;
 		[XmlIgnore] public CAlleleSetupCollection AlleleCollection { get { if (__AlleleCollection == null) __AlleleCollection = new CAlleleSetupCollection(); return __AlleleCollection; } set { __AlleleCollection = value; } }
 		[XmlIgnore] public int Count { get { return AlleleCollection.Count; } }
+		public CAlleleSetup Add(CAlleleSetup obj) { return AlleleCollection.Add(obj); }
 	}
 
 	[Serializable]
@@ -178,6 +185,9 @@ namespace PririRa.DataLayer.Analysis.GT_1_0
 		[XmlIgnore] public string Name { get { return __Name; } set { __Name = value; } }
 		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Pattern")] public string __Pattern;
 		[XmlIgnore] public string Pattern { get { return __Pattern; } set { __Pattern = value; } }
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlAttribute("Nr")] public int __Nr;
+		[EditorBrowsable(EditorBrowsableState.Advanced)][XmlIgnore] public bool __NrSpecified;
+		[XmlIgnore] public int Nr { get { return __Nr; } set { __Nr = value; __NrSpecified = true; } }
 	}
 
 	[Serializable]

@@ -46,6 +46,8 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
         None,
         Manual,
         Automatic,
+    	// values the business-layer wrappers use
+    	BatchLoad
     }
 
     [System.Serializable]
@@ -59,6 +61,8 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
         Fatal,
         [System.Xml.Serialization.XmlEnum(Name = "Information")]
         Information,
+    	// values the business-layer wrappers use
+    	Info
     }
 
     [System.Serializable]
@@ -74,6 +78,8 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
         Lid,
         [System.Xml.Serialization.XmlEnum(Name = "Recovery")]
         Recovery,
+    	// values the business-layer wrappers use
+    	Hardware, Software, Error, Warning, Info
     }
 
     [System.Serializable]

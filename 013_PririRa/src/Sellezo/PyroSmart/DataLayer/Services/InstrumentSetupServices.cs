@@ -1364,6 +1364,70 @@ namespace PririRa.DataLayer.Services
             throw new Exce.UnsupportedStateException("This parameter is only supported by PyroMark Q 24");
         }
 
+                // Pyret-only parameters the PririRa InstrumentSetupBO reads and writes, in the style of the readers above.
+        public static int GetSyncronizedDispensing(DO.CInstrumentSetup instrumentSetup)
+        {
+            if (GetSystemType(instrumentSetup) == SystemType.Pyret)
+            {
+                return instrumentSetup.PyretInstrumentParameters.SyncronizedDispensing;
+            }
+
+            throw new Exce.UnsupportedStateException("This parameter is only supported by PyroMark Q 24");
+        }
+
+        public static void SetSyncronizedDispensing(ref DO.CInstrumentSetup instrumentSetup, int value)
+        {
+            if (GetSystemType(instrumentSetup) == SystemType.Pyret)
+            {
+                instrumentSetup.PyretInstrumentParameters.SyncronizedDispensing = value;
+                return;
+            }
+
+            throw new Exce.UnsupportedStateException("This parameter is only supported by PyroMark Q 24");
+        }
+
+        public static int GetPrePrimeDelay(DO.CInstrumentSetup instrumentSetup)
+        {
+            if (GetSystemType(instrumentSetup) == SystemType.Pyret)
+            {
+                return instrumentSetup.PyretInstrumentParameters.PrePrimeDelay;
+            }
+
+            throw new Exce.UnsupportedStateException("This parameter is only supported by PyroMark Q 24");
+        }
+
+        public static void SetPrePrimeDelay(ref DO.CInstrumentSetup instrumentSetup, int value)
+        {
+            if (GetSystemType(instrumentSetup) == SystemType.Pyret)
+            {
+                instrumentSetup.PyretInstrumentParameters.PrePrimeDelay = value;
+                return;
+            }
+
+            throw new Exce.UnsupportedStateException("This parameter is only supported by PyroMark Q 24");
+        }
+
+        public static int GetMixerLateStart(DO.CInstrumentSetup instrumentSetup)
+        {
+            if (GetSystemType(instrumentSetup) == SystemType.Pyret)
+            {
+                return instrumentSetup.PyretInstrumentParameters.MixerLateStart;
+            }
+
+            throw new Exce.UnsupportedStateException("This parameter is only supported by PyroMark Q 24");
+        }
+
+        public static void SetMixerLateStart(ref DO.CInstrumentSetup instrumentSetup, int value)
+        {
+            if (GetSystemType(instrumentSetup) == SystemType.Pyret)
+            {
+                instrumentSetup.PyretInstrumentParameters.MixerLateStart = value;
+                return;
+            }
+
+            throw new Exce.UnsupportedStateException("This parameter is only supported by PyroMark Q 24");
+        }
+
         #endregion
     }
 }

@@ -49,6 +49,33 @@ namespace PririRa.Analysis.AnalysisSteps.CalculateQuality
 		private ValuePair<double, double> rluCutoffLimits;
 
 		/// <summary>
+		/// Every field is copied from the provider once, here.
+		/// </summary>
+		public CalculateQualityParameters(ICalculateQualityDefaultParameterProvider defaultValues)
+		{
+			this.integrationInterval = defaultValues.IntegrationInterval;
+			this.minHeightFactor = defaultValues.MinHeightFactor;
+			this.ignoreHighPreSequencingSignal = defaultValues.IgnoreHighPreSequencingSignal;
+			this.ignoreInitialBaselineDrift = defaultValues.IgnoreInitialBaselineDrift;
+			this.ignorePossibleDispensationErrors = defaultValues.IgnorePossibleDispensationErrors;
+			this.ignoreWidePeaks = defaultValues.IgnoreWidePeaks;
+			this.minNoiseFactorType1 = defaultValues.MinNoiseFactorType1;
+			this.minNoiseFactorType2 = defaultValues.MinNoiseFactorType2;
+			this.saveIgnoredWarnings = defaultValues.SaveIgnoredWarnings;
+			this.dispensationErrorLimits = defaultValues.DispensationErrorLimits;
+			this.meanPeakWidthLimits = defaultValues.MeanPeakWidthLimits;
+			this.missingPeaksInCycleLimits = defaultValues.MissingPeaksInCycleLimits;
+			this.missingPeaksInCycleDetectionLimit = defaultValues.MissingPeaksInCycleDetectionLimit;
+			this.overallBaselineDriftLimits = defaultValues.OverallBaselineDriftLimits;
+			this.rluCutoffLimits = defaultValues.RluCutoffLimits;
+			this.ignoreLowSignalToNoiseRatio = defaultValues.IgnoreLowSignalToNoiseRatio;
+			this.stopMoment = defaultValues.StopMoment;
+			this.substratePeakSNLimit = defaultValues.SubstratePeakSNLimit;
+			this.substratePeaksLimits = defaultValues.SubstratePeaksLimits;
+			this.templateNoiseDeviationLimits = defaultValues.TemplateNoiseDeviationLimits;
+		}
+
+		/// <summary>
 		/// Setters store the pair as given. Nothing here compares its two values or checks their
 		/// range, and the other pair setters behave the same way.
 		/// </summary>

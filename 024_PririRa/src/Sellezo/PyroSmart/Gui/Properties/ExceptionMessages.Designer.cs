@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.Properties {
+namespace PririRa.Gui.Properties {
     
     
     /// <summary>
@@ -255,5 +255,36 @@ namespace Sellezo.PyroSmart.Gui.Properties {
                 return ResourceManager.GetString("UnknownErrorOpeningFile", resourceCulture);
             }
         }
-    }
+    
+
+        internal static string CannotOpenDocumentQ24File {
+            get {
+                return ResourceManager.GetString("CannotOpenDocumentQ24File", resourceCulture);
+            }
+        }
+
+        internal static string InvalidSequenceWhenSavingSetup {
+            get {
+                return ResourceManager.GetString("InvalidSequenceWhenSavingSetup", resourceCulture);
+            }
+        }
+
+        internal static string OnlySupportedAssayDesignTypes {
+            get {
+                return ResourceManager.GetString("OnlySupportedAssayDesignTypes", resourceCulture);
+            }
+        }
+
+        internal static string RB_WatcherDictionaryCollectionAlreadyExists {
+            get {
+                return ResourceManager.GetString("RB_WatcherDictionaryCollectionAlreadyExists", resourceCulture);
+            }
+        }
+
+        internal static string UnknownErrorCreatingSNPAssay {
+            get {
+                return ResourceManager.GetString("UnknownErrorCreatingSNPAssay", resourceCulture);
+            }
+        }
+}
 }

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.Properties {
+namespace PririRa.Gui.Properties {
     
     
     /// <summary>
@@ -184,5 +184,210 @@ namespace Sellezo.PyroSmart.Gui.Properties {
                 return ResourceManager.GetString("UnlockAssay", resourceCulture);
             }
         }
-    }
+    
+
+        internal static string DispensationOnTravelWaste {
+            get {
+                return ResourceManager.GetString("DispensationOnTravelWaste", resourceCulture);
+            }
+        }
+
+        internal static string FileAssaySetup {
+            get {
+                return ResourceManager.GetString("FileAssaySetup", resourceCulture);
+            }
+        }
+
+        internal static string FileMenuOpenMessageBoxCaption {
+            get {
+                return ResourceManager.GetString("FileMenuOpenMessageBoxCaption", resourceCulture);
+            }
+        }
+
+        internal static string FileUnfinished {
+            get {
+                return ResourceManager.GetString("FileUnfinished", resourceCulture);
+            }
+        }
+
+        internal static string PyrosequencingMode {
+            get {
+                return ResourceManager.GetString("PyrosequencingMode", resourceCulture);
+            }
+        }
+
+        internal static string ReagentChamberLidOpen {
+            get {
+                return ResourceManager.GetString("ReagentChamberLidOpen", resourceCulture);
+            }
+        }
+
+        internal static string RobotLidOpen {
+            get {
+                return ResourceManager.GetString("RobotLidOpen", resourceCulture);
+            }
+        }
+
+        internal static string Run {
+            get {
+                return ResourceManager.GetString("Run", resourceCulture);
+            }
+        }
+
+        internal static string RunHasBeenRestoredByUserOn {
+            get {
+                return ResourceManager.GetString("RunHasBeenRestoredByUserOn", resourceCulture);
+            }
+        }
+
+        internal static string RunPausedByUserOn {
+            get {
+                return ResourceManager.GetString("RunPausedByUserOn", resourceCulture);
+            }
+        }
+
+        internal static string RunResumedByUserOn {
+            get {
+                return ResourceManager.GetString("RunResumedByUserOn", resourceCulture);
+            }
+        }
+
+        internal static string RunStoppedByUserOn {
+            get {
+                return ResourceManager.GetString("RunStoppedByUserOn", resourceCulture);
+            }
+        }
+
+        internal static string SCB_AssayTypeAQ {
+            get {
+                return ResourceManager.GetString("SCB_AssayTypeAQ", resourceCulture);
+            }
+        }
+
+        internal static string SCB_AssayTypeSNP {
+            get {
+                return ResourceManager.GetString("SCB_AssayTypeSNP", resourceCulture);
+            }
+        }
+
+        internal static string SCB_AssayTypeSQA {
+            get {
+                return ResourceManager.GetString("SCB_AssayTypeSQA", resourceCulture);
+            }
+        }
+
+        internal static string SCB_AssayTypecpG {
+            get {
+                return ResourceManager.GetString("SCB_AssayTypecpG", resourceCulture);
+            }
+        }
+
+        internal static string StackerOpen {
+            get {
+                return ResourceManager.GetString("StackerOpen", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap AQ_application_arrow_2 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("AQ_application_arrow_2", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap BtnAQ {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("BtnAQ", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap BtnCpG_new {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("BtnCpG_new", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap BtnSEQ {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("BtnSEQ", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap BtnSNP {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("BtnSNP", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap CpG_application_arrow_ {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("CpG_application_arrow_", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Entry_AQ_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Entry_AQ_16x16", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Entry_CpG_new_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Entry_CpG_new_16x16", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Entry_SNP_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Entry_SNP_16x16", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Entry_SQA_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Entry_SQA_16x16", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Entry_grey_16x16 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Entry_grey_16x16", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Icon Q24Adv {
+            get {
+                return ((System.Drawing.Icon)(ResourceManager.GetObject("Q24Adv", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap SNP_application_arrow {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("SNP_application_arrow", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap SQA_application_arrow_ {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("SQA_application_arrow_", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap application_arrow {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("application_arrow", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap openfolderHS {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("openfolderHS", resourceCulture)));
+            }
+        }
+
+        internal static System.Drawing.Bitmap _109_AllAnnotations_Help_16x16_72 {
+            get {
+                return ((System.Drawing.Bitmap)(ResourceManager.GetObject("_109_AllAnnotations_Help_16x16_72", resourceCulture)));
+            }
+        }
+}
 }

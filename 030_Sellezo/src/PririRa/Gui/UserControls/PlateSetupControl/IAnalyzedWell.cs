@@ -1,11 +1,4 @@
 using System.Windows.Forms;
-using PririRa.Analysis.Base;
-using PririRa.Analysis.DataManager;
-using PyroMark.BaseCalling;
-using PririRa.Gui.ContentManager;
-using PririRa.Gui.Controls;
-using PririRa.Gui.GridManager;
-using PririRa.Gui.Locales;
 
 namespace PririRa.Gui.UserControls.PlateSetupControl
 {

@@ -1,7 +1,5 @@
 using PririRa.Gui.UserControls.PyroChartControl;
 using System.Windows.Forms;
-using PyroMark.Common.Message;
-using PyroMark.Common.Utils;
 using PririRa.Gui.Utils;
 
 namespace PririRa.Gui.UserControls.PyroPlot

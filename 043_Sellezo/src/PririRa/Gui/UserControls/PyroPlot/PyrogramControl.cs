@@ -7,7 +7,6 @@ using System.IO.Ports;
 using System.IO;
 using PririRa.Analysis;
 using PririRa.Utils;
-using PririRa.Gui.Database;
 using PririRa.Gui.UserControls.PyroChartControl;
 using System.Drawing.Drawing2D;
 using System.Xml.XPath;

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.Utils
+namespace PririRa.Gui.Utils
 {
     using System;
     using System.ComponentModel;

@@ -4,9 +4,9 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.Utils
+namespace PririRa.Gui.Utils
 {
     public class PyroTextBox : System.Windows.Forms.RichTextBox
     {

@@ -1,6 +1,6 @@
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.Utils
+namespace PririRa.Gui.Utils
 {
     /// <summary>
     /// Describes one node in the database browser tree: its kind, where it comes from, its display

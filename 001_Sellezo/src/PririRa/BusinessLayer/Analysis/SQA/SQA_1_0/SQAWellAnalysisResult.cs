@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml;
-using Pyrosequencing.PyroMark.Classes;
+// using Pyrosequencing.PyroMark.Classes; (nothing here uses it)
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.DataLayer;
 using PririRa.DataLayer.Analysis.SQA_1_0;
-using PririRa.DataLayer.BusinessObjects;
+// using PririRa.DataLayer.BusinessObjects; (nothing here uses it)
 using PririRa.Utils;
 using PririRa.Exceptions;
 using PririRa.Interfaces;
@@ -60,6 +60,15 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
         	
 			createdDate = DateTime.Now;
 			createdBy = PyroSmartUser.Instance().Name;
+        }
+
+        /// <summary>
+        /// Creates the result of an analysis of the setup from the setup's XML.
+        /// </summary>
+        public SQAWellAnalysisResult(ISQAWellAnalysisSetup setup)
+            : this()
+        {
+            SQAAnalysis = new SQA_1_0_Wrapper(setup.ToXMLElement());
         }
 
         /// <summary>

@@ -1205,7 +1205,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
             PolymorphismFlag res = 0;
             for (int i = 0; i < polIndexes.Length; i++)
             {
-                res |= Polymorphism.ToPolymorphismFlag(GetPolymorphismType(polIndexes[i]));
+                res |= GetPolymorphismType(polIndexes[i]).ToPolymorphismFlag();
             }
             return res;
         }

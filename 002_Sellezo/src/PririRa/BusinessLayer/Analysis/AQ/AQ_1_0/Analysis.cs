@@ -11,7 +11,7 @@ using PririRa.Utils.Instrument;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Analysis.AnalysisSteps;
 using PririRa.Exceptions;
-using PyroMark.Data;
+// using PyroMark.Data; (nothing here uses it)
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.DispensationOrderGeneration;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.Dialogs;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.MethodTasks;

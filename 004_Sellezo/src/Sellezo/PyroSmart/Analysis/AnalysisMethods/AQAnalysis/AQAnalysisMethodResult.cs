@@ -162,6 +162,31 @@ namespace PririRa.Analysis.AnalysisMethods.AQAnalysis
         }
 
         /// <summary>
+        /// The quality of one polymorphism, in the order of GetSiteQualites; NA past the last.
+        /// </summary>
+        public Quality GetSiteQuality(int polyIdx)
+        {
+            List<Quality> qualities = GetSiteQualites();
+            return polyIdx >= 0 && polyIdx < qualities.Count ? qualities[polyIdx] : Quality.NA;
+        }
+
+        /// <summary>
+        /// Only out-of-phase regions carry their own result type; others report Auto.
+        /// </summary>
+        public override ResultType GetRegionResultType(int regionIdx)
+        {
+            if (m_calculateQualityResult != null && m_calculateQualityResult.TheoreticalHistogram.Regions.Count > regionIdx)
+            {
+                OutOfPhaseRegion region = m_calculateQualityResult.TheoreticalHistogram.Regions[regionIdx] as OutOfPhaseRegion;
+                if (region != null)
+                {
+                    return region.ResultType;
+                }
+            }
+            return ResultType.Auto;
+        }
+
+        /// <summary>
         /// Returns the result of the frequency at a specific polymorphism. polyIdx enumerates
         /// all polymorphisms in the method good case (Pos0) then polymorphism alternative 1 (Pos1).
         /// If no result exists on the polymorphism an empty FrequencyResult is returned.

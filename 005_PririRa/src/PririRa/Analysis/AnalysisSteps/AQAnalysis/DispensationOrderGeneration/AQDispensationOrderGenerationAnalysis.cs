@@ -1,6 +1,7 @@
 using System;
 using SequencePosition = PririRa.Analysis.Structures.SequencePosition;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram;
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
 using PririRa.Analysis.Structures;
@@ -49,6 +50,76 @@ namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.DispensationOrderGeneration
             return finalSuggestion;
         }
 
+        /// <summary>
+        /// Applies the out of phase rule.
+        /// </summary>
+        /// <param name="sequenceToAnalyze">The sequence to analyze.</param>
+        /// <param name="nextDispensationPosition">The next dispensation position.</param>
+        /// <param name="initialSuggestion">The initial suggestion.</param>
+        /// <returns>a corrected suggestion.</returns>
+        protected override char ApplyOutOfPhaseRule( Sequence sequenceToAnalyze, SequencePosition nextDispensationPosition, char initialSuggestion )
+        {
+            char suggestion = initialSuggestion;
+            // Applies only when the next position is an InDel that is not the last subsequence, so
+            // that index plus one is always in range.
+            if ( nextDispensationPosition.SubSequenceIndex < sequenceToAnalyze.SubSequences.Count - 1 && sequenceToAnalyze.SubSequences [ nextDispensationPosition.SubSequenceIndex ] is InDel )
+            {
+                InDel indel = sequenceToAnalyze.SubSequences [ nextDispensationPosition.SubSequenceIndex ] as InDel;
+                ConservedSequence seq = sequenceToAnalyze.SubSequences [ nextDispensationPosition.SubSequenceIndex + 1 ] as ConservedSequence;
+                // Only homopolymer indels followed by a non-empty conserved stretch qualify;
+                // otherwise the initial suggestion is kept.
+                if ( seq != null && indel.IsHomopolymer() && seq.Length > 0 )
+                {
+                    SequencePosition conservedPosition = new SequencePosition( nextDispensationPosition.SubSequenceIndex + 1, 0 );
+                    if ( conservedPosition != null )
+                    {
+                        // The candidate is the first conserved base after the indel, tried as the
+                        // next dispensation.
+                        char nonInDelAllele = seq [ 0 ];
+                        Sequence subSeq = sequenceToAnalyze.SubSequence( conservedPosition );
+                        AlleleCombinations nonInDelPots = new AlleleCombinations( subSeq );
+                        nonInDelPots.Dispensate( nonInDelAllele );
+                        SequencePosition nonInDelPosition = subSeq.GetNextPosition( nonInDelPots.GetFurthestAllelePosition() );
+                        Sequence subSeq2 = subSeq.SubSequence( nonInDelPosition );
+
+                        bool ok = false;
+                        // The candidate is used only if dispensing it leaves a single allele
+                        // combination, and more than one base remains after it.
+                        if ( nonInDelPots.Alleles.Count == 1 && subSeq2.Length > 1 )
+                        {
+                            StringCollection alleles = subSeq2.SubSequences[ 0 ].Alleles;
+                            ok = true;
+                            foreach ( string allele in indel.Alleles )
+                            {
+                                if ( allele.Length > 0 )
+                                {
+                                    foreach ( string subAllele in alleles )
+                                    {
+                                        // Each indel allele's first base is dispensed against the
+                                        // remaining sequence. If that reaches past its first
+                                        // subsequence, the candidate is rejected.
+                                        AlleleCombinations indelAlleles = new AlleleCombinations( subSeq2 );
+                                        indelAlleles.Dispensate( allele[ 0 ] );
+                                        SequencePosition nonInDelPosition2 = indelAlleles.GetFurthestAllelePosition();
+                                        if ( nonInDelPosition2 != null )
+                                            if ( nonInDelPosition2.SubSequenceIndex > 0 )
+                                            {
+                                                ok = false;
+                                            }
+                                    }
+                                }
+                            }
+
+                        }
+                        if ( ok )
+                        {
+                            suggestion = nonInDelAllele;
+                        }
+                    }
+                }
+            }
+            return suggestion;
+        }
         /// <summary>
         /// AQ applies no order rule; the initial suggestion is always returned.
         /// </summary>

@@ -1,29 +1,29 @@
 using System;
 using System.Collections.Generic;
-using Axis = Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Axis;
+using Axis = PririRa.Gui.UserControls.PyroChartControl.Axis;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0;
-using Sellezo.PyroSmart.Gui.AQ.Histogram;
-using Sellezo.PyroSmart.Gui.AQ.Properties;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.UserControls.AnalysisParameterControl;
-using Sellezo.PyroSmart.Gui.UserControls.VariablePositionsControl;
-using Sellezo.PyroSmart.Utils;
-using Analysis = Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
-using Sellezo.PyroSmart.BusinessLayer.Analysis;
-using Sellezo.PyroSmart.Gui.Utils;
-using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Exceptions;
+using PririRa.BusinessLayer.Analysis.AQ.AQ_1_0;
+using PririRa.Gui.AQ.Histogram;
+using PririRa.Gui.AQ.Properties;
+using PririRa.Gui.Base;
+using PririRa.Gui.UserControls.AnalysisParameterControl;
+using PririRa.Gui.UserControls.VariablePositionsControl;
+using PririRa.Utils;
+using Analysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
+using PririRa.BusinessLayer.Analysis;
+using PririRa.Gui.Utils;
+using PririRa.Analysis.Structures;
+using PririRa.Exceptions;
 using System.Drawing;
-using Sequence=Sellezo.PyroSmart.Analysis.Structures.Sequence;
+using Sequence=PririRa.Analysis.Structures.Sequence;
 
-namespace Sellezo.PyroSmart.Gui.AQ.EntryGui {
+namespace PririRa.Gui.AQ.EntryGui {
     public class AQEntryClass : BaseEntryView {
-        private Sellezo.PyroSmart.Gui.AQ.Histogram.AQHistogramView aqHistogramView1;
+        private PririRa.Gui.AQ.Histogram.AQHistogramView aqHistogramView1;
         private System.ComponentModel.IContainer components;
-        private Sellezo.PyroSmart.Gui.UserControls.VariablePositionsControl.VariablePositionsControl variablePositionsControl1;
-        private Sellezo.PyroSmart.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl baseAnalysisParameterControl1;
+        private PririRa.Gui.UserControls.VariablePositionsControl.VariablePositionsControl variablePositionsControl1;
+        private PririRa.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl baseAnalysisParameterControl1;
 
         public AQEntryClass() {
              // This call is required by the Windows Form Designer.
@@ -53,9 +53,9 @@ namespace Sellezo.PyroSmart.Gui.AQ.EntryGui {
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AQEntryClass));
-            this.baseAnalysisParameterControl1 = new Sellezo.PyroSmart.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl();
-            this.aqHistogramView1 = new Sellezo.PyroSmart.Gui.AQ.Histogram.AQHistogramView();
-            this.variablePositionsControl1 = new Sellezo.PyroSmart.Gui.UserControls.VariablePositionsControl.VariablePositionsControl();
+            this.baseAnalysisParameterControl1 = new PririRa.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl();
+            this.aqHistogramView1 = new PririRa.Gui.AQ.Histogram.AQHistogramView();
+            this.variablePositionsControl1 = new PririRa.Gui.UserControls.VariablePositionsControl.VariablePositionsControl();
             this.tabControl1.SuspendLayout();
             this.tabPage1.SuspendLayout();
             this.tabPage2.SuspendLayout();
@@ -184,12 +184,12 @@ namespace Sellezo.PyroSmart.Gui.AQ.EntryGui {
             this.baseAnalysisParameterControl1.MaximalNumberFailedForCheckQuality = 0;
             this.baseAnalysisParameterControl1.MinimumSize = new System.Drawing.Size(375, 283);
             this.baseAnalysisParameterControl1.Name = "baseAnalysisParameterControl1";
-            this.baseAnalysisParameterControl1.PatternStringencyLevel = ((Sellezo.PyroSmart.Utils.StringencyValue)(1));
+            this.baseAnalysisParameterControl1.PatternStringencyLevel = ((PririRa.Utils.StringencyValue)(1));
             this.baseAnalysisParameterControl1.Size = new System.Drawing.Size(544, 290);
-            this.baseAnalysisParameterControl1.SumStringencyLevel = ((Sellezo.PyroSmart.Utils.StringencyValue)(1));
+            this.baseAnalysisParameterControl1.SumStringencyLevel = ((PririRa.Utils.StringencyValue)(1));
             this.baseAnalysisParameterControl1.TabIndex = 13;
-            this.baseAnalysisParameterControl1.valueChangedEvent += new Sellezo.PyroSmart.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl.ValueChangedHandler(this.analysisParameterControl1_cellValueChangedEvent);
-            this.baseAnalysisParameterControl1.textChangedEvent += new Sellezo.PyroSmart.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl.TextChangedHandler(this.analysisParameterControl1_cellTextChangedEvent);
+            this.baseAnalysisParameterControl1.valueChangedEvent += new PririRa.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl.ValueChangedHandler(this.analysisParameterControl1_cellValueChangedEvent);
+            this.baseAnalysisParameterControl1.textChangedEvent += new PririRa.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl.TextChangedHandler(this.analysisParameterControl1_cellTextChangedEvent);
             // 
             // aqHistogramView1
             // 

@@ -1,12 +1,11 @@
-namespace Sellezo.PyroSmart.Gui.AQ.Histogram {
+namespace PririRa.Gui.AQ.Histogram {
     using System;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Forms;
 
-    using Sellezo.PyroSmart.AQ;
-    using Sellezo.PyroSmart.Gui.Base;
-    using Sellezo.PyroSmart.Gui.UserControls.Analysis;
-    using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
+    using PririRa.Gui.Base;
+    using PririRa.Interfaces;
+    using PririRa.Gui.UserControls.PyroPlot;
 
     /// <summary>
     /// Histogram controller for one well, with all behaviour inherited.

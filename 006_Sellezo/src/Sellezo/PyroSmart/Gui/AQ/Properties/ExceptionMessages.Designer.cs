@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.AQ.Properties {
+namespace PririRa.Gui.AQ.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -4,20 +4,19 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Windows.Forms;
 
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.Base.Reports.Full_Report;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.BusinessLayer.Analysis;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0;
-using Sellezo.PyroSmart.Gui.Base.Reports.Base;
-using Sellezo.PyroSmart.Gui.AQ.Pyrogram;
-using Sellezo.PyroSmart.Gui.Base.Properties;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Gui.Base;
+using PririRa.Gui.Base.Reports.Full_Report;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Utils;
+using PririRa.BusinessLayer.Analysis;
+using PririRa.BusinessLayer.Analysis.AQ.AQ_1_0;
+using PririRa.Gui.AQ.Pyrogram;
+using PririRa.Gui.Base.Properties;
 using iTextSharp.text.pdf.draw;
 
 
-namespace Sellezo.PyroSmart.Gui.AQ.Reports
+namespace PririRa.Gui.AQ.Reports
 {
     internal class AQFullReport : BaseFullReport
     {
@@ -36,7 +35,7 @@ namespace Sellezo.PyroSmart.Gui.AQ.Reports
             CheckAnalysisResult = false;
         }
 
-        protected override IWellAnalysisResult GetAnalysisresult(Sellezo.PyroSmart.BusinessLayer.BusinessObjects.IRun run, int i)
+        protected override IWellAnalysisResult GetAnalysisresult(PririRa.BusinessLayer.BusinessObjects.IRun run, int i)
         {
             return Analysis.GetLatestResult(run, i);
         }

@@ -11,7 +11,6 @@ using PririRa.Utils.Instrument;
 using PririRa.BusinessLayer.Analysis;
 
 using PririRa.Gui.UserControls.PyroPlot;
-using PririRa.Gui.PyroSmart.UserControls.Editing_Project;
 using PririRa.Gui.Base.Properties;
 using PririRa.Gui.Base.Reports.Report;
 using PririRa.Analysis;

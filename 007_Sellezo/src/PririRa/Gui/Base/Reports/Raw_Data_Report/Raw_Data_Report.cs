@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using QDMSGUIUtilities;
 using PririRa.Utils;
 using PririRa.Interfaces;
 using PririRa.Gui.Base;

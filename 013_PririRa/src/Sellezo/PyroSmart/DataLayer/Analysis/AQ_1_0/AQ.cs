@@ -15,6 +15,10 @@ namespace PririRa.DataLayer.Analysis.AQ_1_0 {
     [XmlRootAttribute()]
     [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
     public class CWarning {
+    	// members the business-layer wrappers use
+    	[System.Xml.Serialization.XmlAttributeAttribute("MessageId")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public int __MessageId;
+    	[System.Xml.Serialization.XmlIgnore] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public bool __MessageIdSpecified;
+    	[System.Xml.Serialization.XmlIgnore] public int MessageId { get { return __MessageId; } set { __MessageId = value; __MessageIdSpecified = true; } }
         
         /// <summary>
         /// Assigning this field directly does not set __SeveritySpecified, so the value is dropped
@@ -456,6 +460,10 @@ namespace PririRa.DataLayer.Analysis.AQ_1_0 {
     [XmlRootAttribute()]
     [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
     public class CVariableRegion : CRegion {
+    	// members the business-layer wrappers use
+    	[System.Xml.Serialization.XmlAttributeAttribute("ResultType")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public STResultType __ResultType;
+    	[System.Xml.Serialization.XmlIgnore] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public bool __ResultTypeSpecified;
+    	[System.Xml.Serialization.XmlIgnore] public STResultType ResultType { get { return __ResultType; } set { __ResultType = value; __ResultTypeSpecified = true; } }
         
         [XmlAttributeAttribute(AttributeName="InPhase", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="boolean", Namespace="AQ_1_0")]
         [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]

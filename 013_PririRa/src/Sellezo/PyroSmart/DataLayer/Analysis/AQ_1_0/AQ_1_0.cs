@@ -197,6 +197,9 @@ namespace PririRa.DataLayer.Analysis.AQ_1_0
 	[System.Serializable]
 	[EditorBrowsable(EditorBrowsableState.Advanced)]
     public partial class CRegions {
+    	// members the business-layer wrappers use
+    	[System.Xml.Serialization.XmlAttributeAttribute("MultiShotDispensationOrder")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public string __MultiShotDispensationOrder;
+    	[System.Xml.Serialization.XmlIgnore] public string MultiShotDispensationOrder { get { return __MultiShotDispensationOrder; } set { __MultiShotDispensationOrder = value; } }
         [System.Xml.Serialization.XmlAttributeAttribute(AttributeName="Pattern", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="string", Namespace="AQ_1_0")]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
         public string __Pattern;

@@ -126,6 +126,9 @@ namespace PririRa.DataLayer.Analysis.CpG_1_0
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
 	public class CDispensationParameters
 	{
+		// members the business-layer wrappers use
+		[System.Xml.Serialization.XmlAttributeAttribute("BisulfiteControlsPositions")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public string __BisulfiteControlsPositions;
+		[System.Xml.Serialization.XmlIgnore] public string BisulfiteControlsPositions { get { return __BisulfiteControlsPositions; } set { __BisulfiteControlsPositions = value; } }
 		[System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, IsNullable=false, DataType="string", ElementName="QualityPeaks", Namespace="CpG_1_0")]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
 		public string __QualityPeaks;
@@ -235,6 +238,10 @@ namespace PririRa.DataLayer.Analysis.CpG_1_0
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
 	public class CWarning
 	{
+		// members the business-layer wrappers use
+		[System.Xml.Serialization.XmlAttributeAttribute("MessageId")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public int __MessageId;
+		[System.Xml.Serialization.XmlIgnore] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public bool __MessageIdSpecified;
+		[System.Xml.Serialization.XmlIgnore] public int MessageId { get { return __MessageId; } set { __MessageId = value; __MessageIdSpecified = true; } }
 		/// <summary>
 		/// Unlike the other attributes here, Severity and Type set no namespace, form or DataType.
 		/// The enum's own XML names decide the text written, so renaming an STWarningSeverity or
@@ -319,6 +326,9 @@ namespace PririRa.DataLayer.Analysis.CpG_1_0
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
 	public class CRegions
 	{
+		// members the business-layer wrappers use
+		[System.Xml.Serialization.XmlAttributeAttribute("MultiShotDispensationOrder")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public string __MultiShotDispensationOrder;
+		[System.Xml.Serialization.XmlIgnore] public string MultiShotDispensationOrder { get { return __MultiShotDispensationOrder; } set { __MultiShotDispensationOrder = value; } }
 		[System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="string", AttributeName="Pattern", Namespace="CpG_1_0")]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)]
 		public string __Pattern;

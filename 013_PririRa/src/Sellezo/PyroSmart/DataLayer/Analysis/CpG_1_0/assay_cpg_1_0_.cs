@@ -374,6 +374,10 @@ namespace PririRa.DataLayer.Analysis.CpG_1_0 {
     [System.Xml.Serialization.XmlTypeAttribute(TypeName = "CVariableRegion", Namespace="CpG_1_0")]
     [System.Xml.Serialization.XmlRootAttribute()]
     public class CVariableRegion : CRegion {
+    	// members the business-layer wrappers use
+    	[System.Xml.Serialization.XmlAttributeAttribute("ResultType")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public STResultType __ResultType;
+    	[System.Xml.Serialization.XmlIgnore] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public bool __ResultTypeSpecified;
+    	[System.Xml.Serialization.XmlIgnore] public STResultType ResultType { get { return __ResultType; } set { __ResultType = value; __ResultTypeSpecified = true; } }
         [System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "InPhase", DataType = "boolean", Namespace="CpG_1_0", Form = XmlSchemaForm.Unqualified)]
         [System.ComponentModel.EditorBrowsable	(System.ComponentModel.EditorBrowsableState.Advanced)]
         public bool __InPhase;

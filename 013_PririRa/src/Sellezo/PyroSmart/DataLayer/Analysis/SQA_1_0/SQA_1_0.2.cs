@@ -497,6 +497,9 @@ namespace PririRa.DataLayer.Analysis.SQA_1_0
 	[Serializable()]
 	[EditorBrowsable(EditorBrowsableState.Advanced)]
 	public class CQuality {
+		// members the business-layer wrappers use
+		[System.Xml.Serialization.XmlAttributeAttribute("QualityOfBaseCalledSequence")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public string __QualityOfBaseCalledSequence;
+		[System.Xml.Serialization.XmlIgnore] public string QualityOfBaseCalledSequence { get { return __QualityOfBaseCalledSequence; } set { __QualityOfBaseCalledSequence = value; } }
 		
 		[System.Xml.Serialization.XmlAttributeAttribute(AttributeName="GoodBases", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="int", Namespace="SQA_1_0")]
 		[EditorBrowsable(EditorBrowsableState.Advanced)]

@@ -12,6 +12,9 @@ namespace PririRa.DataLayer.Analysis.SQA_1_0
 	[System.Xml.Serialization.XmlTypeAttribute(TypeName="CSQA_1_0", Namespace="SQA_1_0")]
 	[System.Xml.Serialization.XmlRootAttribute()]
 	public class CSQA_1_0 {
+		// members the business-layer wrappers use
+		[System.Xml.Serialization.XmlAttributeAttribute("MultiShotDispOrder")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public string __MultiShotDispOrder;
+		[System.Xml.Serialization.XmlIgnore] public string MultiShotDispOrder { get { return __MultiShotDispOrder; } set { __MultiShotDispOrder = value; } }
 		
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
 		[System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="string", AttributeName="Note", Namespace="SQA_1_0")]
@@ -268,6 +271,10 @@ namespace PririRa.DataLayer.Analysis.SQA_1_0
 	[System.Xml.Serialization.XmlTypeAttribute(TypeName="CWarning", Namespace="SQA_1_0")]
 	[System.Xml.Serialization.XmlRootAttribute()]
 	public class CWarning {
+		// members the business-layer wrappers use
+		[System.Xml.Serialization.XmlAttributeAttribute("MessageId")] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public int __MessageId;
+		[System.Xml.Serialization.XmlIgnore] [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Advanced)] public bool __MessageIdSpecified;
+		[System.Xml.Serialization.XmlIgnore] public int MessageId { get { return __MessageId; } set { __MessageId = value; __MessageIdSpecified = true; } }
 		
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
 		[System.Xml.Serialization.XmlAttributeAttribute(AttributeName="Severity")]

@@ -3,10 +3,10 @@ using System.Collections;
 using System.Collections.Generic;	
 using System.Xml.Xsl;
 using System.Linq;
-using Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0;
+using PririRa.DataLayer.Analysis.SQA_1_0;
 using System.Xml.Serialization;
 
-namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
+namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
 {
 	//========================================================================
 	// CWellAnalysisMethodResultComparer
@@ -55,14 +55,14 @@ namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
 				return 0;
 			}
 
-			if (WAMR1.WellAnalysisResult.Type != 
-				WAMR2.WellAnalysisResult.Type)
+			if (WAMR1.WellAnalysisResult.AssayType != 
+				WAMR2.WellAnalysisResult.AssayType)
 			{
 				// String.Compare is culture-sensitive, and a null Type sorts before any non-null
 				// one.
 				return String.Compare(
-					WAMR1.WellAnalysisResult.Type, 
-					WAMR2.WellAnalysisResult.Type);
+					WAMR1.WellAnalysisResult.AssayType, 
+					WAMR2.WellAnalysisResult.AssayType);
 			}
 			if (WAMR1.Index != WAMR2.Index)
 			{

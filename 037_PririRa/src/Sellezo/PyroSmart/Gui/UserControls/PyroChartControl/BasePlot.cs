@@ -6,11 +6,11 @@ using System.ComponentModel.Design.Serialization;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Properties;
+using PririRa.Utils;
+using PririRa.Exceptions;
+using PririRa.Gui.UserControls.PyroChartControl.Properties;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
+namespace PririRa.Gui.UserControls.PyroChartControl
 {
     /// <summary>
     /// Base class for plots and plot decorations resp. all visible map objects

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Properties;
+using PririRa.Exceptions;
+using PririRa.Gui.UserControls.PyroChartControl.Properties;
 
 using System.ComponentModel;
 using System.Drawing;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
+namespace PririRa.Gui.UserControls.PyroChartControl
 {
     /// <summary>
     /// Class <c>DataPlot</c> is the base class of any data plot.

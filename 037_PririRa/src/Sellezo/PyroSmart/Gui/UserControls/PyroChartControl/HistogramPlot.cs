@@ -8,10 +8,10 @@ using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Reflection;
 
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Properties;
+using PririRa.Exceptions;
+using PririRa.Gui.UserControls.PyroChartControl.Properties;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
+namespace PririRa.Gui.UserControls.PyroChartControl
 {
     /// <summary>
     /// Class <c>HistogramPlot</c> represents a plot as a series of bars

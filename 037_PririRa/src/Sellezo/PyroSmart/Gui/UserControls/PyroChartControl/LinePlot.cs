@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using System.Drawing;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
+namespace PririRa.Gui.UserControls.PyroChartControl
 {
     /// <summary>
     /// Class <c>LinePlot</c> represents a plot as a series of lines

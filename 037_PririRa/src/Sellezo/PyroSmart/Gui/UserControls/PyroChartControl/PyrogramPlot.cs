@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl;
+using PririRa.Gui.UserControls.PyroChartControl;
 using Sellezo.PyroSmartUtils;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
+namespace PririRa.Gui.UserControls.PyroChartControl
 {
     [TypeConverter(typeof(PyrogramPlotTypeConverter))]
 	public class PyrogramPlot : LinePlot

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl;
+using PririRa.Gui.UserControls.PyroChartControl;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroPlot
+namespace PririRa.Gui.UserControls.PyroPlot
 {
 	/// <summary>
 	/// PeakHeightsProvider is a simple object that keeps track of all the PeakHeights that are being displayed

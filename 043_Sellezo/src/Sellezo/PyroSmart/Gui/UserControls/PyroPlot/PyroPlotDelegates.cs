@@ -1,8 +1,8 @@
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl;
+using PririRa.Gui.UserControls.PyroChartControl;
 using System.Drawing;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
+using PririRa.Gui.UserControls.PyroPlot;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroPlot
+namespace PririRa.Gui.UserControls.PyroPlot
 {
     /// <summary>
     /// Carries one background-signal correction value per position.

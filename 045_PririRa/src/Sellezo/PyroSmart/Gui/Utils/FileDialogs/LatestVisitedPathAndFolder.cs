@@ -1,10 +1,10 @@
-using Sellezo.PyroSmart.Exceptions;
+using PririRa.Exceptions;
 using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 
-namespace Sellezo.PyroSmart.Gui.Utils.FileDialogs
+namespace PririRa.Gui.Utils.FileDialogs
 {
     /// <summary>
     /// Class designed to keep track of the last path and folder visited for opening and saving(Projects), exporting,

@@ -112,7 +112,7 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
                     // quality result is produced.
                     if (((result.MethylationCalculationResult != null) && (result.MeasureBaseLineAnalysisResult != null)) && ((result.PeakCharacterisationAnalysisResult != null) && (result.ComputeScaleAndDropOffResult != null)) && (result.DetermineUseOfPeaksResult != null))
                     {
-                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData inData8 = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData(analysisMethodInData, result.MethylationCalculationResult.TheoreticalHistogram, result.MeasureBaseLineAnalysisResult, result.PeakCharacterisationAnalysisResult, result.ComputeScaleAndDropOffResult, result.DetermineUseOfPeaksResult);
+                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData inData8 = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData(analysisMethodInData, result.MethylationCalculationResult.TheoreticalHistogram, result.DetermineUseOfPeaksResult.TheoreticalHistogram, result.MeasureBaseLineAnalysisResult, result.PeakCharacterisationAnalysisResult, result.ComputeScaleAndDropOffResult, result.DetermineUseOfPeaksResult);
                         result.CalculateQualityResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityAnalysis.Calculate(inData8, parameters.CalculateQualityParameters);
                     }
                     // Peak statistics are optional and are controlled by the PeakStatistics

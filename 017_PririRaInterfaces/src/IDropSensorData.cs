@@ -8,6 +8,8 @@ namespace PririRa.Interfaces
         Good,
         Suspect,
         Bad,
+        // Further names PririRa callers use.
+        okay, suspect, bad
     }
 
     public interface IDropSensorData

@@ -9,6 +9,8 @@ namespace PririRa.Interfaces
         Manual,
         Automatic,
         // Further names PririRa callers use.
-        Batch
+        Batch,
+        // Further names PririRa callers use.
+        NotSpecified
     }
 }

@@ -2,31 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using PririRa.Analysis.Structures;
-using PririRa.Analysis.Steps.Interfaces;
 using PririRa.Gui.Base;
 using PririRa.Gui.UserControls;
-using PririRa.Analysis.Steps.StructureClasses;
-using PririRa.Analysis.Utils;
-using PririRa.Analysis.Steps.StructureClasses.SingleLegPairGroup;
-using PririRa.Analysis.Structures.Curve;
 using PririRa.Gui.Base.Reports;
 using io = System.IO;
-using PririRa.Utils.Data.BusinessLayer;
 using PririRa.Utils;
-using PririRa.Gui.Base.UtilityFunctions;
 using System.Windows.Forms;
-using PririRa.Analysis.Structures.Results;
-using PririRa.Gui.Base.UserControls.ResultTable;
-using PririRa.Analysis.Steps.StructureClasses.RegionBased;
-using PririRa.Gui.Base.BackgroundWorker;
-using PririRa.Utils.Preferences.Structures;
 using PririRa.Interfaces;
 using PririRa.BusinessLayer.Analysis.GT.GT_1_0;
 using PririRa.Gui.GT.Pyrogram;
 using PririRa.BusinessLayer.Analysis;
-using PririRa.Interfaces.Analysis.Polymorphism;
-using PririRa.BusinessLayer.Analysis.VariableScoring;
-using PririRa.Gui.NGS;
 
 namespace PririRa.Gui.GT
 {

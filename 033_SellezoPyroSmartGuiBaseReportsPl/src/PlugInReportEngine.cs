@@ -1,37 +1,32 @@
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Gui.Base;
+using PririRa.Gui.Base;
+using PririRa.Interfaces;
+using PririRa.PlugInInterfaces;
 
-using Sellezo.PyroSmart.BusinessLayer;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Interfaces;
-using Sellezo.PyroSmart.PlugIns;
-
-namespace Sellezo.PyroSmart.Gui.Base.Reports.PlugInReports
+namespace PririRa.Gui.Base.Reports.PlugInReports
 {
 	/// <summary>
-	/// Report engine whose content comes from an IPlugInReport loaded at construction; it also
-	/// serves as the plug-in's host, so the plug-in can call back for the wells to report on.
+	/// Report engine whose content comes from a plug-in report factory; it is also passed to the
+	/// factory, so the plug-in can call back for the wells to report on.
 	/// </summary>
-	public class PlugInReportEngine : ReportEngine, IPlugInReportHost
+	public class PlugInReportEngine : ReportEngine, IPlugInReportEngine
 	{
-       public PlugInReportEngine(AnalysisPolymorphismController controller, string plugInPath)
+       public PlugInReportEngine(AnalysisPolymorphismController controller, IPlugInReportFactory plugInFactory)
 			: base()
 		{
             this.runName = controller.Name;
             Controller = controller;
 
-			supportCsv = false;
-			supportTabDelimited = false;
-			supportHtml = false;
-			supportPdf = true;
+			supportCsv = plugInFactory.SupportCsv;
+			supportTabDelimited = plugInFactory.SupportTabDelimited;
+			supportHtml = plugInFactory.SupportHtml;
+			supportPdf = plugInFactory.SupportPdf;
 
 		 	// Field initializers run before the constructor body, so plugInReportForm already
 		 	// exists here.
 		 	reportForm = plugInReportForm;
 
-            // If the loaded object is not an IPlugInReport, the cast yields null and the next line
-            // throws.
-            reportPlugIn = PlugInServices.LoadPlugin(plugInPath, this) as IPlugInReport;
+            reportPlugIn = plugInFactory;
 			reportName = reportPlugIn.Name;
 
 			reportForm.Text = reportPlugIn.Name + " Report";
@@ -39,17 +34,16 @@ namespace Sellezo.PyroSmart.Gui.Base.Reports.PlugInReports
 
 		protected override string GenerateReport()
 		{
-			// Only PDF output is enabled, so there is no text report.
-			return string.Empty;
+			return reportPlugIn.GenerateReport(Controller.RunDocument, this);
 		}
 		protected override void GeneratePdfReport(string path)
 		{
 			if(this.reportPlugIn != null)
 			{
-				IRun run = base.Controller.Document as IRun;
+				IRun run = Controller.RunDocument;
 				if (run != null)
 				{
-					reportPlugIn.GeneratePdfReport(run, path);
+					reportPlugIn.GeneratePdfReport(run, this, path);
 				}
 			}
 		}
@@ -84,7 +78,7 @@ namespace Sellezo.PyroSmart.Gui.Base.Reports.PlugInReports
 
 		#region Report PlugIn
 
-        IPlugInReport reportPlugIn;
+        IPlugInReportFactory reportPlugIn;
 		PlugInReportForm plugInReportForm = new PlugInReportForm();
 
 

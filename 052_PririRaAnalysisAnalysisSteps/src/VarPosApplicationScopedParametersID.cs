@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Configuration;
 using PririRa.Utils;
+using static KeyVerification.IntegrityGuard;
 
 namespace PririRa.Analysis.AnalysisSteps
 {

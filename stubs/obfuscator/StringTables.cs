@@ -43,6 +43,8 @@ namespace KeyVerification
     internal static class IntegrityGuard
     {
         internal static string GetString(int id) { return HiddenString.Placeholder("KeyVerification", id); }
+
+        internal static string ReadString(int id) { return HiddenString.Placeholder("KeyVerification", id); }
     }
 }
 
@@ -67,5 +69,13 @@ namespace LicenseValidator
     internal static class ResourceStrings
     {
         internal static string GetString(int id) { return HiddenString.Placeholder("ResourceStrings", id); }
+    }
+}
+
+namespace IntegrityServices
+{
+    internal static class IntegrityChecker
+    {
+        internal static string eJKM41ujm(int id) { return HiddenString.Placeholder("IntegrityChecker", id); }
     }
 }

@@ -702,7 +702,7 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
 
         public string Type
         {
-            get { return "GTWellAnalysisSetup"; }
+            get { return "GT"; }
         }
 
         public int MajorVersion

@@ -94,7 +94,7 @@ namespace PririRa.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
                             // GetRange throws if the region's dispensation span runs past the end
                             // of SignalToNoiseValues; the returned list is not used further in
                             // this method.
-                            List<double> varPosSignalsToNoiseRatio =
+                            Histogram varPosSignalsToNoiseRatio =
                                 inData.SignalToNoiseValues.GetRange(
                                     region.GetDispensationStartPosition(),
                                     ((SubSequence)(region)).Length);

@@ -260,9 +260,9 @@ namespace PririRa.Analysis.AnalysisSteps.GTAnalysis.DispensationOrderGeneration 
                         new GTTheoreticalHistogramConstraint(),
                         new NrOfConstantPeaksConstraint(parameters.MinimalNumberOfReferencePeaks),
                         new DispensationOrderLengthConstraint(parameters.DispensationOrderLengthWarningLimit),
-                        new GTOutOfPhaseLengthConstraint(parameters.LongOutOfPhaseStretchLimit),
-                        new GTInDelOutOfPhaseLengthConstraint(parameters.LongOutOfPhaseStretchLimit),
-                        new GTInDelHomopolymerConstraint(parameters.InDelHomopolymerWarningLimit)
+                        new OutOfPhaseLengthConstraint(parameters.LongOutOfPhaseStretchLimit),
+                        new InDelOutOfPhaseLengthConstraint(parameters.LongOutOfPhaseStretchLimit),
+                        new InDelHomopolymerConstraint(parameters.InDelHomopolymerWarningLimit)
                         );
                 }
                 else

@@ -6,8 +6,6 @@ using System.IO;
 using PririRa.Interfaces;
 using PririRa.Utils;
 using PririRa.BusinessLayer;
-using PririRa.BusinessLayer.Proxies;
-using PririRa.BusinessLayer.UserManagement;
 using PririRa.BusinessLayer.Preferences;
 using PririRa.BusinessLayer.Analysis;
 using PririRa.BusinessLayer.Analysis.GT.GT_1_0;
@@ -23,6 +21,13 @@ namespace PririRa.Gui.GT.Reports
 {
     class GTFullReport : BaseFullReport
     {
+        public GTFullReport(AnalysisPolymorphismController controller, PyrogramControl pyrogramControl)
+            : base(controller, pyrogramControl)
+        {
+            reportName = "GT Full Report";
+            reportForm.Text = reportName;
+        }
+
         protected override IWellAnalysisResult GetAnalysisresult(IRun run, int i)
         {
             return PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis.GetLatestResult(run, i);

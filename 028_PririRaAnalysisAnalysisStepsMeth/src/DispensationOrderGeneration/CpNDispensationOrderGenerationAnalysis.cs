@@ -4,6 +4,7 @@ using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
 using PririRa.Analysis.Structures;
 using PririRa.Exceptions;
 using PririRa.Utils;
+using PririRa.GlobalResources.AnalysisMeth;
 
 
 namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DispensationOrderGeneration

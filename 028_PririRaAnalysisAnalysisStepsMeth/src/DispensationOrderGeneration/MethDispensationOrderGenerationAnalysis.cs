@@ -47,7 +47,7 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DispensationOrderGe
                 {
                     var incorporatedBases = new List<char>();
                     var homoPolymerRuleFired = false;
-                    var theoreticalHistogram = new TheoreticalHistogram(sequence, dispensationOrder);
+                    var theoreticalHistogram = new TheoreticalHistogram(new Sequence(sequence), dispensationOrder);
                     var dispIndex = 0;
                     var newMultiShotDispensationOrder = multiShotDispensationOrder;
                     SequenceDispensation prevPeakDisp = null;

@@ -220,7 +220,7 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculat
             if (direction == SequenceDirection.Unknown)
             {
                 // The wild-type base depends on direction, so without one no site can be scored.
-                throw new AnalysisException(AnalysisMeth.AnalysisExceptionsMeth.DirectionUnknown);
+                throw new AnalysisException(GlobalResources.AnalysisMeth.AnalysisExceptionsMeth.DirectionUnknown);
             }
 
             char wildType;

@@ -27,13 +27,13 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure
         }
 
         public MethTheoreticalHistogram(String sequenceToAnalyze, String dispensationOrder)
-            : base(sequenceToAnalyze, dispensationOrder)
+            : base(new Sequence(sequenceToAnalyze), dispensationOrder)
         {
             this.ConvertRegions();
         }
 
         public MethTheoreticalHistogram(String sequenceToAnalyze, String dispensationOrder, String sbbt)
-            : base(sequenceToAnalyze, dispensationOrder)
+            : base(new Sequence(sequenceToAnalyze), dispensationOrder)
         {
             // Set before the regions are converted, which matches the order used by every
             // constructor that takes it.
@@ -42,7 +42,7 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure
         }
 
         public MethTheoreticalHistogram(String sequenceToAnalyze, String dispensationOrder, ISequenceRegionFactory sequenceRegionFactory)
-            : base(sequenceToAnalyze, dispensationOrder, sequenceRegionFactory)
+            : base(new Sequence(sequenceToAnalyze), dispensationOrder, sequenceRegionFactory)
         {
             this.ConvertRegions();
         }

@@ -12,6 +12,9 @@ namespace PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration
 
     public abstract class DispensationOrderGenerationAnalysis : BaseAnalysisStep
     {
+        // The A dispensation and its multi-shot form (stood nowhere): A and one more A shot.
+        private const char ADispensation = 'A';
+        private const string ADispNameMultiShot = "A(A)";
         private static string aDispMultiShot = ADispNameMultiShot;
 
         #region Properties
@@ -37,7 +40,7 @@ namespace PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration
             {
                 try
                 {
-                    TheoreticalHistogram updatedHistogram = new TheoreticalHistogram(sequence, dispensationOrder);
+                    TheoreticalHistogram updatedHistogram = new TheoreticalHistogram(new Sequence(sequence), dispensationOrder);
                     int dispIdx = 0;
                     string realDispOrder = dispensationOrder;
                     int offSet = 0;

@@ -227,7 +227,7 @@ namespace PririRa.Analysis.AnalysisSteps.PolymorphismCalculation
             foreach (KeyValuePair<string, TheoreticalAlternative> pair in variableBases)
             {
                 if (pair.Key != pair.Value.VariablePositions)
-                    throw new PyroSmartException(ExceptionMessages.VariablePositionDesignationsDontMatch);
+                    throw new PyroSmartException(GlobalResources.Analysis.AnalysisExceptions.VariablePositionDesignationsDontMatch);
             } // make sure all the variable base positions designated by method are the same as designated through analysis.
 
             return variableBases;

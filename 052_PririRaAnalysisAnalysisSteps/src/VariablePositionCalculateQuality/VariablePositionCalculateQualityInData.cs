@@ -1,5 +1,7 @@
 using PririRa.Analysis.AnalysisSteps.CalculateQuality;
 using PririRa.Analysis.Structures;
+using PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff;
+using PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks;
 
 namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
 {
@@ -12,6 +14,23 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
 		private bool[] m_allPassed;
 		private double m_qualityOfRegression;
 		private double m_marginalDropOffDecrease;
+
+		/// <summary>
+		/// Takes the quality inputs plus the analyzed histogram, the regression results and the
+		/// peak use; the template scale factor is the normalization amplitude.
+		/// </summary>
+		public VariablePositionCalculateQualityInData(IRunDataProvider analysisInData, TheoreticalHistogram analyzedTheoreticalHistogram,
+			IFilteredPyrogramProvider filteredPyrogram, IPeakPropertiesProvider peakProperties,
+			ComputeScaleAndDropOffResult computeScaleAndDropOffResult, DetermineUseOfPeaksResult determineUseOfPeaksResult)
+			: base(analysisInData, filteredPyrogram, peakProperties, computeScaleAndDropOffResult.TemplateScaleFactor)
+		{
+			m_theoreticalHistogram = analyzedTheoreticalHistogram;
+			m_qualityOfRegression = computeScaleAndDropOffResult.QualityOfRegression;
+			m_marginalDropOffDecrease = computeScaleAndDropOffResult.MarginalDropOffDecrease;
+			m_scalePeaks = determineUseOfPeaksResult.ScalePeaks;
+			m_qualityPeaks = determineUseOfPeaksResult.QualityPeaks;
+			m_allPassed = determineUseOfPeaksResult.AllPeaksWithinAndBetweenQWins;
+		}
 		#endregion
 
 		#region Properties

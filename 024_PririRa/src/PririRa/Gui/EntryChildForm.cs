@@ -12,6 +12,7 @@ using PririRa.Gui.Utils.FileDialogs;
 using PririRa.Interfaces;
 using PririRa.Utils;
 using PyroSMART_Entity;
+using PririRa.GlobalResources.FileExtensions;
 using System.Drawing;
 using System.ComponentModel;
 using PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader;

@@ -34,7 +34,6 @@ using PririRa.Instrument.IDMD.Client;
 using PririRa.Instrument.IDMD.Client.Exceptions;
 using System.Linq;
 using PririRa.BusinessLayer;
-using PririRa.Gui.Exceptions;
 using PririRa.GlobalResources.FileExtensions;
 using PririRa.BusinessLayer.Preferences;
 using PririRa.Gui.InstrumentMethodManagement;

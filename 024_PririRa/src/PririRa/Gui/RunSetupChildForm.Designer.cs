@@ -29,6 +29,46 @@ namespace PririRa.Gui
         private System.Windows.Forms.HelpProvider helpProvider1;
         private IRunSetupController _controller;
 
+        /// <summary>
+        /// The plate type picks the view; any type other than 24 or 96 wells throws. The view is
+        /// handed to the controller, which reaches it only through IChildRunView.
+        /// </summary>
+        public RunSetupChildForm( IRunSetupController controller )
+            {
+            InitializeComponent();
+            _controller = controller;
+
+            UserControl view;
+            switch ( controller.PlateType )
+                {
+                case PlateFormats.Q24:
+                    view = new RunSetupViewQ24();
+                    break;
+                case PlateFormats.Q96:
+                    view = new RunSetupView96();
+                    break;
+                default:
+                    throw new NotSupportedException( "Unsupported plate type" );
+                }
+            controller.RunSetupView = view as IChildRunView;
+
+            view.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            view.Location = new System.Drawing.Point( 0, 47 );
+            view.Size = new System.Drawing.Size( 698, 570 );
+            Controls.Add( view );
+
+            this.Text = PririRa.Utils.Document.Title( "Run Setup", _controller.Document.Source );
+            if ( _controller.Document.IsReadOnly )
+                {
+                this.Text += " (Read Only)";
+                }
+            this.childFormHeader1.pyroWorkFlowHeader1.ActiveElement = 1;
+
+            this.restoreBackupToolStripMenuItem.Enabled = _controller.MdiController.RunEnabled;
+            _controller.OnDirtyChanged += _controller_OnDirtyChanged;
+            _controller.MdiController.OnRunEnabled += MdiController_OnRunEnabled;
+            }
+
         /// <summary> 
         /// Clean up any resources being used.
         /// </summary>

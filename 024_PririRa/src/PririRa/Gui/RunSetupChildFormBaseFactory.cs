@@ -1,12 +1,12 @@
 using System;
-using PririRa.Utils.PyroSmartFileInfo;
+using static PririRa.Utils.PyroSmartFileInfo;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Gui.Base;
 using PririRa.PlugIns;
 using PririRa.PlugInInterfaces;
 using PririRa.Interfaces;
 using PyroMarkPlugInInterfaces;
-using PririRa.Utils.ComponentInfo;
+using static PririRa.Utils.ComponentInfo;
 
 namespace PririRa.Gui
 {

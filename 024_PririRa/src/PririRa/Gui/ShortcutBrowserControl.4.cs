@@ -14,6 +14,7 @@ using System.IO;
 using PririRa.Analysis;
 using System.Xml.Linq;
 using PririRa.PlugInInterfaces;
+using PririRa.PlugIns;
 
 
 namespace PririRa.Gui

@@ -542,7 +542,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
         /// <summary>
         /// returns the type of the result
         /// </summary>
-        public string Type { get { return "Analysis.Meth"; } }   
+        public string Type { get { return "Meth"; } }   
         /// <summary>
         /// return version version of the method for quality control purpose
         /// Method Major Version

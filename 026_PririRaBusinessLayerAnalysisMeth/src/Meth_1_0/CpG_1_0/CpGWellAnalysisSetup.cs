@@ -760,7 +760,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
 
     public string Type
     {
-      get { return "Methylation"; }
+      get { return "Meth"; }
     }
 
     public int MajorVersion

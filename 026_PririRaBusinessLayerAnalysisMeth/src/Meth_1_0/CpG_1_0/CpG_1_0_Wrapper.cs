@@ -15,7 +15,7 @@ using PririRa.BusinessLayer.Analysis.Meth.Properties;
 
 namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
 {
-    using Analysis = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationAnalysis;
+    using Analysis = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis;
 
     internal class CpG_1_0_Wrapper: IMeth_1_0_Wrapper
     {

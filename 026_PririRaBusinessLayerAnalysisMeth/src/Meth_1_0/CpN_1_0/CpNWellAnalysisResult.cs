@@ -315,7 +315,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
 		{
 			get
 			{
-				return "CpNWellAnalysisResult";
+				return "Meth";
 			}
 		}
 

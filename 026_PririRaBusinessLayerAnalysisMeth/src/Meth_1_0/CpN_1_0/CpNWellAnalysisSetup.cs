@@ -4,13 +4,13 @@ using PririRa.Analysis;
 using PririRa.Analysis.Structures;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
-using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Settings;
+// using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Settings; (nothing here uses it)
 using PririRa.DataLayer.Analysis;
 using PririRa.DataLayer.Analysis.CpN_1_0;
-using PririRa.Analysis.AnalysisMethods.PolymorphismAnalysis.Structures;
-using PririRa.Analysis.AnalysisSteps.PolymorphismAnalysis.Settings;
+// using PririRa.Analysis.AnalysisMethods.PolymorphismAnalysis.Structures; (nothing here uses it)
+// using PririRa.Analysis.AnalysisSteps.PolymorphismAnalysis.Settings; (nothing here uses it)
 using System.Xml;
-using PririRa.Analysis.AnalysisSteps.Settings;
+// using PririRa.Analysis.AnalysisSteps.Settings; (nothing here uses it)
 using PririRa.BusinessLayer.Analysis;
 using PririRa.Interfaces;
 using PririRa.Utils;
@@ -873,7 +873,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
         {
             get
             {
-                return "Meth.Meth_1_0.CpN_1_0";
+                return "Meth";
             }
         }
 

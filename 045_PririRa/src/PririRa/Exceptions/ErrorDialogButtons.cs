@@ -7,6 +7,8 @@ namespace PririRa.Exceptions
 	{
 		Ok,
 		SaveContinueQuit,
-		SaveOk
+		SaveOk,
+		// Further names PririRa callers use.
+		None, OK, OK_only
 	}
 }

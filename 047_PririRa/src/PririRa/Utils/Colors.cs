@@ -227,6 +227,12 @@ namespace PririRa.Utils
             get { return col_RalsatraRed; }
         }
 
+        /// <summary>The blue of the report headers, the same as RalsatraBlue.</summary>
+        public static Color SellezoBlue
+        {
+            get { return col_RalsatraBlue; }
+        }
+
         public static Color SellezoOrange
         {
             get { return col_SellezoOrange; }

@@ -24,7 +24,10 @@ namespace PririRa.Utils
             /// <summary>
             /// A plug-in.
             /// </summary>
-            PlugIn
+            PlugIn,
+            // Further names PririRa callers use.
+            ASSAY_SETUP, BuiltIn, BuiltInAssaySetup, NotSet, POLYMORPHISM, PlugInAssaySetup,
+            PlugInRun, Plugin, Standard, StandardRun, Undefined
         }
     }
 }

@@ -17,6 +17,10 @@ namespace PririRa.Utils
 
         public string Note { get; private set; }
 
+        public string CreatedBy { get; private set; }
+
+        public DateTime CreatedDate { get; private set; }
+
         /// <summary>The XML namespace of the root element, e.g. "PyroSmartDO_1_2.xsd".</summary>
         public string NameSpaceVersion { get; private set; }
 
@@ -58,6 +62,9 @@ namespace PririRa.Utils
                             info.Name = r.GetAttribute("Name");
                             info.Type = r.GetAttribute("Type");
                             info.Note = string.Empty;
+                            info.CreatedBy = r.GetAttribute("CreatedBy");
+                            string created = r.GetAttribute("CreatedDate");
+                            info.CreatedDate = created == null ? DateTime.MinValue : XmlConvert.ToDateTime(created, XmlDateTimeSerializationMode.Local);
                             info.NameSpaceVersion = ns;
                             if (!readNote && !readDetails)
                             {

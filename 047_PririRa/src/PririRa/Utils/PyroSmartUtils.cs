@@ -57,7 +57,9 @@ namespace PririRa.Utils
         OUTOFPHASE,
         // Further names PririRa callers use.
         Frequency, Copynumber, Analyzed, Skipped, Methylation, Genotyping, NoResultType, Multi,
-        Single, NotSet
+        Single, NotSet,
+        // Further names PririRa callers use.
+        Auto, IN_PHASE, OnlyOiCalculated
     }
     
     /// <summary>
@@ -88,7 +90,9 @@ namespace PririRa.Utils
         // Further names PririRa callers use.
         Right, Left,
         // Further names PririRa callers use.
-        Reversed, ForwardOrReversed, None
+        Reversed, ForwardOrReversed, None,
+        // Further names PririRa callers use.
+        Undefined, Conflicting, Both, Invalid
     }
     
     /// <summary>

@@ -1,13 +1,22 @@
-namespace PririRa.Utils.WellOptions
+namespace PririRa.Utils
 {
     /// <summary>
-    /// The well information a plate view can show in a well.
+    /// Options of the plate views.
     /// </summary>
-    public enum WellParamters
+    public static class WellOptions
     {
-        None, Sample, Samples, Entry, Entrys, Note, Notes, Quality, Details, Reliability, LengthNucleotides,
-        ScaleUp, MiAIport, AQCustomization, AQ, SNP, CpG, Mark, Ladder, Column5, Column6, Column7, REPEATS,
-        INSTRUMENT_PARAMETER_NAME, DISPENSATION_ORDER, WELL_OPTION_EMPTY, WELL_OPTION_SAMPLE,
-        WELL_OPTION_DEFINED_REFERENCE, WELL_OPTION_UNDEFINED_REFERENCE, WELL_OPTION_DILUTION_SERIES
+        /// <summary>
+        /// The well information a plate view can show in a well.
+        /// </summary>
+        public enum WellParamters
+        {
+            None, Sample, Samples, Entry, Entrys, Note, Notes, Quality, Details, Reliability, LengthNucleotides,
+            ScaleUp, MiAIport, AQCustomization, AQ, SNP, CpG, Mark, Ladder, Column5, Column6, Column7, REPEATS,
+            INSTRUMENT_PARAMETER_NAME, DISPENSATION_ORDER, WELL_OPTION_EMPTY, WELL_OPTION_SAMPLE,
+            WELL_OPTION_DEFINED_REFERENCE, WELL_OPTION_UNDEFINED_REFERENCE, WELL_OPTION_DILUTION_SERIES,
+            // Further names PririRa callers use.
+            CustomName, Methylation, MetylationBar, QualityBar, SampleName, SequencingBars,
+            SequencingWindow, WellNumber
+        }
     }
 }

@@ -27,6 +27,24 @@ namespace PririRa.Gui.AQ
         private AQPyrogramView aqPyrogramView1;
         private AQAnalysisButtons aqAnalysisButtons1;
 
+        public AQAnalysisOverviewControl()
+            : base()
+        {
+            InitializeComponent();
+
+            aqAnalysisButtons1.aqWellOptions1.wellDropDownListCell1.WellOptionChanged += wellDropDownListCell1_WellOptionChanged;
+            aqAnalysisButtons1.aqWellOptions1.wellDropDownListCell2.WellOptionChanged += wellDropDownListCell2_WellOptionChanged;
+            aqAnalysisButtons1.aqWellOptions1.wellDropDownListCell3.WellOptionChanged += wellDropDownListCell3_WellOptionChanged;
+            aqAnalysisButtons1.btAnalyzeSelected.Click += btAnalyzeSelected_Click;
+
+            // The base class works through _pyrogramView, so it points at the upper view.
+            _pyrogramView = aqPyrogramView1;
+            _plate_setup_control.SetCellType(new AnalyzedPolyWell());
+            _plate_setup_control.CheckIfApplyChangesEvent += CheckIfApplyChanges;
+            ReSubscribeYScalingEventHandlers();
+            aqPyrogramView1.LinkEnabled = false;
+        }
+
         #region Events
 
         #region AQPyrogram

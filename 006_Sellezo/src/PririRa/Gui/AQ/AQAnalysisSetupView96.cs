@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using PririRa.Gui.Base;
 using PririRa.Gui.AQ.Pyrogram;
 using PririRa.Gui.AQ.UserControls.PyroPlot;
-using PlateSetupGUI;
 using PririRa.Gui.AQ.EntryGui;
 
 namespace PririRa.Gui.AQ {
@@ -18,6 +17,20 @@ namespace PririRa.Gui.AQ {
         private AQPyrogramView pyrogramView;
         private BaseEntryController entryController;
         private int zoom_level = 80;
+
+        /// <summary>
+        /// Builds the designer layout and puts the AQ entry view in the setup panel.
+        /// </summary>
+        public AQAnalysisSetupView96() {
+            InitializeComponent();
+
+            EntryView = new AQEntryClass();
+            EntryView.Dock = DockStyle.Fill;
+            EntryView.AutoScroll = true;
+            EntryView.Mode = BaseEntryView.EntryViewMode.analysis;
+            EntryView.Name = "entryView";
+            splitContainer2.Panel2.Controls.Add(EntryView);
+        }
 
         private void splitContainer1_SizeChanged(object sender, EventArgs e) {
             try {

@@ -1,5 +1,4 @@
 using PririRa.BusinessLayer.Analysis.AQ.AQ_1_0;
-using PririRa.Gui.AQ.AQWizard;
 using PririRa.Utils;
 
 namespace PririRa.Gui.AQ

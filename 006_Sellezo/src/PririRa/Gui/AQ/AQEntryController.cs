@@ -20,7 +20,7 @@ namespace PririRa.Gui.AQ
         {
             loadedAnalysisSetup = Analysis.GetWellAnalysisSetup(_document);
 
-            _controllerType = (int) DataTree.TreeNodeType.AQsetup;
+            _controllerType = "AQ Sequencing";
         }
 
         public IAQWellAnalysisSetup AQAnalysisSetup

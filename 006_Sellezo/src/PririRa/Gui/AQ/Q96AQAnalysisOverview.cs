@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PyroMark;
 using PririRa.Analysis;
 using PririRa.BusinessLayer;
 using PririRa.BusinessLayer.Analysis;
 using PririRa.BusinessLayer.Analysis.AQ;
-using PririRa.BusinessLayer.RunDocument;
 using PririRa.Exceptions;
 using PririRa.Gui.AQ.Histogram;
 using PririRa.Gui.AQ.Pyrogram;
@@ -35,6 +33,41 @@ namespace PririRa.Gui.AQ
     /// </summary>
     public partial class Q96AQAnalysisOverview : AbstractAnalysisOverViewGUIDecorator
     {
+        /// <summary>
+        /// Decorates the given overview (as the base Q96 overview does): builds the designer
+        /// layout, then hooks the well options, plate, pyrogram and zoom control handlers.
+        /// </summary>
+        public Q96AQAnalysisOverview(BaseAnalysisOverViewInterface concrete)
+            : base(concrete)
+        {
+            InitializeComponent();
+
+            aqWellOptions1.wellDropDownListCell1.WellOptionChanged += AqWellOptions1_wellDropDownListCell1_WellOptionChanged;
+            aqWellOptions1.wellDropDownListCell2.WellOptionChanged += AqWellOptions1_wellDropDownListCell2_WellOptionChanged;
+            aqWellOptions1.wellDropDownListCell3.WellOptionChanged += AqWellOptions1_wellDropDownListCell3_WellOptionChanged;
+
+            // Creates pyroViewListContainer1, which the pyrogram handlers below use.
+            SetPyroViewListContainer(PyroViewListContainerMode.Empty);
+            plateSetupControl.SetCellType(new AnalyzedPolyWell());
+            plateSetupControl.CheckIfApplyChangesEvent += PlateSetupControl_CheckIfApplyChangesEvent;
+            UpdateFrameBrowser.Start();
+
+            aqPyrogramView1.Pyrogram.ZoomChanged += UpperPyrogram_Pyrogram_ZoomChanged;
+            aqPyrogramView1.Pyrogram.ScrollChanged += UpperPyrogram_Pyrogram_ScrollChanged;
+            aqPyrogramView1.LinkButtonCheckChangedEvent += aqPyrogramView1_linkButtonCheckChangedEvent;
+            aqPyrogramView1.ButtonUpDownButtonScaleOptMaxPressedEvent += aqPyrogramView1_buttonUpDownButtonScaleOptMaxPressedEvent;
+            aqPyrogramView1.YAxisScaleChangedEvent += aqPyrogramView1_ScaleOfYAxisChangedEvent;
+            aqPyrogramView1.LinkEnabled = false;
+
+            zoomControl1.ZoomModeEvent += ZoomControl1_ZoomModeEvent;
+            zoomControl1.ScrollDownEvent += ZoomControl1_ScrollDownEvent;
+            zoomControl1.ScrollUpEvent += ZoomControl1_ScrollUpEvent;
+            zoomControl1.ScrollLeftEvent += ZoomControl1_ScrollLeftEvent;
+            zoomControl1.ScrollRightEvent += ZoomControl1_ScrollRightEvent;
+            zoomControl1.MoveEvent += ZoomControl1_MoveEvent;
+            SetInfoSplitterDistance();
+        }
+
         #region Windows.Forms Designer generated controls
 
         #region Windows.Forms Designer generated fields

@@ -115,7 +115,7 @@ namespace PririRa.Gui.Base
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.runInformationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer4 = new System.Windows.Forms.SplitContainer();
-            this.pyroPlotViewDecorator1 = new PririRa.Gui.UserControls.PyroPlotViewDecorator();
+            this.pyroPlotViewDecorator1 = new PririRa.Gui.Base.PyroPlotViewDecorator();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.splitContainer5 = new System.Windows.Forms.SplitContainer();
             this.wellInfo1 = new PririRa.Gui.UserControls.WellInfo();

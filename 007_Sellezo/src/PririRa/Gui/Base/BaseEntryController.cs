@@ -39,6 +39,7 @@ namespace PririRa.Gui.Base
 		protected bool _dirty;
 		private EventHandler _onDirtyChanged;
 
+        public delegate void UpdateScrollBarEventHandler();
         private UpdateScrollBarEventHandler _updateScrollBar;
 
         protected string _controllerType;

@@ -165,5 +165,9 @@ namespace PririRa.GlobalResources.Analysis {
         internal static string UnrecogizedRegionType {
             get { return ResourceManager.GetString("UnrecogizedRegionType", resourceCulture); }
         }
+        
+        internal static string VariablePositionDesignationsDontMatch {
+            get { return ResourceManager.GetString("VariablePositionDesignationsDontMatch", resourceCulture); }
+        }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using PririRa.Utils.ComponentInfo;
+using static PririRa.Utils.ComponentInfo;
 using PririRa.Interfaces;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Gui.Properties;

@@ -924,5 +924,102 @@ namespace PririRa.Gui.Properties {
                 return ResourceManager.GetString("WantProceed", resourceCulture);
             }
         }
-    }
+    
+
+        public static string AreYouSureYouWantToRestoreBackup {
+            get {
+                return ResourceManager.GetString("AreYouSureYouWantToRestoreBackup", resourceCulture);
+            }
+        }
+
+        public static string CheckStorageOptions {
+            get {
+                return ResourceManager.GetString("CheckStorageOptions", resourceCulture);
+            }
+        }
+
+        public static string NameContainsReservedKeyWords {
+            get {
+                return ResourceManager.GetString("NameContainsReservedKeyWords", resourceCulture);
+            }
+        }
+
+        public static string NoInstrumentPremdefined {
+            get {
+                return ResourceManager.GetString("NoInstrumentPremdefined", resourceCulture);
+            }
+        }
+
+        public static string NoInstrumentPremdefinedAlternative {
+            get {
+                return ResourceManager.GetString("NoInstrumentPremdefinedAlternative", resourceCulture);
+            }
+        }
+
+        public static string RS_NoInstrumentSetupError {
+            get {
+                return ResourceManager.GetString("RS_NoInstrumentSetupError", resourceCulture);
+            }
+        }
+
+        public static string RS_NoWellsUsedError {
+            get {
+                return ResourceManager.GetString("RS_NoWellsUsedError", resourceCulture);
+            }
+        }
+
+        public static string RestoreFinished {
+            get {
+                return ResourceManager.GetString("RestoreFinished", resourceCulture);
+            }
+        }
+
+        public static string RunCancellation {
+            get {
+                return ResourceManager.GetString("RunCancellation", resourceCulture);
+            }
+        }
+
+        public static string SCB_NameForNewAssaysEnd {
+            get {
+                return ResourceManager.GetString("SCB_NameForNewAssaysEnd", resourceCulture);
+            }
+        }
+
+        public static string SCB_ShortcutsIntro {
+            get {
+                return ResourceManager.GetString("SCB_ShortcutsIntro", resourceCulture);
+            }
+        }
+
+        public static string SCB_UnableToCheckPath {
+            get {
+                return ResourceManager.GetString("SCB_UnableToCheckPath", resourceCulture);
+            }
+        }
+
+        public static string SCB_UnableToCheckPathType {
+            get {
+                return ResourceManager.GetString("SCB_UnableToCheckPathType", resourceCulture);
+            }
+        }
+
+        public static string SaveChanges {
+            get {
+                return ResourceManager.GetString("SaveChanges", resourceCulture);
+            }
+        }
+
+        public static string SequenceNotValidated {
+            get {
+                return ResourceManager.GetString("SequenceNotValidated", resourceCulture);
+            }
+        }
+
+        public static string WantToSave {
+            get {
+                return ResourceManager.GetString("WantToSave", resourceCulture);
+            }
+        }
+}
 }

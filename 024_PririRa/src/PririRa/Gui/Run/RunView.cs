@@ -170,6 +170,7 @@ namespace PririRa.Gui.Run
             btPause.Enabled = false;
             btStop.Enabled = false;
 
+            restoreProgressForm = new RestoreProgressForm();
             restoreProgressForm.Show();
             this.Cursor = Cursors.WaitCursor;
         }

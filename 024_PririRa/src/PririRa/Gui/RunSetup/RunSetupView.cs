@@ -75,6 +75,15 @@ namespace PririRa.Gui.RunSetup
       : this(PlateFormats.PlateFormat_24Wells)
     {
     }
+
+    /// <summary>The plate grid takes the rows and columns of the plate format.</summary>
+    public RunSetupView(PlateFormats plateFormat)
+    {
+      this._plateFormat = plateFormat;
+      this.InitializeComponent();
+      this._plate_setup.Rows = PlateFormat.NrRows(plateFormat);
+      this._plate_setup.Columns = PlateFormat.NrColumns(plateFormat);
+    }
     #endregion
 
     #region Methods

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui {
+namespace PririRa.Gui {
     /// <summary>
     /// Keeps one key-to-index map and one running index per assay type, so the same key and type
     /// always map to the same colour for the lifetime of this instance.

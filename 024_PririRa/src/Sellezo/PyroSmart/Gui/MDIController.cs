@@ -1,21 +1,19 @@
+using System;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.BusinessLayer;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.Run;
+using PririRa.Interfaces;
+using PririRa.Utils;
+using PririRa.Gui.Run;
 
-using Sellezo.PyroSmart.Gui.RunSetup;
-using Sellezo.PyroSmart.Instrument.PyroMark.Client.Exceptions;
-using Sellezo.PyroSmart.Instrument.PyroMark.Client;
+using PririRa.Instrument.IDMD.Client.Exceptions;
+using PririRa.Instrument.IDMD.Client;
 
-namespace Sellezo.PyroSmart.Gui
+namespace PririRa.Gui
 {
     /// <summary>
     /// Class MDIController which hold the instance to the mdi form and keeps track of
     /// all child forms.
     /// </summary>
-    public class MDIController : base_MDIController
+    public class MDIController : BaseMdiController
     {
         #region Constructor
 
@@ -24,6 +22,11 @@ namespace Sellezo.PyroSmart.Gui
         /// </summary>
         /// <param name="mdi_parent">Form object reference to mdi parent form</param>
         public MDIController(Form mdi_parent) : base(mdi_parent) { }
+
+        /// <summary>
+        /// Raised with the run form as sender once a run form is shown.
+        /// </summary>
+        public event EventHandler OnRunStarted;
 
         #endregion Constructor
 
@@ -71,6 +74,8 @@ namespace Sellezo.PyroSmart.Gui
                     rcf.MdiParent = _mdi_parent;
                     rcf.WindowState = FormWindowState.Maximized;
                     rcf.Show();
+                    if (OnRunStarted != null)
+                        OnRunStarted(rcf, EventArgs.Empty);
 
                     // The run form must be shown before the run starts, with the setup form passed
                     // as the source.
@@ -82,7 +87,7 @@ namespace Sellezo.PyroSmart.Gui
             return false;
         }
 
-        public void RestoreBackup(Form sender)
+        public override void RestoreBackup(Form sender)
         {
             // This check treats null like an empty URL, unlike the check in StartSingleRun.
             if (string.IsNullOrEmpty(this.InstrumentSettings.Url))
@@ -136,7 +141,7 @@ namespace Sellezo.PyroSmart.Gui
             if (_mdi_parent is MainForm)
             {
                 MainForm main = (MainForm)_mdi_parent;
-                main.NewFileEvent(name);
+                main.HandleNewFileCreated(name);
             }
 
         }

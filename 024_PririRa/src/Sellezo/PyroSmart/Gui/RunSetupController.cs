@@ -6,24 +6,22 @@ using System.Xml.Xsl;
 using System.Drawing;
 using System.Text.RegularExpressions;
 
-using Sellezo.PyroSmart.Interfaces;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Utils.Instrument;
-using Sellezo.PyroSmart.Utils.Cartridge;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Analysis.Setup;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.RunSetup;
-using Sellezo.PyroSmart.Gui.Utils;
-using Sellezo.PyroSmart.Gui.UserControls;
-using Sellezo.PyroSmart.Gui.Properties;
+using PririRa.Interfaces;
+using PririRa.Utils;
+using PririRa.Utils.Instrument;
+using static PririRa.Utils.Cartridge;
+using PririRa.Exceptions;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Gui.Base;
+using PririRa.Gui.RunSetup;
+using PririRa.Gui.Utils;
+using PririRa.Gui.UserControls;
+using PririRa.Gui.Properties;
 
-namespace Sellezo.PyroSmart.Gui
+namespace PririRa.Gui
 {
-  public class RunSetupController : IControl, IDisposable
+  public class RunSetupController : IRunSetupController, IControl, IDisposable
   {
-    public delegate void RunTimeEstimateHandler(TimeSpan count);
 
     private enum CellType
     {
@@ -32,10 +30,10 @@ namespace Sellezo.PyroSmart.Gui
       Note = 2
     }
 
-    private MDIController _mdi_controller;
+    private BaseMdiController _mdi_controller;
     private IRun _document;
 
-    public RunSetupController(IRun document, MDIController mdi_controller)
+    public RunSetupController(IRun document, BaseMdiController mdi_controller)
     {
       _document = document;
       _mdi_controller = mdi_controller;
@@ -167,7 +165,7 @@ namespace Sellezo.PyroSmart.Gui
       return _document.GetWellInfoNote(wellNr);
     }
 
-    public void CopyCells(UserControls.PlateSetupControl.Cell source, List<UserControls.PlateSetupControl.Cell> destination_wells)
+    public void CopyCells(ICell source, List<ICell> destination_wells)
     {
       // Only a Well source is handled; any other cell type is ignored and the run time is not
       // recalculated.
@@ -181,7 +179,7 @@ namespace Sellezo.PyroSmart.Gui
           // them as they were.
           case UserControls.PlateSetupControl.Well.Part.Assay:
             IWellSetup set = _document.GetWellSetup(source.CellNumber);
-            foreach (UserControls.PlateSetupControl.Cell cell in destination_wells)
+            foreach (ICell cell in destination_wells)
             {
               if (set != null)
                 _document.SetWellSetup(set, cell.CellNumber);
@@ -193,14 +191,14 @@ namespace Sellezo.PyroSmart.Gui
             Dirty = true;
             break;
           case UserControls.PlateSetupControl.Well.Part.Sample:
-            foreach (UserControls.PlateSetupControl.Cell cell in destination_wells)
+            foreach (ICell cell in destination_wells)
             {
               _document.SetWellInfoSampleNote(cell.GetText(), cell.CellNumber);
             }
             Dirty = true;
             break;
           case UserControls.PlateSetupControl.Well.Part.Note:
-            foreach (UserControls.PlateSetupControl.Cell cell in destination_wells)
+            foreach (ICell cell in destination_wells)
             {
               _document.SetWellInfoNote(well.Note, cell.CellNumber);
             }
@@ -213,7 +211,7 @@ namespace Sellezo.PyroSmart.Gui
       
     }
 
-    public void ClipboardPaste(List<UserControls.PlateSetupControl.Cell> cells)
+    public void ClipboardPaste(List<ICell> cells)
     {
       IDataObject d = Clipboard.GetDataObject();
       if (d.GetDataPresent(DataFormats.Text))
@@ -297,7 +295,7 @@ namespace Sellezo.PyroSmart.Gui
       }
     }
 
-    public void DeleteCells(List<UserControls.PlateSetupControl.Cell> cells)
+    public void DeleteCells(List<ICell> cells)
     {
       switch (UserControls.PlateSetupControl.Well.ActivePart)
       {
@@ -318,7 +316,7 @@ namespace Sellezo.PyroSmart.Gui
     /// <summary>
     /// Each cell is cast to Well. Dirty is set only when the list is non-empty.
     /// </summary>
-    private void DeleteEntryInWells(List<UserControls.PlateSetupControl.Cell> wells)
+    private void DeleteEntryInWells(List<ICell> wells)
     {
       foreach (UserControls.PlateSetupControl.Well well in wells)
       {
@@ -330,18 +328,18 @@ namespace Sellezo.PyroSmart.Gui
         Dirty = true;
     }
 
-    private void DeleteSampleInWells(List<UserControls.PlateSetupControl.Cell> wells)
+    private void DeleteSampleInWells(List<ICell> wells)
     {
-      foreach (UserControls.PlateSetupControl.Cell well in wells)
+      foreach (ICell well in wells)
       {
         _document.RemoveWellInfoSampleNote(well.CellNumber);
       }
       if (wells.Count > 0)
         Dirty = true;
     }
-    private void DeleteNoteInWells(List<UserControls.PlateSetupControl.Cell> wells)
+    private void DeleteNoteInWells(List<ICell> wells)
     {
-      foreach (UserControls.PlateSetupControl.Cell well in wells)
+      foreach (ICell well in wells)
       {
         _document.RemoveWellInfoNote(well.CellNumber);
       }
@@ -353,9 +351,7 @@ namespace Sellezo.PyroSmart.Gui
     {
       // Looks the name up with true first and falls back to false if nothing is found. The
       // result's Name is returned for display.
-      string in_method_name = InstrumentMethodManagement.InstrumentMethodManagementController.GetDocumentFileNameAndFullPath(name, true);
-      if (string.IsNullOrEmpty(in_method_name))
-        in_method_name = InstrumentMethodManagement.InstrumentMethodManagementController.GetDocumentFileNameAndFullPath(name, false);
+      string in_method_name = InstrumentMethodManagement.InstrumentMethodManagementController.GetDocumentFileNameAndFullPath(name);
 
       PyroSmartBOFactory bo_factory = PyroSmartBOFactory.Instance();
       IInstrumentSetup setup = ((IInstrumentSetup)bo_factory.Copy(in_method_name));
@@ -365,7 +361,7 @@ namespace Sellezo.PyroSmart.Gui
       return setup.Name;
     }
 
-    public void LoadEntry(string file_name, List<UserControls.PlateSetupControl.Cell> cells)
+    public void LoadEntry(string file_name, List<ICell> cells)
     {
       if (cells == null || cells.Count == 0)
       {
@@ -427,10 +423,10 @@ namespace Sellezo.PyroSmart.Gui
             // The colour key is name plus dispensation order, matching GetWellColor, so the colour
             // shown here equals the one used on redraw.
             string t = set.Name + set.DispensationOrder;
-            well.BackColor = _color_factory.GetColor(t, set.Type);
+            well.BackColor = GetWellColor(well.CellNumber);
           }
         }
-        catch (PyroSmart.Exceptions.UniqueConstraintViolationException)
+        catch (UniqueConstraintViolationException)
         {
           if (string.IsNullOrEmpty(set.DispensationOrder))
               PyroSmartMessageBox.Show(_mdi_controller.ActiveDocument, LocalizedUserMessages.RS_AssayHasNoDispOrder,
@@ -453,6 +449,17 @@ namespace Sellezo.PyroSmart.Gui
     /// <summary>
     /// Any failure yields null, so callers must handle a null array.
     /// </summary>
+    public string[] GetInstrumentParameters(SystemType systemType)
+    {
+      return InstrumentMethodManagement.InstrumentMethodManagementController.GetInstrumentParameters(systemType);
+    }
+
+    public bool DoesWellContainLockedAssay(int wellNr)
+    {
+      IWellSetup setup = _document.GetWellSetup(wellNr);
+      return setup != null && setup.Locked;
+    }
+
     public string[] GetInstrumentParameters()
     {
       try
@@ -603,17 +610,17 @@ namespace Sellezo.PyroSmart.Gui
 
     }
 
-    public string ReagentID
+    public string ReagentLotNumber
     {
       get
       {
-        return _document.ReagentID;
+        return _document.ReagentLotNumber;
       }
       set
       {
-        if (_document.ReagentID != value)
+        if (_document.ReagentLotNumber != value)
         {
-          _document.ReagentID = value;
+          _document.ReagentLotNumber = value;
           Dirty = true;
         }
       }
@@ -635,11 +642,21 @@ namespace Sellezo.PyroSmart.Gui
       }
     }
 
-    public MDIController MdiController
+    /// <summary>No cartridge picture is shipped: the volume report shows none.</summary>
+    public Bitmap CartridgeBitmap
+    {
+      get { return null; }
+    }
+
+    public IBaseMdiController MdiController
     {
       get
       {
         return _mdi_controller;
+      }
+      set
+      {
+        _mdi_controller = (BaseMdiController)value;
       }
     }
    
@@ -673,7 +690,7 @@ namespace Sellezo.PyroSmart.Gui
     /// <summary>
     /// The document must have instrument parameters, or reading InstrumentType throws.
     /// </summary>
-    public string GenerateVolumeInformationReport(string runName)
+    public string GenerateVolumeInformationReport(string runName, string htmlPath)
     {
       StringBuilder report = new StringBuilder();
       SystemType type = _document.GetInstrumentSetup().InstrumentType;
@@ -859,12 +876,12 @@ namespace Sellezo.PyroSmart.Gui
 
     private string GetTitleCell(int num)
     {
-      return @"<td bgcolor=""" + System.Drawing.ColorTranslator.ToHtml(Utils.Colors.SellezoBlue) + @""" style=""border-right: white thin solid; table-layout: fixed;width: 12%;  border-collapse: collapse; color: white; text-align: center; font-size: medium; vertical-align: middle; height: 25px;"">" + num + "</td>";
+      return @"<td bgcolor=""" + System.Drawing.ColorTranslator.ToHtml(PririRa.Utils.Colors.SellezoBlue) + @""" style=""border-right: white thin solid; table-layout: fixed;width: 12%;  border-collapse: collapse; color: white; text-align: center; font-size: medium; vertical-align: middle; height: 25px;"">" + num + "</td>";
     }
 
     private string GetTitleCell(string text)
     {
-      return @"<td bgcolor=""" + System.Drawing.ColorTranslator.ToHtml(Utils.Colors.SellezoBlue) + @""" rowspan=""3"" style="" border-bottom: white thin solid; color: white; text-align: center; table-layout: fixed; border-collapse: collapse;"">" + text + "</td>";
+      return @"<td bgcolor=""" + System.Drawing.ColorTranslator.ToHtml(PririRa.Utils.Colors.SellezoBlue) + @""" rowspan=""3"" style="" border-bottom: white thin solid; color: white; text-align: center; table-layout: fixed; border-collapse: collapse;"">" + text + "</td>";
     }
 
     /// <summary>
@@ -995,7 +1012,7 @@ namespace Sellezo.PyroSmart.Gui
     /// <summary>
     /// Both a URL and a defined type are needed; either one alone counts as not configured.
     /// </summary>
-    internal bool IsInstrumentConfigured()
+    public bool IsInstrumentConfigured()
     {
       if (String.IsNullOrEmpty(_mdi_controller.InstrumentSettings.Url) ||
           _mdi_controller.InstrumentSettings.Type == SystemType.NotDefined)
@@ -1010,7 +1027,7 @@ namespace Sellezo.PyroSmart.Gui
     /// Compatible only when the parameters name a defined instrument type equal to the one
     /// configured for the connected instrument.
     /// </summary>
-    internal bool IsParametersCompatibleWithInstrument()
+    public bool IsParametersCompatibleWithInstrument()
     {
       if (_document == null)
         return false;
@@ -1024,7 +1041,7 @@ namespace Sellezo.PyroSmart.Gui
       return false;
     }
 
-    internal Color GetWellColor(int i)
+    public Color GetWellColor(int i)
     {
       IWellSetup setup = _document.GetWellSetup(i);
       if (setup != null)
@@ -1032,7 +1049,9 @@ namespace Sellezo.PyroSmart.Gui
         // Keying on name plus order gives distinct colours to assays that share a name but differ
         // in order. Wells without a setup get DefaultWellColor.
         string t = ((IPyroSmart)setup).Name + setup.DispensationOrder;
-        return _color_factory.GetColor(t, setup.Type);
+        AssayType type;
+        Enum.TryParse(setup.Type, out type);
+        return _color_factory.GetColor(t, type);
       }
 
       return DefaultWellColor;

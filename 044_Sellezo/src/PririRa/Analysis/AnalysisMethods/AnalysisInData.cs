@@ -1,5 +1,6 @@
 using PririRa.Analysis.Structures;
 using PririRa.Utils;
+using PririRa.Interfaces;
 
 namespace PririRa.Analysis.AnalysisMethods {
     /// <summary>
@@ -26,6 +27,7 @@ namespace PririRa.Analysis.AnalysisMethods {
         public int[] DispMoments { get { return this.dispMoments; } }
         public string DispensationOrder { get { return this.dispensationOrder; } }
         public string MultiShotDispensationOrder { get { return this.multiShotDispensationOrder; } }
+        public IDropSensorData[] DropSensorData { get { return new IDropSensorData[0]; } }
 
         /// <summary>
         /// Without a separate multi-shot order, the plain dispensation order is used for both.

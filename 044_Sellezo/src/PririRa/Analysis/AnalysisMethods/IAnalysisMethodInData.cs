@@ -1,13 +1,12 @@
+using PririRa.Interfaces;
+
 namespace PririRa.Analysis.AnalysisMethods
 {
   /// <summary>
   /// The measured data of one well that an analysis method runs on.
   /// </summary>
-  public interface IAnalysisMethodInData
+  public interface IAnalysisMethodInData : IRunDataProvider
   {
-    double[] Intensities { get; }
-    int[] TimeStamps { get; }
-    int[] DispMoments { get; }
-    string DispensationOrder { get; }
+    IDropSensorData[] DropSensorData { get; }
   }
 }

@@ -26,8 +26,9 @@ namespace PririRa.Utils
         EightByTwelve = TwelveByEight, P96Wells = TwelveByEight, Q96 = TwelveByEight, Plate_96 = TwelveByEight,
         Format96 = TwelveByEight, Format96Wells = TwelveByEight, Well96 = TwelveByEight, W96 = TwelveByEight,
         _96Wells = TwelveByEight, NinetySix = TwelveByEight, Seq96 = TwelveByEight,
+        StandardFormat = EightByThree, Normal = EightByThree, ThreeSixty = EightByThree, HighThroughPut = TwelveByEight,
         // Formats only some callers name.
-        Disc48 = 3, HighThroughPut, StandardFormat, Normal, PlateFormat_348Wells, ThreeSixty, _384Wells
+        Disc48 = 3, PlateFormat_348Wells, _384Wells
     }
     #endregion Enums
 }

@@ -60,7 +60,9 @@ namespace PririRa.Utils
         NA_notsupported, Na, NoQuality, NoResult, NotAnalyzed, NotEvaluable, Ok, Optimal,
         OptimalToCheck, PASSEDQUALITY, Pass, Poly_Results, Questionable, Rejected, Test, ToCheck,
         UNDEFINED, UnAnalyzed, UnableToCalculate, Unbrief, Uncertain, Undefined, Unknown, Unusable,
-        Upper, Useable, WARNING, Warning, failed, noneDefined, passed, uncertain
+        Upper, Useable, WARNING, Warning, failed, noneDefined, passed, uncertain,
+        // Further names PririRa callers use.
+        OverridingNone
     }
     #endregion Enums
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using ResourceHelpers;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.CreateTheoreticalHistogram;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation;

@@ -3,7 +3,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PyroMark;
 using PririRa.Gui.AQ.Reports;
 using PririRa.Gui.AQ.UserControls.PyroPlot;
 using PririRa.Gui.Base;
@@ -61,6 +60,51 @@ namespace PririRa.Gui.AQ.AnalysisGui {
         private int previousZoomPlateXPosition;
         private int previousZoomPlateYPosition;
         private AQAnalysisController aqController;
+
+        /// <summary>
+        /// Relative to the application folder; XSL custom and add-on reports share it.
+        /// </summary>
+        static string aqCustomReportDir = @"Custom Reports\AQ";
+
+        /// <summary>
+        /// Builds the workspace the child-form factory hosts: the report menu items, then the
+        /// overview and setup tabs for the run's plate format (24-well or 96-well).
+        /// </summary>
+        public AQAnalysisControl(AQAnalysisController controller) {
+            InitializeComponent();
+
+            toolStripSeparator1 = new ToolStripSeparator();
+            toolsToolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] { analysisStatisticsToolStripMenuItem, analysisResultsToolStripMenuItem, pyrogramToolStripMenuItem, fullReportToolStripMenuItem, toolStripSeparator1 });
+            toolsToolStripMenuItem.DropDownItems.Add(analysisLogToolStripMenuItem);
+            AddXslReports("AQ Custom Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, aqCustomReportDir),
+                          aqCustomReportToolStripMenuItem_Click);
+            AddPlugInReports("AQ Add On Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, aqCustomReportDir),
+                             aqPlugInCustomReportToolStripMenuItem_Click);
+
+            AQController = controller;
+            if (AQController.RunDocument.PlateFormat == PlateFormats.HighThroughPut) {
+                AbstractAnalysisOverViewGUIDecorator overview = new Q96AQAnalysisOverview(new BaseAnalysisOverView());
+                overview.Dock = DockStyle.Fill;
+                tabPageOverview.Controls.Add(overview);
+                AnalysisOverviewControl = overview;
+                AnalysisSetupView = new AQAnalysisSetupView96();
+            }
+            else {
+                AQAnalysisOverviewControl overview = new AQAnalysisOverviewControl();
+                overview.Dock = DockStyle.Fill;
+                tabPageOverview.Controls.Add(overview);
+                AnalysisOverviewControl = overview;
+                AnalysisSetupView = new AQAnalysisSetupView();
+            }
+            ((Control)AnalysisSetupView).Dock = DockStyle.Fill;
+            tabPageAnalysisSetup.Controls.Add((Control)AnalysisSetupView);
+
+            // Both tabs get the controller before the active view is handed back to it.
+            AnalysisOverviewControl.SetController(AQController);
+            AnalysisSetupView.SetController(AQController);
+            AQController.View = GetActiveAnalysisView();
+        }
+
         #region Windows Form Designer generated code
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using PyroMark;
 using PririRa.Gui.Base;
 using PririRa.Gui.AQ.UserControls.PyroPlot;
 using PririRa.Utils;
@@ -12,7 +11,6 @@ using PririRa.BusinessLayer.Analysis;
 using PririRa.Gui.UserControls.PyroPlot;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using PririRa.Utils.Lib;
 using AQAnalysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
 
 namespace PririRa.Gui.AQ.Pyrogram
@@ -21,7 +19,7 @@ namespace PririRa.Gui.AQ.Pyrogram
 	{
 		private string assayType;
 
-        public AQPyrogramController(int wellNr, AnalysisPolymorphismController analysisController, string assayType)
+        public AQPyrogramController(int wellNr, AnalysisPolymorphismController analysisController, string assayType = null)
             : base(wellNr, analysisController)
 		{
 			this.assayType = assayType;

@@ -1,5 +1,4 @@
 using System;
-using PririRa.Gui.AQ.Controllers;
 using PririRa.Gui.Base.Reports;
 using System.Collections.Generic;
 using System.Text;

@@ -6,6 +6,7 @@ namespace PririRa.Gui.Base.Print
 	public partial class TextReportControl : UserControl, IReportView
 	{
 
+		public delegate void ComandDelegate(IReportSettings settings);
 		public event ComandDelegate OnSaveReport;
 
 		public TextReportControl()

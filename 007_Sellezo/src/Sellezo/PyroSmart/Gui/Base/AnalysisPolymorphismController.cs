@@ -4,20 +4,20 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
-using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.Specialized;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Interfaces;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Utils.DataAccess;
-using Sellezo.PyroSmart.Utils.CopyPaste;
-using Sellezo.PyroSmart.BusinessLayer.Analysis;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Gui.Base.Reports;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot.Commands;
+using PririRa.Gui.UserControls.PlateSetupControl;
+using PririRa.Gui.UserControls.PlateSetupControl.Specialized;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Interfaces;
+using PririRa.Utils;
+using PririRa.Utils.DataAccess;
+using PririRa.Utils.CopyPaste;
+using PririRa.BusinessLayer.Analysis;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Gui.Base.Reports;
+using PririRa.Gui.UserControls.PyroPlot.Commands;
 
 
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
 	/// <summary>
 	/// This class contains the Controls needed for all Polymorphism Assays.

@@ -5,23 +5,23 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 
-using Sellezo.PyroSmart.Analysis_AQ;
-using Sellezo.PyroSmart.BusinessLayer;
-using Sellezo.PyroSmart.BusinessLayer.CoreEngine;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Data.CorporateBroker;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Gui;
-using Sellezo.PyroSmart.Gui.Base.Reports;
-using Sellezo.PyroSmart.Gui.Base.Reports.Raw_Data_Report;
-using Sellezo.PyroSmart.Gui.Reports;
-using Sellezo.PyroSmart.Gui.Utils;
-using Sellezo.PyroSmart.Gui.Utils.FileDialogs;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Gui.ReportForms;
-using Sellezo.PyroSmart.PlugIns;
+using PririRa.Analysis_AQ;
+using PririRa.BusinessLayer;
+using PririRa.BusinessLayer.CoreEngine;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Data.CorporateBroker;
+using PririRa.Exceptions;
+using PririRa.Gui;
+using PririRa.Gui.Base.Reports;
+using PririRa.Gui.Base.Reports.Raw_Data_Report;
+using PririRa.Gui.Reports;
+using PririRa.Gui.Utils;
+using PririRa.Gui.Utils.FileDialogs;
+using PririRa.Utils;
+using PririRa.Gui.ReportForms;
+using PririRa.PlugIns;
 
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
     /// <summary>
     /// Analysis screen with an Overview tab and an Analysis Setup tab that share the well
@@ -34,12 +34,12 @@ namespace Sellezo.PyroSmart.Gui.Base
         /// <Summary>
         /// This member is used to hold which plate navigator is active to either overview or setup
         /// </Summary>
-        private Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl _overview_navigator;
+        private PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl _overview_navigator;
 
         /// <Summary>
         /// This member is used to hold which plate navigator is active to either overview or setup
         /// </Summary>
-        private Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl _joined_navigator;
+        private PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl _joined_navigator;
 
         /// <summary>
         /// Index of the tab shown before the current switch. It starts at 0, which is Overview. It
@@ -118,7 +118,7 @@ namespace Sellezo.PyroSmart.Gui.Base
         /// navigator for use in the setup view.
         /// This is the public accessor to the private member.
         /// </Summary>
-        public Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl OverviewNavigator
+        public PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl OverviewNavigator
         {
             get
             {
@@ -130,7 +130,7 @@ namespace Sellezo.PyroSmart.Gui.Base
         /// The "Joined" plate navigator for the moment when the user switches tabs.  This is used
         /// to copy the current selection to the "Overview" plate navigator.
         /// </Summary>
-        public Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl JoinedNavigator
+        public PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl JoinedNavigator
         {
             get
             {
@@ -152,7 +152,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 
             BaseAnalysisOverViewInterface baseAnalysisOverView = new BaseAnalysisOverView();
 
-            if ((controller.RunDocument.PlateFormat == Sellezo.PyroSmart.Utils.PlateFormats.Q_24))
+            if ((controller.RunDocument.PlateFormat == PririRa.Utils.PlateFormats.Q_24))
             {
                 Q24AnalysisOverview baseAnalysisOverview1 = new Q24AnalysisOverview();      
                 baseAnalysisOverview1.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -291,7 +291,7 @@ namespace Sellezo.PyroSmart.Gui.Base
                             {
                                 // The view has no navigator of its own, so it borrows the setup
                                 // view's navigator. This is null when the setup view has none.
-                                Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl nav = FindPlateControl();
+                                PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl nav = FindPlateControl();
                                 view.SetPlateNavigator(nav);
                                 control.Focus();
                             }
@@ -335,7 +335,7 @@ namespace Sellezo.PyroSmart.Gui.Base
                                 }
                                 else
                                 {
-                                    Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl nav = FindPlateControl();
+                                    PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl nav = FindPlateControl();
                                     view.SetPlateNavigator(nav);
                                     control.Focus();
                                 }
@@ -353,7 +353,7 @@ namespace Sellezo.PyroSmart.Gui.Base
         /// HandleSelectedTabIndex has checked it. Returns null when the setup view has no plate
         /// navigator.
         /// </summary>
-        private Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl FindPlateControl()
+        private PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl FindPlateControl()
         {
             if (AnalysisSetupView.HasPlateNavigator())
             {
@@ -692,7 +692,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 		/// </summary>
 		private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Sellezo.PyroSmart.Gui.Base.BaseAnalysisControl));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PririRa.Gui.Base.BaseAnalysisControl));
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPageOverview = new System.Windows.Forms.TabPage();
             this.tabPageAnalysisSetup = new System.Windows.Forms.TabPage();

@@ -1,8 +1,8 @@
-using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
+using PririRa.Gui.UserControls.PlateSetupControl;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
     /// <summary>
     /// Base overview control. All of its members do nothing, or return null, false or 0, until a
@@ -87,7 +87,7 @@ namespace Sellezo.PyroSmart.Gui.Base
             set { }
         }
 
-        public virtual Sellezo.PyroSmart.Gui.Base.AnalysisPolymorphismController analysisController
+        public virtual PririRa.Gui.Base.AnalysisPolymorphismController analysisController
         {
             get { return null; }
             set { }

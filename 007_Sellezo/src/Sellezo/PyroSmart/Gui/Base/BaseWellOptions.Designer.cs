@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
     partial class BaseWellOptions
     {
@@ -31,9 +31,9 @@ namespace Sellezo.PyroSmart.Gui.Base
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BaseWellOptions));
             this.imageListViewOptions = new System.Windows.Forms.ImageList(this.components);
-            this.wellDropDownListCell3 = new Sellezo.PyroSmart.Gui.Base.WellDropDownList();
-            this.wellDropDownListCell2 = new Sellezo.PyroSmart.Gui.Base.WellDropDownList();
-            this.wellDropDownListCell1 = new Sellezo.PyroSmart.Gui.Base.WellDropDownList();
+            this.wellDropDownListCell3 = new PririRa.Gui.Base.WellDropDownList();
+            this.wellDropDownListCell2 = new PririRa.Gui.Base.WellDropDownList();
+            this.wellDropDownListCell1 = new PririRa.Gui.Base.WellDropDownList();
             this.SuspendLayout();
             // 
             // imageListViewOptions
@@ -96,7 +96,7 @@ namespace Sellezo.PyroSmart.Gui.Base
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackgroundImage = global::Sellezo.PyroSmart.Gui.Base.Properties.Resources.well;
+            this.BackgroundImage = global::PririRa.Gui.Base.Properties.Resources.well;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.Controls.Add(this.wellDropDownListCell3);
             this.Controls.Add(this.wellDropDownListCell2);

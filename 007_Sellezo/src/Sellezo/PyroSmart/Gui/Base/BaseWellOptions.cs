@@ -1,7 +1,7 @@
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
     /// <summary>
     /// A well options control that holds three drop down lists.

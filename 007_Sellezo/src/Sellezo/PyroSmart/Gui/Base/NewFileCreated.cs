@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
     /// <summary>
     /// Raised with the name of a newly created file.

@@ -1,7 +1,7 @@
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Gui.Utils;
+using PririRa.Utils;
+using PririRa.Gui.Utils;
 
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
     /// <summary>
     /// Raised with the well option that was chosen.

@@ -5,22 +5,22 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using Sellezo.PyroSmart.BusinessLayer;
-using Sellezo.PyroSmart.BusinessLayer.Setup;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Gui.Plot;
-using Sellezo.PyroSmart.Gui.Base.Properties;
-using Sellezo.PyroSmart.Gui.UserControls.Setup;
-using Sellezo.PyroSmart.Gui.Extensions.SQA;
-using Sellezo.PyroSmart.Gui.UserControls;
-using Sellezo.PyroSmart.Exceptions;
+using PririRa.BusinessLayer;
+using PririRa.BusinessLayer.Setup;
+using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
+using PririRa.Utils;
+using PririRa.Gui.UserControls.PlateSetupControl;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Gui.Plot;
+using PririRa.Gui.Base.Properties;
+using PririRa.Gui.UserControls.Setup;
+using PririRa.Gui.Extensions.SQA;
+using PririRa.Gui.UserControls;
+using PririRa.Exceptions;
 
-using Sellezo.PyroSmart.Analysis;
+using PririRa.Analysis;
 
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
 	/// <summary>
 	/// Base overview screen; subclasses supply the plot switching, analysis commands and
@@ -44,7 +44,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 		protected System.Windows.Forms.ImageList ButtonImageList;
         protected System.Windows.Forms.Timer UpdateFrameBrowser;
         protected System.Windows.Forms.SplitContainer splitContainer5;
-        protected Sellezo.PyroSmart.Gui.UserControls.WellInfo wellInfo1;
+        protected PririRa.Gui.UserControls.WellInfo wellInfo1;
 
 		/// <summary>
 		/// -1 means no well is selected yet.
@@ -247,7 +247,7 @@ namespace Sellezo.PyroSmart.Gui.Base
         /// </summary>
         protected virtual bool HasTheWellAnalysisSetupChanged(int wellNr)
 		{
-            throw new Sellezo.PyroSmart.Exceptions.NotImplementedException();
+            throw new PririRa.Exceptions.NotImplementedException();
 		}
 
         protected void UpdateWarningPanel(int wellNr, bool setupChanged)
@@ -426,7 +426,7 @@ namespace Sellezo.PyroSmart.Gui.Base
             this.pyroPlotViewDecorator1 = new PyroPlotViewDecorator();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.splitContainer5 = new System.Windows.Forms.SplitContainer();
-            this.wellInfo1 = new Sellezo.PyroSmart.Gui.UserControls.WellInfo();
+            this.wellInfo1 = new PririRa.Gui.UserControls.WellInfo();
             this.informationDisplay = new InformationDisplay();
             this.ButtonImageList = new System.Windows.Forms.ImageList(this.components);
             this.imageListViewOptions = new System.Windows.Forms.ImageList(this.components);

@@ -192,6 +192,19 @@ namespace PririRa.Analysis.AnalysisSteps.CalculateQuality
     }
 
     /// <summary>
+    /// True when the reagent (substrate) peak passes: its signal to noise above the limit and its
+    /// height, divided by the template scale factor, above the lower height limit.
+    /// </summary>
+    protected static bool CalculateInitialSubstratePeakHeight(double templateScaleFactor,
+        double reagentPeakHeight, double noiseValue, CalculateQualityParameters parameters)
+    {
+      double compensatedSubstratePeakHeight = reagentPeakHeight / templateScaleFactor;
+      double substratePeakSN = reagentPeakHeight / noiseValue;
+      return substratePeakSN > parameters.SubstratePeakSNLimit &&
+             compensatedSubstratePeakHeight > parameters.SubstratePeaksLimits.Value1;
+    }
+
+    /// <summary>
     /// With warnForHighValues, higher values are worse: value &gt;= failLimit gives Fail, value
     /// &gt;= checkLimit gives Check. Without it, the comparisons are &lt;=. Limits are inclusive,
     /// and Fail is tested before Check.

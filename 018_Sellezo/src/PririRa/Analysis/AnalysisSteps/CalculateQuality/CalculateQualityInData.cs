@@ -9,6 +9,33 @@ namespace PririRa.Analysis.AnalysisSteps.CalculateQuality
   /// </summary>
   public class CalculateQualityInData : IAnalysisStepInData
   {
+    /// <summary>
+    /// Reads the step's inputs from the run data, the filtered pyrogram and the peak properties.
+    /// </summary>
+    public CalculateQualityInData(IRunDataProvider analysisInData, IFilteredPyrogramProvider filteredPyrogram,
+        IPeakPropertiesProvider peakProperties, double normAmp)
+    {
+      if (analysisInData == null)
+        throw new System.ArgumentNullException("analysisInData");
+      if (filteredPyrogram == null)
+        throw new System.ArgumentNullException("filteredPyrogram");
+      if (peakProperties == null)
+        throw new System.ArgumentNullException("peakProperties");
+      m_signalToNoiseValues = peakProperties.SignalToNoiseValues;
+      m_signalValues = ((ISignalValuesProvider)peakProperties).SignalValues;
+      m_baselineDriftValues = filteredPyrogram.BaselineDriftValues;
+      m_filteredIntensities = filteredPyrogram.FilteredIntensities;
+      m_timestamps = analysisInData.TimeStamps;
+      m_reagentPeakHeight = peakProperties.ReagentPeakHeight;
+      m_realPeaks = peakProperties.RealPeaks;
+      m_peakWidths = peakProperties.PeakWidths;
+      m_dispensationIndexes = analysisInData.GetDispIndexes();
+      m_dispensationOrder = analysisInData.DispensationOrder;
+      m_normAmp = normAmp;
+      m_noiseValue = filteredPyrogram.NoiseValue;
+      m_realPeakLevel = peakProperties.RealPeakLevel;
+    }
+
     #region Properties
 
     /// <summary>

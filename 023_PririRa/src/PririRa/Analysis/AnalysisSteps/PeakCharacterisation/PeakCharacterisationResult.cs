@@ -60,6 +60,35 @@ namespace PririRa.Analysis.AnalysisSteps.PeakCharacterisation
         // Area.
         private double _reagentPeakArea;
 
+        /// <summary>
+        /// Stores the peak properties; the reagent peak's area, width and signal to noise are the
+        /// second ES entries when the ES histograms hold two more values than the others.
+        /// </summary>
+        public PeakCharacterisationResult(Histogram modifiedSignalValues, Histogram unModifiedSignalValues, Histogram unModifiedSignalValuesInclES, Histogram dispIntervalMaxValuesInclES, Histogram dispIntervalMaxValues, Histogram peakWidthsInclES, Histogram peakWidths, Histogram peakAreasInclES, Histogram peakAreas, Histogram signalNoiseValuesInclES, Histogram signalNoiseValues, int[] realPeaksInclES, int[] realPeaks, double reagentPeakHeight, double realPeakLevel)
+        {
+            _signalValues = modifiedSignalValues;
+            _unModifiedValuesExclES = unModifiedSignalValues;
+            _unModifiedValues = unModifiedSignalValuesInclES;
+            _dispIntervalMaxValuesInclES = dispIntervalMaxValuesInclES;
+            _dispIntervalMaxValues = dispIntervalMaxValues;
+            _peakWidthsInclES = peakWidthsInclES;
+            _peakWidths = peakWidths;
+            _peakAreasInclES = peakAreasInclES;
+            _peakAreas = peakAreas;
+            _signalToNoiseValuesInclES = signalNoiseValuesInclES;
+            _signalToNoiseValues = signalNoiseValues;
+            _realPeaksInclES = realPeaksInclES;
+            _realPeaks = realPeaks;
+            _reagentHeight = reagentPeakHeight;
+            _realPeakLevel = realPeakLevel;
+            if (peakAreasInclES != null && peakAreas != null && peakAreasInclES.Length - peakAreas.Length == 2)
+                _reagentPeakArea = peakAreasInclES[1];
+            if (peakWidthsInclES != null && peakWidths != null && peakWidthsInclES.Length - peakWidths.Length == 2)
+                _reagentPeakWidth = peakWidthsInclES[1];
+            if (signalNoiseValuesInclES != null && signalNoiseValues != null && signalNoiseValuesInclES.Length - signalNoiseValues.Length == 2)
+                _reagentSignalToNoise = signalNoiseValuesInclES[1];
+        }
+
         #region Analysis step properties.
         // Max dispensation interval values.
         public Histogram DispIntervalMaxValuesInclES { get { return _dispIntervalMaxValuesInclES; } }

@@ -4,18 +4,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using PyroSmart.Gui.PyroSmartUserControls;
-
-using Sellezo.PyroSmart.Gui.Utils;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Documents;
-using Sellezo.PyroSmart.Runs;
-using Sellezo.PyroSmart.Plugins;
-using Sellezo.PyroSmart.Plugins.Base;
+using PririRa.Gui.Utils;
+using PririRa.Interfaces;
+using PririRa.Utils;
 #endregion
 
-namespace Sellezo.PyroSmart.Gui.Run
+namespace PririRa.Gui.Run
 {
 	/// <summary>
 	/// Child form that hosts the run view for a run document.
@@ -33,7 +27,7 @@ namespace Sellezo.PyroSmart.Gui.Run
 		/// </summary>
 		private RunController _controller;
 		private System.Windows.Forms.Panel panel1;
-		private Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader.ChildFormHeader pyroWorkFlowHeader1;
+		private PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader.ChildFormHeader pyroWorkFlowHeader1;
 		#endregion
 	
 		#region Constructors
@@ -92,8 +86,8 @@ namespace Sellezo.PyroSmart.Gui.Run
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RunChildForm));
 			this.panel1 = new System.Windows.Forms.Panel();
-			this.pyroWorkFlowHeader1 = new Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader.ChildFormHeader();
-			this.runView1 = new Sellezo.PyroSmart.Gui.Run.RunView();
+			this.pyroWorkFlowHeader1 = new PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader.ChildFormHeader();
+			this.runView1 = new PririRa.Gui.Run.RunView();
 			this.panel1.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -143,6 +137,14 @@ namespace Sellezo.PyroSmart.Gui.Run
 		#endregion
 		#endregion
 
+		/// <summary>
+		/// The run view hosted by this form.
+		/// </summary>
+		public RunView RunView
+		{
+			get { return runView1; }
+		}
+
 		#region Interface IChildForm
         public bool Save()
         {
@@ -163,11 +165,15 @@ namespace Sellezo.PyroSmart.Gui.Run
             // closing disposes the controller and its document.
             get { return _controller.Document.Source; }
         }
-        public AssayType ChildType
+        public string ChildType
         {
-            get { return AssayType.None; }
+            get { return "RunChildForm"; }
         }
         public System.Windows.Forms.ToolStrip ToolStrip
+        {
+            get { return null; }
+        }
+        public MenuStrip MenuStrip
         {
             get { return null; }
         }

@@ -3,21 +3,21 @@ using System.Text;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.InterfaceManagers;
-using Sellezo.PyroSmart.PluginManagement;
-using Sellezo.PyroSmart.BusinessLayer;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.Base.Reports;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0;
-using Sellezo.PyroSmart.BusinessLayer.Analysis;
-using Sellezo.PyroSmart.Gui.SQA.Pyrogram;
-using Sellezo.PyroSmart.Gui.SQA.Histogram;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Gui.SQA.Reports;
+using PririRa.Utils;
+using PririRa.InterfaceManagers;
+using PririRa.PluginManagement;
+using PririRa.BusinessLayer;
+using PririRa.Gui.Base;
+using PririRa.Gui.Base.Reports;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
+using PririRa.BusinessLayer.Analysis;
+using PririRa.Gui.SQA.Pyrogram;
+using PririRa.Gui.SQA.Histogram;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Gui.SQA.Reports;
 
-namespace Sellezo.PyroSmart.Gui.SQA
+namespace PririRa.Gui.SQA
 {
     /// <summary>
     /// GUI controller for the SQA analysis.
@@ -27,7 +27,7 @@ namespace Sellezo.PyroSmart.Gui.SQA
         #region Constructor(s)
 
         /// <summary>
-        /// Initializes a new instance of the <see cref = "Sellezo.PyroSmart.Gui.SQA.SQAAnalysisController" /> class.
+        /// Initializes a new instance of the <see cref = "PririRa.Gui.SQA.SQAAnalysisController" /> class.
         /// </summary>
         /// <param name="controller">
         /// Controller.

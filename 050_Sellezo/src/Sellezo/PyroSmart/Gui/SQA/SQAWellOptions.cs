@@ -1,13 +1,13 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using Sellezo.PyroSmart.BusinessLayer;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Interfaces;
-using Sellezo.PyroSmart.Gui.Utils;
-using Sellezo.PyroSmart.Utils;
+using PririRa.BusinessLayer;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Interfaces;
+using PririRa.Gui.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.SQA
+namespace PririRa.Gui.SQA
 {
     /// <summary>
     /// Carries the image, text and option of a well item that changed.
@@ -18,7 +18,7 @@ namespace Sellezo.PyroSmart.Gui.SQA
     /// </summary>
     public delegate void WellOptionEventHandler(WellOptions.WellParamters wellOption);
 
-    public partial class SQAWellOptions : UserControl
+    public partial class SQAWellOptions : PririRa.Gui.Base.BaseWellOptions
     {
 
     }

@@ -307,7 +307,7 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
 
         public Quality GetOverallQuality()
         {
-            throw new PririRa.Exceptions.NotImplementedException();
+            throw new System.NotImplementedException();
         }
 
         public double NormAmp
@@ -403,7 +403,7 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
         /// Type, version and namespace are fixed and describe this 1.0 result format, not the
         /// running application.
         /// </summary>
-        public string Type { get { return "SQAWellAnalysisResult"; } }
+        public string Type { get { return "SQA"; } }
         public int MajorVersion { get { return 1; } }
         public int MinorVersion { get { return 0; } }
         public string Namespace { get { return "PyroMark.BusinessLayer.Analysis.SQA_1_0"; } }

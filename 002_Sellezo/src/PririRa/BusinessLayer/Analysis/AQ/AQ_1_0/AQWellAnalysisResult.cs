@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using PririRa.Interfaces;
 using PririRa.Utils;
-using PririRa.Analysis.TaskHandler_1_0;
+// using PririRa.Analysis.TaskHandler_1_0; (nothing here uses it)
 using PririRa.DataLayer.Analysis.AQ_1_0;
 using PririRa.DataLayer;
 using PririRa.BusinessLayer.BusinessObjects;

@@ -648,7 +648,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
 
         public String Type
         {
-            get { return "AQWellAnalysisSetup"; }
+            get { return "AQ"; }
         }
 
         /// <summary>

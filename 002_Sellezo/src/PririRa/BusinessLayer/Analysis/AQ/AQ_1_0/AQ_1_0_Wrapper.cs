@@ -6,7 +6,7 @@ using System.Xml;
 using System.Xml.Serialization;
 
 using PririRa.Analysis.Structures;
-using PririRa.Analysis.Structures.Collections;
+// using PririRa.Analysis.Structures.Collections; (nothing here uses it)
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Interfaces;
 using PririRa.Utils;

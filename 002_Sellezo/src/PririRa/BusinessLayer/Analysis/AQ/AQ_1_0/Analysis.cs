@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using PririRa.Interfaces;
 using PririRa.Analysis.AnalysisSteps.AQAnalysis;
-using PririRa.Analysis.AnalysisSteps.VariablePositionAnalysis;
+// using PririRa.Analysis.AnalysisSteps.VariablePositionAnalysis; (nothing here uses it)
 using System.Xml;
 using PririRa.Analysis;
 using PririRa.Utils;
@@ -13,12 +13,12 @@ using PririRa.Analysis.AnalysisSteps;
 using PririRa.Exceptions;
 // using PyroMark.Data; (nothing here uses it)
 using PririRa.Analysis.AnalysisSteps.AQAnalysis.DispensationOrderGeneration;
-using PririRa.Analysis.AnalysisSteps.AQAnalysis.Dialogs;
-using PririRa.Analysis.AnalysisSteps.AQAnalysis.MethodTasks;
-using PririRa.Analysis.AnalysisSteps.VariablePositionAnalysis.PolymorphismTasks;
+// using PririRa.Analysis.AnalysisSteps.AQAnalysis.Dialogs; (nothing here uses it)
+// using PririRa.Analysis.AnalysisSteps.AQAnalysis.MethodTasks; (nothing here uses it)
+// using PririRa.Analysis.AnalysisSteps.VariablePositionAnalysis.PolymorphismTasks; (nothing here uses it)
 using PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration;
 using PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks;
-using PririRa.Analysis.AnalysisSteps.AQAnalysis.AQAnalysisSequence;
+// using PririRa.Analysis.AnalysisSteps.AQAnalysis.AQAnalysisSequence; (nothing here uses it)
 using PririRa.Analysis.AnalysisMethods.AQAnalysis;
 using PririRa.Analysis.Structures;
 

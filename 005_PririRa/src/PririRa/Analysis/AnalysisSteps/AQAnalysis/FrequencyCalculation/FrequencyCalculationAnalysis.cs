@@ -13,7 +13,7 @@ namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation
     /// <summary>
     /// This analysis class calculates the allele frequencies for a given signal values and a given sequence.
     /// </summary>
-    public class FrequencyCalculationAnalysis : PririRa.Analysis.AnalysisSteps.PolymorphismCalculation.PolymorphismCalculationAnalysis
+    public partial class FrequencyCalculationAnalysis : PririRa.Analysis.AnalysisSteps.PolymorphismCalculation.PolymorphismCalculationAnalysis
     {
         #region Constructors
 
@@ -585,7 +585,7 @@ namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation
             }
 
             int indexCount = 0;
-            foreach (var disp in polyRegion)
+            foreach (SequenceDispensation disp in polyRegion)
             {
                 if (!disp.IsConstantPeak())
                 {
@@ -604,7 +604,7 @@ namespace PririRa.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation
             var ambigousPositions = new List<char>();
 
             int index = 0;
-            foreach (var disp in polyRegion)
+            foreach (SequenceDispensation disp in polyRegion)
             {
                 var minMaxDispIntensity = disp.GetMinMaxIdealIntensity();
                 if (!disp.IsConstantPeak())

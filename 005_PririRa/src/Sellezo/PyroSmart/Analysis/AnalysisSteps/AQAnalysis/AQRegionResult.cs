@@ -1,6 +1,6 @@
-namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis
+namespace PririRa.Analysis.AnalysisSteps.AQAnalysis
 {
-    using Sellezo.PyroSmart.Analysis.Structures;
+    using PririRa.Analysis.Structures;
 	using System;
 
     /// <summary>

@@ -1,15 +1,15 @@
-using Sellezo.PyroSmart.Gui.Base;
+using PririRa.Gui.Base;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System;
-using Sellezo.PyroSmart.BusinessLayer.Analysis;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Gui.Base.Reports.Full_Report;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0;
+using PririRa.BusinessLayer.Analysis;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Gui.Base.Reports.Full_Report;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Utils;
+using PririRa.BusinessLayer.Analysis.CpG.CpG_1_0;
 
-namespace Sellezo.PyroSmart.Gui.CpG.Reports
+namespace PririRa.Gui.CpG.Reports
 {
     class CpGFullReport : BaseFullReport
     {

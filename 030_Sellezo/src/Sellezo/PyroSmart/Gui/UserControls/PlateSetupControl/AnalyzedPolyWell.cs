@@ -4,12 +4,12 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Utils.WellOptions;
+using PririRa.Utils;
+using PririRa.Utils.WellOptions;
 
 #endregion
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
+namespace PririRa.Gui.UserControls.PlateSetupControl
 {
     /// <summary>
     /// An AnalayzedWell with one or more quality bars

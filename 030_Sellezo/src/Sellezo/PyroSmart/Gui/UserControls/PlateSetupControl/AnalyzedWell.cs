@@ -4,13 +4,13 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 using Drawing2D = System.Drawing.Drawing2D;
-using WellOptions = Sellezo.PyroSmart.Utils.WellOptions;
+using WellOptions = PririRa.Utils.WellOptions;
 
 #endregion
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
+namespace PririRa.Gui.UserControls.PlateSetupControl
 {
     /// <summary>
     /// Same as a ordinary Well, but is disabled for editing ans has another background color

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
+namespace PririRa.Gui.UserControls.PlateSetupControl
 {
+#if GUI_DUPLICATE_COPY // one copy built: the PririRa copy stands in 030 PririRa/Gui/UserControls/PlateSetupControl
     /// <summary>
     /// Orders cells by CellNumber alone, which is row-major order because Row and Column are both
     /// derived from that number.
@@ -30,12 +31,13 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
 
         #endregion
     }
+#endif
 
     /// <summary>
     /// Base plate cell. It has no text, no editing and no foreground; subclasses such as Well
     /// override the virtual members to add them.
     /// </summary>
-    public class Cell
+    public class Cell : PririRa.Interfaces.ICell
     {
         /// <summary>
         /// These two colors are static, so setting HighlightColor or ActiveColor on one cell

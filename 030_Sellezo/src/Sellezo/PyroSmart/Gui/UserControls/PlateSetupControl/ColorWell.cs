@@ -1,11 +1,12 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.Properties;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Exceptions;
+using PririRa.Gui.UserControls.PlateSetupControl.Properties;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
+namespace PririRa.Gui.UserControls.PlateSetupControl
 {
+#if GUI_DUPLICATE_COPY // one copy built: the PririRa copy stands in 030 PririRa/Gui/UserControls/PlateSetupControl
 	public interface IAnalyzedWell
 	{
 		bool GradientBackground
@@ -14,6 +15,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
 			set;
 		}
 	}
+#endif
 
 	/// <summary>
 	/// A round plate well whose fill colour shows reagent, analysis quality or methylation level;
@@ -94,7 +96,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
 		/// <summary>
 		/// Creates a new colorwell
 		/// </summary>
-		/// <param name="parent" type="Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl"> 
+		/// <param name="parent" type="PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl"> 
 		///     <para>
 		///         The PlateSetupControl which shall contain the well
 		///     </para>

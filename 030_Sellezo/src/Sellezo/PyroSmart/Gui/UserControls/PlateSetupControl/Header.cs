@@ -3,11 +3,11 @@
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
 #endregion
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
+namespace PririRa.Gui.UserControls.PlateSetupControl
 {
     #region HeaderInfo class
 
@@ -63,6 +63,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
 
     #endregion
 
+#if GUI_DUPLICATE_COPY // one copy built: the PririRa copy stands in 030 PririRa/Gui/UserControls/PlateSetupControl
     /// <summary>
     /// Header base class.
     /// </summary>
@@ -252,6 +253,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
 
         #endregion
     }
+#endif
 
     /// <summary>
     /// Find Headeinformation for row header at left

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
+namespace PririRa.Gui.UserControls.PlateSetupControl
 {
 	/// <summary>
 	/// Simple class containing an Image and tooltiptext

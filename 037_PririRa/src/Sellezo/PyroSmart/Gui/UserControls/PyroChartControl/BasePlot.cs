@@ -517,6 +517,7 @@ namespace PririRa.Gui.UserControls.PyroChartControl
         #endregion Methods 
     }
 
+#if GUI_DUPLICATE_COPY // one copy built: Axis, AxisTypeConverter, PlotSurface and Dispensation stand in 037 PririRa/Gui/UserControls/PyroChartControl
     /// <summary>
     /// Base class for axis definition
     /// </summary>
@@ -1616,4 +1617,5 @@ namespace PririRa.Gui.UserControls.PyroChartControl
 
         #endregion Properties 
     }
+#endif
 }

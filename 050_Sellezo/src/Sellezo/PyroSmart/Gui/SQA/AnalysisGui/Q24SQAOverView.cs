@@ -3,26 +3,26 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.SQA.Pyrogram;
-using Sellezo.PyroSmart.Gui.SQA.Histogram;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
-using Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Gui.SQA.Analysis.PlateControl;
-using Sellezo.PyroSmart.Gui.SQA.Utils;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0;
-using Sellezo.PyroSmart.Gui.Utils;
-using Sellezo.PyroSmart.Gui.SQA.Properties;
+using PririRa.Gui.Base;
+using PririRa.Gui.SQA.Pyrogram;
+using PririRa.Gui.SQA.Histogram;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Gui.UserControls.PlateSetupControl;
+using PririRa.Gui.SQA.UserControls.PyroPlot;
+using PririRa.Gui.SQA.Analysis.PlateControl;
+using PririRa.Gui.SQA.Utils;
+using PririRa.Exceptions;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
+using PririRa.Gui.Utils;
+using PririRa.Gui.SQA.Properties;
 
-using Sellezo.PyroSmart.Gui.Base.Properties;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Interfaces;
+using PririRa.Gui.Base.Properties;
+using PririRa.Utils;
+using PririRa.Interfaces;
 
 
-namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
+namespace PririRa.Gui.SQA.AnalysisGui {
 
     // <summary>
     // Handles the part of the Q24 analysis view, where quality and bachecalled sequence are shown.
@@ -33,9 +33,9 @@ namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
         private SQAAnalysisButtons sqaAnalysisButtons1;
         private System.Windows.Forms.SplitContainer splitContainer6;
         private System.Windows.Forms.SplitContainer splitContainer7;
-        private Sellezo.PyroSmart.Gui.SQA.Analysis.BaseCalledSequencePanel.BaseCalledSequencePanel baseCalledSequencePanel1;
-        private Sellezo.PyroSmart.Gui.SQA.Pyrogram.SQAPyrogramView sqaPyrogramView1;
-        private Sellezo.PyroSmart.Gui.SQA.Histogram.SQAHistogramView sqaHistogramView1;
+        private PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel.BaseCalledSequencePanel baseCalledSequencePanel1;
+        private PririRa.Gui.SQA.Pyrogram.SQAPyrogramView sqaPyrogramView1;
+        private PririRa.Gui.SQA.Histogram.SQAHistogramView sqaHistogramView1;
         private System.ComponentModel.IContainer components;
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
         {
 
             // Reset all the enabled wells in the plate
-            foreach (Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.Cell cell in _plate_setup_control.Cells) 
+            foreach (PririRa.Gui.UserControls.PlateSetupControl.Cell cell in _plate_setup_control.Cells) 
             {
                 // Every cell is first reset to the unused look. Only the wells the controller
                 // reports as used are switched back on below.
@@ -130,7 +130,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
                     sqaWell.ShowNote = false;
                     sqaWell.ShowSample = false;
                     sqaWell.ShowQualityBar = false;
-                    sqaWell.BackColor = Sellezo.PyroSmart.Utils.Colors.DefaultWellColor;
+                    sqaWell.BackColor = PririRa.Utils.Colors.DefaultWellColor;
                 }
 
                 string entry_id = _controller.GetEntryID(well_nr);
@@ -157,13 +157,13 @@ namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
         private void btAnalyzeSelected_Click(object sender, EventArgs e) { 
             // A false result from the analysis is reported to the user by a message box.
             if (!HandleAnalyzeSelected()) {
-                PyroSmartMessageBox.Show(Sellezo.PyroSmart.Gui.SQA.Properties.LocalizedUserMessages.NoValidSetupToTransfer);
+                PyroSmartMessageBox.Show(PririRa.Gui.SQA.Properties.LocalizedUserMessages.NoValidSetupToTransfer);
             }
         }
 
         private void btAnalyzeAll_Click(object sender, EventArgs e) { 
             if (!HandleAnalyzeAll())    {  
-                PyroSmartMessageBox.Show(Sellezo.PyroSmart.Gui.Base.Properties.LocalizedUserMessages.NoAnalysisCanBeMade);
+                PyroSmartMessageBox.Show(PririRa.Gui.Base.Properties.LocalizedUserMessages.NoAnalysisCanBeMade);
             }
         }
 
@@ -482,7 +482,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
             
             SQAWellAnalysisResult wai = (SQAWellAnalysisResult)SQAAnalysisController.GetLatestAnalysisResult(well_nr);
 
-            Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.Cell cell = _plate_setup_control.GetCell(well_nr);
+            PririRa.Gui.UserControls.PlateSetupControl.Cell cell = _plate_setup_control.GetCell(well_nr);
             
             if (cell is AnalyzedWell)
             {
@@ -536,7 +536,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
                     sqaWell.SetQualityWindowSize(waiSetup.QualityControlWindow);
                     sqaWell.Edited = wai.IsEdited();
                     sqaWell.GradientBackground = true;
-                    sqaWell.BackColor = Sellezo.PyroSmart.Utils.Colors.AnalyzedColor;
+                    sqaWell.BackColor = PririRa.Utils.Colors.AnalyzedColor;
                     // The bar field count comes from the plate-wide longest sequence, not from
                     // this well's own length.
                     sqaWell.SetMaxNrBarFields(SQAAnalysisController.GetPlateMaxBaseCalledSequenceLength());
@@ -773,7 +773,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
 
         protected override bool HasTheWellAnalysisSetupChanged(int wellNr)
         {
-            return Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis.HasTheWellAnalysisSetupChanged(
+            return PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis.HasTheWellAnalysisSetupChanged(
                 _controller.RunDocument, wellNr, false);
         }
 
@@ -863,11 +863,11 @@ namespace Sellezo.PyroSmart.Gui.SQA.AnalysisGui {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Q24SQAOverView));
             this.splitContainer6 = new System.Windows.Forms.SplitContainer();
             this.splitContainer7 = new System.Windows.Forms.SplitContainer();
-            this.baseCalledSequencePanel1 = new Sellezo.PyroSmart.Gui.SQA.Analysis.BaseCalledSequencePanel.BaseCalledSequencePanel();
-            this.sqaPyrogramView1 = new Sellezo.PyroSmart.Gui.SQA.Pyrogram.SQAPyrogramView();
+            this.baseCalledSequencePanel1 = new PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel.BaseCalledSequencePanel();
+            this.sqaPyrogramView1 = new PririRa.Gui.SQA.Pyrogram.SQAPyrogramView();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.toolTip2 = new System.Windows.Forms.ToolTip(this.components);
-            this.sqaAnalysisButtons1 = new Sellezo.PyroSmart.Gui.SQA.AnalysisGui.SQAAnalysisButtons();
+            this.sqaAnalysisButtons1 = new PririRa.Gui.SQA.AnalysisGui.SQAAnalysisButtons();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.SQA.Entry
+namespace PririRa.Gui.SQA.Entry
 {
     partial class SQAParameterControl
     {
@@ -14,7 +14,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Entry
         private System.Windows.Forms.CheckBox cbShiftPlus;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.GroupBox groupBox2;
-        private Sellezo.PyroSmart.Gui.SQA.Analysis.SQAKnownBasesHistogramView knownBasesHistogram1;
+        private PririRa.Gui.SQA.Analysis.SQAKnownBasesHistogramView knownBasesHistogram1;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -41,7 +41,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Entry
             this.cbShiftMinus = new System.Windows.Forms.CheckBox();
             this.cbHomopolymer = new System.Windows.Forms.CheckBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.knownBasesHistogram1 = new Sellezo.PyroSmart.Gui.SQA.Analysis.SQAKnownBasesHistogramView();
+            this.knownBasesHistogram1 = new PririRa.Gui.SQA.Analysis.SQAKnownBasesHistogramView();
             this.groupBox3.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownRLUCutOffFailed)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownRLUCutOffCheck)).BeginInit();

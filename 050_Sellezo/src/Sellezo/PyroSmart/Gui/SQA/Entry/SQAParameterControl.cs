@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Gui.UserControls.AnalysisParameterControl;
-using Sellezo.PyroSmart.Gui.SQA.Analysis;
+using PririRa.Gui.UserControls.AnalysisParameterControl;
+using PririRa.Gui.SQA.Analysis;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Entry
+namespace PririRa.Gui.SQA.Entry
 {
     /// <summary>
     /// SQA PyroGram parameters

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Gui.UserControls.AnalysisParameterControl;
+using PririRa.Gui.UserControls.AnalysisParameterControl;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Entry
+namespace PririRa.Gui.SQA.Entry
 {
 	/// <summary>
 	/// A controller for controlling the parameters of the SQA analysis
@@ -193,7 +193,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Entry
             parameterChanged(sender,e);
 		}
 
-        public event Sellezo.PyroSmart.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl.ValueChangedHandler valueChangedEvent;
+        public event PririRa.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl.ValueChangedHandler valueChangedEvent;
 
         /// <summary>
         /// Does nothing when no one has subscribed. The handler takes no arguments, so sender and e

@@ -3,17 +3,17 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.UserControls;
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot;
-using Sellezo.PyroSmart.ChemistryConfigParameters;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Interfaces;
-using Sellezo.PyroSmart.Exceptions;
+using PririRa.Gui.Base;
+using PririRa.Gui.UserControls;
+using PririRa.Gui.UserControls.PyroChartControl;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Gui.SQA.UserControls.PyroPlot;
+using PririRa.ChemistryConfigParameters;
+using PririRa.Utils;
+using PririRa.Interfaces;
+using PririRa.Exceptions;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Histogram
+namespace PririRa.Gui.SQA.Histogram
 {
     /// <summary>
     /// Provides interactive display of histogram and histogram tables for given well. Inherited from BaseHistogramView. 
@@ -191,7 +191,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Histogram
             BackgroundPlot backgroundPlot2 = new BackgroundPlot();
             DispensationAxis dispensationAxis1 = new DispensationAxis();
             Axis axis1 = new Axis();
-            this.sqaHistogramControl1 = new Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot.SQAHistogramControl();
+            this.sqaHistogramControl1 = new PririRa.Gui.SQA.UserControls.PyroPlot.SQAHistogramControl();
             this.SuspendLayout();
             // 
             // sqaHistogramControl1
@@ -288,9 +288,9 @@ namespace Sellezo.PyroSmart.Gui.SQA.Histogram
             axis1.WorldMax = 0F;
             axis1.WorldMin = 0F;
             this.sqaHistogramControl1.YAxis = axis1;
-            this.sqaHistogramControl1.ZoomChanged += new Sellezo.PyroSmart.Gui.UserControls.PyroPlot.zoomDelegate(this.sqaHistogramControl1_ZoomChanged);
-            this.sqaHistogramControl1.NonSpecificSignalSubstractionChanged += new Sellezo.PyroSmart.Gui.UserControls.PyroPlot.SignalSubstractionDelegate(this.histogramControl_NonSpecificSignalSubstractionChanged);
-            this.sqaHistogramControl1.ReferencePeaksChanged += new Sellezo.PyroSmart.Gui.UserControls.PyroPlot.referencePeaksDelegate(this.histogramControl1_ReferencePeaksChanged);
+            this.sqaHistogramControl1.ZoomChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.sqaHistogramControl1_ZoomChanged);
+            this.sqaHistogramControl1.NonSpecificSignalSubstractionChanged += new PririRa.Gui.UserControls.PyroPlot.SignalSubstractionDelegate(this.histogramControl_NonSpecificSignalSubstractionChanged);
+            this.sqaHistogramControl1.ReferencePeaksChanged += new PririRa.Gui.UserControls.PyroPlot.referencePeaksDelegate(this.histogramControl1_ReferencePeaksChanged);
             // 
             // SQAHistogramView
             // 

@@ -3,27 +3,27 @@ using System.Collections.Generic;
 using System.Drawing;
 
 
-using Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.BusinessLayer.Analysis;
+using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.BusinessLayer.Analysis;
 
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Gui.Base;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Gui.Base;
 
-using Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Gui.SQA.Utils.GuiSettings;
+using PririRa.Gui.SQA.UserControls.PyroPlot;
+using PririRa.Gui.SQA.Utils.GuiSettings;
 
-using Sellezo.PyroSmart.Gui.Instrument;
+using PririRa.Gui.Instrument;
 
-using Sellezo.PyroSmart.Gui.Base.Repository.QAE_1_0;
+using PririRa.Gui.Base.Repository.QAE_1_0;
 
-using Sellezo.PyroSmart.Gui.Instrument.LogUtils;
-using Sellezo.PyroSmart.Interfaces;
+using PririRa.Gui.Instrument.LogUtils;
+using PririRa.Interfaces;
 
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Gui.UserControls.PyroChartControl;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Pyrogram
+namespace PririRa.Gui.SQA.Pyrogram
 {
     /// <summary>
 	/// Summary description for PyrogramController.
@@ -72,7 +72,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Pyrogram
             }
             else
             {
-                ISQAWellAnalysisSetup well_analysis_setup = global::Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis.GetWellAnalysisSetup(AnalysisController.RunDocument, WellNr);
+                ISQAWellAnalysisSetup well_analysis_setup = global::PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis.GetWellAnalysisSetup(AnalysisController.RunDocument, WellNr);
                 if (well_analysis_setup != null)
                     this.SQAWellAnalysisSetup = well_analysis_setup;
             }

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Gui.Base.Reports;
-using Sellezo.PyroSmart.Gui.Base.Print;
+using PririRa.Gui.Base.Reports;
+using PririRa.Gui.Base.Print;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Reports
+namespace PririRa.Gui.SQA.Reports
 {
 	/// <summary>
 	/// Dialog that reuses the shared result/FASTA options control with its options panel, preview
@@ -76,7 +76,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Reports
 
 		private void InitializeComponent()
 		{
-			this.resultAndFastaReportUctrl1 = new Sellezo.PyroSmart.Gui.SQA.Reports.ResultAndFastaReportUctrl();
+			this.resultAndFastaReportUctrl1 = new PririRa.Gui.SQA.Reports.ResultAndFastaReportUctrl();
 			this.SuspendLayout();
 			// 
 			// resultAndFastaReportUctrl1

@@ -1,9 +1,9 @@
-using Sellezo.PyroSmart.Gui.Base.Reports;
+using PririRa.Gui.Base.Reports;
 using System;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Gui.Base.Print;
+using PririRa.Gui.Base.Print;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Reports {
+namespace PririRa.Gui.SQA.Reports {
     public class SQAAnalysisReport : BaseReportForm {
         #region Fields
 

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.SQA.Reports
+namespace PririRa.Gui.SQA.Reports
 {
     partial class SQAFullReportForm
     {

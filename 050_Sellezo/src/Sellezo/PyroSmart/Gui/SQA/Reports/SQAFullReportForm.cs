@@ -1,8 +1,8 @@
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Gui.Base.Reports.Report;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Gui.Base.Reports.Report;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Reports
+namespace PririRa.Gui.SQA.Reports
 {
     public partial class SQAFullReportForm : FullReportForm
     {

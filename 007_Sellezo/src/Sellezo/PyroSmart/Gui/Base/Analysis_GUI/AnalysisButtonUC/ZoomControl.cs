@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.Base.Analysis_GUI.AnalysisButtonUC
+namespace PririRa.Gui.Base.Analysis_GUI.AnalysisButtonUC
 {
 	/// <summary>
 	/// Summary description for ZoomControl.
@@ -56,12 +56,12 @@ namespace Sellezo.PyroSmart.Gui.Base.Analysis_GUI.AnalysisButtonUC
 
 			this.backG = new System.Drawing.Bitmap(72, 48);
 
-			this.backG = Sellezo.PyroSmart.Gui.Base.Properties.Resources.smallPlate96;
+			this.backG = PririRa.Gui.Base.Properties.Resources.smallPlate96;
 
 			this.panel1.BackgroundImage = this.backG;
 
 			// Create a copy in  memory of the image to be used for the zoom mode
-      this.ZoomedPlate = Sellezo.PyroSmart.Gui.Base.Properties.Resources.smallPlate96marked;
+      this.ZoomedPlate = PririRa.Gui.Base.Properties.Resources.smallPlate96marked;
 		}
 
 		/// <summary>
@@ -90,7 +90,7 @@ namespace Sellezo.PyroSmart.Gui.Base.Analysis_GUI.AnalysisButtonUC
 		/// </summary>
 		private void ClearImage()
 		{
-			this.backG	= Sellezo.PyroSmart.Gui.Base.Properties.Resources.smallPlate96;
+			this.backG	= PririRa.Gui.Base.Properties.Resources.smallPlate96;
 			return;
 		}
 
@@ -272,7 +272,7 @@ namespace Sellezo.PyroSmart.Gui.Base.Analysis_GUI.AnalysisButtonUC
 			// panel1
 			// 
 			this.panel1.BackColor = System.Drawing.Color.White;
-			this.panel1.BackgroundImage = Sellezo.PyroSmart.Gui.Base.Properties.Resources.smallPlate96;
+			this.panel1.BackgroundImage = PririRa.Gui.Base.Properties.Resources.smallPlate96;
 			this.panel1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 			this.panel1.Controls.Add(this.Zoom);
 			this.panel1.Location = new System.Drawing.Point(3, 3);

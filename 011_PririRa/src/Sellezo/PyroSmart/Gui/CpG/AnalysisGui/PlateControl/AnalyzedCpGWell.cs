@@ -1,23 +1,23 @@
 using System;
-using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
+using PririRa.Gui.UserControls.PlateSetupControl;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Sellezo.PyroSmart.Utils.WellOptions;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Gui.UserControls;
+using PririRa.Utils.WellOptions;
+using PririRa.Utils;
+using PririRa.Gui.UserControls;
 
-namespace Sellezo.PyroSmart.Gui.CpG.AnalysisGui.PlateControl
+namespace PririRa.Gui.Meth.AnalysisGui.PlateControl
 {
     /// <summary>
     /// Plate well that can show a mean methylation text and a bar with one colored field per
     /// methylation level, on top of the quality bar it inherits.
     /// </summary>
-    public class AnalyzedCpGWell:AnalyzedPolyWell
+    public class AnalyzedMethWell:AnalyzedPolyWell
     {
-        public AnalyzedCpGWell()
+        public AnalyzedMethWell()
         {
         }
-        public AnalyzedCpGWell(PlateSetupControl parent, int number)
+        public AnalyzedMethWell(PlateSetupControl parent, int number)
             : base(parent, number)
         {
             // Wells made with a parent start disabled.
@@ -29,7 +29,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.AnalysisGui.PlateControl
         /// </summary>
         public override Cell Create(PlateSetupControl parent, int well_number)
         {
-            return new AnalyzedCpGWell(parent, well_number);
+            return new AnalyzedMethWell(parent, well_number);
         }
 
         bool _show_methtylation = false;

@@ -70,14 +70,17 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
                     if (i < nrOfGoodDispensations)
                     {
                         countGood++;
+                        result.QualityOfBaseCalledSequence.Add("P");
                     }
                     else if (i < (nrOfUncertainDispensations + nrOfGoodDispensations))
                     {
                         countUncertain++;
+                        result.QualityOfBaseCalledSequence.Add("C");
                     }
                     else
                     {
                         countFailed++;
+                        result.QualityOfBaseCalledSequence.Add("F");
                     }
                     nrOfBasesPassed++;
                 }
@@ -101,6 +104,8 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
         private static SQACalculateQualityResult CalculateSQAQuality(SQACalculateQualityInData inData, SQACalculateQualityParameters parameters)
         {
             SQACalculateQualityResult result = new SQACalculateQualityResult();
+            result.BasecalledSequence = inData.BasecalledSequence;
+            result.Classification = inData.Classification;
 
             // With insufficient data, no counts are computed, so the base and dispensation counts
             // keep whatever defaults the result type has, and only the error warning is added.

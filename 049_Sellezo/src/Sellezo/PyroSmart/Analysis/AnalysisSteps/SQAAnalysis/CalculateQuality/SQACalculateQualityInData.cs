@@ -32,6 +32,7 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
             // value matches this result.
             base.NormAmp = compensateAndClassifyResult.NormAmp;
             this.Quality = compensateAndClassifyResult.Quality;
+            this.BasecalledSequence = compensateAndClassifyResult.BasecalledSequence;
         }
         #endregion
 
@@ -40,6 +41,7 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
         //----------------------------------------------------------------
         public Histogram CompSignalValues { get; private set; }
         public Histogram Classification { get; private set; }
+        public string BasecalledSequence { get; private set; }
         public double QNorm { get; private set; }
         public double QKnownBases { get; private set; }
         public Histogram ClassificationDeviations { get; private set; }

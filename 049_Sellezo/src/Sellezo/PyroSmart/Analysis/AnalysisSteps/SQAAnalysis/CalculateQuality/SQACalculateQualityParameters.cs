@@ -60,6 +60,7 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
         public bool BackgroundWarningOn { get; set; }
         public bool WarningDetectionOn { get; set; }
         public int MinNoOfPeaksAllowed { get; set; }
+        public int[] KnownDispensations { get; set; }
         public int QualityWindowSize { get; set; }
         public bool StrictHomopolymerScoring { get; set; }
         private List<double> AdjustedUpperSFPLimits { get; set; }

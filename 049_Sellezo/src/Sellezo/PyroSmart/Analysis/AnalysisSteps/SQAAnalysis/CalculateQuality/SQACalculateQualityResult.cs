@@ -34,5 +34,11 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
         public int NrOfUncertainDispensations { get; set; }
         public int NrOfFailedDispensations { get; set; }
         public List<Warning> WarningMessages { get; set; }
+        /// <summary>
+        /// The base calls, their classification and one quality letter (P, C or F) per called base.
+        /// </summary>
+        public string BasecalledSequence { get; set; }
+        public Histogram Classification { get; set; }
+        public List<string> QualityOfBaseCalledSequence { get; set; } = new List<string>();
     }
 }

@@ -111,8 +111,8 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
                 knownDispns = CMatlabWrapper.IntegerArrayToMxVector(knownDispensions);
                 // When a compensation is switched off, its level is passed as 0 instead of the
                 // configured value.
-                plusShiftCompLevel = CMatlabWrapper.IntegerToMxScalar(parameters.PlusShiftCompensation ? parameters.PlusShiftCompLevel : 0);
-                minusShiftCompLevel = CMatlabWrapper.IntegerToMxScalar(parameters.MinusShiftCompensation ? parameters.MinusShiftCompLevel : 0);
+                plusShiftCompLevel = CMatlabWrapper.IntegerToMxScalar(parameters.PlusShiftCompOn ? parameters.PlusShiftCompLevel : 0);
+                minusShiftCompLevel = CMatlabWrapper.IntegerToMxScalar(parameters.MinusShiftCompOn ? parameters.MinusShiftCompLevel : 0);
                 onePeakLimit = CMatlabWrapper.DoubleToMxScalar(parameters.OnePeakLimit);
                 windowStep = CMatlabWrapper.IntegerToMxScalar(parameters.WindowStep);
                 highPeakFactor = CMatlabWrapper.IntegerToMxScalar(parameters.HighPeakFactor);

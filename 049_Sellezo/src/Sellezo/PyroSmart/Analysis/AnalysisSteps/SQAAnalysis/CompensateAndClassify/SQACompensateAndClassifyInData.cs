@@ -20,7 +20,7 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
             ReagentPeakHeight = peakProperties.ReagentPeakHeight; 
             RealPeaks = peakProperties.RealPeaks;
             RealPeakLevel = peakProperties.RealPeakLevel;
-            DispensationOrder = analysisInData.DispOrder;
+            DispensationOrder = analysisInData.DispensationOrder;
         }
 
         public Histogram ModifiedSignalValues { get; private set; }
@@ -29,5 +29,7 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
         public int[] RealPeaks { get; private set; }
         public double RealPeakLevel { get; private set; }
         public string DispensationOrder { get; private set; }
+        // Stands nowhere in either version; left 0 (no RLU limit for the minus shift).
+        public double MinusShiftRluLimit { get; set; }
     }
 }

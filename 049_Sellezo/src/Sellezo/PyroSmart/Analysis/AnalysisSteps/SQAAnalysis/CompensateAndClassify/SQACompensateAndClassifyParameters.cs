@@ -13,8 +13,8 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
         {
             if (defaultValues != null)
             {
-                PlusShiftCompensation = defaultValues.PlusShiftCompOn;
-                MinusShiftCompensation = defaultValues.MinusShiftCompOn;
+                PlusShiftCompOn = defaultValues.PlusShiftCompOn;
+                MinusShiftCompOn = defaultValues.MinusShiftCompOn;
                 PlusShiftCompLevel = defaultValues.PlusShiftCompLevel;
                 MinusShiftCompLevel = defaultValues.MinusShiftCompLevel;
                 OnePeakLimit = defaultValues.OnePeakLimit;
@@ -34,8 +34,8 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
             KnownDispensations = new int[0];
         }
 
-        public bool PlusShiftCompensation { get; set; }
-        public bool MinusShiftCompensation { get; set; }
+        public bool PlusShiftCompOn { get; set; }
+        public bool MinusShiftCompOn { get; set; }
         public int PlusShiftCompLevel { get; private set; }
         public int MinusShiftCompLevel { get; private set; }
         public double OnePeakLimit { get; private set; }

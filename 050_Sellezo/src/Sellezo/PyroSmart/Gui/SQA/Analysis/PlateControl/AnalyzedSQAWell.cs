@@ -2,12 +2,12 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
+using PririRa.Utils;
+using PririRa.Gui.UserControls.PlateSetupControl;
 
-using Sellezo.PyroSmart.Utils.WellOptions;
+using PririRa.Utils.WellOptions;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Analysis.PlateControl
+namespace PririRa.Gui.SQA.Analysis.PlateControl
 {
     /// <summary>
     /// Plate cell that draws the sequence quality values for each column option: text, base quality

@@ -1,6 +1,6 @@
 using System;
 
-namespace Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot
+namespace PririRa.Gui.SQA.UserControls.PyroPlot
 {
     /// <summary>
     /// Custom Class to handle Base Marking Events.
@@ -70,4 +70,9 @@ namespace Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot
             set;
         }
     }
+
+    /// <summary>
+    /// Event handler for base mark event
+    /// </summary>
+    public delegate void markingEventHandler(object sender, BaseMarkedEventArgs e);
 }

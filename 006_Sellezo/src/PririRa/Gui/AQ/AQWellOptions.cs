@@ -1,0 +1,11 @@
+using PririRa.Gui.Base;
+
+namespace PririRa.Gui.AQ
+{
+    /// <summary>
+    /// The three well drop-down lists of the AQ overview (assay, sample ID, note at start).
+    /// </summary>
+    public class AQWellOptions : BaseWellOptions
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using PririRa.Utils;
+
+namespace PririRa.Gui.RunSetup
+{
+  /// <summary>MVC View class for the run setup of a 24-well (Q24) plate.</summary>
+  public class RunSetupViewQ24 : RunSetupView
+  {
+    public RunSetupViewQ24()
+      : base(PlateFormats.Q24)
+    {
+    }
+  }
+}

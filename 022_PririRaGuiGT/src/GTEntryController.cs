@@ -6,6 +6,7 @@ using PririRa.Interfaces;
 
 namespace PririRa.Gui.GT
 {
+    using Analysis = PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis;
     /// <summary>
     /// Entry controller of a GT (SNP) assay setup: sequence to analyze, dispensation order and
     /// the GT well analysis setup held in the well setup document.

@@ -3,6 +3,7 @@ using PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff;
 using PririRa.Analysis.AnalysisSteps.MeasureBaseLine;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks;
+using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DispensationOrderGeneration;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation;
 using PririRa.Analysis.AnalysisSteps.PeakCharacterisation;
 
@@ -14,7 +15,8 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
     public interface IMethDefaultParameterProvider : IMeasureBaseLineDefaultParameterProvider,
         IPeakCharacterisationDefaultParameterProvider, IMethDetermineUseOfPeaksDefaultParameterProvider,
         IComputeScaleAndDropOffDefaultParameterProvider, ICompensateTheoreticalHistogramDefaultParameterProvider,
-        IMethylationCalculationDefaultParameterProvider, IMethCalculateQualityDefaultParameterProvider
+        IMethylationCalculationDefaultParameterProvider, IMethCalculateQualityDefaultParameterProvider,
+        IMethDispensationOrderGenerationDefaultParameterProvider
     {
         /// <summary>
         /// Whether peak statistics are written after the analysis.

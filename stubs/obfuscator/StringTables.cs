@@ -79,3 +79,11 @@ namespace IntegrityServices
         internal static string eJKM41ujm(int id) { return HiddenString.Placeholder("IntegrityChecker", id); }
     }
 }
+
+namespace Checks
+{
+    internal static class Validator
+    {
+        internal static string GetString(int id) { return HiddenString.Placeholder("Validator", id); }
+    }
+}

@@ -40,3 +40,19 @@ namespace PririRa.Gui
         }
     }
 }
+
+namespace PririRa.Gui
+{
+    /// <summary>
+    /// The analysis modes ChooseAnalysisForm returns, as AnalysisChildFormBaseFactory.CreateAnalysisControl
+    /// knows them. The form pairs them with its buttons as btnAQ - CpGDef, btnSQA - GenotypingDef,
+    /// btnSNP - MethylationDef, btnCpG - SequencingDef, so each holds the mode of its button.
+    /// </summary>
+    public static class AssayTypes
+    {
+        public const string AssayTypeCpGDef = "aq";
+        public const string AssayTypeGenotypingDef = "sqa";
+        public const string AssayTypeMethylationDef = "gt";
+        public const string AssayTypeSequencingDef = "mA";
+    }
+}

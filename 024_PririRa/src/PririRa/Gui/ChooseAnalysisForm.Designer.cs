@@ -1,4 +1,3 @@
-using PyroMark;
 using PririRa.Gui;
 
 namespace PririRa.Gui

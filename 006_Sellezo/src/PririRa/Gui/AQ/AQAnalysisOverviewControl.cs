@@ -21,6 +21,7 @@ using Resources = PririRa.Gui.Base.Properties.Resources;
 
 namespace PririRa.Gui.AQ
 {
+    using Analysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
 
     public partial class AQAnalysisOverviewControl : BaseAnalysisOverView
     {

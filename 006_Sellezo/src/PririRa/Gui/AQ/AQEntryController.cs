@@ -14,6 +14,7 @@ using PririRa.Utils.Instrument;
 
 namespace PririRa.Gui.AQ
 {
+    using Analysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
     public class AQEntryController : BaseEntryController
     {
         public AQEntryController(IWellSetup document) : base(document)

@@ -51,7 +51,7 @@ namespace PririRa.Gui.Run
             get { return InstrumentSettings.Value.SerialNumber; }
         }
 
-        public Utils.Instrument.SystemType InstrumentType
+        public PririRa.Utils.Instrument.SystemType InstrumentType
         {
             get { return InstrumentSettings.Value.Type; }
         }

@@ -14,7 +14,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using PyroMark;
 using PririRa.Gui.UserControls;
 using PririRa.GlobalResources.FileExtensions;
 using PririRa.BusinessLayer.BusinessObjects;

@@ -179,7 +179,7 @@ namespace PririRa.Gui.RunSetup
       }
       catch (Exception exception)
       {
-        HandledExceptionManager.HandleException(-395283019, ApplicationInfo.ProductName, exception, System.Windows.Forms.MessageBoxIcon.Error);
+        HandledExceptionManager.HandleException(ResourceHelpers.StringLookup.GetString(-395283019), ApplicationInfo.ProductName, exception, System.Windows.Forms.MessageBoxIcon.Error);
       }
     }
 
@@ -198,7 +198,7 @@ namespace PririRa.Gui.RunSetup
       }
       catch (Exception exception)
       {
-        HandledExceptionManager.HandleException(-395283262, ApplicationInfo.ProductName, exception, System.Windows.Forms.MessageBoxIcon.Error);
+        HandledExceptionManager.HandleException(ResourceHelpers.StringLookup.GetString(-395283262), ApplicationInfo.ProductName, exception, System.Windows.Forms.MessageBoxIcon.Error);
       }
     }
 
@@ -214,7 +214,7 @@ namespace PririRa.Gui.RunSetup
       }
       catch (Exception exception)
       {
-        HandledExceptionManager.HandleException(-395283354, ApplicationInfo.ProductName, exception, System.Windows.Forms.MessageBoxIcon.Error);
+        HandledExceptionManager.HandleException(ResourceHelpers.StringLookup.GetString(-395283354), ApplicationInfo.ProductName, exception, System.Windows.Forms.MessageBoxIcon.Error);
       }
     }
 
@@ -311,7 +311,7 @@ namespace PririRa.Gui.RunSetup
         {
           // Enable the run button again
           this.buttonRun.Enabled = Controller.EnableRunButton();
-          HandledExceptionManager.HandleException(-395283207, ApplicationInfo.ProductName, exception, System.Windows.Forms.MessageBoxIcon.Error);
+          HandledExceptionManager.HandleException(ResourceHelpers.StringLookup.GetString(-395283207), ApplicationInfo.ProductName, exception, System.Windows.Forms.MessageBoxIcon.Error);
         }
       }
       finally

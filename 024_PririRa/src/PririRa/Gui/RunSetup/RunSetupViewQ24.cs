@@ -11,3 +11,9 @@ namespace PririRa.Gui.RunSetup
     }
   }
 }
+
+namespace PririRa.Gui.RunSetup
+{
+  /// <summary>Re-posts UpdateRunEnabled onto the UI thread (RunSetupView96).</summary>
+  public delegate void UpdateRunEnabledDelegate();
+}

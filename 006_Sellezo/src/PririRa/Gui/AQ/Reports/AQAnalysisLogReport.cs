@@ -16,6 +16,7 @@ using System.Globalization;
 
 namespace PririRa.Gui.AQ.Reports
 {
+    using Analysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
     /// <summary>
     /// Writes the allele quantification part of a well's analysis log: the analysis parameters
     /// first, then one results row per variable position.

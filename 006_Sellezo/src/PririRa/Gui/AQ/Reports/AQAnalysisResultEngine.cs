@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace PririRa.Gui.AQ.Reports
 {
+    using Analysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
 	public class AQAnalysisResultEngine : ReportEngine
 	{
         public class PatternRecord

@@ -22,6 +22,16 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
 
         private Version _pririRaUtilsMinVersion;
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SQAAnalysisMethod" /> class, named and
+        /// versioned after its assembly like its siblings.
+        /// </summary>
+        public SQAAnalysisMethod()
+        {
+            m_name = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name;
+            m_version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+        }
+
         #region Public Methods
 
         /// <summary>

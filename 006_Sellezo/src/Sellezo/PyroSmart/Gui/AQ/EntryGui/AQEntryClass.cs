@@ -10,7 +10,6 @@ using PririRa.Gui.Base;
 using PririRa.Gui.UserControls.AnalysisParameterControl;
 using PririRa.Gui.UserControls.VariablePositionsControl;
 using PririRa.Utils;
-using Analysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
 using PririRa.BusinessLayer.Analysis;
 using PririRa.Gui.Utils;
 using PririRa.Analysis.Structures;
@@ -19,6 +18,7 @@ using System.Drawing;
 using Sequence=PririRa.Analysis.Structures.Sequence;
 
 namespace PririRa.Gui.AQ.EntryGui {
+    using Analysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
     public class AQEntryClass : BaseEntryView {
         private PririRa.Gui.AQ.Histogram.AQHistogramView aqHistogramView1;
         private System.ComponentModel.IContainer components;

@@ -18,6 +18,7 @@ using iTextSharp.text.pdf.draw;
 
 namespace PririRa.Gui.AQ.Reports
 {
+    using Analysis = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
     internal class AQFullReport : BaseFullReport
     {
 

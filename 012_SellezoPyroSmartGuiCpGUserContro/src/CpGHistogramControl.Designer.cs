@@ -1,26 +1,26 @@
 using System.Collections.Generic;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Resources=Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot.Properties.LocalizedUserMessages;
-namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
+using PririRa.Gui.UserControls.PyroPlot;
+using Resources=PririRa.Gui.Meth.Properties.LocalizedUserMessages;
+namespace PririRa.Gui.Meth.UserControls.PyroPlot
 {
-    partial class CpGHistogramControl
+    partial class MethHistogramControl
     {
         /// <summary> 
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private string _possibleBisulfiteControlText = Resources.ClickToInsertBisulfiteTreatmentControl;
-        private string _bisulfiteControlText = Resources.ClickToRemoveBisulfiteTreatmentControl;
-        private System.Drawing.Color _possibleBisulfiteControlColor = Utils.Colors.SellezoOrange;
-        private System.Drawing.Color _bisulfiteMarkColor = Utils.Colors.SellezoOrange;
+        private string _possibleBisulfiteControlText = Resources.AddBisulfiteControl;
+        private string _bisulfiteControlText = Resources.RemoveBisulfiteControl;
+        private System.Drawing.Color _possibleBisulfiteControlColor = Utils.Colors.RalsatraOrange;
+        private System.Drawing.Color _bisulfiteMarkColor = Utils.Colors.RalsatraOrange;
 
         #region Reference peaks
 
         private System.Windows.Forms.ContextMenuStrip _possibleBisulfiteControlContextMenu;
         private System.Windows.Forms.ContextMenuStrip _bisulfiteControlContextMenu;
-        protected string _bisulfiteMarkToolTipText = Resources.ClickToDeselectAsBisulfiteTreatmentControl;
-        protected string _uncheckedBisulfiteMarkToolTipText = Resources.ClickToSelectAsBisulfiteTreatmentControl;
-        protected string _uncheckedBisulfiteAndReferenceMarkToolTipText = Resources.ClickToSelectAsBisulfiteControlAndReferecepeak;
+        protected string _bisulfiteMarkToolTipText = Resources.RemoveBisulfiteControl;
+        protected string _uncheckedBisulfiteMarkToolTipText = Resources.AddBisulfiteControl;
+        protected string _uncheckedBisulfiteAndReferenceMarkToolTipText = Resources.AddPotentialBisulfiteControl;
         private bool[] _possibleBisulfiteControlPositions;
 
         public System.Drawing.Color BisulfiteMarkColor
@@ -34,7 +34,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
         protected Gui.UserControls.PyroChartControl.BackgroundPlot _bisulfiteRegionPlot = new Gui.UserControls.PyroChartControl.BackgroundPlot();
 
         [System.ComponentModel.Category("Plot"), System.ComponentModel.Description("Definition of the bisulfite control region plot")]
-        public Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.BackgroundPlot BisulfiteRegionPlot
+        public PririRa.Gui.UserControls.PyroChartControl.BackgroundPlot BisulfiteRegionPlot
         {
             get { return _bisulfiteRegionPlot; }
             set { _bisulfiteRegionPlot = value; }
@@ -50,6 +50,19 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
             get { return _bisulfiteControlContextMenu; }
             set { _bisulfiteControlContextMenu = value; }
         }
+        // The tool tip texts and add/remove events the methylation histogram view sets and listens to.
+        public string BisulfiteControlToolTipText
+        {
+            get { return _bisulfiteControlText; }
+            set { _bisulfiteControlText = value; }
+        }
+        public string PossibleBisulfiteControlToolTipText
+        {
+            get { return _possibleBisulfiteControlText; }
+            set { _possibleBisulfiteControlText = value; }
+        }
+        public event DispensationDelegate BisulfiteControlAdded;
+        public event DispensationDelegate BisulfiteControlRemoved;
         #endregion
 
 
@@ -76,11 +89,11 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
         {
             this.SuspendLayout();
             // 
-            // CpGHistogramControl
+            // MethHistogramControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Name = "CpGHistogramControl";
+            this.Name = "MethHistogramControl";
             this.ResumeLayout(false);
 
         }
@@ -159,7 +172,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
         /// Sets the bisulfite treatment control positions in the dispensation orders of the x axis
         /// </summary>
         /// <param name="bisulfiteTreatmentControls"></param>
-        public void SetBisulfiteTreatmentControl(bool[] bisulfiteTreatmentControls)
+        public void SetIndividualBisulfiteTreatmentControls(bool[] bisulfiteTreatmentControls)
         {
             _bisulfiteTreatmentControls = bisulfiteTreatmentControls;
         }
@@ -168,7 +181,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
         /// Sets the allowed bisulfite control positions in the dispensation orders of the x axis
         /// </summary>
         /// <param name="allowedbisulfiteTreatmentControls"></param>
-        public void SetAllowedBisulfiteTreatmentControl(bool[] allowedbisulfiteTreatmentControls)
+        public void SetAllowedIndividualBisulfiteTreatmentControls(bool[] allowedbisulfiteTreatmentControls)
         {
             SetSelectableDispensations(allowedbisulfiteTreatmentControls, _possibleBisulfiteControlPositions);
             _allowedBisulfiteTreatmentControls = allowedbisulfiteTreatmentControls;
@@ -240,7 +253,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
                             _peaks.Length != _peakPositions.Count ||
                             _peaks.Length != _sulfPos.Length)
                         {
-                            throw new Exceptions.PyroPlotControlException(Properties.ExceptionMessages.RefPeaksAndBisulfPeakArrayLengthsDiffer);
+                            throw new Exceptions.PyroPlotControlException(Gui.UserControls.PyroPlot.Properties.ExceptionMessages.RefPeaksAndPeakLengthDiffers);
                         }
                         else
                         {

@@ -1,9 +1,9 @@
-namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
+namespace PririRa.Gui.Meth.UserControls.PyroPlot
 {
-    public partial class CpGHistogramControl : Gui.UserControls.PyroPlot.HistogramControl
+    public partial class MethHistogramControl : Gui.UserControls.PyroPlot.HistogramControl
     {
         #region Constructors
-        public CpGHistogramControl()
+        public MethHistogramControl()
         {
             // This call is required by the Windows Forms Designer.
             InitializeComponent();

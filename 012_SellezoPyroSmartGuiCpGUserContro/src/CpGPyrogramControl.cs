@@ -4,20 +4,21 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Gui.UserControls.PyroChartControl;
-using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot.Properties;
+using PririRa.Exceptions;
+using PririRa.Utils;
+using PririRa.Gui.UserControls.PyroChartControl;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Gui.Meth.Properties;
+using ExceptionMessages = PririRa.Gui.UserControls.PyroPlot.Properties.ExceptionMessages;
 
 #endregion Using Directives
 
-namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
+namespace PririRa.Gui.Meth.UserControls.PyroPlot
 {
     /// <summary>
-    /// A CpG extension of the Sellezo.PyroSmart.Gui.UserControls.PyroPlot.PyrogramControl class, containing bisulfite functionality.
+    /// A CpG extension of the PririRa.Gui.UserControls.PyroPlot.PyrogramControl class, containing bisulfite functionality.
     /// </summary>
-    public class CpGPyrogramControl : PyrogramControl
+    public class MethPyrogramControl : PyrogramControl
     {
         #region DesignerBoilerPlate
         
@@ -75,20 +76,20 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
         #region Private declarations
 
             // Private
-            private Color _bisulfiteMarkColor = Colors.SellezoOrange;
+            private Color _bisulfiteMarkColor = Colors.RalsatraOrange;
 
         #endregion Private declarations
 
         #region Protected fields
 
             // Protected
-            protected string _bisulfiteMarkToolTipText = LocalizedUserMessages.ClickToDeselectAsBisulfiteTreatmentControl;
+            protected string _bisulfiteMarkToolTipText = LocalizedUserMessages.RemoveBisulfiteControl;
             /// <summary>
             /// These texts are picked per mark in SetReferencePeakPlots, according to what the peak
             /// is allowed and selected as.
             /// </summary>
-            protected string _uncheckedBisulfiteMarkToolTipText = LocalizedUserMessages.ClickToSelectAsBisulfiteTreatmentControl;
-            protected string _uncheckedBisulfiteAndReferenceMarkToolTipText = LocalizedUserMessages.ClickToSelectAsBisulfiteControlAndReferecepeak;
+            protected string _uncheckedBisulfiteMarkToolTipText = LocalizedUserMessages.AddBisulfiteControl;
+            protected string _uncheckedBisulfiteAndReferenceMarkToolTipText = LocalizedUserMessages.AddPotentialBisulfiteControl;
             protected BackgroundPlot _bisulfiteRegionPlot = new BackgroundPlot();
 
         #endregion Protected fields
@@ -96,9 +97,9 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
         #region Construction and destruction
 
         /// <summary>
-        /// The parameterless constructor of this PyroPlot.CpGPyrogramControl class.
+        /// The parameterless constructor of this PyroPlot.MethPyrogramControl class.
         /// </summary>
-        public CpGPyrogramControl()
+        public MethPyrogramControl()
             : base()
         {
             this.InitializeComponent();
@@ -153,7 +154,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
             /// Sets DispensationMoments that are selected as bisulfite treatment controls.
             /// </summary>
             /// <param name="bisulfiteTreatmentControls">An array of bools, corresponding to DispensationsMoments.</param>
-            public virtual void SetBisulfiteTreatmentControl(bool[] bisulfiteTreatmentControls)
+            public virtual void SetIndividualBisulfiteTreatmentControls(bool[] bisulfiteTreatmentControls)
             {
                 // The array is stored as given. Clicks then toggle its entries in place, so the
                 // caller's array changes too.
@@ -164,7 +165,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
             /// Sets DispensationMoments that are allowed to be selected as bisulfite treatment control.
             /// </summary>
             /// <param name="allowedbisulfiteTreatmentControls">An array of bools, corresponding to DispensationsMoments.</param>
-            public void SetAllowedBisulfiteTreatmentControl(bool[] allowedbisulfiteTreatmentControls)
+            public void SetAllowedIndividualBisulfiteTreatmentControls(bool[] allowedbisulfiteTreatmentControls)
             {
                 // Stored as given. Entries are indexed by dispensation and are read, never
                 // written, here.
@@ -317,7 +318,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.UserControls.PyroPlot
                                 referencePeaks.Length != _peakPositions.Count ||
                                 referencePeaks.Length != bisulfiteTreatmentControls.Length)
                             {
-                                throw new PyroPlotControlException(ExceptionMessages.RefPeaksAndBisulfPeakArrayLengthsDiffer);
+                                throw new PyroPlotControlException(ExceptionMessages.RefPeaksAndPeakLengthDiffers);
                             }
                             // The mark list is rebuilt from scratch on each call, so earlier marks
                             // and tooltips are dropped.

@@ -17,7 +17,7 @@ namespace PririRa.Analysis.AnalysisMethods.GTAnalysis
 	/// <summary>
 	/// Implementation of the IGTAnalysisMethodParameters interface.
 	/// </summary>
-	public class GTAnalysisParameters : ISetGTAnalysisMethodParameters
+	public class GTAnalysisParameters : ISetGTAnalysisMethodParameters, IGTAnalysisMethodParameters
 	{
 		/// <summary>
 		/// Constructor for initialization

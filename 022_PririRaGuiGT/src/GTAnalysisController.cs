@@ -19,7 +19,7 @@ namespace PririRa.Gui.GT
     {
         public GTAnalysisController(IAnalysisController controller) : base(controller)
         {
-            type = PririRa.Utils.AssayTypeFlag.GT;
+            type = BusinessLayer.Analysis.GT.GT_1_0.Analysis.Type;
             // The following value is supposed to give some more flexibility in AssayTypes
             PyrogramControllerAssayType = "GT_1_0";
         }
@@ -92,12 +92,12 @@ namespace PririRa.Gui.GT
 
         public override int[] GetActiveWellsWithAnalysisSetup()
         {
-            return RunDocument.GetActiveWellsWithWellAnalysisSetup(IGTWellAnalysisSetup.SETUP_TYPE.ToString());
+            return RunDocument.GetActiveWellsWithWellAnalysisSetup(BusinessLayer.Analysis.GT.GT_1_0.Analysis.Type);
         }
 
         public override int[] GetUsedWellsOrActiveWellsForSpecificMode()
         {
-            return RunDocument.GetUsedWellsOrActiveWellsForSpecificMode(IGTWellAnalysisSetup.SETUP_TYPE.ToString());
+            return RunDocument.GetUsedWellsOrActiveWellsForSpecificMode(BusinessLayer.Analysis.GT.GT_1_0.Analysis.Type);
         }
 
         public override int[] GetActiveWellsWithAnalysisResult()

@@ -3,6 +3,7 @@ using PririRa.BusinessLayer.Analysis.GT.GT_1_0;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Gui.Base;
 using PririRa.Interfaces;
+using PririRa.Utils;
 
 namespace PririRa.Gui.GT
 {

@@ -19,7 +19,7 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
     /// Gathers every step's parameters for one methylation analysis and routes the interface's
     /// write-only settings to the step that uses each one.
     /// </summary>
-    public class MethAnalysisParameters : ISetMethAnalysisMethodParameters
+    public class MethAnalysisParameters : ISetMethAnalysisMethodParameters, IMethAnalysisMethodParameters
     {
         public MethAnalysisParameters(IMethDefaultParameterProvider defaultParameters)
         {

@@ -1,16 +1,17 @@
 namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis
 {
     /// <summary>
-    /// Bases, IUPAC codes and bisulfite patterns of the Meth steps (stood nowhere). A pattern is a
-    /// dinucleotide: its first base (C, T, A or the IUPAC Y/R) "p" its second; forward, a
-    /// methylated CpG reads C/T (YG) after treatment, reverse C then G/A (CR).
+    /// Bases and bisulfite patterns of the Meth steps (stood nowhere; values read from their
+    /// callers). A pattern is a dinucleotide, first base "p" second; forward, a CpG reads C/T then
+    /// G after treatment (YG), reverse C then G/A (CR). Y and R are the two alleles CpG.IsCpG
+    /// looks for in a treated CpG site: C and T.
     /// </summary>
     public static class Constants
     {
         public const string C = "C";
         public const string G = "G";
-        public const string R = "R";
-        public const string Y = "Y";
+        public const string R = "T";
+        public const string Y = "C";
         public const string cCpG = "CG";
         public const string cCpGSites = "CG";
         public const string cYpG = "CG";

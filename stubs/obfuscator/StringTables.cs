@@ -87,3 +87,16 @@ namespace Checks
         internal static string GetString(int id) { return HiddenString.Placeholder("Validator", id); }
     }
 }
+
+/// <summary>Takes the hidden string as hex text; gives a placeholder made from a hash of it.</summary>
+internal static class superstring
+{
+    internal static string d(string hidden)
+    {
+        using (System.Security.Cryptography.SHA256 sha = System.Security.Cryptography.SHA256.Create())
+        {
+            byte[] hash = sha.ComputeHash(System.Text.Encoding.ASCII.GetBytes(hidden));
+            return HiddenString.Placeholder("superstring", System.BitConverter.ToInt32(hash, 0) & int.MaxValue);
+        }
+    }
+}

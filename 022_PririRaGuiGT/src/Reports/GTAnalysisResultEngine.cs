@@ -4,6 +4,7 @@ using PririRa.BusinessLayer.Analysis.GT.GT_1_0;
 using PririRa.BusinessLayer.Preferences;
 using PririRa.Gui.Base;
 using PririRa.Gui.Base.Reports;
+using PririRa.Gui.GT.Properties;
 using PririRa.Utils;
 using IUPACCodes = PririRa.Utils.IUPACCodes;
 using PolymorphismType = PririRa.Utils.PolymorphismType;

@@ -102,20 +102,20 @@ namespace PririRa.Gui.GT.Reports
             box.Leading = 10f;
             box.Add(new Chunk(Resources.Well + " " +
                 PlateFormat.WellName(controller.RunDocument.PlateFormat, wellID), textFont_10_bold));
-            box.Add(Chunk.NEWLINE);
+            box.Add(Chunk.Newline);
             
             box.Add(new Chunk(Base.Reports.Full_Report.Properties.Resources.AssayTitle + ": " +
                 run.GetWellSetupName(wellID), textFont_10));
-            box.Add(Chunk.NEWLINE);
+            box.Add(Chunk.Newline);
 
             // This label is a fixed English string, unlike the localized labels around it.
             box.Add(new Chunk("Sample: " + 
                 run.GetWellInfoSampleNote(wellID), textFont_10));
-            box.Add(Chunk.NEWLINE);
+            box.Add(Chunk.Newline);
 
             box.Add(new Chunk(Base.Reports.Full_Report.Properties.Resources.WellNoteTitle + ": " +
                 run.GetWellInfoNote(wellID), textFont_10));
-            box.Add(Chunk.NEWLINE);
+            box.Add(Chunk.Newline);
 
             // With no result, the paragraph shows the not-analyzed text in place of the setup
             // version.
@@ -129,27 +129,27 @@ namespace PririRa.Gui.GT.Reports
                 box.Add(new Chunk(Base.Reports.Full_Report.Properties.Resources.NotAnalyzed, textFont_10));
             }
 
-            box.Add(Chunk.NEWLINE);
+            box.Add(Chunk.Newline);
 
             if (result != null)
             {
-                box.Add(Chunk.NEWLINE);
+                box.Add(Chunk.Newline);
 
                 bool hasAssayBeenEdited = HasTheWellAnalysisSetupChanged(run, wellID);
                 if (hasAssayBeenEdited)
                 {
                     box.Add(new Chunk(Resources.AssayParametersEdited, textFont_10));
-                    box.Add(Chunk.NEWLINE);
+                    box.Add(Chunk.Newline);
                 }
                 // Only checked for analyzed wells, and the well setup is expected to exist here.
                 IWellSetup setup = controller.RunDocument.GetWellSetup(wellID);
                 if (setup.Locked)
                 {
                     box.Add(new Chunk(LocalizedUserMessages.WellRunnedWithLockedAssay, textFont_10));
-                    box.Add(Chunk.NEWLINE);
+                    box.Add(Chunk.Newline);
                 }              
             }
-            box.Add(Chunk.NEWLINE);
+            box.Add(Chunk.Newline);
 
             return box;
         }

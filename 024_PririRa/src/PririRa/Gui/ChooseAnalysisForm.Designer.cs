@@ -1,3 +1,4 @@
+// using PyroMark; (no type of it stands anywhere; nothing here uses it)
 using PririRa.Gui;
 
 namespace PririRa.Gui

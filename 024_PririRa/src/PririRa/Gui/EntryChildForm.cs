@@ -140,7 +140,7 @@ namespace PririRa.Gui
 
             // The title uses the assay type converted for display, while HandleSaved builds it
             // from the raw assay type.
-            this.Text = Document.Title(AssayTypeConversion.ConvertAssayTypeForViews(_assayType) + FileExtensions.MainDotExtension, (controller.Document.Source));
+            this.Text = ChildFormTitle.Title(AssayTypeConversion.ConvertAssayTypeForViews(_assayType) + FileExtensions.MainDotExtension, (controller.Document.Source));
             if (controller.Document.IsReadOnly)
             {
                 this.Text += " [Read Only]";
@@ -427,7 +427,7 @@ namespace PririRa.Gui
             //--> changes within the sequences
             entryChildUsercontrolView.Title = Controller.Name;
             // Refreshes the title after a save, because Source may now name a new file.
-            this.Text = Document.Title(this._assayType + FileExtensions.MainDotExtension, (Controller.Document.Source));
+            this.Text = ChildFormTitle.Title(this._assayType + FileExtensions.MainDotExtension, (Controller.Document.Source));
 
             if (Controller.Document.IsReadOnly)
             {

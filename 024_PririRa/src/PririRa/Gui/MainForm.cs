@@ -34,6 +34,7 @@ using PririRa.Instrument.IDMD.Client;
 using PririRa.Instrument.IDMD.Client.Exceptions;
 using System.Linq;
 using PririRa.BusinessLayer;
+// using PririRa.Gui.Exceptions; (no type of it stands anywhere; nothing here uses it)
 using PririRa.GlobalResources.FileExtensions;
 using PririRa.BusinessLayer.Preferences;
 using PririRa.Gui.InstrumentMethodManagement;

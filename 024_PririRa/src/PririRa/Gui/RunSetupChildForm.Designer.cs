@@ -57,7 +57,7 @@ namespace PririRa.Gui
             view.Size = new System.Drawing.Size( 698, 570 );
             Controls.Add( view );
 
-            this.Text = PririRa.Utils.Document.Title( "Run Setup", _controller.Document.Source );
+            this.Text = ChildFormTitle.Title( "Run Setup", _controller.Document.Source );
             if ( _controller.Document.IsReadOnly )
                 {
                 this.Text += " (Read Only)";
@@ -428,7 +428,7 @@ namespace PririRa.Gui
                             }
                         }
                     _controller.RunSetupView.SetRunName( _controller.Name );
-                    Text = PririRa.Utils.Document.Title( "Run Setup", _controller.Document.Source );
+                    Text = ChildFormTitle.Title( "Run Setup", _controller.Document.Source );
                     return true;
                     }
                 return false;
@@ -562,7 +562,7 @@ namespace PririRa.Gui
                         }
                     }
                 _controller.RunSetupView.SetRunName( _controller.Name );
-                Text = PririRa.Utils.Document.Title( "Run Setup", _controller.Document.Source );
+                Text = ChildFormTitle.Title( "Run Setup", _controller.Document.Source );
                 return true;
                 }
             return false;

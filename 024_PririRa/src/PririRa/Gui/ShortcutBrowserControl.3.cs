@@ -7,16 +7,17 @@ using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Exceptions;
 using PririRa.Gui.Utils.FileDialogs;
 
-using XmlUtility = PririRa.BusinessLayer.Analysis.Utility.XmlUtility;
+// using XmlUtility = PririRa.BusinessLayer.Analysis.Utility.XmlUtility; (nothing here uses it)
 using PririRa.Gui.UserControls.Preferences;
 using System.Linq;
 using PririRa.Gui.Properties;
 using PririRa.Utils;
-using PririRa.BusinessLayer.Analysis.Utility;
+// using PririRa.BusinessLayer.Analysis.Utility; (nothing here uses it)
 using PririRa.Gui.Utils;
 using PririRa.PlugInInterfaces;
 using PririRa.PlugIns;
 using PririRa.Utils.Instrument;
+// using PririRa.Gui.Utils.Extensions; (no type of it stands anywhere; nothing here uses it)
 using PririRa.Interfaces;
 
 namespace PririRa.Gui
@@ -556,7 +557,7 @@ namespace PririRa.Gui
                 throw new InvalidOperationException(ExceptionMessages.RB_WatcherDictionaryCollectionAlreadyExists);
             }
 
-            loadTreeView();
+            reloadTreeView();
         }
 
         /// <summary>

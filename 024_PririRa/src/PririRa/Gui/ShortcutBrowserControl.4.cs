@@ -7,13 +7,17 @@ using PririRa.Gui.Base;
 using PririRa.Gui.Properties;
 using PririRa.Gui.UserControls;
 using PririRa.Interfaces;
+// using PyroMark.ApplicationData; (no type of it stands anywhere; nothing here uses it)
 using PririRa.Utils;
 using PririRa.Exceptions;
 using PririRa.BusinessLayer.BusinessObjects;
 using System.IO;
+// using PririRa.Gui.UserControls.SearchForm; (no type of it stands anywhere; nothing here uses it)
+// using PyroMark.Algorithms; (no type of it stands anywhere; nothing here uses it)
 using PririRa.Analysis;
 using System.Xml.Linq;
 using PririRa.PlugInInterfaces;
+// using PririRa.Gui.Plugins; (no type of it stands anywhere; nothing here uses it)
 using PririRa.PlugIns;
 
 

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using PririRa.Gui;
 using PririRa.Gui.Properties;
 using PririRa.Gui.Utils;
+// using PyroMark; (no type of it stands anywhere; nothing here uses it)
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.PlugInInterfaces;
 using PririRa.Exceptions;

@@ -71,6 +71,12 @@ namespace PririRa.Gui
         private static Func<string, string> assaySetupFilterKeySelector;
         #endregion
 
+        public ShortcutBrowserControl()
+        {
+            InitializeComponent();
+            refreshLock = new object();
+        }
+
         #region Win32 Stuff
         [DllImport("Shell32.dll", CharSet = CharSet.Auto)]
         public static extern int ShellExecuteEx(SHELLEXECUTEINFO shinfo);

@@ -25,8 +25,8 @@ namespace PririRa.Gui.AQ
         public AQAnalysisController(IAnalysisController controller)
             : base(controller)
         {
-            _pyroController_assayType = Global.ASSAY_TYPE_NAME_PSQ; //default
-            base.type = Global.MODE_AQ;
+            _pyroController_assayType = "AQ_1_0"; //default
+            base.type = AQ_1_0.Analysis.Type;
         }
 
         public override IEntryController GetWellSetupController(int well_nr)
@@ -86,17 +86,17 @@ namespace PririRa.Gui.AQ
 
         public override int[] GetActiveWellsWithAnalysisSetup()
         {
-            return this.RunDocument.GetActiveWellsWithWellAnalysisSetup(Global.MODE_AQ.ToString());
+            return this.RunDocument.GetActiveWellsWithWellAnalysisSetup(AQ_1_0.Analysis.Type);
         }
 
         public override int[] GetUsedWellsOrActiveWellsForSpecificMode()
         {
-            return this.RunDocument.GetUsedWellsOrActiveWellsForSpecificMode(Global.MODE_AQ.ToString());
+            return this.RunDocument.GetUsedWellsOrActiveWellsForSpecificMode(AQ_1_0.Analysis.Type);
         }
 
         public override int[] GetActiveWellsWithAnalysisResult()
         {
-            return this.RunDocument.GetActiveWellsWithWellAnalysisMethodResult(RunData.MODE_AQ.ToString());
+            return this.RunDocument.GetActiveWellsWithWellAnalysisMethodResult(AQ_1_0.Analysis.Type);
         }
 
         public override string GenerateWellInfo(int well_number)

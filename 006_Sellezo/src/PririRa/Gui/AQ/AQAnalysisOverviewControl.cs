@@ -15,7 +15,7 @@ using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Gui.Utils.CustomGUIEventArgs;
 using PririRa.Interfaces;
 using PririRa.Utils;
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 using Colors = PririRa.Utils.Colors;
 using Resources = PririRa.Gui.Base.Properties.Resources;
 
@@ -893,7 +893,7 @@ namespace PririRa.Gui.AQ
             {
                 // Cells are sorted into plate order so the list always shows them in the same
                 // order, whatever order they were selected in.
-                selectedEnabledCells.Sort(new UserControls.PlateSetupControl.CellOrderComparer());
+                selectedEnabledCells.Sort(new PririRa.Gui.UserControls.PlateSetupControl.CellOrderComparer());
                 pyroViewListContainer1.ShowPyroView(analysisController, selectedEnabledCells, 0);
                 
                 //resubscribe eventhandlers, so the first pyrogram also reacts on eventhandlers (eg. YAxisScaling sets the third tab checkboxes 'configurable'

@@ -77,7 +77,7 @@ namespace PririRa.Gui.AQ {
             entryController.AnalysisController = _controller;
             entryController.UpdateScrollBar += ctrl_UpdateScrollBar;
             EntryView.SetController(entryController);
-            EntryView.Mode = BaseEntryView.EntryViewMode.Entry;
+            EntryView.Mode = BaseEntryView.EntryViewMode.setup;
 
             if (PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis.HasTheWellAnalysisSetupChanged(_controller.RunDocument, cell_number,false))
             {

@@ -19,7 +19,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using PririRa.Gui.AQ.Properties;
 using PririRa.Interfaces;
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 using System.Drawing.Printing;
 
 namespace PririRa.Gui.AQ
@@ -666,9 +666,9 @@ namespace PririRa.Gui.AQ
 
             IPolymorphismWellAnalysisResult wellAnalysisResult = (IPolymorphismWellAnalysisResult)this.analysisController.GetLatestAnalysisResult(wellNr);
             ICell cell = this.plateSetupControl.GetCell(wellNr);
-            if (cell is UserControls.PlateSetupControl.AnalyzedWell)
+            if (cell is PririRa.Gui.UserControls.PlateSetupControl.AnalyzedWell)
             {
-                UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
+                PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
                 if (wellAnalysisResult != null)
                 {
                     BBB_WellInfo.InfoMessageText = this.GetInfomessage(wellNr);
@@ -803,7 +803,7 @@ namespace PririRa.Gui.AQ
             ICell cell = plateSetupControl.GetCell(well_nr);
             if (cell is AnalyzedWell)
             {
-                UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
+                PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
                 analyzedWell.Entry = entry_id;
                 analyzedWell.Sample = sample_id;
                 analyzedWell.Note = note;
@@ -871,7 +871,7 @@ namespace PririRa.Gui.AQ
 
                 this.SetWellQuality(well_nr, quality);
 
-                UserControls.PlateSetupControl.Well wellCell = plateSetupControl.GetCell(well_nr) as UserControls.PlateSetupControl.Well;
+                PririRa.Gui.UserControls.PlateSetupControl.Well wellCell = plateSetupControl.GetCell(well_nr) as PririRa.Gui.UserControls.PlateSetupControl.Well;
 
                 if (wellCell == null)
                 {
@@ -1203,7 +1203,7 @@ namespace PririRa.Gui.AQ
             {
                 cell.BackColor = SystemColors.Control;
                 cell.HighlightColor = Color.Transparent;
-                UserControls.PlateSetupControl.AnalyzedPolyWell well = (UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
+                PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell well = (PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
                 well.ShowEntry = false;
                 well.ShowNote = false;
                 well.ShowSample = false;
@@ -1220,7 +1220,7 @@ namespace PririRa.Gui.AQ
 
                 if (cell is AnalyzedWell)
                 {
-                    UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
+                    PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
                     analyzedWell.ShowEntry = true;
                     analyzedWell.ShowNote = false;
                     analyzedWell.ShowSample = false;
@@ -1249,7 +1249,7 @@ namespace PririRa.Gui.AQ
 
                 if (cell is AnalyzedWell)
                 {
-                    UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
+                    PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
                     analyzedWell.ShowEntry = true;
                     analyzedWell.ShowNote = false;
                     analyzedWell.ShowSample = false;
@@ -1272,7 +1272,7 @@ namespace PririRa.Gui.AQ
 
                 if (cell is AnalyzedWell)
                 {
-                    UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
+                    PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell analyzedWell = (PririRa.Gui.UserControls.PlateSetupControl.AnalyzedPolyWell)cell;
                     analyzedWell.ShowEntry = true;
                     analyzedWell.ShowNote = false;
                     analyzedWell.ShowSample = false;

@@ -22,6 +22,23 @@ namespace PririRa.Gui.Base
         private bool zoomActive;
 
         public event EventHandler OnDirtyChanged;
+
+        /// <summary>
+        /// Wraps the controller; the plate geometry follows the run's plate format (8x12 by default).
+        /// </summary>
+        protected AnalysisControllerDecorator(IAnalysisController controller)
+        {
+            concreteImplementation = controller;
+            concreteImplementation.OnDirtyChanged += controller_OnDirtyChanged;
+
+            zoomPlateViewableRows = plateRows = 8;
+            zoomPlateViewableColumns = plateColumns = 12;
+            if (RunData != null && RunData.PlateFormat == PririRa.Utils.PlateFormats.EightByThree)
+            {
+                zoomPlateViewableRows = plateRows = 3;
+                zoomPlateViewableColumns = plateColumns = 8;
+            }
+        }
         private void controller_OnDirtyChanged(object sender, EventArgs e)
         {
             if (OnDirtyChanged != null)

@@ -76,6 +76,7 @@ namespace PririRa.Gui.Base
         }
 
         private AssayFlag _analysisMode;
+        private delegate void RefreshCallback();
         /// <summary>
         /// Null means the analysis runs through one of the built-in assay types; when set,
         /// AnalyzeWell and the setup checks call this plug-in instead.
@@ -145,12 +146,12 @@ namespace PririRa.Gui.Base
                     // call.
                     switch (analysisMode)
                     {
-                        case AssayFlag.POST:
+                        case AssayFlag.None:
                             {
                                 continue;
                             }
 
-                        case AssayFlag.Agreen:
+                        case AssayFlag.AQ:
                             {
                                 IWellAnalysisSetup wellAnalysisSetup = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis.GetWellAnalysisSetup(_runDocument, cell.CellNumber);
                                 if (wellAnalysisSetup == null ||
@@ -164,7 +165,7 @@ namespace PririRa.Gui.Base
                                 continue;
                             }
 
-                        case AssayFlag.CPN:
+                        case AssayFlag.GT:
                             {
                                 IWellAnalysisSetup wellAnalysisSetup = PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis.GetWellAnalysisSetup(_runDocument, cell.CellNumber);
                                 if (wellAnalysisSetup == null ||
@@ -178,7 +179,7 @@ namespace PririRa.Gui.Base
                                 continue;
                             }
 
-                        case AssayFlag.CPG:
+                        case AssayFlag.Meth:
                             {
                                 IWellAnalysisSetup wellAnalysisSetup = MethBL.Analysis.GetWellAnalysisSetup(_runDocument, cell.CellNumber);
                                 if (wellAnalysisSetup == null ||
@@ -194,7 +195,7 @@ namespace PririRa.Gui.Base
 
                         // This mode needs only a dispensation order, because its setup carries no
                         // S2A.
-                        case AssayFlag.ScaldingThreeBP:
+                        case AssayFlag.SQA:
                             {
                                 IWellAnalysisSetup wellAnalysisSetup = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis.GetWellAnalysisSetup(_runDocument, cell.CellNumber);
                                 if (wellAnalysisSetup == null ||
@@ -207,7 +208,7 @@ namespace PririRa.Gui.Base
                                 continue;
                             }
 
-                        case AssayFlag.Plugin:
+                        case AssayFlag.PLUGIN:
                             {
                                 // Without a plug-in, every cell is dropped in Plugin mode.
                                 if (_analysisPlugIn != null)
@@ -241,8 +242,8 @@ namespace PririRa.Gui.Base
         {
             switch (analysisMode)
             {
-                case (AssayFlag.Agreen):
-                case (AssayFlag.CPG):
+                case (AssayFlag.AQ):
+                case (AssayFlag.Meth):
                     PyroSmartMessageBox.Show(LocalizedUserMessages.NoAnalysisCanBeMade_VarPos);
                     break;
                 default:
@@ -256,14 +257,14 @@ namespace PririRa.Gui.Base
             // The plug-in and mode are stored in fields because the worker thread reads them later
             // through AnalyzeWell.
             _analysisPlugIn = analysisPlugIn;
-            _analysisMode = AssayFlag.Plugin;
+            _analysisMode = AssayFlag.PLUGIN;
             return HandleAnalyzeAllWells();
         }
 
         public bool AnalyzeSelectedWells(PririRa.PlugInInterfaces.IPlugInAnalysisFactory analysisPlugIn)
         {
             _analysisPlugIn = analysisPlugIn;
-            _analysisMode = AssayFlag.Plugin;
+            _analysisMode = AssayFlag.PLUGIN;
             return HandleAnalyzeSelectedWellsClick();
         }
 
@@ -276,7 +277,7 @@ namespace PririRa.Gui.Base
             sortWells.AddRange(wellsToAnalyze);
             sortWells.Sort();
             wellsToAnalyze = sortWells.ToArray();
-            this.AllTypesAnalysisController_AnalyzeChanged(setupToUseForAnalysis, wellsToAnalyze, AssayFlag.Plugin);
+            this.AllTypesAnalysisController_AnalyzeChanged(setupToUseForAnalysis, wellsToAnalyze, AssayFlag.PLUGIN);
         }
 
         public bool AnalyzeAllWells(AssayFlag assayType)
@@ -477,29 +478,29 @@ namespace PririRa.Gui.Base
                     RunDocument.SetCurrentWellAnalysisSetup(SetupToUseForAnalysis, cell.CellNumber, string.Empty);
                 switch (_analysisMode)
                 {
-                    case AssayFlag.CPG:
+                    case AssayFlag.Meth:
                         retVal = MethBL.Analysis.AnalyzeWellWithDefaultSetup(_runDocument, cell.CellNumber);
                         // The flag is read from a static member right after the call, so the read
                         // must stay next to the analysis call for the same well.
                         DispensationOrderMatches[cell.CellNumber] = MethBL.Analysis.DispensationOrderMatches;
                         break;
 
-                    case AssayFlag.Agreen:
+                    case AssayFlag.AQ:
                         retVal = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis.AnalyzeWellWithDefaultSetup(_runDocument, cell.CellNumber);
                         DispensationOrderMatches[cell.CellNumber] = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis.DispensationOrderMatches;
                         break;
 
-                    case AssayFlag.CPN:
+                    case AssayFlag.GT:
                         retVal = PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis.AnalyzeWellWithDefaultSetup(_runDocument, cell.CellNumber);
                         DispensationOrderMatches[cell.CellNumber] = PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis.DispensationOrderMatches;
                         break;
 
-                    case AssayFlag.ScaldingThreeBP:
+                    case AssayFlag.SQA:
                         retVal = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis.AnalyzeWellWithDefaultSetup(_runDocument, cell.CellNumber);
                         DispensationOrderMatches[cell.CellNumber] = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis.DispensationOrderMatches;
                         break;
 
-                    case AssayFlag.Plugin:
+                    case AssayFlag.PLUGIN:
                         retVal = _analysisPlugIn.AnalyzeWellWithDefaultSetup(_runDocument, cell.CellNumber);
                         DispensationOrderMatches[cell.CellNumber] = _analysisPlugIn.DispensationOrderMatches;
                         break;
@@ -583,7 +584,7 @@ namespace PririRa.Gui.Base
                 // the buttons of the dialog below. Only Agreen, CPN and CPG are counted.
                 switch (analysisMode)
                 {
-                    case AssayFlag.Agreen:
+                    case AssayFlag.AQ:
                         {
                             if (agreenAssaySetup[wellCounter] != null ||
                                 agreenAssaySetupFromWellSetup[wellCounter] != null && !string.IsNullOrEmpty(agreenAssaySetupFromWellSetup[wellCounter].GetS2A()))
@@ -594,7 +595,7 @@ namespace PririRa.Gui.Base
                             nrOfWellsWithAnalysisSetupMissing++;
                             continue;
                         }
-                    case AssayFlag.CPN:
+                    case AssayFlag.GT:
                         {
                             if (cpnAssaySetup[wellCounter] != null ||
                                 cpnAssaySetupFromWellSetup[wellCounter] != null && !string.IsNullOrEmpty(cpnAssaySetupFromWellSetup[wellCounter].GetS2A()))
@@ -605,7 +606,7 @@ namespace PririRa.Gui.Base
                             nrOfWellsWithAnalysisSetupMissing++;
                             continue;
                         }
-                    case AssayFlag.CPG:
+                    case AssayFlag.Meth:
                         {
                             if (cpgAssaySetup[wellCounter] != null ||
                                 cpgAssaySetupFromWellSetup[wellCounter] != null && !string.IsNullOrEmpty(cpgAssaySetupFromWellSetup[wellCounter].GetS2A()))
@@ -624,12 +625,12 @@ namespace PririRa.Gui.Base
             if (nrOfWellsWithAnalysisSetupMissing > 1)
             {
                 // Y/N? dialog
-                transferS2AMessageBox = new PyroSmartButtonMessageBox(PyroSmartMessageBoxButtons.YesNoCancel);
+                transferS2AMessageBox = new PyroSmartButtonMessageBox(PyroSmartMessageBoxButtons.Yes | PyroSmartMessageBoxButtons.No | PyroSmartMessageBoxButtons.Cancel);
             }
             else
             {
                 // Y/N? dialog
-                transferS2AMessageBox = new PyroSmartButtonMessageBox(PyroSmartMessageBoxButtons.YesNo);
+                transferS2AMessageBox = new PyroSmartButtonMessageBox(PyroSmartMessageBoxButtons.Yes | PyroSmartMessageBoxButtons.No);
             }
 
             for (int cellCounter = 0; cellCounter < cellsToTransfer.Count; cellCounter++)
@@ -638,7 +639,7 @@ namespace PririRa.Gui.Base
 
                 switch (analysisMode)
                 {
-                    case AssayFlag.Agreen:
+                    case AssayFlag.AQ:
                         {
                             // A well that already has an analysis setup with an S2A is kept
                             // without asking.
@@ -654,7 +655,7 @@ namespace PririRa.Gui.Base
 
                             break;
                         }
-                    case AssayFlag.CPN:
+                    case AssayFlag.GT:
                         {
                             if (cpnAssaySetup[cellCounter] != null && !string.IsNullOrEmpty(((IPolymorphismWellAnalysisSetupParameters)cpnAssaySetup[cellCounter]).GetS2A()))
                             {
@@ -668,7 +669,7 @@ namespace PririRa.Gui.Base
                             break;
                         }
 
-                    case AssayFlag.CPG:
+                    case AssayFlag.Meth:
                         {
                             if (cpgAssaySetup[cellCounter] != null && !string.IsNullOrEmpty(((IPolymorphismWellAnalysisSetupParameters)cpgAssaySetup[cellCounter]).GetS2A()))
                             {
@@ -692,7 +693,7 @@ namespace PririRa.Gui.Base
                             break;
                         }
 
-                    case AssayFlag.ScaldingThreeBP:
+                    case AssayFlag.SQA:
                         {
                             if (sqaAssaySetup[cellCounter] != null)
                             {
@@ -715,7 +716,7 @@ namespace PririRa.Gui.Base
                             }
                             break;
                         }
-                    case AssayFlag.Plugin:
+                    case AssayFlag.PLUGIN:
                         {
                             // Plug-in wells are not prompted; the earlier step already dropped the
                             // plug-in wells without a setup.
@@ -757,7 +758,7 @@ namespace PririRa.Gui.Base
 
                 switch (analysisMode)
                 {
-                    case AssayFlag.Agreen:
+                    case AssayFlag.AQ:
                         {
                             IPolymorphismWellAnalysisSetup wellAnalysisSetup = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis.GetWellAnalysisSetup(_runDocument, cell.CellNumber);
                             if (wellAnalysisSetup == null)
@@ -767,7 +768,7 @@ namespace PririRa.Gui.Base
 
                             break;
                         }
-                    case AssayFlag.CPN:
+                    case AssayFlag.GT:
                         {
                             IPolymorphismWellAnalysisSetup wellAnalysisSetup = PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis.GetWellAnalysisSetup(_runDocument, cell.CellNumber);
                             if (wellAnalysisSetup == null)
@@ -778,7 +779,7 @@ namespace PririRa.Gui.Base
                             break;
                         }
 
-                    case AssayFlag.CPG:
+                    case AssayFlag.Meth:
                         {
                             IPolymorphismWellAnalysisSetup wellAnalysisSetup = MethBL.Analysis.GetWellAnalysisSetup(_runDocument, cell.CellNumber);
                             if (wellAnalysisSetup == null)
@@ -795,7 +796,7 @@ namespace PririRa.Gui.Base
                             break;
                         }
 
-                    case AssayFlag.ScaldingThreeBP:
+                    case AssayFlag.SQA:
                         {
                             if (sqaAssaySetup == null)
                             {
@@ -805,7 +806,7 @@ namespace PririRa.Gui.Base
 
                             break;
                         }
-                    case AssayFlag.Plugin:
+                    case AssayFlag.PLUGIN:
                         {
                             if (_analysisPlugIn != null)
                             {
@@ -849,7 +850,7 @@ namespace PririRa.Gui.Base
                 // is missing a valid S2A.
                 string message = FormatInfoMessage(cellsToAnalyze.Count, cellsWithInvalidS2A);
 
-                PyroSmartButtonMessageBox missingSetupErrorMessageBox = new PyroSmartButtonMessageBox(PyroSmartMessageBoxButtons.Ok);
+                PyroSmartButtonMessageBox missingSetupErrorMessageBox = new PyroSmartButtonMessageBox(PyroSmartMessageBoxButtons.OK);
                 missingSetupErrorMessageBox.ShowDialog(message, caption);
             }
 
@@ -953,7 +954,7 @@ namespace PririRa.Gui.Base
 
             string message = wellNames.Count == 1 ? LocalizedUserMessages.LockedWellMissingSetupSingularis : LocalizedUserMessages.LockedWellMissingSetupPluralis;
 
-            PyroSmartButtonMessageBox lockedWellErrorMessageBox = new PyroSmartButtonMessageBox(PyroSmartMessageBoxButtons.Ok);
+            PyroSmartButtonMessageBox lockedWellErrorMessageBox = new PyroSmartButtonMessageBox(PyroSmartMessageBoxButtons.OK);
             lockedWellErrorMessageBox.ShowDialog(string.Format(message, wellsList), caption);
         }
 
@@ -1026,7 +1027,7 @@ namespace PririRa.Gui.Base
 
             if (!string.IsNullOrEmpty(transferS2A_temp))
             {
-                copyS2AQuestion.Append(string.Format(LocalizedUserMessages.CopyS2AQuestion, PririRa.Utils.AssayTypeConversion.ConvertFromAssayTypeToModeType(fromWellAS.Type)));
+                copyS2AQuestion.Append(string.Format(LocalizedUserMessages.CopyS2AQuestion, AssayTypeConversion.ConvertFromAssayTypeToModeType(fromWellAS.Type)));
 
                 // The analysis type is told apart by its full type name, so renaming those classes
                 // silently drops the extra notice.

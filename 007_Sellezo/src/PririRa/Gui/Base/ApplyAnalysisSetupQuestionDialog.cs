@@ -152,6 +152,32 @@ namespace PririRa.Gui.Base
 		#endregion
 		
 		/// <summary>
+		/// Shows the plate with the wells of the same assay and dispensation order (and the well the
+		/// setup comes from) in white, and the source plate's selection.
+		/// </summary>
+		public ApplyAnalysisSetupQuestionDialog(List<int> matchingWells, int well, PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl analysisSetupPlate)
+		{
+			this.InitializeComponent();
+			this.plateSetupControl1.SetCellType(new PririRa.Gui.UserControls.PlateSetupControl.ColorWell());
+			for (int i = 0; i < this.plateSetupControl1.Cells.Count; i++)
+			{
+				ICell colorWell = this.plateSetupControl1.Cells[i];
+				ICell aswell = analysisSetupPlate.Cells.Count > colorWell.CellNumber ? analysisSetupPlate.Cells[colorWell.CellNumber] : null;
+				if (aswell != null)
+				{
+					if (matchingWells.Contains(colorWell.CellNumber) || well == colorWell.CellNumber)
+					{
+						colorWell.BackColor = Color.White;
+					}
+					colorWell.Enabled = aswell.Enabled;
+				}
+			}
+			this.plateSetupControl1.CopySelection(analysisSetupPlate);
+			this.plateSetupControl1.SetActiveCell(-1);
+			this.plateSetupControl1.Refresh();
+		}
+
+		/// <summary>
 		/// Bodge for Analysis steps - should really be replaced by proper abstractions!
 		/// </summary>
 		public override List<ICell> Selection

@@ -24,7 +24,7 @@ namespace PririRa.Gui.Base
         private bool _IsDirty = false;
 
         private EventHandler onDirtyChanged;
-        private BaseMdiController _mdiController;
+        private IBaseMdiController _mdiController;
 
         private IAnalysisProvider _analysisProv;
         private IAnalysisView _view;
@@ -40,7 +40,7 @@ namespace PririRa.Gui.Base
         #endregion
 
         #region .ctor
-        public BaseAnalysisController(IRun document, BaseMdiController mdi_controller)
+        public BaseAnalysisController(IRun document, IBaseMdiController mdi_controller)
         {
             _document = document;
             _mdiController = mdi_controller;

@@ -119,7 +119,7 @@ namespace PririRa.Gui.Base
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.splitContainer5 = new System.Windows.Forms.SplitContainer();
             this.wellInfo1 = new PririRa.Gui.UserControls.WellInfo();
-            this.informationDisplay = new PririRa.Gui.UserControls.InformationDisplay();
+            this.informationDisplay = new PririRa.Gui.Base.InformationDisplay();
             this.ButtonImageList = new System.Windows.Forms.ImageList(this.components);
             this.imageListViewOptions = new System.Windows.Forms.ImageList(this.components);
             this.helpProvider1 = new System.Windows.Forms.HelpProvider();
@@ -690,7 +690,7 @@ namespace PririRa.Gui.Base
         /// <summary> Update the methylation and quality color of all wells with analysis results.</summary>
         public void UpdateAnalysisColorsAndMethylation()
         {
-            List<int> activeWellsWithAnalysisResult = _controller.GetActiveWellsWithAnalysisResult();
+            int[] activeWellsWithAnalysisResult = _controller.GetActiveWellsWithAnalysisResult();
             foreach (int analyzedWell in activeWellsWithAnalysisResult)
             {
                 UpdateCellStatus(analyzedWell);

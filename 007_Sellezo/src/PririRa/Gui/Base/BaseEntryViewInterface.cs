@@ -18,6 +18,8 @@ namespace PririRa.Gui.Base
 	/// </summary>
 	public class BaseEntryViewInterface : UserControl
 	{
+		private const string FONT_FACE = "Microsoft Sans Serif";
+
         /// <summary>
 		/// Define the event handlers....
 		/// </summary>

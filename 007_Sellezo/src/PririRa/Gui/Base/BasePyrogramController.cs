@@ -364,7 +364,7 @@ namespace PririRa.Gui.Base
 						ResultType resultType = result.GetRegionResultType(k);
 						// Interim regions get one row per site; every other result type gets a
 						// single combined row for the whole region.
-						if (resultType == ResultType.Interim)
+						if (resultType == ResultType.Individual)
 						{
 							position = this.AddIndividualResultsForRegion(result, regionIndices, polyIndicesInRegion, position, ref dispensionIndices, ref polyIndexes, ref qualities, ref results, ref toolTipTexts, ref isEdited);
 						}
@@ -563,6 +563,43 @@ namespace PririRa.Gui.Base
 		#region Commit
 		public virtual void Commit()
 		{
+		}
+
+		/// <summary>
+		/// Commits the edits made in the pyrogram to the well's analysis setup and analyzes the well again.
+		/// </summary>
+		public virtual void ApplyAnalysisSetupAndReanalyze()
+		{
+			Commit();
+			AnalysisController.AnalyzeAndApplyAnalysisSetupUpdate(AnalysisController.RunDocument.GetWellSetup(WellNr), WellNr, new int[] { WellNr });
+			Dirty = false;
+		}
+
+		/// <summary>
+		/// Quality edits and result strings of the analysis types; the AQ and GT pyrogram
+		/// controllers override them, the base changes nothing.
+		/// </summary>
+		public virtual void EditRegionQuality(int index, Quality quality)
+		{
+		}
+
+		public virtual void EditPolymorphismQuality(int index, Quality quality)
+		{
+		}
+
+		public virtual Quality GetPolymorphismQuality(int varPos)
+		{
+			return Quality.None;
+		}
+
+		protected virtual string GetIndividualResultString(int polyIdx, int[] polyIndicesInRegion, IPolymorphismWellAnalysisResult result, Quality quality, string resultString)
+		{
+			return resultString;
+		}
+
+		protected virtual string GetAverageResultString(int[] polyIndicesInRegion, IPolymorphismWellAnalysisResult result, int polyIdx, Quality quality, string resultString)
+		{
+			return resultString;
 		}
 
 		public virtual void ReloadAnalysisResults(PyrogramControl pyrogram)

@@ -355,7 +355,7 @@ namespace PririRa.Gui.Base
             border2.TopMargin = 0;
             border2.Visible = false;
             this.pyrogramControl.FocusBorder = border2;
-            histogram1.BarAlignment = PririRa.Gui.UserControls.PyroChartControl.Alignment.Center;
+            histogram1.BarAlignment = PririRa.Gui.UserControls.PyroChartControl.Alignment.Middle;
             histogram1.CapColor = System.Drawing.Color.Black;
             histogram1.Color = System.Drawing.Color.Black;
             histogram1.EnableSelectableDispensations = false;
@@ -401,7 +401,7 @@ namespace PririRa.Gui.Base
             xAxis1.FontColor = System.Drawing.Color.Black;
             xAxis1.MaxValue = 0F;
             xAxis1.MinValue = 0F;
-            xAxis1.Orientation = PririRa.Gui.UserControls.PyroChartControl.Axis.AxisType.Bottom;
+            xAxis1.Orientation = PririRa.Gui.UserControls.PyroChartControl.Axis.AxisType.bottom;
             xAxis1.Reagents = null;
             xAxis1.ScaleOffSet = 0F;
             xAxis1.SelectableDispensations = null;
@@ -420,7 +420,7 @@ namespace PririRa.Gui.Base
             yAxis1.FontColor = System.Drawing.Color.Black;
             yAxis1.MaxValue = 0F;
             yAxis1.MinValue = 0F;
-            yAxis1.Orientation = PririRa.Gui.UserControls.PyroChartControl.Axis.AxisType.Left;
+            yAxis1.Orientation = PririRa.Gui.UserControls.PyroChartControl.Axis.AxisType.left;
             yAxis1.ScaleOffSet = 0F;
             yAxis1.TickSize = 0F;
             yAxis1.WorldMax = 0F;

@@ -13,6 +13,7 @@ namespace PririRa.Gui.Base
         public ComponentInterface ViewComponent
         {
             get { return this.viewComponent; }
+            set { SetViewComponent(value); }
         }
 
         public void SetViewComponent(ComponentInterface component)

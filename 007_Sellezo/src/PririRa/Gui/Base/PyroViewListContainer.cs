@@ -4,12 +4,9 @@ namespace PririRa.Gui.Base
     using System.Windows.Forms;
     using System.Collections.Generic;
 
-    using MethAnalysis.Steps;
     using PririRa.Analysis;
-    using PririRa.Analysis.AQ_SimpleAQ;
     using PririRa.Exceptions;
     using PririRa.Gui.UserControls.PyroPlot;
-    using PririRa.Gui.UserControls.PyroPlot.AQ;
     using PririRa.Interfaces;
     using PririRa.Utils;
 

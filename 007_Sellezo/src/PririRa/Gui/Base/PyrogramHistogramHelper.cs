@@ -2,9 +2,9 @@ namespace PririRa.Gui.Base
 {
 	using System;
 	using System.Collections.Generic;
+	using System.Drawing;
 	using System.Linq;
 
-	using PyroChart.BaseClasses;
 
 	using PririRa.Gui.UserControls.PyroChartControl;
 	using PririRa.Gui.UserControls.PyroPlot;

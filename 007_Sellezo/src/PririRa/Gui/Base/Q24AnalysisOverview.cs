@@ -8,7 +8,7 @@ using PririRa.Gui.UserControls.PlateSetupControl;
 using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Interfaces;
 using PririRa.Utils;
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 
 namespace PririRa.Gui.Base
 {

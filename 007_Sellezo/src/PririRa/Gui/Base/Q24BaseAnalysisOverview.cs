@@ -601,7 +601,7 @@ namespace PririRa.Gui.Base
                 }
                 catch (System.Drawing.Printing.InvalidPrinterException)
                 {
-                    PyroSmartMessageBox.Show(LocalizedUserMessages.CouldNotFindFile.Replace("13c6cc2f-afd1-46b1-89c6-1c228f74df7b", PririRa.Utils.ApplicationInfo.GetResourceDirectory() + PririRa.Utils.Path.DirectorySeparator + "UpdateCheck.txt"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    PyroSmartMessageBox.Show(LocalizedUserMessages.CouldNotFindFile.Replace("13c6cc2f-afd1-46b1-89c6-1c228f74df7b", PririRa.Utils.ApplicationInfo.GetResourceDirectory() + System.IO.Path.DirectorySeparatorChar + "UpdateCheck.txt"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (System.Exception ex)

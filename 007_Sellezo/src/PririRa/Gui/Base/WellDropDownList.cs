@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 
 namespace PririRa.Gui.Base
 {

@@ -9,11 +9,9 @@ using PririRa.Analysis.Structures;
 using PririRa.BusinessLayer.Analysis;
 using PririRa.BusinessLayer.Analysis.Meth.Meth_1_0;
 using PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0;
-using PririRa.BusinessLayer.Defined;
 using PririRa.Interfaces;
 using PririRa.Utils;
 using PririRa.Gui;
-using PririRa.Gui.Utility;
 
 namespace PririRa.Gui.Meth {
 	public class CpNEntryController : MethEntryController {

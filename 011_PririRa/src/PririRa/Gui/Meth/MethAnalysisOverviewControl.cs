@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
-using PririRa.Analysis.AQ;
 using PririRa.BusinessLayer;
 using PririRa.BusinessLayer.Analysis.Meth.Meth_1_0;
 using PririRa.Exceptions;
@@ -18,7 +17,7 @@ using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Gui.Utils.CustomGUIEventArgs;
 using PririRa.Interfaces;
 using PririRa.Utils;
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 
 using BaseResources = PririRa.Gui.Base.Properties.Resources;
 using MethylationAnalysis = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis;
@@ -42,19 +41,13 @@ namespace PririRa.Gui.Meth
 		/// <param name="document">A run document object is assigned to the run document attribute.</param>
 		[SuppressMessage("Microsoft.Control", "CA1823:AvoidUnusedPrivateFields", Justification = MagicStrings.ControlLibarayFalsePositiveMessage),
 		 SuppressMessage("Microsoft.Control", "CA2213:DisposableFieldsShouldBeDisposed", Justification = MagicStrings.ControlLibarayFalsePositiveMessage)]
-		public MethAnalysisOverviewControl(PlateSetupControl control, BaseAnalysisController controller, RunDocument document)
-			: base(control, controller, document)
+		public MethAnalysisOverviewControl()
 		{
 			// This call is required by the Windows Forms Designer.
 			InitializeComponent();	
 
-			string directory = MagicStrings.MethylationOverview;
-
-			if (MagicStrings.extra_stuff_in_tool_strip)
-			{
-				InitializeCheckBoxes();
-				InitializeZoomControl(directory);
-			}      
+			// The plate cells are read as AnalyzedMethWell throughout this overview.
+			_plate_setup_control.SetCellType(new AnalyzedMethWell());
 		}
         /// <summary>
         /// Returns null when the controller is not a MethAnalysisController, so callers that need

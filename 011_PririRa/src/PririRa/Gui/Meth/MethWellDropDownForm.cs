@@ -5,7 +5,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 
 
 #endregion Using directives

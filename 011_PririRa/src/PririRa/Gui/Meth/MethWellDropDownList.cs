@@ -4,8 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 
-using PririRa.Utils.WellOptions;
-using PririRa.Utils.DataContainer.Protocols;
+using static PririRa.Utils.WellOptions;
 
 
 using PririRa.Gui.Base;

@@ -1,6 +1,5 @@
 namespace PririRa.Gui.Meth
 {
-    using PyroMark;
     using PririRa.BusinessLayer.Analysis;
     using PririRa.BusinessLayer.Analysis.Meth.Meth_1_0;
     using PririRa.Exceptions;
@@ -17,7 +16,7 @@ namespace PririRa.Gui.Meth
     using PririRa.Gui.Utils;
     using PririRa.Interfaces;
     using PririRa.Utils;
-    using PririRa.Utils.WellOptions;
+    using static PririRa.Utils.WellOptions;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

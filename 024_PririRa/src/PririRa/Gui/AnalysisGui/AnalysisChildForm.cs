@@ -53,7 +53,7 @@ namespace PririRa.Gui.AnalysisGui
             Controls.Add(_menuStrip);
 
             _controller.OnDirtyChanged += controller_OnDirtyChanged;
-            Text = PririRa.Utils.Document.Title(assayType, FileName);
+            Text = ChildFormTitle.Title(assayType, FileName);
         }
 
         private void modeItem_Click(object sender, EventArgs e)
@@ -92,7 +92,7 @@ namespace PririRa.Gui.AnalysisGui
                 return false;
             PyroSmartBOFactory.Instance().Save(Document, saveDialog.FileName);
             _controller.Dirty = false;
-            Text = PririRa.Utils.Document.Title(_assayType, FileName);
+            Text = ChildFormTitle.Title(_assayType, FileName);
             return true;
         }
 

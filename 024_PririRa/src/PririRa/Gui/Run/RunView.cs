@@ -46,6 +46,12 @@ namespace PririRa.Gui.Run
 
         private int detailViewWell = 0;
 
+        public RunView()
+        {
+            InitializeComponent();
+            drawingSemaphore = new Mutex();
+        }
+
         public bool Running
         {
             get 
@@ -110,7 +116,7 @@ namespace PririRa.Gui.Run
         /// </summary>
         public void StartRun(IChildForm sender)
         {
-            this.Parent.Text = PririRa.Utils.Document.Title(Constants.RunModeTitle, sender.FileName);
+            this.Parent.Text = ChildFormTitle.Title(Constants.RunModeTitle, sender.FileName);
             this.runSetupChildForm = sender;
             string instrumentURL = runController.InstrumentUrl;
             int clientController = 1103;
@@ -156,7 +162,7 @@ namespace PririRa.Gui.Run
             progressBarRunTime.Minimum = 0;
             progressBarRunTime.Value = 0;
 
-            this.Parent.Text = PririRa.Utils.Document.Title(Constants.RunModificationModeTitle, runController.Name);
+            this.Parent.Text = ChildFormTitle.Title(Constants.RunModificationModeTitle, runController.Name);
             
             string instrumentURL = runController.InstrumentUrl;
             int clientController = 1103;

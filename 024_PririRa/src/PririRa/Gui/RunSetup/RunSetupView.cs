@@ -14,6 +14,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+// using PyroMark; (no type of it stands anywhere; nothing here uses it)
 using PririRa.Gui.UserControls;
 using PririRa.GlobalResources.FileExtensions;
 using PririRa.BusinessLayer.BusinessObjects;

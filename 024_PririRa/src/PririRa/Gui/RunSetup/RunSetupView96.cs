@@ -40,7 +40,13 @@ namespace PririRa.Gui.RunSetup
     }
 
     public RunSetupView96()
-      : base(PririRa.Utils.PlateFormats.Format96Wells)
+      : this(PririRa.Utils.PlateFormats.Format96Wells)
+    {
+    }
+
+    /// <summary>The same view with its Run button for another plate format (RunSetupViewQ24).</summary>
+    protected RunSetupView96(PririRa.Utils.PlateFormats plateFormat)
+      : base(plateFormat)
     {
       InitializeComponent();
       // NetworkAddressChanged is raised on a thread-pool thread, which is why UpdateRunEnabled

@@ -2,8 +2,8 @@ using PririRa.Utils;
 
 namespace PririRa.Gui.RunSetup
 {
-  /// <summary>MVC View class for the run setup of a 24-well (Q24) plate.</summary>
-  public class RunSetupViewQ24 : RunSetupView
+  /// <summary>MVC View class for the run setup of a 24-well (Q24) plate, with the Run button of RunSetupView96.</summary>
+  public class RunSetupViewQ24 : RunSetupView96
   {
     public RunSetupViewQ24()
       : base(PlateFormats.Q24)

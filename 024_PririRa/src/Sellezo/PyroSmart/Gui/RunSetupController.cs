@@ -667,7 +667,7 @@ namespace PririRa.Gui
       // The stylesheet path is resolved against the application base directory, not the working
       // directory.
       string style_sheet_directory = System.IO.Path.Combine(
-        AppDomain.CurrentDomain.BaseDirectory, @"Style Sheets\RunSetupWellInfo.xsl");
+        AppDomain.CurrentDomain.BaseDirectory, "Style Sheets", "RunSetupWellInfo.xsl");
 
       XsltArgumentList in_xslt_args = new XsltArgumentList();
       in_xslt_args.AddParam("Nr", "", _document.WellNrToWellName(wellNr));

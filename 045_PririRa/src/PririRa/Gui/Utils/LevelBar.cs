@@ -68,9 +68,29 @@ namespace PririRa.Gui.Utils
 		/// <summary>
 		/// 値の変更通知ハンドラ
 		/// </summary>
+		public delegate void ValueChangedHandler(int low, int high);
 		public event ValueChangedHandler ValueChanged;
 
 		#region Constructors
+
+		/// <summary>
+		/// A level bar drawn on parent; margins and arrow offsets as in the other version.
+		/// </summary>
+		public LevelBar(Control parent)
+		{
+			_leftMargin = 10;
+			_rightMargin = 10;
+			_barLeftGap = 10;
+			_barRightGap = 10;
+			_topMargin = 10;
+			_bottomMargin = 10;
+			_upArrowOffset = -5;
+			_downArrowOffset = 5;
+			_parent = parent;
+			_bar = new Bar(parent);
+			_bar.ValueChanged2 += new EventHandler(_bar_ValueChanged);
+			_parent.Refresh();
+		}
 
 		/// <summary>
 		/// Passes the Bar's change on to LevelBar listeners as the current low and high pair. It

@@ -87,8 +87,8 @@ namespace PririRa.Gui.UserControls
                 Graphics gCor = e.Graphics;
 
 
-                _double_buffer.g.SmoothingMode = SmoothingMode.AntiAlias;
-                Draw(_double_buffer.g, this.ClientRectangle);
+                _double_buffer.BufferGraphics.SmoothingMode = SmoothingMode.AntiAlias;
+                Draw(_double_buffer.BufferGraphics, this.ClientRectangle);
                 _double_buffer.Render(gCor);
 
 

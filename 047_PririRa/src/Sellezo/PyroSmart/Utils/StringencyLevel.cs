@@ -29,9 +29,13 @@ namespace PririRa.Utils
         /// User defined Stringency
         /// </summary>
         UserDefined = 3,
+        // The names the wrappers and settings give the four levels.
+        Loose = Low, loose = Low, StringencyLow = Low,
+        Medium = Normal, medium = Normal, Average = Normal, StringencyNormal = Normal,
+        Strict = High, tight = High, StringencyHigh = High,
+        Custom = UserDefined, custom = UserDefined, User = UserDefined, StringencyUserDefined = UserDefined,
         // Further names PririRa callers use.
-        Auto, Average, Custom, Loose, Medium, Off, Strict, StringencyHigh, StringencyLow,
-        StringencyNormal, StringencyUserDefined, User, custom, loose, medium, tight
+        Auto, Off
     }
     #endregion Enums
 }

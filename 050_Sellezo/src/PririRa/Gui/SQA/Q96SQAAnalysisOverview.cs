@@ -7,9 +7,8 @@ using System.Drawing;
 using PririRa.Gui.SQA;
 using PririRa.Interfaces;
 using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
-using PririRa.BusinessLayer.FileManagement.RunDoc;
 using PririRa.Utils;
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 using PririRa.Gui.SQA.Pyrogram;
 using PririRa.Exceptions;
 using PririRa.Gui.Base;
@@ -18,11 +17,9 @@ using PririRa.Gui.Base.Analysis_GUI.AnalysisButtonUC;
 using System.Drawing.Printing;
 using PririRa.Gui.Utils;
 using PririRa.Gui.UserControls;
-using PririRa.Utils.Statistics;
 using PririRa.Gui.SQA.Analysis.PlateControl;
 using PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel;
 using PririRa.Gui.SQA.Histogram;
-using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.QualityCalculator;
 using PririRa.Gui.UserControls.PlateSetupControl;
 
 namespace PririRa.Gui.SQA

@@ -16,7 +16,7 @@ namespace PririRa.Analysis.AnalysisMethods.AQAnalysis
     /// Stores paramters for use in AQ Analysis. Follows a composite pattern
     /// with a parameters class for each analysis step.
     ///</summary>
-    public class AQAnalysisParameters : ISetAQAnalysisMethodParameters
+    public class AQAnalysisParameters : ISetAQAnalysisMethodParameters, IAQAnalysisMethodParameters
 
     {
         #region Fields

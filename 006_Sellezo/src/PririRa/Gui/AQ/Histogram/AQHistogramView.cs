@@ -8,6 +8,7 @@ namespace PririRa.Gui.AQ.Histogram
 	using Gui.UserControls;
 	using Interfaces;
 	using Utils;
+	using PririRa.Utils;
 
 	public class AQHistogramView : BaseHistogramView
 

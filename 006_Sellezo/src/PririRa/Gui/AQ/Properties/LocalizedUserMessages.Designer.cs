@@ -129,5 +129,185 @@ namespace PririRa.Gui.AQ.Properties {
                 return ResourceManager.GetString("TextReportInUse", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Analysis settings.
+        /// </summary>
+        internal static string AnalysisLogSetupSection {
+            get {
+                return ResourceManager.GetString("AnalysisLogSetupSection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Analysis result.
+        /// </summary>
+        internal static string AnalysisReport_Title_AcitvityData {
+            get {
+                return ResourceManager.GetString("AnalysisReport_Title_AcitvityData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Overall analysis quality.
+        /// </summary>
+        internal static string Global_QualityAccuracy_title {
+            get {
+                return ResourceManager.GetString("Global_QualityAccuracy_title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A-peak reduction factor.
+        /// </summary>
+        internal static string L2_SNPMethodSettings_Label_A_PeakReductionFactor {
+            get {
+                return ResourceManager.GetString("L2_SNPMethodSettings_Label_A_PeakReductionFactor", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Non-specific signal subtraction.
+        /// </summary>
+        internal static string L2_SNPMethodSettings_Label_NonSpecificSignalSubtraction {
+            get {
+                return ResourceManager.GetString("L2_SNPMethodSettings_Label_NonSpecificSignalSubtraction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sequence to analyze.
+        /// </summary>
+        internal static string L2_SNPMethodSettings_Label_PositiveControl {
+            get {
+                return ResourceManager.GetString("L2_SNPMethodSettings_Label_PositiveControl", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to RLU cutoff check value (CCD counts).
+        /// </summary>
+        internal static string L2_SNPMethodSettings_Label_RLU_CutOffCheck_roundBracket_CCDcounts_roundBracket {
+            get {
+                return ResourceManager.GetString("L2_SNPMethodSettings_Label_RLU_CutOffCheck_roundBracket_CCDcounts_roundBracket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to RLU cutoff failed value (CCD counts).
+        /// </summary>
+        internal static string L2_SNPMethodSettings_Label_RLU_CutOffFailed_roundBracket_CCDcounts_roundBracket {
+            get {
+                return ResourceManager.GetString("L2_SNPMethodSettings_Label_RLU_CutOffFailed_roundBracket_CCDcounts_roundBracket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to RLU (CCD counts).
+        /// </summary>
+        internal static string L2_SNPMethodSettings_Label_RLU_roundBracket_CCDcounts_roundBracket {
+            get {
+                return ResourceManager.GetString("L2_SNPMethodSettings_Label_RLU_roundBracket_CCDcounts_roundBracket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reference peaks.
+        /// </summary>
+        internal static string L2_SNPMethodSettings_Label_ReferencePeaks {
+            get {
+                return ResourceManager.GetString("L2_SNPMethodSettings_Label_ReferencePeaks", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Peak pattern distance.
+        /// </summary>
+        internal static string PeakPatternDistance {
+            get {
+                return ResourceManager.GetString("PeakPatternDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Peak sum distance.
+        /// </summary>
+        internal static string PeakSumDistance {
+            get {
+                return ResourceManager.GetString("PeakSumDistance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Nucleotide .
+        /// </summary>
+        internal static string ReferencePeakA {
+            get {
+                return ResourceManager.GetString("ReferencePeakA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Position.
+        /// </summary>
+        internal static string Reporting_WellResult_Column_Position {
+            get {
+                return ResourceManager.GetString("Reporting_WellResult_Column_Position", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Region.
+        /// </summary>
+        internal static string Reporting_WellResult_Column_Region {
+            get {
+                return ResourceManager.GetString("Reporting_WellResult_Column_Region", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Warnings.
+        /// </summary>
+        internal static string Reporting_WellResult_Column_Warnings {
+            get {
+                return ResourceManager.GetString("Reporting_WellResult_Column_Warnings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Quality.
+        /// </summary>
+        internal static string Reporting_WellResult_Method_Settings_ReferenceQuality {
+            get {
+                return ResourceManager.GetString("Reporting_WellResult_Method_Settings_ReferenceQuality", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Stringency parameters.
+        /// </summary>
+        internal static string StringencyParameters {
+            get {
+                return ResourceManager.GetString("StringencyParameters", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The dispensation order of the run differs from the one of the assay setup.
+        /// </summary>
+        internal static string Weasel_FailedChangeDispOrder {
+            get {
+                return ResourceManager.GetString("Weasel_FailedChangeDispOrder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to original quality.
+        /// </summary>
+        internal static string Weasel_LabelOriginalCalledQuality {
+            get {
+                return ResourceManager.GetString("Weasel_LabelOriginalCalledQuality", resourceCulture);
+            }
+        }
     }
 }

@@ -316,5 +316,35 @@ namespace PririRa.Gui.AQ.Properties {
                 return ResourceManager.GetString("yes", resourceCulture);
             }
         }
+        
+        internal static string Allele1Freq {
+            get {
+                return ResourceManager.GetString("Allele1Freq", resourceCulture);
+            }
+        }
+        
+        internal static string Allele2Freq {
+            get {
+                return ResourceManager.GetString("Allele2Freq", resourceCulture);
+            }
+        }
+        
+        internal static string Allele3Freq {
+            get {
+                return ResourceManager.GetString("Allele3Freq", resourceCulture);
+            }
+        }
+        
+        internal static string Allele4Freq {
+            get {
+                return ResourceManager.GetString("Allele4Freq", resourceCulture);
+            }
+        }
+        
+        internal static string S2A {
+            get {
+                return ResourceManager.GetString("S2A", resourceCulture);
+            }
+        }
     }
 }

@@ -116,7 +116,7 @@ namespace PririRa.Gui.AQ.Reports
             {
                 string polymorphismName = setup.GetPolymorphismName(i);
                 Quality quality = result.GetPolymorphismQuality(i);
-                string qualityString = Utils.AnalysisUtils.ConvertQualityToString(quality);
+                string qualityString = PririRa.Utils.AnalysisUtils.ConvertQualityToString(quality);
                 string type = result.GetPolymorphismType(i).ToString();
 
                 // An edited quality reads as: bold current quality, bold original quality, edit
@@ -124,7 +124,7 @@ namespace PririRa.Gui.AQ.Reports
                 if (result.IsEdited(i))
                 {
                     // Append original quality if edited
-                    string originalquality = MakeTextBold(reportFormat, Utils.AnalysisUtils.ConvertQualityToString(result.GetOriginalQuality(i)).ToString());
+                    string originalquality = MakeTextBold(reportFormat, PririRa.Utils.AnalysisUtils.ConvertQualityToString(result.GetOriginalQuality(i)).ToString());
                     qualityString = MakeTextBold(reportFormat, qualityString) + " " + originalquality + " " + result.GetPolymorphismQualityEditedDate(i) + " " + result.GetPolymorphismQualityEditedBy(i);
                 }
 

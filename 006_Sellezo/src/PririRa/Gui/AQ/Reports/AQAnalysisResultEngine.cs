@@ -122,7 +122,7 @@ namespace PririRa.Gui.AQ.Reports
 
             // The heading joins the report name, RunName and the controller's name, with no
             // separator between the last two.
-            string report = reportFormat.H1_start + reportName + " " + RunName + aQAnalysisController.Name + reportFormat.H1_end + reportFormat.NewLine;
+            string report = reportFormat.H1_start + reportName + " " + runName + aQAnalysisController.Name + reportFormat.H1_end + reportFormat.NewLine;
 
             try
             {

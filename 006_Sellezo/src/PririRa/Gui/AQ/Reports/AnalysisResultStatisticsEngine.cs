@@ -368,6 +368,54 @@ namespace PririRa.Gui.AQ.Reports
             return content;
         }
 
+        /// <summary>
+        /// One table over the wells of one assay setup: per position the number of values, mean,
+        /// standard deviation, minimum and maximum (with their wells) of the first allele's
+        /// frequency in percent, counting only positions of the chosen qualities.
+        /// </summary>
+        private string GenerateStatistics(IRun run, Dictionary<int, IAQWellAnalysisResult> wellsAndResults, QualitiesToIncludeInReportFlag positionsToIncludeInReport, int nrSites, ReportFormat reportFormat)
+        {
+            List<List<int>> wells = new List<List<int>>();
+            List<List<decimal>> values = new List<List<decimal>>();
+            for (int i = 0; i < nrSites; i++)
+            {
+                wells.Add(new List<int>());
+                values.Add(new List<decimal>());
+            }
+
+            foreach (KeyValuePair<int, IAQWellAnalysisResult> wellAndResult in wellsAndResults)
+            {
+                for (int i = 0; i < nrSites; i++)
+                {
+                    string[] alleles = wellAndResult.Value.GetPolymorphismAlleles(i);
+                    decimal? frequency = alleles.Length > 0 ? wellAndResult.Value.GetAlleleFrequency(i, alleles[0]) * 100 : null;
+                    AddToCollection(frequency, wells, values, positionsToIncludeInReport, wellAndResult.Value.GetPolymorphismQuality(i), i, wellAndResult.Key);
+                }
+            }
+
+            int[] nrValues = new int[nrSites];
+            decimal[] max = new decimal[nrSites], min = new decimal[nrSites], mean = new decimal[nrSites], stdDev = new decimal[nrSites];
+            int[] maxWell = new int[nrSites], minWell = new int[nrSites];
+            CalculateStatistics(nrSites, wells, ref nrValues, values, ref max, ref min, ref maxWell, ref minWell, ref mean, ref stdDev);
+
+            List<string[]> rows = new List<string[]>();
+            rows.Add(new[] { "Position", "N", "Mean", "Std dev", "Min", "Min well", "Max", "Max well" });
+            for (int i = 0; i < nrSites; i++)
+            {
+                if (nrValues[i] == 0)
+                {
+                    rows.Add(new[] { (i + 1).ToString(), "0", "", "", "", "", "", "" });
+                    continue;
+                }
+                rows.Add(new[] { (i + 1).ToString(), nrValues[i].ToString(), Math.Round(mean[i], 2).ToString(), Math.Round(stdDev[i], 2).ToString(),
+                                 Math.Round(min[i], 2).ToString(), run.WellNrToWellName(minWell[i]), Math.Round(max[i], 2).ToString(), run.WellNrToWellName(maxWell[i]) });
+            }
+
+            System.Text.StringBuilder report = new System.Text.StringBuilder();
+            reportFormat.ToTable(report, rows);
+            return report.ToString();
+        }
+
         private static void CalculateStatistics(int nrSites, List<List<int>> wells, ref int[] nrValues, List<List<decimal>> values, ref decimal[] max, ref decimal[] min, ref int[] maxWell, ref int[] minWell, ref decimal[] mean, ref decimal[] stdDev)
         {
             // Nothing is collected, so every output array keeps the values it came in with.

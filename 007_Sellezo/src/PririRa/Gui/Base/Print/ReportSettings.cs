@@ -1,5 +1,6 @@
 namespace PririRa.Gui.Base.Print
 {
+#if GUI_DUPLICATE_COPY // one copy built: IReportSettings stands in IReportSettings.cs
     /// <summary>
     /// The plain report options a print job reads; each is a two-way choice held as a bool.
     /// </summary>
@@ -9,6 +10,7 @@ namespace PririRa.Gui.Base.Print
         bool AllWells { get; set; }
         bool SortedByRows { get; set; }
     }
+#endif
 	
     public class ReportSettings : IReportSettings
     {

@@ -1542,5 +1542,136 @@ namespace PririRa.Gui.Base.Properties {
                 return ResourceManager.GetString("WellRunnedWithLockedAssay", resourceCulture);
             }
         }
-    }
+            public static string AnalysisTeabContolHelp {
+            get {
+                return ResourceManager.GetString("AnalysisTeabContolHelp", resourceCulture);
+            }
+        }
+
+        public static string ArabidopsisNameLabelHelp {
+            get {
+                return ResourceManager.GetString("ArabidopsisNameLabelHelp", resourceCulture);
+            }
+        }
+
+        public static string AssayParamtersEdited {
+            get {
+                return ResourceManager.GetString("AssayParamtersEdited", resourceCulture);
+            }
+        }
+
+        public static string CellWellMissmatch {
+            get {
+                return ResourceManager.GetString("CellWellMissmatch", resourceCulture);
+            }
+        }
+
+        public static string ConnectionEstablished {
+            get {
+                return ResourceManager.GetString("ConnectionEstablished", resourceCulture);
+            }
+        }
+
+        public static string ConnectionFailed {
+            get {
+                return ResourceManager.GetString("ConnectionFailed", resourceCulture);
+            }
+        }
+
+        public static string ConnectionFailedTitle {
+            get {
+                return ResourceManager.GetString("ConnectionFailedTitle", resourceCulture);
+            }
+        }
+
+        public static string ControllerNotOfType {
+            get {
+                return ResourceManager.GetString("ControllerNotOfType", resourceCulture);
+            }
+        }
+
+        public static string CouldNotFindFile {
+            get {
+                return ResourceManager.GetString("CouldNotFindFile", resourceCulture);
+            }
+        }
+
+        public static string DispensationOrderGroupBoxHelp {
+            get {
+                return ResourceManager.GetString("DispensationOrderGroupBoxHelp", resourceCulture);
+            }
+        }
+
+        public static string DispensationOrderTextBoxHelp {
+            get {
+                return ResourceManager.GetString("DispensationOrderTextBoxHelp", resourceCulture);
+            }
+        }
+
+        public static string EntryViewHelp {
+            get {
+                return ResourceManager.GetString("EntryViewHelp", resourceCulture);
+            }
+        }
+
+        public static string EntryViewPanelHelp {
+            get {
+                return ResourceManager.GetString("EntryViewPanelHelp", resourceCulture);
+            }
+        }
+
+        public static string ErrorProviderDispOrderHelp {
+            get {
+                return ResourceManager.GetString("ErrorProviderDispOrderHelp", resourceCulture);
+            }
+        }
+
+        public static string GenerateDispOrderButtonHelp {
+            get {
+                return ResourceManager.GetString("GenerateDispOrderButtonHelp", resourceCulture);
+            }
+        }
+
+        public static string HistogramGroupBoxHelp {
+            get {
+                return ResourceManager.GetString("HistogramGroupBoxHelp", resourceCulture);
+            }
+        }
+
+        public static string NoAssayDataReport {
+            get {
+                return ResourceManager.GetString("NoAssayDataReport", resourceCulture);
+            }
+        }
+
+        public static string NoteHelp {
+            get {
+                return ResourceManager.GetString("NoteHelp", resourceCulture);
+            }
+        }
+
+        public static string NoteTextBoxHelp {
+            get {
+                return ResourceManager.GetString("NoteTextBoxHelp", resourceCulture);
+            }
+        }
+
+        public static string SequenceToAnalyzeGroupBoxHelp {
+            get {
+                return ResourceManager.GetString("SequenceToAnalyzeGroupBoxHelp", resourceCulture);
+            }
+        }
+
+        public static string SequenceToAnalyzeTextBoxHelp {
+            get {
+                return ResourceManager.GetString("SequenceToAnalyzeTextBoxHelp", resourceCulture);
+            }
+        }
+
+        public static string TestDispenSuccessful {
+            get {
+                return ResourceManager.GetString("TestDispenSuccessful", resourceCulture);
+            }
+        }
+        }
 }

@@ -64,6 +64,16 @@ namespace PririRa.Gui.Base.Properties
         /// May return null if the resource set has no entry with this name for the chosen culture
         /// or its fallbacks.
         /// </summary>
+        public static string UnableToApplySettings
+        {
+            get { return ResourceManager.GetString("UnableToApplySettings", resourceCulture); }
+        }
+
+        public static string UnableToLoadReferencePeaks
+        {
+            get { return ResourceManager.GetString("UnableToLoadReferencePeaks", resourceCulture); }
+        }
+
         public static string InvalidSequenceWhenApplyingAnalysisChanges
         {
             get

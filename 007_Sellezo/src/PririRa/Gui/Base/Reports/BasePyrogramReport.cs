@@ -22,7 +22,7 @@ using System.Windows.Forms;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
-using Color = iTextSharp.text.Color;
+using Color = iTextSharp.text.BaseColor;
 using Font = iTextSharp.text.Font;
 using Image = iTextSharp.text.Image;
 using Rectangle = System.Drawing.Rectangle;
@@ -185,7 +185,7 @@ namespace PririRa.Gui.Base.Reports
                         // before Image.FromStream can read it.
                         stream.Position = 0;
                         System.Drawing.Image img = System.Drawing.Image.FromStream(stream);
-                        Image itextSharpImage = Image.GetInstance(img, ImageFormat.Png);
+                        Image itextSharpImage = PdfImages.GetInstance(img);
                         itextSharpImage.BorderWidth = 0;
                         // The height is reduced by the extra text lines counted for this page, so
                         // that pages with notes or flags still fit their grid on one sheet.
@@ -618,7 +618,7 @@ namespace PririRa.Gui.Base.Reports
                         // A 1×1 white placeholder is scaled to full cell size, so empty slots keep
                         // the row height of a filled row.
                         System.Drawing.Image image = new System.Drawing.Bitmap(1, 1);
-                        Image img = Image.GetInstance(image, Color.WHITE);
+                        Image img = PdfImages.GetInstance(image);
                         img.ScaleAbsolute(GetXSize(PyroReportForm.Columns), GetYSize(PyroReportForm.Rows));
                         table.AddCell(GetImageCell(img));
                     }
@@ -626,7 +626,7 @@ namespace PririRa.Gui.Base.Reports
                 catch
                 {
                     System.Drawing.Image image = new System.Drawing.Bitmap(1, 1);
-                    Image img = Image.GetInstance(image, Color.WHITE);
+                    Image img = PdfImages.GetInstance(image);
                     img.ScaleAbsolute(GetXSize(PyroReportForm.Columns), GetYSize(PyroReportForm.Rows));
                     table.AddCell(GetImageCell(img));
                 }
@@ -652,7 +652,7 @@ namespace PririRa.Gui.Base.Reports
 
             defaultTable.DefaultCell.BorderWidth = 0; defaultTable.DefaultCell.UseVariableBorders = false;
             defaultTable.DefaultCell.UseBorderPadding = false;
-            defaultTable.DefaultCell.BackgroundColor = Color.WHITE; defaultTable.DefaultCell.BorderColor = Color.WHITE;
+            defaultTable.DefaultCell.BackgroundColor = Color.White; defaultTable.DefaultCell.BorderColor = Color.White;
             defaultTable.DefaultCell.Border = 0;
             defaultTable.DefaultCell.Padding = 0;
             return defaultTable;
@@ -721,9 +721,9 @@ namespace PririRa.Gui.Base.Reports
             // returns a cell with an image.
             PdfPCell cell = new PdfPCell(img);
             cell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-            cell.BackgroundColor = Color.WHITE;
+            cell.BackgroundColor = Color.White;
             cell.BorderWidth = 0;
-            cell.BorderColor = Color.WHITE;
+            cell.BorderColor = Color.White;
             cell.Border = 0;
             cell.Padding = 0;
             // This top padding is also subtracted in GetScaledYSize. Both must change together.
@@ -740,7 +740,7 @@ namespace PririRa.Gui.Base.Reports
             PdfPCell cell = new PdfPCell(new Phrase(text, textFont_8));
             cell.VerticalAlignment = PdfPCell.ALIGN_TOP;
             cell.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
-            cell.BackgroundColor = Color.WHITE;
+            cell.BackgroundColor = Color.White;
             cell.UseBorderPadding = false;
             cell.UseVariableBorders = false;
             cell.Border = 0;
@@ -764,7 +764,7 @@ namespace PririRa.Gui.Base.Reports
 
             imgTable.DefaultCell.BorderWidth = 0; imgTable.DefaultCell.UseVariableBorders = false;
             imgTable.DefaultCell.UseBorderPadding = false;
-            imgTable.DefaultCell.BackgroundColor = Color.WHITE; imgTable.DefaultCell.BorderColor = Color.WHITE;
+            imgTable.DefaultCell.BackgroundColor = Color.White; imgTable.DefaultCell.BorderColor = Color.White;
             imgTable.AddCell(img);
 
             return imgTable;

@@ -5,16 +5,12 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using PririRa.Gui.UserControls.PlateSetupControl;
-using PririRa.Gui.UserControls.PlateSetupControl.Specialized;
 using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Interfaces;
 using PririRa.Utils;
-using PririRa.Utils.DataAccess;
-using PririRa.Utils.CopyPaste;
 using PririRa.BusinessLayer.Analysis;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Gui.Base.Reports;
-using PririRa.Gui.UserControls.PyroPlot.Commands;
 
 
 namespace PririRa.Gui.Base
@@ -90,7 +86,7 @@ namespace PririRa.Gui.Base
         /// Builder inheriting from a BaseAnalysiscontroller.
         /// </summary>
         /// <param name="controller"></param>
-        public AnalysisPolymorphismController(BaseAnalysisController controller)
+        public AnalysisPolymorphismController(IAnalysisController controller)
             : base(controller)
         {
         }
@@ -231,16 +227,16 @@ namespace PririRa.Gui.Base
             }
 
             // Measurements not carried out with the same dispensation order and Assay cannot be analyzed using a setup exported from another well.
-            ApplyAnalysisSetupQuestionDialog dialog = new ApplyAnalysisSetupQuestionDialog(matchingWells, from_well, _view.PlateNavigator);
+            ApplyAnalysisSetupQuestionDialog dialog = new ApplyAnalysisSetupQuestionDialog(matchingWells, from_well, _view.GetPlateNavigatorControl() as PlateSetupControl);
             DialogResult answer = dialog.ShowDialog();
 
             switch (answer)
             {
                 case DialogResult.Yes:
                     // Only export selected wells.
-                    List<Cell> selection = dialog.Selection;
+                    List<ICell> selection = dialog.Selection;
                     List<int> temp_indexes = new List<int>();
-                    foreach (Cell cell in selection)
+                    foreach (ICell cell in selection)
                     {
                         // The dialog selection is checked against the unlocked matches, so a
                         // selected cell outside that list is ignored.
@@ -737,7 +733,7 @@ namespace PririRa.Gui.Base
             }
             // A missing result reports Analyzing rather than Failed. Quality colouring then shows
             // the well as unanalyzed.
-            return Quality.Analyzing;
+            return Quality.Unanalyzed;
         }
         #endregion
 
@@ -823,7 +819,7 @@ namespace PririRa.Gui.Base
                                     case Quality.Failed:
                                         list.Add(Colors.FailedColor);
                                         break;
-                                    case Quality.Analyzing:
+                                    case Quality.Unanalyzed:
                                         list.Add(Colors.UnAnalyzedColor);
                                         break;
                                     case Quality.AnalysisException:
@@ -946,7 +942,7 @@ namespace PririRa.Gui.Base
             {
                 // An exception result replaces all other content. General and per-polymorphism
                 // warnings are not shown at all.
-                return CreateExceptionMessage(colspan, Exception);
+                return BaseAnalysisController.CreateExceptionMessage(colspan, Exception);
             }
 
             if ((generalInformation != null) && (generalInformation.Length > 0))
@@ -969,7 +965,7 @@ namespace PririRa.Gui.Base
             }
             // This is the highest general-warning severity. Per-polymorphism warnings are shown
             // only if it is above Information, and only at or above the running maximum.
-            WarningSeverity severity = GetHighestSeverity(generalWarnings);
+            WarningSeverity severity = BaseAnalysisController.GetHighestSeverity(generalWarnings);
             if ((severity != WarningSeverity.Information)
                     && (polyWarningsArray != null))
             {
@@ -981,7 +977,7 @@ namespace PririRa.Gui.Base
                             && (polyWarningsArray[i].Length > 0))
                     {
                         // check the severity and update if needed
-                        WarningSeverity severity_temp = GetHighestSeverity(polyWarningsArray[i]);
+                        WarningSeverity severity_temp = BaseAnalysisController.GetHighestSeverity(polyWarningsArray[i]);
                         // The threshold only ever rises as positions are walked, so a later
                         // position can hide warnings that an earlier position with the same
                         // severity showed.
@@ -1106,7 +1102,7 @@ namespace PririRa.Gui.Base
         {
             // Pending well edits in the view are committed first so that the base save persists
             // them. A null View throws here before anything is saved.
-            View.SaveApplyWellChanges();
+            View.ApplyWellChangesWhenSaving();
             base.Save();
         }
 
@@ -1118,7 +1114,7 @@ namespace PririRa.Gui.Base
         {
             // The ordering is the same as in Save(): view changes are committed before the file is
             // written.
-            View.SaveApplyWellChanges();
+            View.ApplyWellChangesWhenSaving();
             base.Save(file_name);
         }
         #endregion

@@ -5,20 +5,16 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 
-using PririRa.Analysis_AQ;
 using PririRa.BusinessLayer;
-using PririRa.BusinessLayer.CoreEngine;
 using PririRa.BusinessLayer.BusinessObjects;
-using PririRa.Data.CorporateBroker;
 using PririRa.Exceptions;
 using PririRa.Gui;
 using PririRa.Gui.Base.Reports;
 using PririRa.Gui.Base.Reports.Raw_Data_Report;
-using PririRa.Gui.Reports;
 using PririRa.Gui.Utils;
 using PririRa.Gui.Utils.FileDialogs;
 using PririRa.Utils;
-using PririRa.Gui.ReportForms;
+using PririRa.Interfaces;
 using PririRa.PlugIns;
 
 namespace PririRa.Gui.Base

@@ -1,4 +1,6 @@
 using PririRa.Gui.UserControls.PlateSetupControl;
+using PririRa.Interfaces;
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -12,7 +14,7 @@ namespace PririRa.Gui.Base
     {
         #region IAnalyisGUI Members
 
-        public virtual void SetController(AnalysisPolymorphismController controller)
+        public virtual void SetController(IAnalysisController controller)
         {
         }
 
@@ -54,7 +56,7 @@ namespace PririRa.Gui.Base
         {
         }
 
-        public virtual void SaveApplyWellChanges()
+        public virtual void ApplyWellChangesWhenSaving()
         {
         }
 
@@ -64,6 +66,75 @@ namespace PririRa.Gui.Base
 
         public virtual void SetRightAxis()
         {
+        }
+
+        public virtual string GetInfomessage(int wellNr)
+        {
+            return null;
+        }
+
+        public virtual void UpdateWarningPanel(int wellNr, bool setupChanged)
+        {
+        }
+
+        public virtual bool HasTheWellAnalysisSetupChanged(int wellNr)
+        {
+            return false;
+        }
+
+        public virtual void UpdateToolStripMenuOfPyrogram(BasePyrogramView pyrogram)
+        {
+        }
+
+        #endregion
+
+        #region IAnalysisView Members (through the plate navigator)
+
+        public void SetPlateNavigator(UserControl ctrl)
+        {
+            SetPlateNavigator(ctrl as PlateSetupControl);
+        }
+
+        public virtual UserControl GetPlateNavigatorControl()
+        {
+            return GetPlateNavigator();
+        }
+
+        public List<ICell> GetCellsFromPlateNavigator()
+        {
+            return GetPlateNavigator() != null ? GetPlateNavigator().Cells : null;
+        }
+
+        public List<ICell> GetSelectedCellsFromPlateNavigator()
+        {
+            return GetPlateNavigator() != null ? GetPlateNavigator().GetSelectedCells() : null;
+        }
+
+        public int GetCurrentCellFromPlateNavigator()
+        {
+            return GetPlateNavigator() != null ? GetPlateNavigator().CurrentCell : 0;
+        }
+
+        public int GetActiveCellFromPlateNavigator()
+        {
+            return GetPlateNavigator() != null ? GetPlateNavigator().ActiveCell : 0;
+        }
+
+        public bool PlateNavigatorInvokeRequired
+        {
+            get { return GetPlateNavigator() != null && GetPlateNavigator().InvokeRequired; }
+        }
+
+        public void RefreshPlateNavigator()
+        {
+            if (GetPlateNavigator() != null)
+                GetPlateNavigator().Refresh();
+        }
+
+        public void InvokePlateNavigator(Delegate method, params Object[] args)
+        {
+            if (GetPlateNavigator() != null)
+                GetPlateNavigator().Invoke(method, args);
         }
 
         public virtual PlateSetupControl PlateNavigator

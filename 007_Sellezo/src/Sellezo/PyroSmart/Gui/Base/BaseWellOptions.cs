@@ -13,8 +13,8 @@ namespace PririRa.Gui.Base
             // Creates the image list and drop-down lists read below, so it must run first.
             InitializeComponent();
             // Image indices must exist in the designer's image list.
-            this.wellDropDownListCell1.ActiveItem = new WellDropDownListItem(this.imageListViewOptions.Images[1], "Assay", WellOptions.WellParamters.Assay);
-            this.wellDropDownListCell2.ActiveItem = new WellDropDownListItem(this.imageListViewOptions.Images[3], "Sample ID", WellOptions.WellParamters.SampleID);
+            this.wellDropDownListCell1.ActiveItem = new WellDropDownListItem(this.imageListViewOptions.Images[1], "Assay", WellOptions.WellParamters.Entry);
+            this.wellDropDownListCell2.ActiveItem = new WellDropDownListItem(this.imageListViewOptions.Images[3], "Sample ID", WellOptions.WellParamters.Sample);
             this.wellDropDownListCell3.ActiveItem = new WellDropDownListItem(this.imageListViewOptions.Images[5], "Note", WellOptions.WellParamters.Note);
            }
     }

@@ -1,8 +1,8 @@
 using System.Drawing;
-using Sellezo.PyroSmart.Utils;
-using Sellezo.PyroSmart.Gui.Utils;
+using PririRa.Utils;
+using PririRa.Gui.Utils;
 
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
     /// <summary>
     /// Passes the new image and text for a well option item.

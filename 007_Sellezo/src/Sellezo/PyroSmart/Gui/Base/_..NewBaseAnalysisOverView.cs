@@ -6,15 +6,11 @@ using System.Text;
 using System.Windows.Forms;
 
 using PririRa.BusinessLayer;
-using PririRa.BusinessLayer.Setup;
 using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
 using PririRa.Utils;
 using PririRa.Gui.UserControls.PlateSetupControl;
 using PririRa.Gui.UserControls.PyroPlot;
-using PririRa.Gui.Plot;
 using PririRa.Gui.Base.Properties;
-using PririRa.Gui.UserControls.Setup;
-using PririRa.Gui.Extensions.SQA;
 using PririRa.Gui.UserControls;
 using PririRa.Exceptions;
 
@@ -247,7 +243,7 @@ namespace PririRa.Gui.Base
         /// </summary>
         protected virtual bool HasTheWellAnalysisSetupChanged(int wellNr)
 		{
-            throw new PririRa.Exceptions.NotImplementedException();
+            throw new System.NotImplementedException();
 		}
 
         protected void UpdateWarningPanel(int wellNr, bool setupChanged)
@@ -365,7 +361,7 @@ namespace PririRa.Gui.Base
             HandleCloseLowerView();
         }
 
-        private void informationDisplay_NoteChanged(string note)
+        protected virtual void informationDisplay_NoteChanged(string note)
         {
             _controller.AnalysisNote = informationDisplay.Note;
         }

@@ -1,14 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Sellezo.PyroSmart.BusinessLayer.Exceptions;
-using Sellezo.PyroSmart.BusinessLayer.Properties;
-using Sellezo.PyroSmart.DataLayer.RunObjects;
-using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Sellezo.PyroSmart.DataLayer.Services;
-using Sellezo.PyroSmart.Utils;
+using PririRa.BusinessLayer.Exceptions;
+using PririRa.BusinessLayer.Properties;
+using PririRa.DataLayer.RunObjects;
+using PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
+using PririRa.DataLayer.Services;
+using PririRa.Interfaces;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
+namespace PririRa.BusinessLayer.BusinessObjects
 {
     public class PyroSmartDataTransforms
     {
@@ -118,7 +119,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 
             wellNrIndexToKeep.Sort();
             wellNrIndex.Sort();
-            RunServices.RemoveWellsAndMoveRemainingWells(ref runInstr, wellNrIndexToKeep.ToArray(), wellNrIndex.ToArray(), PlateFormats.Plate_96_Wells, PlateFormats.Plate_24_Wells);
+            RunServices.RemoveWellsAndMoveRemainingWells(ref runInstr, wellNrIndexToKeep.ToArray(), wellNrIndex.ToArray(), PlateFormats.P24Wells, PlateFormats.P96Wells);
 
             return runClone;
         }

@@ -4,10 +4,10 @@ using PririRa.Analysis.AnalysisSteps;
 using PririRa.Interfaces;
 using PririRa.Utils;
 using PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0;
-using PririRa.Analysis.AnalysisSteps.ThresholdAnalysis;
 using PririRa.BusinessLayer.Analysis.Meth.Meth_1_0;
 using PririRa.Gui.Base.Reports;
-using PririRa.BusinessLayer.Analysis.DNAQuantResults;
+using PririRa.Gui.Base;
+using PririRa.Gui.UserControls.PyroPlot;
 
 namespace PririRa.Gui.CpG.Reports
 {
@@ -23,6 +23,14 @@ namespace PririRa.Gui.CpG.Reports
         /// </summary>
         protected string[] sbbtArray;
         #endregion
+
+		/// <summary>
+		/// A methylation pyrogram report of the controller's run, drawn with the passed pyrogram.
+		/// </summary>
+		public MethPyrogramReport(AnalysisPolymorphismController controller, PyrogramControl pyrogramControl)
+			: base(controller, pyrogramControl, "Meth")
+		{
+		}
 
 		#region Protected methods
 		/// <summary>

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using PririRa.Gui.Base;
-using PririRa.Gui.Generic;
 using PririRa.Gui.Meth.Properties;
 using PririRa.Gui.Meth.UserControls.PyroPlot;
 using PririRa.Gui.UserControls.PyroChartControl;

@@ -671,9 +671,9 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
             dgGraphics.ClearBuffer(BackColor);
 
             Graphics g = e.Graphics;
-            dgGraphics.g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            dgGraphics.BufferGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-            Draw(dgGraphics.g, ClientRectangle);
+            Draw(dgGraphics.BufferGraphics, ClientRectangle);
 
             dgGraphics.Render(g);
         }

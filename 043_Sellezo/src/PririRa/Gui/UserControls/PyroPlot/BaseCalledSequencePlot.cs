@@ -16,7 +16,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
             Font = SystemFonts.DefaultFont;
             TextColor = Color.Black;
             BackGroundColor = Color.Transparent;
-            LabelTextPosition = LabelPosition.Down;
+            LabelTextPosition = LabelPosition.Below;
         }
 
         public Color BackGroundColor { get; set; }
@@ -45,7 +45,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
             if (DispMoments == null || Reagents == null || PeakClassification == null)
                 return;
 
-            float y = LabelTextPosition == LabelPosition.Up
+            float y = LabelTextPosition == LabelPosition.Above
                 ? y_axis.WorldToPixelF(y_axis.WorldMax)
                 : y_axis.WorldToPixelF(y_axis.WorldMin) - Font.Height;
             using (SolidBrush text = new SolidBrush(TextColor))

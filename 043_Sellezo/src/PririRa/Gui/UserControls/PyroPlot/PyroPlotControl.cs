@@ -71,7 +71,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		protected Grid _grid;
 
 		protected string _title = string.Empty;
-		protected Alignment _titleAlignment = Alignment.Center;
+		protected Alignment _titleAlignment = Alignment.Middle;
 
 		protected MouseButtons _pressedMouseButton = MouseButtons.None;
 		protected Keys _pressedKey = Keys.None;
@@ -435,7 +435,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 			// the design-time defaults only let the designer render.
 			if (!this.DesignMode)
 			{
-				throw new PririRa.Exceptions.NotImplementedException("GetOptimalMinMaxYValues");
+				throw new System.NotImplementedException("GetOptimalMinMaxYValues");
 			}
 			return FindMinMaxYValue();
 		}
@@ -585,8 +585,8 @@ namespace PririRa.Gui.UserControls.PyroPlot
 			_double_buffer.ClearBuffer(this.BackColor);
 
 			Graphics g = e.Graphics;
-			_double_buffer.g.SmoothingMode = SmoothingMode.AntiAlias;
-			this.Draw(_double_buffer.g, GetDrawingRectangle());
+			_double_buffer.BufferGraphics.SmoothingMode = SmoothingMode.AntiAlias;
+			this.Draw(_double_buffer.BufferGraphics, GetDrawingRectangle());
 
 			_double_buffer.Render(g);
 		}
@@ -918,7 +918,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		{
 			if (!this.DesignMode)
 			{
-				throw new PririRa.Exceptions.NotImplementedException("Save");
+				throw new System.NotImplementedException("Save");
 			}
 			return new byte[0];
 		}
@@ -927,7 +927,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		{
 			if (!this.DesignMode)
 			{
-				throw new PririRa.Exceptions.NotImplementedException("DrawToBitmap");
+				throw new System.NotImplementedException("DrawToBitmap");
 			}
 			return new Bitmap(0, 0);
 		}
@@ -936,7 +936,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		{
 			if (!this.DesignMode)
 			{
-				throw new PririRa.Exceptions.NotImplementedException("AddPlotsAndAdjustAxises");
+				throw new System.NotImplementedException("AddPlotsAndAdjustAxises");
 			}
 			return new ValuePair<DispensationAxis, Axis>(new DispensationAxis(), new Axis());
 		}
@@ -945,7 +945,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		{
 			if (!this.DesignMode)
 			{
-				throw new PririRa.Exceptions.NotImplementedException("CheckRange");
+				throw new System.NotImplementedException("CheckRange");
 			}
 			return false;
 		}
@@ -954,7 +954,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		{
 			if (!this.DesignMode)
 			{
-				throw new PririRa.Exceptions.NotImplementedException("FindMinMaxYValue(StretchF stretch)");
+				throw new System.NotImplementedException("FindMinMaxYValue(StretchF stretch)");
 			}
 			return new ValuePair<float, float>(0f, 0f);
 		}
@@ -963,7 +963,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		{
 			if (!this.DesignMode)
 			{
-				throw new PririRa.Exceptions.NotImplementedException("FindMinMaxYValue()");
+				throw new System.NotImplementedException("FindMinMaxYValue()");
 			}
 			return new ValuePair<float, float>(0f, 0f);
 		}

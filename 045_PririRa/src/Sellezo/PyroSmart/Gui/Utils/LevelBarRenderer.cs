@@ -1,10 +1,9 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-using Sellezo.PyroSmart;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.Utils
+namespace PririRa.Gui.Utils
 {
     /// <summary>
     /// Draws rounded level-bar frames and the normal-range area. Each method restores the caller's

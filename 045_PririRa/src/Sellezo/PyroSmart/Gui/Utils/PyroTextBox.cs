@@ -27,6 +27,14 @@ namespace PririRa.Gui.Utils
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Makes text just loaded the base of the undo history: undo does not go back past it.
+        /// </summary>
+        public void UndoStackPush(string text)
+        {
+            ClearUndo();
+        }
+
         public bool NoReturn
         {
            get

@@ -13,7 +13,7 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
     ///<summary>
     ///This class defines the SQAAnalysisParameters-Class, which holds the parameters for the analysis of a single pyrogram.
     ///</summary>
-    public class SQAAnalysisParameters : ISetSQAAnalysisMethodParameters
+    public class SQAAnalysisParameters : ISetSQAAnalysisMethodParameters, ISQAAnalysisMethodParameters
     {
 
         #region Constructors

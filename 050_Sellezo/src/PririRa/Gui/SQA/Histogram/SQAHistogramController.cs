@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
 using PririRa.Gui.Base;
-using PririRa.Gui.Base.GUI_Interfaces;
 using PririRa.Gui.SQA.UserControls.PyroPlot;
 using PririRa.Gui.UserControls.PyroChartControl;
 using PririRa.Gui.UserControls.PyroPlot;

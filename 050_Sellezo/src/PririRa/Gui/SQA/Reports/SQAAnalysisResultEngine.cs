@@ -3,14 +3,12 @@ using System.Collections.Generic;
 
 using System.Text;
 using PririRa.Gui.Base.Reports;
-using PririRa.Gui.Base.Reports.Methods;
 using PyroReportNameSpace = PririRa.Gui.Base.Reports.Report;
 using PririRa.Interfaces;
 using PririRa.Utils;
 using PririRa.BusinessLayer.Analysis.SQA;
 using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
 using PririRa.BusinessLayer.Preferences;
-using PririRa.Utils.QualityCheck;
 using PririRa.Gui.Base;
 using PririRa.Gui.SQA.Properties;
 

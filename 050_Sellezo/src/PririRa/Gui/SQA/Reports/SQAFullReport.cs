@@ -3,19 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using GalleVan.CPG.BusinessLayer;
-using GalleVan.CPG.Utils;
 using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
-using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Helpers;
-using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Results;
 using PririRa.Exceptions;
 using PririRa.Gui.Base;
-using PririRa.Gui.Base.Form;
 using PririRa.Gui.Base.Reports;
 using PririRa.Gui.Base.Reports.Full_Report;
-using PririRa.Gui.Base.UserControls.PyroSmart;
-using PririRa.Gui.Base.UserControls.PyroSmart.ResultsUserControls;
-using PririRa.Gui.SQA.Form;
 using PririRa.Gui.SQA.Histogram;
 using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Interfaces;
@@ -28,6 +20,21 @@ namespace PririRa.Gui.SQA.Reports
     class SQAFullReport : BaseFullReport
     {
         protected HistogramControl HistogramView;
+
+        public SQAFullReport(AnalysisPolymorphismController controller, PyrogramControl pyrogramCtr, HistogramControl histogramCtr)
+            : base(controller, pyrogramCtr)
+        {
+            ApplicationColor = new iTextSharp.text.Color(Colors.SQAPurple.R, Colors.SQAPurple.G, Colors.SQAPurple.B);
+            titleTextFont = FontFactory.GetFont("Times", 16, Font.BOLD, ApplicationColor);
+            HeaderTextFont = FontFactory.GetFont("Times", 20, Font.BOLD, ApplicationColor);
+            reportName = "SQA Full Report";
+            fullReportForm = new SQAFullReportForm();
+            reportForm = fullReportForm;
+            reportForm.Text = reportName;
+            HistogramView = histogramCtr;
+            // Wells without an analysis result are included and marked as not analyzed.
+            CheckAnalysisResult = false;
+        }
 
         #region GetTextConfig
 

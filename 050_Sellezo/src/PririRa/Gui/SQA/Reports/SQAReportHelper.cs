@@ -1,5 +1,6 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Color = iTextSharp.text.BaseColor;
 using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
 using PririRa.Gui.SQA.Properties;
 using PririRa.Utils;

@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using PririRa.Utils;
-using PririRa.InterfaceManagers;
-using PririRa.PluginManagement;
+using PririRa.Interfaces;
 using PririRa.BusinessLayer;
 using PririRa.Gui.Base;
 using PririRa.Gui.Base.Reports;
@@ -16,6 +15,8 @@ using PririRa.Gui.SQA.Pyrogram;
 using PririRa.Gui.SQA.Histogram;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Gui.SQA.Reports;
+
+using Analysis = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
 
 namespace PririRa.Gui.SQA
 {
@@ -32,7 +33,7 @@ namespace PririRa.Gui.SQA
         /// <param name="controller">
         /// Controller.
         /// </param>
-        public SQAAnalysisController(BaseAnalysisController controller)
+        public SQAAnalysisController(IAnalysisController controller)
             : base(controller)
         {
             this.type = "SQA";

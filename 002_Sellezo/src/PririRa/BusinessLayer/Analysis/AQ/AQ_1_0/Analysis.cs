@@ -994,7 +994,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
 
             IAQAnalysisMethodResult result = new AQAnalysisMethodResult();
             Aqmethod.Run( Aqdata, Aqparameters, result );
-            IPyrogramCharacterisationMethodResult pyrogramCharacterisation = result;
+            PririRa.Analysis.AnalysisMethods.IPyrogramCharacterisationMethodResult pyrogramCharacterisation = result;
             if ( pyrogramCharacterisation != null &&
                  pyrogramCharacterisation.SignalToNoise != null &&
                  pyrogramCharacterisation.SignalValues != null &&

@@ -109,11 +109,6 @@ namespace PririRa.Gui.AQ.EntryGui {
             this.labelName.Size = new System.Drawing.Size(0, 13);
             this.labelName.TabIndex = 3;
             // 
-            // imageList1
-            // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
-            this.imageList1.Images.SetKeyName(0, "Information.bmp");
-            // 
             // lblName
             // 
             this.lblName.Location = new System.Drawing.Point(10, 6);
@@ -151,16 +146,6 @@ namespace PririRa.Gui.AQ.EntryGui {
             this.errorProviderDispOrder.Location = new System.Drawing.Point(593, 21);
             this.errorProviderDispOrder.TabIndex = 1;
             // 
-            // lbLocked
-            // 
-            this.lbLocked.Location = new System.Drawing.Point(588, 5);
-            this.toolTip.SetToolTip(this.lbLocked, "Lock Assay, blocks editing of analysis result.");
-            // 
-            // imageList2
-            // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
-            this.imageList2.Images.SetKeyName(0, "lock-32x32.bmp");
-            // 
             // _SequenceToAnalyzeUctrl
             // 
             this._SequenceToAnalyzeUctrl.Size = new System.Drawing.Size(572, 37);
@@ -184,9 +169,7 @@ namespace PririRa.Gui.AQ.EntryGui {
             this.baseAnalysisParameterControl1.MaximalNumberFailedForCheckQuality = 0;
             this.baseAnalysisParameterControl1.MinimumSize = new System.Drawing.Size(375, 283);
             this.baseAnalysisParameterControl1.Name = "baseAnalysisParameterControl1";
-            this.baseAnalysisParameterControl1.PatternStringencyLevel = ((PririRa.Utils.StringencyValue)(1));
             this.baseAnalysisParameterControl1.Size = new System.Drawing.Size(544, 290);
-            this.baseAnalysisParameterControl1.SumStringencyLevel = ((PririRa.Utils.StringencyValue)(1));
             this.baseAnalysisParameterControl1.TabIndex = 13;
             this.baseAnalysisParameterControl1.valueChangedEvent += new PririRa.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl.ValueChangedHandler(this.analysisParameterControl1_cellValueChangedEvent);
             this.baseAnalysisParameterControl1.textChangedEvent += new PririRa.Gui.UserControls.AnalysisParameterControl.BaseAnalysisParameterControl.TextChangedHandler(this.analysisParameterControl1_cellTextChangedEvent);
@@ -248,11 +231,9 @@ namespace PririRa.Gui.AQ.EntryGui {
             variablePositionsControl1.ParametersEnabled(!locked);
             aqHistogramView1.Locked = locked;
             aqHistogramView1.PyroPlot.Locked=locked;
-            // The tab control and lock label stay enabled while locked, so the tabs can still be
-            // browsed and the lock toggled. Only the parameter controls and the histogram are
-            // locked.
+            // The tab control stays enabled while locked, so the tabs can still be browsed. Only
+            // the parameter controls and the histogram are locked.
             tabControl1.Enabled = true;
-            lbLocked.Enabled = true;
             base.LockParameters(locked);
         }
 
@@ -262,6 +243,11 @@ namespace PririRa.Gui.AQ.EntryGui {
             {
                 _aqEntryController.NotifyUpdateChildFormScrollbar();
             }
+        }
+
+        public AQHistogramView AQHistogramView
+        {
+            get { return aqHistogramView1; }
         }
 
         private AQEntryController _aqEntryController
@@ -290,7 +276,7 @@ namespace PririRa.Gui.AQ.EntryGui {
 
         protected override void rtbSequenceToAnalyze_Leave(object sender, EventArgs e)
         {
-            ClearDispOrderBackColor();
+            ClearDispOrderSelectionBackColor();
             _DispensationOrderUCtrl.TextBox.Select(0, 0);
         }
 
@@ -314,8 +300,6 @@ namespace PririRa.Gui.AQ.EntryGui {
                 _controller.Dirty = true;
             }
 
-            StringencyValue sumStringencyLevel = baseAnalysisParameterControl1.SumStringencyLevel;
-            StringencyValue patternStringencyLevel = baseAnalysisParameterControl1.PatternStringencyLevel;
             decimal apeakReductionFactor = baseAnalysisParameterControl1.ApeakReductionFactor;
             decimal RLUCutOffCheckValue = baseAnalysisParameterControl1.RLUCutOffCheckValue;
             decimal RLUCutOffFailedValue = baseAnalysisParameterControl1.RLUCutOffFailedValue;
@@ -326,8 +310,7 @@ namespace PririRa.Gui.AQ.EntryGui {
             if(_aqEntryController != null
                 &&  _aqEntryController.AQAnalysisSetup != null)
             {
-                _aqEntryController.SetAnalysisParameters(patternStringencyLevel, sumStringencyLevel,
-                                                            apeakReductionFactor, RLUCutOffCheckValue,
+                _aqEntryController.SetAnalysisParameters(apeakReductionFactor, RLUCutOffCheckValue,
                                                             RLUCutOffFailedValue);
             }
         }
@@ -377,11 +360,6 @@ namespace PririRa.Gui.AQ.EntryGui {
             {
                 baseAnalysisParameterControl1.valueChangedEvent -= analysisParameterControl1_cellValueChangedEvent;
                 baseAnalysisParameterControl1.textChangedEvent -= analysisParameterControl1_cellTextChangedEvent;
-                // The sum stringency control is fed from the third stringency out value, which is
-                // a StringencyValue. The second out value, stringencySum, is a StringencyLevel and
-                // is not used here.
-                baseAnalysisParameterControl1.SumStringencyLevel = stringencySum1;
-                baseAnalysisParameterControl1.PatternStringencyLevel = stringencyPattern;
                 baseAnalysisParameterControl1.ApeakReductionFactor = apeakReductionFactor;
 
 

@@ -9,6 +9,7 @@ using PririRa.Gui.Base;
 using PririRa.Gui.Base.Reports.Full_Report;
 using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Utils;
+using PririRa.Interfaces;
 using PririRa.BusinessLayer.Analysis;
 using PririRa.BusinessLayer.Analysis.AQ.AQ_1_0;
 using PririRa.Gui.AQ.Pyrogram;
@@ -28,7 +29,7 @@ namespace PririRa.Gui.AQ.Reports
         public AQFullReport(AnalysisPolymorphismController controller, PyrogramControl pyrogramControl)
             : base(controller, pyrogramControl)
         {
-            ApplicationColor = new iTextSharp.text.Color(Colors.AQRed.R, Colors.AQRed.G, Colors.AQRed.B);
+            ApplicationColor = new iTextSharp.text.BaseColor(Colors.AQRed.R, Colors.AQRed.G, Colors.AQRed.B);
             titleTextFont = FontFactory.GetFont("Times", 16, iTextSharp.text.Font.BOLD, ApplicationColor);
             HeaderTextFont = FontFactory.GetFont("Times", 20, iTextSharp.text.Font.BOLD, ApplicationColor);
             reportName = "AQ Full Report";
@@ -36,7 +37,7 @@ namespace PririRa.Gui.AQ.Reports
             CheckAnalysisResult = false;
         }
 
-        protected override IWellAnalysisResult GetAnalysisresult(PririRa.BusinessLayer.BusinessObjects.IRun run, int i)
+        protected override IWellAnalysisResult GetAnalysisresult(IRun run, int i)
         {
             return Analysis.GetLatestResult(run, i);
         }

@@ -27,7 +27,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
 		protected AnalysisPolymorphismController controller;
 		private ReportFormat format;
 		protected PyrogramControl pyrogramControl;
-		protected iTextSharp.text.Color ApplicationColor;
+		protected iTextSharp.text.BaseColor ApplicationColor;
 		protected Font textFont_8;
 		protected Font textFont_10;
 		protected Font textFont_10_bold;
@@ -94,12 +94,12 @@ namespace PririRa.Gui.Base.Reports.Full_Report
             try
             {
                 document.Add(new Paragraph(reportName, HeaderTextFont));
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
                 
                 Paragraph p = new Paragraph("Run information", titleTextFont);
                 p.Leading = 15;
                 document.Add(p);
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 if (reportForm.SelectedWells)
                 {
@@ -123,12 +123,12 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                     p.Leading = 5;
                     document.Add(p);
                 }
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 document.Add(GetRunInfoTable(run));
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
                 document.Add(GetRunLogParagraph(run));
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 WriteAnalysisParameters(document, run, wells);
                 WriteLockedAssay(document, wells);
@@ -173,7 +173,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                 // before Image.FromStream reads it.
                 stream.Position = 0;
                 System.Drawing.Image img = System.Drawing.Image.FromStream(stream);
-                Image PyrogramImage = Image.GetInstance((System.Drawing.Image)img, System.Drawing.Imaging.ImageFormat.Png);
+                Image PyrogramImage = PdfImages.GetInstance((System.Drawing.Image)img);
                 // The 1000x400 bitmap has the same 2.5 ratio as the 500x200 box, so the chart
                 // fills the box exactly.
                 PyrogramImage.ScaleToFit(500, 200);
@@ -195,7 +195,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                     // never ends.
                     for (int i = 0; i < polymorphisms; )
                     {
-                        document.Add(Chunk.NEWLINE);
+                        document.Add(Chunk.Newline);
                         int rows = WriteAssayTable(document, IResult, i, polymorphisms);
                         i += rows;
                     }
@@ -209,11 +209,11 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                 else
                 {
                     panel.Add(new Chunk(LocalizedUserMessages.NoAssayDataReport, textFont_10));
-                    panel.Add(Chunk.NEWLINE);
+                    panel.Add(Chunk.Newline);
                 }
 
                 panel.Add(new Chunk(""));
-                panel.Add(Chunk.NEWLINE);
+                panel.Add(Chunk.Newline);
 
                 document.Add(panel);
             }
@@ -253,7 +253,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                 document.Add(new Paragraph(text + ": " + qualityWells, textFont_10));
                 document.Add(new Chunk(""));
             }
-            document.Add(Chunk.NEWLINE);
+            document.Add(Chunk.Newline);
         }
 
         protected void WriteAnalysisParameters(iTextSharp.text.Document document, IRun run, int[] wells)
@@ -469,7 +469,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
 
             par.Add(new Chunk("Run Audit Trail (all times are local time)", textFont_10));
             par.Leading = 10;
-            par.Add(Chunk.NEWLINE);
+            par.Add(Chunk.Newline);
             resultTable = new PdfPTable(3);
             // These are relative widths, so the message column gets 200 of 265 parts of the table
             // width.
@@ -520,39 +520,39 @@ namespace PririRa.Gui.Base.Reports.Full_Report
             wellInfo.KeepTogether = true;
             wellInfo.Leading = 10;
             wellInfo.Add(new Chunk("Well: " + PlateFormat.WellName(this.controller.RunDocument.PlateFormat, wellID), textFont_10_bold));
-            wellInfo.Add(Chunk.NEWLINE);
+            wellInfo.Add(Chunk.Newline);
 
             wellInfo.Add(new Chunk("Well Setup: " + run.GetWellSetupName(wellID), textFont_10));
-            wellInfo.Add(Chunk.NEWLINE);
+            wellInfo.Add(Chunk.Newline);
             wellInfo.Add(new Chunk("Sample Note: " + run.GetWellInfoSampleNote(wellID), textFont_10));
-            wellInfo.Add(Chunk.NEWLINE);
+            wellInfo.Add(Chunk.Newline);
             wellInfo.Add(new Chunk("Note: " + run.GetWellInfoNote(wellID), textFont_10));
-            wellInfo.Add(Chunk.NEWLINE);
+            wellInfo.Add(Chunk.Newline);
 
             if (result != null)
             {
                 string name = result.GetMethodVersion();
                 wellInfo.Add(new Chunk("Method Version: " + name, textFont_10));
             }
-            wellInfo.Add(Chunk.NEWLINE);
+            wellInfo.Add(Chunk.Newline);
 
             // The edited, locked and quality-changed notes are shown only for wells that have a
             // polymorphism result.
             if (result != null)
             {
-                wellInfo.Add(Chunk.NEWLINE);
+                wellInfo.Add(Chunk.Newline);
                 bool tmp = HasTheWellAnalysisSetupChanged(run, wellID);
                 if (tmp)
                 {
                     wellInfo.Add(new Chunk(Resources.AssayParametersEdited, textFont_10));
-                    wellInfo.Add(Chunk.NEWLINE);
+                    wellInfo.Add(Chunk.Newline);
                 }
 
                 IWellSetup assayTemp = controller.RunDocument.GetWellSetup(wellID);
                 if (assayTemp.Locked)
                 {
                     wellInfo.Add(new Chunk(LocalizedUserMessages.WellRunnedWithLockedAssay, textFont_10));
-                    wellInfo.Add(Chunk.NEWLINE);
+                    wellInfo.Add(Chunk.Newline);
                 }
 
                 if (result.IsEdited())
@@ -561,7 +561,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                 }
             }
 
-            wellInfo.Add(Chunk.NEWLINE);
+            wellInfo.Add(Chunk.Newline);
 
             return wellInfo;
         }
@@ -569,9 +569,9 @@ namespace PririRa.Gui.Base.Reports.Full_Report
         {
             if (result != null)
             {
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
                 document.Add(new Chunk("Analysis Sequence:", textFont_8));
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 string s2a = result.GetPolymorphismSetup().GetS2A();                
                 Sequence seq = new Sequence(s2a);
@@ -583,7 +583,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                     {
                         string curStr = s2a.Substring(seq1.GetStartPosition(), seq1.Length);
                         Chunk t1 = new Chunk(curStr, textFont_8);
-                        t1.SetBackground(Color.LIGHT_GRAY);
+                        t1.SetBackground(iTextSharp.text.BaseColor.LightGray);
 
                         document.Add(t1);
                     }
@@ -743,19 +743,19 @@ namespace PririRa.Gui.Base.Reports.Full_Report
             if (warningsToShow.Count > 0)
             {
                 wellInfo.Add(new Chunk("Errors and warnings:", textFont_8));
-                wellInfo.Add(Chunk.NEWLINE);
+                wellInfo.Add(Chunk.Newline);
 
                 foreach (var warning in warningsToShow)
                 {
                     wellInfo.Add(new Chunk("Error: " + warning.Message, textFont_8));
-                    wellInfo.Add(Chunk.NEWLINE);
+                    wellInfo.Add(Chunk.Newline);
                 }
-                wellInfo.Add(Chunk.NEWLINE);
+                wellInfo.Add(Chunk.Newline);
             }
 
             wellInfo.Add(new Chunk("Warnings:", textFont_8));
             bool warningFound = false;
-            wellInfo.Add(Chunk.NEWLINE);
+            wellInfo.Add(Chunk.Newline);
             foreach (int index in activePolymorphs)
             {
                 IRegionWarning[] warnings = GetAppSpecificWarnings(index, result);
@@ -769,7 +769,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                         if (warning.Type != WarningType.Info)
                         {
                             warningList.Add(new Chunk("Warning: " + warning.Message, textFont_8));
-                            warningList.Add(Chunk.NEWLINE);
+                            warningList.Add(Chunk.Newline);
                             warningFound = true;
                         }
                     }
@@ -778,7 +778,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                     {
                         string name = result.GetPolymorphismName(index);
                         wellInfo.Add(new Chunk(name + " warnings:", textFont_8));
-                        wellInfo.Add(Chunk.NEWLINE);
+                        wellInfo.Add(Chunk.Newline);
                         wellInfo.AddRange(warningList);
                     }
                 }
@@ -801,7 +801,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
             wellInfo.KeepTogether = true;
             wellInfo.Leading = 10;
             wellInfo.Add(new Chunk("No Warnings or Errors!", textFont_8));
-            wellInfo.Add(Chunk.NEWLINE);
+            wellInfo.Add(Chunk.Newline);
             return wellInfo;
         }
 

@@ -39,9 +39,9 @@ namespace PririRa.Gui.Base.Reports.Report
                 case "A3":
                     result = iTextSharp.text.PageSize.A3; break;
                 case "Letter":
-                    result = iTextSharp.text.PageSize.LETTER; break;
+                    result = iTextSharp.text.PageSize.Letter; break;
                 case "Ledger":
-                    result = iTextSharp.text.PageSize.LEDGER; break;
+                    result = iTextSharp.text.PageSize.Ledger; break;
                 // Empty or unknown text yields A4, so callers always get a page size.
                 default :
                     result = iTextSharp.text.PageSize.A4; break;

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.Base.Properties {
+namespace PririRa.Gui.Base.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -265,5 +265,220 @@ namespace Sellezo.PyroSmart.Gui.Base.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
-    }
+            public static string ChangedAssessment {
+            get {
+                return ResourceManager.GetString("ChangedAssessment", resourceCulture);
+            }
+        }
+
+        public static string FailedToCopyToClipboard {
+            get {
+                return ResourceManager.GetString("FailedToCopyToClipboard", resourceCulture);
+            }
+        }
+
+        public static string FailedToPrint {
+            get {
+                return ResourceManager.GetString("FailedToPrint", resourceCulture);
+            }
+        }
+
+        public static string FailedToPrintCaption {
+            get {
+                return ResourceManager.GetString("FailedToPrintCaption", resourceCulture);
+            }
+        }
+
+        public static string FailedToPrintMessage {
+            get {
+                return ResourceManager.GetString("FailedToPrintMessage", resourceCulture);
+            }
+        }
+
+        public static string PlateSelectionChangedFailed {
+            get {
+                return ResourceManager.GetString("PlateSelectionChangedFailed", resourceCulture);
+            }
+        }
+
+        public static System.Drawing.Icon Q24Adv {
+            get {
+                return (System.Drawing.Icon)ResourceManager.GetObject("Q24Adv", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_plateSetupControl_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_plateSetupControl_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_plateSetupControl_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_plateSetupControl_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer1_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer1_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer1_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer1_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer1_Panel1_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer1_Panel1_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer1_Panel1_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer1_Panel1_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer1_Panel2_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer1_Panel2_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer1_Panel2_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer1_Panel2_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer2_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer2_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer2_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer2_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer2_Panel1_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer2_Panel1_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer2_Panel1_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer2_Panel1_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer2_Panel2_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer2_Panel2_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer2_Panel2_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer2_Panel2_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer3_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer3_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer3_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer3_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer3_Panel1_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer3_Panel1_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer3_Panel1_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer3_Panel1_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer3_Panel2_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer3_Panel2_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer3_Panel2_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer3_Panel2_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer4_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer4_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer4_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer4_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer4_Panel1_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer4_Panel1_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer4_Panel1_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer4_Panel1_HelpString", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer4_Panel2_HelpKeyword {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer4_Panel2_HelpKeyword", resourceCulture);
+            }
+        }
+
+        public static string Q24BaseAnalysisOverview_splitContainer4_Panel2_HelpString {
+            get {
+                return ResourceManager.GetString("Q24BaseAnalysisOverview_splitContainer4_Panel2_HelpString", resourceCulture);
+            }
+        }
+
+        public static string QualityReport {
+            get {
+                return ResourceManager.GetString("QualityReport", resourceCulture);
+            }
+        }
+
+        public static string TheValueOfTheAssessPolymorphism {
+            get {
+                return ResourceManager.GetString("TheValueOfTheAssessPolymorphism", resourceCulture);
+            }
+        }
+
+        public static string ToOnTheTabPage {
+            get {
+                return ResourceManager.GetString("ToOnTheTabPage", resourceCulture);
+            }
+        }
+        }
 }

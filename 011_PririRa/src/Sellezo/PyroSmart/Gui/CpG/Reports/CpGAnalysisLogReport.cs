@@ -1,26 +1,26 @@
-using Sellezo.PyroSmart.BusinessLayer.Analysis;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.CpG;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.Base.Reports;
-using Sellezo.PyroSmart.Gui.Base.Properties;
-using Sellezo.PyroSmart.Utils;
+using PririRa.BusinessLayer.Analysis;
+using PririRa.BusinessLayer.Analysis.Meth.Meth_1_0;
+using PririRa.Gui.Base;
+using PririRa.Gui.Base.Reports;
+using PririRa.Gui.Base.Properties;
+using PririRa.Utils;
 using System;
 using System.Globalization;
 using System.Text;
 using System.Collections.Generic;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Interfaces;
 
-namespace Sellezo.PyroSmart.Gui.CpG.Reports
+namespace PririRa.Gui.Meth.Reports
 {
     /// <summary>
     /// Analysis log section for a CpG well. It covers the parameters, with changes against the
     /// original well setup highlighted, plus the edit status, general warnings and a per-position
     /// quality table.
     /// </summary>
-    public class CpGAnalysisLogReport : AnalysisLogReport
+    public class MethAnalysisLogReport : AnalysisLogReport
     {
-        public CpGAnalysisLogReport(AnalysisPolymorphismController controller, int wellID)
+        public MethAnalysisLogReport(AnalysisPolymorphismController controller, int wellID)
             : base(controller, wellID)
         {
 
@@ -31,10 +31,10 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
         /// </summary>
         protected override void AddResultAndSetupInformationToAnalysisLog(StringBuilder report, IWellAnalysisResult result, ReportFormat reportFormat)
         {
-            ICpGWellAnalysisResult cpgResult = Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0.Analysis.GetResult(result);
-            ICpGWellAnalysisSetup cpgResultSetup = cpgResult.GetPolymorphismSetup() as ICpGWellAnalysisSetup;
+            IMethylationWellAnalysisResult cpgResult = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis.GetResult(result);
+            IMethylationWellAnalysisSetup cpgResultSetup = cpgResult.GetPolymorphismSetup() as IMethylationWellAnalysisSetup;
             // This may be null. The setup section then compares against a default setup instead.
-            ICpGWellAnalysisSetup cpgOriginalSetup = Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0.Analysis.GetWellAnalysisSetupFromWellSetup(controller.RunDocument,wellID);
+            IMethylationWellAnalysisSetup cpgOriginalSetup = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis.GetWellAnalysisSetupFromWellSetup(controller.RunDocument,wellID);
             // When the result's setup is not a CpG setup, neither the parameters nor the results
             // section is written.
             if (cpgResultSetup != null)
@@ -49,7 +49,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
         /// Writes the result part: whether any position was edited, the general warnings, then one
         /// table row per position in the dispensation.
         /// </summary>
-        protected void AddAnalysisResultInformationToAnalysisLog(StringBuilder report, Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0.ICpGWellAnalysisResult result, Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0.ICpGWellAnalysisSetup setup, ReportFormat reportFormat)
+        protected void AddAnalysisResultInformationToAnalysisLog(StringBuilder report, IMethylationWellAnalysisResult result, IMethylationWellAnalysisSetup setup, ReportFormat reportFormat)
         {
             int nrDisp = setup.GetNrPolymorphismsInDispensation();
             bool resultChanged = false;
@@ -158,7 +158,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
         /// Writes the parameter table. It returns early with a plain layout when nothing differs
         /// from the original, and otherwise bolds each changed value and adds its original.
         /// </summary>
-        protected void AddAnalysisSetupInformationToAnalysisLog(StringBuilder report, ICpGWellAnalysisSetup setup, ReportFormat reportFormat, ICpGWellAnalysisSetup orginalSetup)
+        protected void AddAnalysisSetupInformationToAnalysisLog(StringBuilder report, IMethylationWellAnalysisSetup setup, ReportFormat reportFormat, IMethylationWellAnalysisSetup orginalSetup)
         {
             List<string[]> parameterList = new List<string[]>();
             report.Append(reportFormat.H3_start);
@@ -198,13 +198,13 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
                 // With no original setup, a default one derived from the current setup is compared
                 // against instead. The S2A, reference peak and disp flags stay true, so those
                 // three rows are never shown as changed in this case.
-                orginalSetup = Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0.Analysis.CreateDefaultAnalysisSetupFromSetup(setup);
+                orginalSetup = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis.CreateDefaultAnalysisSetupFromSetup(setup);
             }
             // The short unchanged layout needs both the overall setup comparison and the separate
             // case-insensitive S2A check to report no change. Otherwise control falls through to
             // the detailed layout, which bolds each differing parameter and puts its original
             // value in parentheses.
-            if (!Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0.Analysis.HasTheWellAnalysisSetupChanged(setup, orginalSetup, false))
+            if (!PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis.HasTheWellAnalysisSetupChanged(setup, orginalSetup, false))
             {
                 if (s2aNotChanged)
                 {
@@ -232,8 +232,8 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
                     parameterList.Add(new string[] { "", "Required peak height for passed quality:", setup.RLUCutOffCheckValue.ToString() });
                     parameterList.Add(new string[] { "", "Required peak height for check quality:", setup.RLUCutOffFailedValue.ToString() });
                     parameterList.Add(new string[] { "Stringency Level:" });
-                    parameterList.Add(new string[] { "", "Variable positions pattern deviation:", setup.CpGPatternDistanceStringencyValue.ToString() });
-                    parameterList.Add(new string[] { "", "Variable positions sum deviation:", setup.CpGSumDistanceStringencyValue.ToString() });
+                    parameterList.Add(new string[] { "", "Variable positions pattern deviation:", setup.SitePatternDistanceStringencyValue.ToString() });
+                    parameterList.Add(new string[] { "", "Variable positions sum deviation:", setup.SiteSumDistanceStringencyValue.ToString() });
                     parameterList.Add(new string[] { reportFormat.Space, reportFormat.Space });
                     parameterList.Add(new string[] { "A-Peak Reduction Factor:", setup.APeakReductionFactor.ToString() });
                     reportFormat.ToTable(report, parameterList);
@@ -363,8 +363,8 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
                 parameterList.Add(new string[] { "", MakeTextBold(reportFormat, "Required peak height for check quality:"), MakeTextBold(reportFormat, setup.RLUCutOffFailedValue.ToString()), MakeTextBoldParenthesis(reportFormat, "(" + orginalSetup.RLUCutOffFailedValue + ")") });
             }
 
-            if (setup.CpGPatternDistanceStringencyValue != orginalSetup.CpGPatternDistanceStringencyValue ||
-                setup.CpGSumDistanceStringencyValue != orginalSetup.CpGSumDistanceStringencyValue)
+            if (setup.SitePatternDistanceStringencyValue != orginalSetup.SitePatternDistanceStringencyValue ||
+                setup.SiteSumDistanceStringencyValue != orginalSetup.SiteSumDistanceStringencyValue)
             {
                 parameterList.Add(new string[] { MakeTextBold(reportFormat, "Stringency Levels:") });
             }
@@ -372,21 +372,21 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
             {
                 parameterList.Add(new string[] { "Stringency Levels:" });
             }
-            if (setup.CpGPatternDistanceStringencyValue == orginalSetup.CpGPatternDistanceStringencyValue)
+            if (setup.SitePatternDistanceStringencyValue == orginalSetup.SitePatternDistanceStringencyValue)
             {
-                parameterList.Add(new string[] { "", "Variable positions pattern deviation:", setup.CpGPatternDistanceStringencyValue.ToString() });
+                parameterList.Add(new string[] { "", "Variable positions pattern deviation:", setup.SitePatternDistanceStringencyValue.ToString() });
             }
             else
             {
-                parameterList.Add(new string[] { "", MakeTextBold(reportFormat, "Variable positions pattern deviation:"), MakeTextBold(reportFormat, setup.CpGPatternDistanceStringencyValue.ToString()), MakeTextBoldParenthesis(reportFormat, "(" + orginalSetup.CpGPatternDistanceStringencyValue + ")") });
+                parameterList.Add(new string[] { "", MakeTextBold(reportFormat, "Variable positions pattern deviation:"), MakeTextBold(reportFormat, setup.SitePatternDistanceStringencyValue.ToString()), MakeTextBoldParenthesis(reportFormat, "(" + orginalSetup.SitePatternDistanceStringencyValue + ")") });
             }
-            if (setup.CpGSumDistanceStringencyValue == orginalSetup.CpGSumDistanceStringencyValue)
+            if (setup.SiteSumDistanceStringencyValue == orginalSetup.SiteSumDistanceStringencyValue)
             {
-                parameterList.Add(new string[] { "", "Variable positions sum deviation:", setup.CpGSumDistanceStringencyValue.ToString() });
+                parameterList.Add(new string[] { "", "Variable positions sum deviation:", setup.SiteSumDistanceStringencyValue.ToString() });
             }
             else
             {
-                parameterList.Add(new string[] { "", MakeTextBold(reportFormat, "Variable positions sum deviation:"), MakeTextBold(reportFormat, setup.CpGSumDistanceStringencyValue.ToString()), MakeTextBoldParenthesis(reportFormat, "(" + orginalSetup.CpGSumDistanceStringencyValue + ")") });
+                parameterList.Add(new string[] { "", MakeTextBold(reportFormat, "Variable positions sum deviation:"), MakeTextBold(reportFormat, setup.SiteSumDistanceStringencyValue.ToString()), MakeTextBoldParenthesis(reportFormat, "(" + orginalSetup.SiteSumDistanceStringencyValue + ")") });
             }
             parameterList.Add(new string[] { reportFormat.Space, reportFormat.Space });
             // Unlike the levels, this factor is compared exactly but shown with two decimals. Two
@@ -408,7 +408,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
         /// True as soon as any of the first nrPolymorphisms positions is edited. It returns false
         /// when the count is zero.
         /// </summary>
-        private Boolean IsResultChanged(ICpGWellAnalysisResult result, int nrPolymorphisms)
+        private Boolean IsResultChanged(IMethylationWellAnalysisResult result, int nrPolymorphisms)
         {
             for (int i = 0; i < nrPolymorphisms; i++)
             {

@@ -7,7 +7,9 @@ using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Gui.Base.Reports.Full_Report;
 using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Utils;
-using PririRa.BusinessLayer.Analysis.CpG.CpG_1_0;
+using PririRa.BusinessLayer.Analysis.Meth.Meth_1_0;
+using PririRa.Interfaces;
+using Color = iTextSharp.text.BaseColor;
 
 namespace PririRa.Gui.CpG.Reports
 {
@@ -29,14 +31,14 @@ namespace PririRa.Gui.CpG.Reports
 
         protected override IWellAnalysisResult GetAnalysisresult(IRun run , int i)
         {
-            return BusinessLayer.Analysis.CpG.CpG_1_0.Analysis.GetLatestResult(run, i);
+            return BusinessLayer.Analysis.Meth.Meth_1_0.Analysis.GetLatestResult(run, i);
         }
 
         protected override int WriteAssayTable(Document document, IPolymorphismWellAnalysisResult IResult, int start, int polymorphisms)
         {
             // Results that are not CpG results produce no table and return 0, so the caller gets
             // no advance from this block.
-            var result = IResult as ICpGWellAnalysisResult;
+            var result = IResult as IMethylationWellAnalysisResult;
 
             if (result != null)
             {
@@ -83,7 +85,7 @@ namespace PririRa.Gui.CpG.Reports
 
         protected override IRegionWarning[] GetAppSpecificWarnings(int index, IPolymorphismWellAnalysisResult result)
         {
-            var cpg_resukt = result as ICpGWellAnalysisResult;
+            var cpg_resukt = result as IMethylationWellAnalysisResult;
             if (cpg_resukt != null)
             {
                 return cpg_resukt.GetPolymorphismWarnings(index);

@@ -1,19 +1,18 @@
 using System.Windows.Forms;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Gui.Base;
-using Sellezo.PyroSmart.Gui.Base.Reports;
-using Sellezo.PyroSmart.Gui.CpG.Properties;
-using Sellezo.PyroSmart.Interfaces.Services;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.BusinessLayer.DTOs;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Gui.Base;
+using PririRa.Gui.Base.Reports;
+using PririRa.Gui.Meth.Properties;
+using PririRa.Interfaces;
+using PririRa.Exceptions;
 
-namespace Sellezo.PyroSmart.Gui.CpG.Reports
+namespace PririRa.Gui.Meth.Reports
 {
-    class CpGStatisticsReportEngine : ReportEngine
+    class MethStatisticsReportEngine : ReportEngine
     {
         private StatisticsReportForm statisticsForm = new StatisticsReportForm();
-        private CpGAnalysisController controller;
-        public CpGStatisticsReportEngine(CpGAnalysisController controller)
+        private MethAnalysisController controller;
+        public MethStatisticsReportEngine(MethAnalysisController controller)
         {
             // Both names are set before the form title so the title matches the report name.
             this.reportName = "CpG Analysis Statistics Report";
@@ -42,7 +41,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
 
             // The wells passed in come from the base class choosing between GetUsedWells and
             // GetSelectedWells; the result is returned as XML text in the requested format.
-            string xmlReport = CpGAnalysisResultStatistics.GenerateStatistics(controller, run, wellNrs, assaySetupOnly, qualitiesToIncludeInReportFlag, format);
+            string xmlReport = MethAnalysisResultStatistics.GenerateStatistics(controller, run, wellNrs, assaySetupOnly, qualitiesToIncludeInReportFlag, format);
             return xmlReport;
         }
 

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using PririRa.Utils;
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 
 #endregion
 
@@ -162,7 +162,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
             }
         }
 
-        public override Cell Create(PlateSetupControl parent, int well_number)
+        public override PririRa.Interfaces.ICell Create(PlateSetupControl parent, int well_number)
         {
             return new AnalyzedPolyWell(parent, well_number);
         }

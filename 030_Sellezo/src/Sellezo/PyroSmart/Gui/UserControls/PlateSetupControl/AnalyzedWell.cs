@@ -2,6 +2,7 @@
 
 using System;
 using System.Drawing;
+using PririRa.Interfaces;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using PririRa.Utils;
@@ -88,7 +89,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
         /// <summary>
         /// Factory for the plate's cells; each subclass overrides it to return its own type.
         /// </summary>
-        public override Cell Create(PlateSetupControl parent, int well_number)
+        public override ICell Create(PlateSetupControl parent, int well_number)
         {
             return new AnalyzedWell(parent, well_number);
         }
@@ -100,26 +101,26 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
             IsExceptionWell = false;
             switch (quality)
             {
-                case Quality.PassedP:
+                case Quality.Passed:
                     BackColor = Colors.AnalyzedColor;
                     break;
                 case Quality.AnalysisNotSupported:
                     BackColor = Colors.AnalyzedColor;
                     break;
-                case Quality.CheckSeriesR:
+                case Quality.Check:
                     BackColor = Colors.AnalyzedColor;
                     break;
                 case Quality.UnAnalyzed:
                     BackColor = Colors.DefaultWellColor;
                     break;
-                case Quality.ExceptionWell:
+                case Quality.Exception:
                     BackColor = _exception_color;
                     IsExceptionWell = true;
                     break;
-                case Quality.InsufficientSampleData:
+                case Quality.InsufficentDataForAnalysis:
                     BackColor = Colors.AnalyzedColor;
                     break;
-                case Quality.FailedT:
+                case Quality.Failed:
                     BackColor = Colors.AnalyzedColor;
                     break;
                 // Any quality not listed above falls back to the neutral whitesmoke background.
@@ -210,19 +211,19 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
         {
             switch (quality)
             {
-                case Quality.PassedP:
+                case Quality.Passed:
                     return _bar_passed_color;
-                case Quality.CheckSeriesR:
+                case Quality.Check:
                     return _bar_check_color;
-                case Quality.FailedT:
+                case Quality.Failed:
                     return _bar_fail_color;
                 case Quality.UnAnalyzed:
                     return _bar_unanalyzed_color;
-                case Quality.ExceptionWell:
+                case Quality.Exception:
                     return _bar_exception_color;
                 case Quality.AnalysisNotSupported:
                     return _bar_not_supported_color;
-                case Quality.InsufficientSampleData:
+                case Quality.InsufficentDataForAnalysis:
                     return _bar_insufficient_data_color;
                 default:
                     return _none_color;

@@ -1,4 +1,5 @@
 using System.Drawing;
+using PririRa.Interfaces;
 using System.Drawing.Drawing2D;
 
 namespace PririRa.Gui.UserControls.PlateSetupControl
@@ -14,7 +15,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
         {
         }
 
-        public override Cell Create(PlateSetupControl parent, int well_number)
+        public override ICell Create(PlateSetupControl parent, int well_number)
         {
             return new BorderedCell(parent, well_number);
         }

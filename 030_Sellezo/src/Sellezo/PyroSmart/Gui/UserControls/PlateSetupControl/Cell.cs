@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using PririRa.Utils;
+using PririRa.Interfaces;
 
 namespace PririRa.Gui.UserControls.PlateSetupControl
 {
@@ -179,7 +180,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
         /// Factory used so that a prototype instance can produce cells of its own runtime type;
         /// subclasses must override it or they get plain Cells.
         /// </summary>
-        public virtual Cell Create(PlateSetupControl parent, int cell_number)
+        public virtual ICell Create(PlateSetupControl parent, int cell_number)
         {
             return new Cell( parent, cell_number);
         }
@@ -215,10 +216,10 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
             return this.ClientRect;
         }
 
-        public virtual void CopyActivePartTo(Cell c)
+        public virtual void CopyActivePartTo(ICell c)
         {
         }
-        public virtual void CopyAndIncreaseActivePartTo(Cell c)
+        public virtual void CopyAndIncreaseActivePartTo(ICell c)
         {
         }
 

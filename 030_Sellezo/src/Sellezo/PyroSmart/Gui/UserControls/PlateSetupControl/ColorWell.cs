@@ -56,26 +56,26 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 			IsExceptionWell = false;
 			switch (quality)
 			{
-				case Quality.BACKGROUND_HIGH:
+				case Quality.Passed:
 					BackColor = Colors.AnalyzedColor;
 					break;
-				case Quality.BACKGROUND_LOW:
+				case Quality.Check:
 					BackColor = Colors.AnalyzedColor;
 					break;
-				case Quality.BACKGROUND_VALID:
+				case Quality.Failed:
 					BackColor = Colors.AnalyzedColor;
 					break;
-				case Quality.ASSAY_OR_ANALYSIS_EXCEPTION:
+				case Quality.Exception:
 					BackColor = Colors.AnalysisExceptionColor;
 					IsExceptionWell = true;
 					break;
-				case Quality.PEAKHEIGHTRATIO_HIGH:
+				case Quality.InsufficentDataForAnalysis:
 					BackColor = Colors.AnalyzedColor;
 					break;
-				case Quality.NAME_NOT_IN_LIST:
+				case Quality.Unanalyzed:
 					BackColor = Colors.DefaultWellColor;
 					break;
-				case Quality.VALID:
+				case Quality.NotSupported:
 					BackColor = Colors.AnalyzedColor;
 					break;
 				default:
@@ -111,7 +111,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 		///         A Well
 		///     </para>
 		/// </returns>
-		public override Cell Create(PlateSetupControl parent, int well_number)
+		public override PririRa.Interfaces.ICell Create(PlateSetupControl parent, int well_number)
 		{
 			return new ColorWell(parent, well_number);
 		}
@@ -248,14 +248,14 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 
 		public void SetMethylation(MetyhlationLevelFlag metylation_level)
 		{
-			if (metylation_level == MetyhlationLevelFlag.NONE)
+			if (metylation_level == MetyhlationLevelFlag.Unknown)
 			{
 				BackColor = Color.White;
 			}
 			else if (
-			    ((metylation_level & MetyhlationLevelFlag.SEARCHED_AND_MISSING_LEVELS) == MetyhlationLevelFlag.SEARCHED_AND_MISSING_LEVELS)
-			    || ((metylation_level & (MetyhlationLevelFlag.HAS_LOW_METH_LEVEL))
-			        == MetyhlationLevelFlag.HAS_LOW_METH_LEVEL)
+			    ((metylation_level & MetyhlationLevelFlag.Low) == MetyhlationLevelFlag.Low)
+			    || ((metylation_level & (MetyhlationLevelFlag.Low))
+			        == MetyhlationLevelFlag.Low)
 			    )
 			{
 				BackColor = _methylation_colors[0];

@@ -6,7 +6,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using PririRa.Gui.UserControls.PyroChartControl;
-using Sellezo.PyroSmartUtils;
 
 namespace PririRa.Gui.UserControls.PyroChartControl
 {
@@ -80,5 +79,9 @@ namespace PririRa.Gui.UserControls.PyroChartControl
             g.Clip = oldClip;
 
         }
+    }
+
+    class PyrogramPlotTypeConverter : ExpandableObjectConverter
+    {
     }
 }

@@ -43,6 +43,16 @@ namespace PririRa.Gui.Utils.FileDialogs
 
         public string DefaultLocation { get { return defaultLocation;} }
 
+        public string getPath()
+        {
+            return Path;
+        }
+
+        public void save(string fileName)
+        {
+            Path = fileName;
+        }
+
         /// <summary>
         /// return a valid path if a path is not valid otherwise return the path itself.
         /// </summary>

@@ -1,5 +1,5 @@
 using PririRa.Utils;
-using PririRa.Gui.SQA.UserControls;
+using PyroPlot = PririRa.Gui.SQA.UserControls.PyroPlot;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

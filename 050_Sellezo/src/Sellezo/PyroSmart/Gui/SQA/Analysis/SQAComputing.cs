@@ -1,11 +1,11 @@
 using System.Windows.Forms;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Interfaces;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0;
-using Sellezo.PyroSmart.Gui.Utils;
-using Sellezo.PyroSmart.BusinessLayer;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Interfaces;
+using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
+using PririRa.Gui.Utils;
+using PririRa.BusinessLayer;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Analysis
+namespace PririRa.Gui.SQA.Analysis
 {
     /// <summary>
     /// A parameterless notification that values have changed.

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.SQA.Analysis
+namespace PririRa.Gui.SQA.Analysis
 {
     partial class SQAKnownBasesHistogramView
     {
@@ -28,14 +28,14 @@ namespace Sellezo.PyroSmart.Gui.SQA.Analysis
         /// </summary>
         private void InitializeComponent()
         {
-            Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Border chartBorder = new Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Border();
-            Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Border focusBorder = new Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Border();
-            Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.RangeHistogramPlot rangeHistogramPlot = new Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.RangeHistogramPlot();
-            Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.BackgroundPlot selectionPlot = new Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.BackgroundPlot();
-            Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.BackgroundPlot variableRegionPlot = new Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.BackgroundPlot();
-            Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.DispensationAxis dispensationAxis = new Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.DispensationAxis();
-            Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Axis yAxis = new Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Axis();
-            this.sqaKnownBasesHistogramControl = new Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot.SQAKnownBasesHistogramControl();
+            PririRa.Gui.UserControls.PyroChartControl.Border chartBorder = new PririRa.Gui.UserControls.PyroChartControl.Border();
+            PririRa.Gui.UserControls.PyroChartControl.Border focusBorder = new PririRa.Gui.UserControls.PyroChartControl.Border();
+            PririRa.Gui.UserControls.PyroChartControl.RangeHistogramPlot rangeHistogramPlot = new PririRa.Gui.UserControls.PyroChartControl.RangeHistogramPlot();
+            PririRa.Gui.UserControls.PyroChartControl.BackgroundPlot selectionPlot = new PririRa.Gui.UserControls.PyroChartControl.BackgroundPlot();
+            PririRa.Gui.UserControls.PyroChartControl.BackgroundPlot variableRegionPlot = new PririRa.Gui.UserControls.PyroChartControl.BackgroundPlot();
+            PririRa.Gui.UserControls.PyroChartControl.DispensationAxis dispensationAxis = new PririRa.Gui.UserControls.PyroChartControl.DispensationAxis();
+            PririRa.Gui.UserControls.PyroChartControl.Axis yAxis = new PririRa.Gui.UserControls.PyroChartControl.Axis();
+            this.sqaKnownBasesHistogramControl = new PririRa.Gui.SQA.UserControls.PyroPlot.SQAKnownBasesHistogramControl();
             this.SuspendLayout();
             // 
             // sqaKnownBasesHistogramControl
@@ -62,7 +62,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Analysis
             focusBorder.TopMargin = 0;
             focusBorder.Visible = false;
             this.sqaKnownBasesHistogramControl.FocusBorder = focusBorder;
-            rangeHistogramPlot.BarAlignment = Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Alignment.Center;
+            rangeHistogramPlot.BarAlignment = PririRa.Gui.UserControls.PyroChartControl.Alignment.Center;
             rangeHistogramPlot.CapColor = System.Drawing.Color.Black;
             rangeHistogramPlot.Color = System.Drawing.Color.Blue;
             rangeHistogramPlot.EnableSelectableDispensations = true;
@@ -83,7 +83,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Analysis
             this.sqaKnownBasesHistogramControl.Size = new System.Drawing.Size(239, 127);
             this.sqaKnownBasesHistogramControl.TabIndex = 0;
             this.sqaKnownBasesHistogramControl.Title = "";
-            this.sqaKnownBasesHistogramControl.TitleAlignment = Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Alignment.Left;
+            this.sqaKnownBasesHistogramControl.TitleAlignment = PririRa.Gui.UserControls.PyroChartControl.Alignment.Left;
             variableRegionPlot.Color = System.Drawing.Color.FromArgb(230, 230, 230);
             variableRegionPlot.Transparent = false;
             this.sqaKnownBasesHistogramControl.VariableRegionPlot = variableRegionPlot;
@@ -100,7 +100,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Analysis
             dispensationAxis.FontColor = System.Drawing.Color.Black;
             dispensationAxis.MaxValue = 0F;
             dispensationAxis.MinValue = 0F;
-            dispensationAxis.Orientation = Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Axis.AxisType.Bottom;
+            dispensationAxis.Orientation = PririRa.Gui.UserControls.PyroChartControl.Axis.AxisType.Bottom;
             dispensationAxis.Reagents = null;
             dispensationAxis.ScaleOffSet = 0F;
             dispensationAxis.SelectableDispensations = null;
@@ -119,7 +119,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Analysis
             yAxis.FontColor = System.Drawing.Color.Black;
             yAxis.MaxValue = 0F;
             yAxis.MinValue = 0F;
-            yAxis.Orientation = Sellezo.PyroSmart.Gui.UserControls.PyroChartControl.Axis.AxisType.Left;
+            yAxis.Orientation = PririRa.Gui.UserControls.PyroChartControl.Axis.AxisType.Left;
             yAxis.ScaleOffSet = 0F;
             yAxis.TickSize = 0F;
             yAxis.WorldMax = 0F;
@@ -139,6 +139,6 @@ namespace Sellezo.PyroSmart.Gui.SQA.Analysis
 
         #endregion
 
-        private Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot.SQAKnownBasesHistogramControl sqaKnownBasesHistogramControl;
+        private PririRa.Gui.SQA.UserControls.PyroPlot.SQAKnownBasesHistogramControl sqaKnownBasesHistogramControl;
     }
 }

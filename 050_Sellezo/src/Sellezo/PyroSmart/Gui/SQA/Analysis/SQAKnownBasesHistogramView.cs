@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Gui.SQA.UserControls.PyroPlot;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Analysis
+namespace PririRa.Gui.SQA.Analysis
 {
     /// <summary>
     /// This is the control for the SQA histogram in the known bases view.

@@ -10,7 +10,6 @@ using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Gui.UserControls.PlateSetupControl;
 using PririRa.Gui.SQA.UserControls.PyroPlot;
 using PririRa.Gui.SQA.Analysis.PlateControl;
-using PririRa.Gui.SQA.Utils;
 using PririRa.Exceptions;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;

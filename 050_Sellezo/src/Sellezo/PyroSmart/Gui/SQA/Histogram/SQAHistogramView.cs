@@ -8,7 +8,6 @@ using PririRa.Gui.UserControls;
 using PririRa.Gui.UserControls.PyroChartControl;
 using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Gui.SQA.UserControls.PyroPlot;
-using PririRa.ChemistryConfigParameters;
 using PririRa.Utils;
 using PririRa.Interfaces;
 using PririRa.Exceptions;

@@ -11,13 +11,9 @@ using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Gui.Base;
 
 using PririRa.Gui.SQA.UserControls.PyroPlot;
-using PririRa.Gui.SQA.Utils.GuiSettings;
 
-using PririRa.Gui.Instrument;
 
-using PririRa.Gui.Base.Repository.QAE_1_0;
 
-using PririRa.Gui.Instrument.LogUtils;
 using PririRa.Interfaces;
 
 using PririRa.Gui.UserControls.PyroChartControl;

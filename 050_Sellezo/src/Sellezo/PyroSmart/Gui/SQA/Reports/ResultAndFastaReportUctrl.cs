@@ -2,9 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Sellezo.PyroSmart.Gui.Base.Print;
+using PririRa.Gui.Base.Print;
 
-namespace Sellezo.PyroSmart.Gui.SQA.Reports
+namespace PririRa.Gui.SQA.Reports
 {
     /// <summary>
     /// Options panel for the result and FASTA report.

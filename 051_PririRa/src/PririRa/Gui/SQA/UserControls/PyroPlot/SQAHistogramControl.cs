@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using PririRa.Gui.UserControls.PyroChartControl;
 using PririRa.Utils;
 using PririRa.Gui.UserControls.PyroPlot;
-using PririRa.Gui.SQA.PyroPlot;
 using PririRa.Gui.UserControls;
 using System.Threading;
-using PyroMark.Data;
 using System.Runtime.CompilerServices;
 
 namespace PririRa.Gui.SQA.UserControls.PyroPlot

@@ -10,6 +10,11 @@ using System.ComponentModel;
 namespace PririRa.Gui.SQA.UserControls.PyroPlot
 {
     /// <summary>
+    /// Event handler for base mark event
+    /// </summary>
+    public delegate void markingEventHandler(object sender, BaseMarkedEventArgs e);
+
+    /// <summary>
     /// Adds base marking (by click or arrow keys), signal-loss level lines and highlighted
     /// intensities to the pyrogram chart.
     /// </summary>

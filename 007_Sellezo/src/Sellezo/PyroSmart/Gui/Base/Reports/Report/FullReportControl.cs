@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Sellezo.PyroSmart.Gui.Base.Reports.Report
+namespace PririRa.Gui.Base.Reports.Report
 {
     #region Attachments
 

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.Base.Reports.Report
+namespace PririRa.Gui.Base.Reports.Report
 {
 	/// <summary>
 	/// Summary description for PyrogramReportHighlightControl.

@@ -2,8 +2,9 @@ using System;
 using PririRa.Gui.UserControls.PlateSetupControl;
 using System.Drawing;
 using System.Drawing.Imaging;
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 using PririRa.Utils;
+using PririRa.Interfaces;
 using PririRa.Gui.UserControls;
 
 namespace PririRa.Gui.Meth.AnalysisGui.PlateControl
@@ -27,7 +28,7 @@ namespace PririRa.Gui.Meth.AnalysisGui.PlateControl
         /// <summary>
         /// Factory override, so the plate builds wells of this type.
         /// </summary>
-        public override Cell Create(PlateSetupControl parent, int well_number)
+        public override ICell Create(PlateSetupControl parent, int well_number)
         {
             return new AnalyzedMethWell(parent, well_number);
         }

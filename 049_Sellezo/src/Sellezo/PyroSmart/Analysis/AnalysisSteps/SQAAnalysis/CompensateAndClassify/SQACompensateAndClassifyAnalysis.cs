@@ -86,9 +86,9 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
             try
             {
                 string dispOrderString, signalString;
-                // Two strings are built from the dispensation order. signalString is what the
-                // library receives, while dispOrderString labels the output histograms and sizes
-                // the placeholder vector.
+                // Two strings are built from the dispensation order. signalString (without ES) is
+                // what the library receives; it also labels the output histograms and sizes the
+                // placeholder vector, as the library returns one value per dispensation without ES.
                 AnalysisUtils.ConvertDispensationOrders(inData.DispensationOrder, out signalString, out dispOrderString);
 
                 int[] knownDispensions;
@@ -98,7 +98,7 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
                 {
                     // The placeholder vector has one -1 per dispensation, so its length matches
                     // the dispensation order. Entries of -1 mark unknown dispensations.
-                    knownDispensions = new int[dispOrderString.Length];
+                    knownDispensions = new int[signalString.Length];
                     for (int i = 0; i < knownDispensions.Length; ++i)
                         knownDispensions[i] = -1;
                 }
@@ -158,11 +158,11 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
                     throw new PyroSmartAnalysisException(ExceptionMessages.MatlabExceptionInSQACompensateAndClassify);
                 }
 
-                // Output vectors are labelled with dispOrderString, so index i lines up with
+                // Output vectors are labelled with signalString, so index i lines up with
                 // dispensation i.
-                returnValue.Classification = new Structures.Histogram(CMatlabWrapper.MxVectorToDoubleArray(classification), dispOrderString);
-                returnValue.CompensatedData = new Structures.Histogram(CMatlabWrapper.MxVectorToDoubleArray(compensatedData), dispOrderString);
-                returnValue.NormalizedSignalValues = new Structures.Histogram(CMatlabWrapper.MxVectorToDoubleArray(normSignalValues), dispOrderString);
+                returnValue.Classification = new Structures.Histogram(CMatlabWrapper.MxVectorToDoubleArray(classification), signalString);
+                returnValue.CompensatedData = new Structures.Histogram(CMatlabWrapper.MxVectorToDoubleArray(compensatedData), signalString);
+                returnValue.NormalizedSignalValues = new Structures.Histogram(CMatlabWrapper.MxVectorToDoubleArray(normSignalValues), signalString);
                 returnValue.DropOffFunctions = CMatlabWrapper.MxMatrixToDoubleMatrix(dropOffFunctions);
                 returnValue.QNorm = CMatlabWrapper.MxScalarToDouble(qNorm);
                 returnValue.NormAmp = CMatlabWrapper.MxScalarToDouble(normAmp);
@@ -172,7 +172,7 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis.CompensateAndClassify
                 // The sequence is derived only from the classification histogram built above.
                 returnValue.BasecalledSequence = CalculateBasecalledSequence(returnValue.Classification);
 
-                returnValue.ClassificationDeviations = new Structures.Histogram(CMatlabWrapper.MxVectorToDoubleArray(classificationDeviations), dispOrderString);
+                returnValue.ClassificationDeviations = new Structures.Histogram(CMatlabWrapper.MxVectorToDoubleArray(classificationDeviations), signalString);
             }
             catch (Exception e)
             {

@@ -3,9 +3,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using PririRa.Utils;
+using PririRa.Interfaces;
 using PririRa.Gui.UserControls.PlateSetupControl;
 
-using PririRa.Utils.WellOptions;
+using static PririRa.Utils.WellOptions;
 
 namespace PririRa.Gui.SQA.Analysis.PlateControl
 {
@@ -37,7 +38,7 @@ namespace PririRa.Gui.SQA.Analysis.PlateControl
             this.Enabled = false;
         }
 
-        public override Cell Create(PlateSetupControl parent, int well_number)
+        public override ICell Create(PlateSetupControl parent, int well_number)
         {
             return new AnalyzedSQAWell(parent, well_number);
         }

@@ -37,6 +37,8 @@ namespace PririRa.Interfaces
         /// </summary>
         CoolerTemperature = 6,
         // Further names PririRa callers use.
-        WellCurrent, SourcePressure, PlateVoltage, PlateTemperature, AmbientTemperature
+        WellCurrent, SourcePressure, PlateVoltage, PlateTemperature, AmbientTemperature,
+        // Further names PririRa callers use.
+        AmbientHumidity, BarometricPressure, SourceCurrent, AttenuatorCount, PlateHeight
     }
 }

@@ -24,5 +24,8 @@ namespace PririRa.PlugInInterfaces
         Color HeaderColor { get; }
 
         bool DispensationOrderMatches { get; set; }
+
+        /// <summary>The setup the plug-in analyses; its InstrumentType tells which runs it serves.</summary>
+        IInstrumentSetup GetAssaySetup(object parameter);
     }
  }

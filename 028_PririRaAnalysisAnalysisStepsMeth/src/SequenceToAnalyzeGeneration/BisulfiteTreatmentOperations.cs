@@ -31,22 +31,23 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.SequenceToAnalyzeGe
         }
 
         /// <summary>
-        /// Converts the bases of the alleles inside variable positions ([C/T] and the like): C
-        /// becomes T (forward) or G becomes A (reverse).
+        /// Converts the bisulfite-variable bases outside variable positions ([C/T] and the like):
+        /// forward every C not followed by G becomes T, reverse every G not preceded by C becomes
+        /// A. CpG sites are left for the caller to mark.
         /// </summary>
         public static string TransformVariablePositionsInSBBT(string sbbt, SequenceDirection direction)
         {
-            char from = direction == SequenceDirection.Forward ? 'C' : direction == SequenceDirection.Reverse ? 'G' : '\0';
-            char to = direction == SequenceDirection.Forward ? 'T' : 'A';
             var result = new StringBuilder(sbbt);
             int depth = 0;
             for (int i = 0; i < result.Length; i++)
             {
-                char c = result[i];
+                char c = char.ToUpper(result[i]);
                 if (c == '[') depth++;
                 else if (c == ']') depth--;
-                else if (depth > 0 && char.ToUpper(c) == from)
-                    result[i] = to;
+                else if (depth == 0 && direction == SequenceDirection.Forward && c == 'C' && (i + 1 == sbbt.Length || char.ToUpper(sbbt[i + 1]) != 'G'))
+                    result[i] = 'T';
+                else if (depth == 0 && direction == SequenceDirection.Reverse && c == 'G' && (i == 0 || char.ToUpper(sbbt[i - 1]) != 'C'))
+                    result[i] = 'A';
             }
             return result.ToString();
         }

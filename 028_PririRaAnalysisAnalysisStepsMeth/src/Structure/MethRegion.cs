@@ -20,14 +20,19 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure
         }
 
         /// <summary>
-        /// The direction of the first CpN site of the region; Unknown without any.
+        /// The direction of the first CpN site of the region, as the other version's CpG region
+        /// reads it: a treated C/T site is forward, a G/A site reverse; Unknown otherwise.
         /// </summary>
         public SequenceDirection GetDirection()
         {
             foreach (SubSequence subSeq in Sequence.SubSequences)
             {
                 if (subSeq is CpN)
-                    return ((CpN)subSeq).GetDirection();
+                {
+                    if (subSeq.Alleles.Contains("G") && subSeq.Alleles.Contains("A"))
+                        return SequenceDirection.Reverse;
+                    return subSeq.Alleles.Contains("C") && subSeq.Alleles.Contains("T") ? SequenceDirection.Forward : SequenceDirection.Unknown;
+                }
             }
             return SequenceDirection.Unknown;
         }

@@ -233,6 +233,12 @@ namespace PririRa.Utils
             get { return col_RalsatraBlue; }
         }
 
+        /// <summary>SellezoBlue brightened by half towards white.</summary>
+        public static Color BrightsellezoBlue
+        {
+            get { return GetBrightColor(col_RalsatraBlue, 0.5); }
+        }
+
         public static Color SellezoOrange
         {
             get { return col_SellezoOrange; }

@@ -31,6 +31,52 @@ namespace PririRa.Gui.Meth
         private MethAnalysisController methController;
 
         /// <summary>
+        /// Relative to the application folder; XSL custom and add-on reports share it.
+        /// </summary>
+        private static string cpgCustomReportDir = @"Custom Reports\CpG";
+
+        /// <summary>
+        /// Builds the workspace the child-form factory hosts: the report menu items, then the
+        /// overview and setup tabs for the run's plate format (24-well or 96-well).
+        /// </summary>
+        public MethAnalysisControl(MethAnalysisController controller)
+        {
+            InitializeComponent();
+
+            toolsToolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] { analysisStatisticsToolStripMenuItem, analysisResultsToolStripMenuItem, pyrogramToolStripMenuItem, fullReportToolStripMenuItem });
+            toolsToolStripMenuItem.DropDownItems.Add(analysisLogToolStripMenuItem);
+            AddXslReports("CpG Custom Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, cpgCustomReportDir),
+                          cpgCustomReportToolStripMenuItem_Click);
+            AddPlugInReports("CpG Add On Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, cpgCustomReportDir),
+                             cpgPlugInCustomReportToolStripMenuItem_Click);
+
+            MethController = controller;
+            if (MethController.RunDocument.PlateFormat == PlateFormats.Seq96)
+            {
+                AbstractAnalysisOverViewGUIDecorator overview = new Q96MethAnalysisOverview(new BaseAnalysisOverView());
+                overview.Dock = DockStyle.Fill;
+                tabPageOverview.Controls.Add(overview);
+                AnalysisOverviewControl = overview;
+                AnalysisSetupView = new MethAnalysisSetupView96();
+            }
+            else
+            {
+                MethAnalysisOverviewControl overview = new MethAnalysisOverviewControl();
+                overview.Dock = DockStyle.Fill;
+                tabPageOverview.Controls.Add(overview);
+                AnalysisOverviewControl = overview;
+                AnalysisSetupView = new MethAnalysisSetupView();
+            }
+            ((Control)AnalysisSetupView).Dock = DockStyle.Fill;
+            tabPageAnalysisSetup.Controls.Add((Control)AnalysisSetupView);
+
+            // Both tabs get the controller before the active view is handed back to it.
+            AnalysisOverviewControl.SetController(MethController);
+            AnalysisSetupView.SetController(MethController);
+            MethController.View = GetActiveAnalysisView();
+        }
+
+        /// <summary>
         /// Gets or sets the meth controller.
         /// </summary>
         /// <value>The meth controller.</value>

@@ -15,24 +15,24 @@ namespace PririRa.Gui.Meth {
         private BaseEntryController entryController;
         private int viewScale = 100;
 
-            /// <summary>
-            /// Builds the view; the entry view is created here rather than by the designer and placed
-            /// in the lower right panel.
-            /// </summary>
-            public MethAnalysisSetupView()
-            {
-                InitializeComponent();
-                EntryView = new MethEntryView();
-                splitContainer2.Panel2.Controls.Add((Control)EntryView);
-                ((Control)EntryView).Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-                ((ScrollableControl)EntryView).AutoScroll = true;
-                ((ScrollableControl)EntryView).AutoScrollMinSize = new Size(0, 900);
-                EntryView.EnableSelectableDispensations = true;
-                ((Control)EntryView).Location = new Point(0, 7);
-                ((Control)EntryView).Name = "entryView";
-                ((Control)EntryView).Size = new Size(409, 380);
-                splitContainer1.SizeChanged += new EventHandler(splitContainer1_SizeChanged);
-            }
+        /// <summary>
+        /// Builds the view; the entry view is created here rather than by the designer and placed
+        /// in the lower right panel.
+        /// </summary>
+        public MethAnalysisSetupView()
+        {
+            InitializeComponent();
+            EntryView = new MethEntryView();
+            splitContainer2.Panel2.Controls.Add((Control)EntryView);
+            ((Control)EntryView).Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            ((ScrollableControl)EntryView).AutoScroll = true;
+            ((ScrollableControl)EntryView).AutoScrollMinSize = new Size(0, 900);
+            EntryView.EnableSelectableDispensations = true;
+            ((Control)EntryView).Location = new Point(0, 7);
+            ((Control)EntryView).Name = "entryView";
+            ((Control)EntryView).Size = new Size(409, 380);
+            splitContainer1.SizeChanged += new EventHandler(splitContainer1_SizeChanged);
+        }
 
         private MethAnalysisController CTRL {
             get {

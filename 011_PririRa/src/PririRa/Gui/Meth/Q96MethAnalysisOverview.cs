@@ -57,6 +57,34 @@ namespace PririRa.Gui.Meth
         private MethPyrogramView cpgPyrogramView1;
         private WellInfo wellInfo1;
 
+        /// <summary>
+        /// Decorates the concrete overview with the 96-well methylation plate, pyrogram and
+        /// histogram views; the plate cells are methylation wells.
+        /// </summary>
+        public Q96MethAnalysisOverview(BaseAnalysisOverViewInterface concrete) : base(concrete)
+        {
+            InitializeComponent();
+            informationDisplay.NoteChanged += new InformationDisplay.noteChangedDelegete(InformationDisplay_NoteChanged);
+            SetInfoSplitterDistance();
+
+            cpgWellOptions1.wellDropDownListCell1.WellOptionChanged += new WellOptionEventHandler(CpgWellOptions1_wellDropDownListCell1_WellOptionChanged);
+            cpgWellOptions1.wellDropDownListCell2.WellOptionChanged += new WellOptionEventHandler(CpgWellOptions1_wellDropDownListCell2_WellOptionChanged);
+            cpgWellOptions1.wellDropDownListCell3.WellOptionChanged += new WellOptionEventHandler(CpgWellOptions1_wellDropDownListCell3_WellOptionChanged);
+
+            SetPyroViewListContainer(PyroViewListContainerMode.FrameList);
+
+            plateSetupControl.SetCellType(new AnalyzedMethWell());
+            PlateNavigator = plateSetupControl;
+
+            updateFrameBrowserTimer.Start();
+
+            zoomControl1.ScrollDownEvent += new ZoomControl.ScrollDelegate(ZoomControl1_ScrollDownEvent);
+            zoomControl1.ScrollUpEvent += new ZoomControl.ScrollDelegate(ZoomControl1_ScrollUpEvent);
+            zoomControl1.ScrollLeftEvent += new ZoomControl.ScrollDelegate(ZoomControl1_ScrollLeftEvent);
+            zoomControl1.ScrollRightEvent += new ZoomControl.ScrollDelegate(ZoomControl1_ScrollRightEvent);
+            zoomControl1.MoveEvent += new ZoomControl.MoveDelegate(ZoomControl1_MoveEvent);
+        }
+
         public override string GetInfomessage(int wellNr)
         {
             IPolymorphismWellAnalysisResult latestAnalysisResult = base.analysisController.GetLatestAnalysisResult(wellNr) as IPolymorphismWellAnalysisResult;

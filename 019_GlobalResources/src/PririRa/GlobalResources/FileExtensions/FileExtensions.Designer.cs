@@ -33,6 +33,30 @@ namespace PririRa.GlobalResources.FileExtensions
             Startup.Initialize();
         }
 
+        public static string GeneExpAssayName
+        {
+            get
+            {
+                return ResourceManager.GetString("GeneExpAssayName", resourceCulture);
+            }
+        }
+
+        public static string MainDotExtension
+        {
+            get
+            {
+                return ResourceManager.GetString("MainDotExtension", resourceCulture);
+            }
+        }
+
+        public static string QCpGSeqAssayName
+        {
+            get
+            {
+                return ResourceManager.GetString("QCpGSeqAssayName", resourceCulture);
+            }
+        }
+
         public static string FileExtension_AllPyroFiles_Description
         {
             get

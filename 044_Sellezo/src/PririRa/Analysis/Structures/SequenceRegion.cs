@@ -21,7 +21,7 @@ namespace PririRa.Analysis.Structures
         protected bool m_isComplete = false;     // Indicates whether an analysis is complete or not
         protected Sequence m_sequence;
         protected TheoreticalAlternative[] m_theoreticalAlternatives;
-        private List<IRegionResult> m_regionResults = null;
+        private List<IRegionResult> m_regionResults = new List<IRegionResult>();
 
         public SequenceRegion(Sequence sequenceToAnalyze, string dispensationOrder)
             : base(sequenceToAnalyze.ToString())

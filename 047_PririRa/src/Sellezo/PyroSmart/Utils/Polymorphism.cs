@@ -49,9 +49,10 @@ namespace PririRa.Utils
         /// InDel Polymorphism
         /// </summary>
         InDel = 3,
+        // The names the wrappers and the analyses give the same three types.
+        Methylation = CpG, cpg = CpG, CpGMeth = CpG, Q = CpG, SE = SNP, INDEL = InDel, Indel = InDel,
         // Further names PririRa callers use.
-        A, AQ, CpGMeth, CpN, CpNMeth, INDEL, Indel, Methylation, OtherFlag, Polymorphism_C_T, Q, SE,
-        SNPFlag, Unknown, cpg
+        A = 4, AQ, CpN, CpNMeth, OtherFlag, Polymorphism_C_T, SNPFlag, Unknown
     }
     #endregion Enums
 }

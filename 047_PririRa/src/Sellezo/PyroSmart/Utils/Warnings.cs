@@ -81,7 +81,9 @@ namespace PririRa.Utils
         NotAnalyzed, NrOfALNoFound, POOR_QUALITY, Pittide, Polymorphism, PolymorphismWarning,
         Quality, ReagentLevel, RecommendedRepeatSample, Result, SA, SIGNAL, SQA_1_0, SignalChange,
         Softstop, Technical, TrashRecommended, Urgent, Usage, UserMessage, VariablePosition,
-        WarningRun, overall_analysis
+        WarningRun, overall_analysis,
+        // Further names PririRa callers use.
+        DispensationPartake
     }
     #endregion Enums
 }

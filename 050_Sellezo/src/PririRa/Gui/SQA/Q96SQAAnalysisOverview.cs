@@ -202,6 +202,35 @@ namespace PririRa.Gui.SQA
             }
         }
 
+        /// <summary>
+        /// Decorates the concrete overview with the 96-well SQA plate, pyrogram, histogram and
+        /// base-called sequence; the plate cells are SQA wells.
+        /// </summary>
+        public Q96SQAAnalysisOverview(BaseAnalysisOverViewInterface concrete) : base(concrete)
+        {
+            InitializeComponent();
+            informationDisplay.NoteChanged += new Base.InformationDisplay.noteChangedDelegete(InformationDisplay_NoteChanged);
+            SetInfoSplitterDistance();
+
+            sqaWellOptions1.wellDropDownListCell1.WellOptionChanged += new WellOptionEventHandler(SqaWellOptions1_wellDropDownListCell1_WellOptionChanged);
+            sqaWellOptions1.wellDropDownListCell2.WellOptionChanged += new WellOptionEventHandler(sqaWellOptions1_wellDropDownListCell2_WellOptionChanged);
+            sqaWellOptions1.wellDropDownListCell3.WellOptionChanged += new WellOptionEventHandler(sqaWellOptions1_wellDropDownListCell3_WellOptionChanged);
+
+            SetPyroViewListContainer(PyroViewListContainerMode.FrameList);
+
+            plateSetupControl.SetCellType(new AnalyzedSQAWell());
+            PlateNavigator = plateSetupControl;
+
+            updateFrameBrowserTimer.Start();
+
+            zoomControl1.ZoomModeEvent += new ZoomControl.ZoomModeDelegate(ZoomControl1_ZoomModeEvent);
+            zoomControl1.ScrollDownEvent += new ZoomControl.ScrollDelegate(ZoomControl1_ScrollDownEvent);
+            zoomControl1.ScrollUpEvent += new ZoomControl.ScrollDelegate(ZoomControl1_ScrollUpEvent);
+            zoomControl1.ScrollLeftEvent += new ZoomControl.ScrollDelegate(ZoomControl1_ScrollLeftEvent);
+            zoomControl1.ScrollRightEvent += new ZoomControl.ScrollDelegate(ZoomControl1_ScrollRightEvent);
+            zoomControl1.MoveEvent += new ZoomControl.MoveDelegate(ZoomControl1_MoveEvent);
+        }
+
         public void SetSplitContainerForZoomedView(int activeCell)
         {
             SQAWellAnalysisResult result = (SQAWellAnalysisResult)getSQAAnalysisController().GetLatestAnalysisResult(activeCell);

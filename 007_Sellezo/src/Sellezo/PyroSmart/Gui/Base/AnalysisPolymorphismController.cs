@@ -942,7 +942,7 @@ namespace PririRa.Gui.Base
             {
                 // An exception result replaces all other content. General and per-polymorphism
                 // warnings are not shown at all.
-                return BaseAnalysisController.CreateExceptionMessage(colspan, Exception);
+                return PririRa.Gui.Base.BaseAnalysisController.CreateExceptionMessage(colspan, Exception);
             }
 
             if ((generalInformation != null) && (generalInformation.Length > 0))
@@ -965,7 +965,7 @@ namespace PririRa.Gui.Base
             }
             // This is the highest general-warning severity. Per-polymorphism warnings are shown
             // only if it is above Information, and only at or above the running maximum.
-            WarningSeverity severity = BaseAnalysisController.GetHighestSeverity(generalWarnings);
+            WarningSeverity severity = PririRa.Gui.Base.BaseAnalysisController.GetHighestSeverity(generalWarnings);
             if ((severity != WarningSeverity.Information)
                     && (polyWarningsArray != null))
             {
@@ -977,7 +977,7 @@ namespace PririRa.Gui.Base
                             && (polyWarningsArray[i].Length > 0))
                     {
                         // check the severity and update if needed
-                        WarningSeverity severity_temp = BaseAnalysisController.GetHighestSeverity(polyWarningsArray[i]);
+                        WarningSeverity severity_temp = PririRa.Gui.Base.BaseAnalysisController.GetHighestSeverity(polyWarningsArray[i]);
                         // The threshold only ever rises as positions are walked, so a later
                         // position can hide warnings that an earlier position with the same
                         // severity showed.

@@ -148,7 +148,7 @@ namespace PririRa.Gui.Base
 
             BaseAnalysisOverViewInterface baseAnalysisOverView = new BaseAnalysisOverView();
 
-            if ((controller.RunDocument.PlateFormat == PririRa.Utils.PlateFormats.Q_24))
+            if ((controller.RunDocument.PlateFormat == PririRa.Utils.PlateFormats.Q24))
             {
                 Q24AnalysisOverview baseAnalysisOverview1 = new Q24AnalysisOverview();      
                 baseAnalysisOverview1.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.Base
+namespace PririRa.Gui.Base
 {
 	using System;
 	using System.Collections.Generic;
@@ -7,25 +7,21 @@ namespace Sellezo.PyroSmart.Gui.Base
 	using System.Drawing;
 	using System.Drawing.Printing;
 
-	using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-	using Sellezo.PyroSmart.Control;
-	using Sellezo.PyroSmart.Analysis;
-	using Sellezo.PyroSmart.Instrument;
-	using Sellezo.PyroSmart.Utils;
-	using Sellezo.PyroSmart.Utils.Ranges;
-	using Sellezo.PyroSmart.Utils.WellOptions;
+	using PririRa.BusinessLayer.BusinessObjects;
+	using PririRa.Analysis;
+	using PririRa.Instrument;
+	using PririRa.Utils;
+	using PririRa.Interfaces;
+	using static PririRa.Utils.WellOptions;
 
-	using Sellezo.PyroSmart.Gui.UserControls;
-	using Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl;
-	using Sellezo.PyroSmart.Gui.UserControls.PyroPlot;
+	using PririRa.Gui.UserControls;
+	using PririRa.Gui.UserControls.PlateSetupControl;
+	using PririRa.Gui.UserControls.PyroPlot;
 
-	using Sellezo.PyroSmart.CpGAnalysis;
-	using Sellezo.PyroSmart.Gui.Utils;
-	using PyroSmart.DataLayer;
-	using PyroSmart.DataLayer.SQL;
-	using Sellezo.PyroSmart.Gui.Base.Analysis_GUI;
-	using Sellezo.PyroSmart.Gui.Base.Analysis_GUI.AnalysisButtonUC;
-	using Sellezo.PyroSmart.Exceptions;
+	using PririRa.Gui.Utils;
+	using PririRa.Gui.Base.Analysis_GUI;
+	using PririRa.Gui.Base.Analysis_GUI.AnalysisButtonUC;
+	using PririRa.Exceptions;
 
 	/// <summary>
 	/// Abstract overview view that use decorator pattern
@@ -38,7 +34,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 		protected HelpProvider helpProvider1;
 		private Timer UpdateFrameBrowser;
 		private SplitContainer splitContainer2;
-		protected global::Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl _plate_setup_control;
+		protected global::PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl _plate_setup_control;
 		public ContextMenuStrip contextMenuStripPlateNavigator;
 		private ToolStripMenuItem openSelectionToolStripMenuItem;
 		private SplitContainer splitContainer5;
@@ -90,16 +86,16 @@ namespace Sellezo.PyroSmart.Gui.Base
 			this.helpProvider1 = new System.Windows.Forms.HelpProvider();
 			this.UpdateFrameBrowser = new System.Windows.Forms.Timer(this.components);
 			this.splitContainer2 = new System.Windows.Forms.SplitContainer();
-			this._plate_setup_control = new Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl();
+			this._plate_setup_control = new PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl();
 			this.splitContainer3 = new System.Windows.Forms.SplitContainer();
-			this.basePyrogramView1 = new Sellezo.PyroSmart.Gui.Base.BasePyrogramView();
-			this.pyroPlotViewDecorator1 = new Sellezo.PyroSmart.Gui.Base.PyroPlotViewDecorator();
+			this.basePyrogramView1 = new PririRa.Gui.Base.BasePyrogramView();
+			this.pyroPlotViewDecorator1 = new PririRa.Gui.Base.PyroPlotViewDecorator();
 			this.splitContainer5 = new System.Windows.Forms.SplitContainer();
-			this.zoomControl1 = new Sellezo.PyroSmart.Gui.Base.Analysis_GUI.AnalysisButtonUC.ZoomControl();
-			this.baseWellOptions1 = new Sellezo.PyroSmart.Gui.Base.BaseWellOptions();
+			this.zoomControl1 = new PririRa.Gui.Base.Analysis_GUI.AnalysisButtonUC.ZoomControl();
+			this.baseWellOptions1 = new PririRa.Gui.Base.BaseWellOptions();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-			this.frameBrowser1 = new Sellezo.PyroSmart.Gui.UserControls.FrameBrowser();
-			this.informationDisplay = new Sellezo.PyroSmart.Gui.Base.InformationDisplay();
+			this.frameBrowser1 = new PririRa.Gui.UserControls.FrameBrowser();
+			this.informationDisplay = new PririRa.Gui.Base.InformationDisplay();
 			this.splitContainer4 = new System.Windows.Forms.SplitContainer();
 			this.contextMenuStripPlateNavigator.SuspendLayout();
 			this.splitContainer2.Panel1.SuspendLayout();
@@ -221,7 +217,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 			this._plate_setup_control.ViewableRows = 8;
 			this._plate_setup_control.ZoomViewStartColumn = 0;
 			this._plate_setup_control.ZoomViewStartRow = 0;
-			this._plate_setup_control.OnSelectedCellChanged += new Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl.PlateSetupControl.selectedCellChangedDelegate( this.HandleOnSelectedCellChanged );
+			this._plate_setup_control.OnSelectedCellChanged += new PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl.selectedCellChangedDelegate( this.HandleOnSelectedCellChanged );
 			// 
 			// splitContainer3
 			// 
@@ -412,9 +408,9 @@ namespace Sellezo.PyroSmart.Gui.Base
 
 			// Each dropdown sets one option slot on every AnalyzedWell and then repaints. Errors
 			// are shown to the user rather than thrown back to the dropdown.
-			this.baseWellOptions1.wellDropDownListCell1.WellOptionChanged += new Sellezo.PyroSmart.Gui.Base.WellOptionEventHandler( this.wellDropDownListCell1_WellOptionChanged );
-			this.baseWellOptions1.wellDropDownListCell2.WellOptionChanged += new Sellezo.PyroSmart.Gui.Base.WellOptionEventHandler( this.wellDropDownListCell2_WellOptionChanged );
-			this.baseWellOptions1.wellDropDownListCell3.WellOptionChanged += new Sellezo.PyroSmart.Gui.Base.WellOptionEventHandler( this.wellDropDownListCell3_WellOptionChanged );
+			this.baseWellOptions1.wellDropDownListCell1.WellOptionChanged += new PririRa.Gui.Base.WellOptionEventHandler( this.wellDropDownListCell1_WellOptionChanged );
+			this.baseWellOptions1.wellDropDownListCell2.WellOptionChanged += new PririRa.Gui.Base.WellOptionEventHandler( this.wellDropDownListCell2_WellOptionChanged );
+			this.baseWellOptions1.wellDropDownListCell3.WellOptionChanged += new PririRa.Gui.Base.WellOptionEventHandler( this.wellDropDownListCell3_WellOptionChanged );
 
 			// This must run before the Pyrogram event hooks below. Those handlers dereference
 			// pyroViewListContainer1, and this call is what creates it. It also replaces and
@@ -443,7 +439,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 		{
 			try
 			{
-				List<Cell> cells = this._plate_setup_control.Cells;
+				List<ICell> cells = this._plate_setup_control.Cells;
 
 				foreach( Cell cell in cells )
 				{
@@ -466,7 +462,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 		{
 			try
 			{
-				List<Cell> cells = this._plate_setup_control.Cells;
+				List<ICell> cells = this._plate_setup_control.Cells;
 
 				foreach( Cell cell in cells )
 				{
@@ -488,7 +484,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 		{
 			try
 			{
-				List<Cell> cells = this._plate_setup_control.Cells;
+				List<ICell> cells = this._plate_setup_control.Cells;
 
 				foreach( Cell cell in cells )
 				{
@@ -506,8 +502,9 @@ namespace Sellezo.PyroSmart.Gui.Base
 			}
 		}
 
-		public override void SetController( AnalysisPolymorphismController controller )
+		public override void SetController( IAnalysisController analysisController )
 		{
+			AnalysisPolymorphismController controller = analysisController as AnalysisPolymorphismController;
 			this.analysisController = controller;
 			this._plate_setup_control.SetController( controller );
             this.zoomControl1.SetController(controller);
@@ -519,12 +516,12 @@ namespace Sellezo.PyroSmart.Gui.Base
             
 
 			// select any used well
-			List<Cell> selected_cells = this._plate_setup_control.GetSelectedCells();
+			List<ICell> selected_cells = this._plate_setup_control.GetSelectedCells();
 			// This runs only when nothing is selected yet. It picks the first enabled used well in
 			// Cells order, then returns. If no well is used, the plate stays without a selection.
 			if( selected_cells.Count == 0 )
 			{
-				List<Cell> cells = this._plate_setup_control.Cells;
+				List<ICell> cells = this._plate_setup_control.Cells;
 				foreach( Cell cell in cells )
 				{
 					int[] wells = this.analysisController.GetUsedWells();
@@ -543,7 +540,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 
 		protected void InitializePlateController()
 		{
-			List<Cell> cells = this._plate_setup_control.Cells;
+			List<ICell> cells = this._plate_setup_control.Cells;
 
 			//Set defaults
 			foreach( Cell cell in cells )
@@ -560,7 +557,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 			int[] used_cells = this.analysisController.GetUsedWells();  // cell number start with one
 			foreach( int cell_number in used_cells )
 			{ //Show entry, note and sample in used cells
-				Cell cell = this._plate_setup_control.GetCell( cell_number );
+				ICell cell = this._plate_setup_control.GetCell( cell_number );
 
 				if( cell is AnalyzedWell )
 				{
@@ -591,7 +588,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 		
 		public void SetWellContents( int well_nr, String entry_id, String sample_id, String note, decimal methylation, Quality[] qualities, MetyhlationLevelFlag[] metylations )
 		{
-			Cell cell = this._plate_setup_control.GetCell( well_nr );
+			ICell cell = this._plate_setup_control.GetCell( well_nr );
 			// A missing cell or any other cell type fails this test and raises PyroSmartException.
 			if( cell is AnalyzedWell )
 			{
@@ -668,8 +665,8 @@ namespace Sellezo.PyroSmart.Gui.Base
 			// well is enabled. In that case the list stays empty.
 			this.SetPyroViewListContainer( PyroViewListContainerMode.Pyrogram );
 
-			List<Cell> cells = this._plate_setup_control.GetSelectedCells();
-			List<Cell> enabled_cells = new List<Cell>();
+			List<ICell> cells = this._plate_setup_control.GetSelectedCells();
+			List<ICell> enabled_cells = new List<ICell>();
 
 			foreach( Cell cell in cells )
 			{

@@ -14,7 +14,10 @@ namespace PririRa.Gui.Utils
             folder,
             entry,
             run,
-            file
+            file,
+            // Further kinds the PririRa browser and property form use.
+            Empty, File, Folder, PlugInSetupFile, PyroSmartDirectory, Run, RunFile, Shortcut, setup,
+            Template, File_Assay
         }
 
         private TreeNodeInfoType _type;
@@ -70,13 +73,13 @@ namespace PririRa.Gui.Utils
             }
         }
 
-        private AssayType _app_type;
+        private string _app_type;
         
         /// <summary>
         /// Values are stored as given; a null source or name replaces the empty-string defaults.
         /// </summary>
         public TreeNodeInfo(TreeNodeInfoType type, string source, string name, int image, 
-            AssayType ApplicationType)
+            string ApplicationType)
         {
             _type = type;
             _source = source;
@@ -85,7 +88,20 @@ namespace PririRa.Gui.Utils
             _app_type = ApplicationType;
         }
 
-        public AssayType ApplicationType
+        /// <summary>
+        /// As the five-argument constructor, with the node's component type (see ComponentInfo).
+        /// </summary>
+        public TreeNodeInfo(TreeNodeInfoType type, string source, string name, int image,
+            string ApplicationType, string nodeComponentType)
+            : this(type, source, name, image, ApplicationType)
+        {
+            Type = nodeComponentType;
+        }
+
+        /// <summary>The component type of the node's file (see ComponentInfo.ComponentType).</summary>
+        public string Type { get; set; }
+
+        public string ApplicationType
         {
             get
             {

@@ -24,6 +24,54 @@ namespace PririRa.Gui.SQA.AnalysisGui
         private int oldYPosition;
         private SQAAnalysisController controller;
 
+        /// <summary>
+        /// Relative to the application folder; XSL custom and add-on reports share it.
+        /// </summary>
+        private static string sqaCustomReportDir = @"Custom Reports\SQA";
+
+        /// <summary>
+        /// Builds the workspace the child-form factory hosts: the report and FASTA menu items, then
+        /// the overview and setup tabs for the run's plate format (24-well or 96-well).
+        /// </summary>
+        public SQAAnalysisControl(SQAAnalysisController sqaController)
+        {
+            InitializeComponent();
+
+            toolStripSeparator1 = new ToolStripSeparator();
+            toolsToolStripMenuItem.DropDownItems.Insert(Math.Min(5, toolsToolStripMenuItem.DropDownItems.Count), exportAsfastatoolStripMenuItem1);
+            toolsToolStripMenuItem.DropDownItems.Add(analysisLogToolStripMenuItem);
+            toolsToolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] { analysisResultsToolStripMenuItem, pyrogramMenuItem, fullReportToolStripMenuItem });
+            AddXslReports("SQA Custom Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sqaCustomReportDir),
+                          sqaCustomReportToolStripMenuItem_Click);
+            AddPlugInReports("SQA Add On Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sqaCustomReportDir),
+                             sqaPlugInCustomReportToolStripMenuItem_Click);
+
+            SQAController = sqaController;
+            if (SQAController.RunDocument.PlateFormat == PlateFormats.Format96)
+            {
+                AbstractAnalysisOverViewGUIDecorator overview = new Q96SQAAnalysisOverview(new BaseAnalysisOverView());
+                overview.Dock = DockStyle.Fill;
+                tabPageOverview.Controls.Add(overview);
+                AnalysisOverviewControl = overview;
+                AnalysisSetupView = new Q96SQAAnalysisSetupView();
+            }
+            else
+            {
+                Q24SQAOverView overview = new Q24SQAOverView();
+                overview.Dock = DockStyle.Fill;
+                tabPageOverview.Controls.Add(overview);
+                AnalysisOverviewControl = overview;
+                AnalysisSetupView = new SQAAnalysisSetupView();
+            }
+            ((Control)AnalysisSetupView).Dock = DockStyle.Fill;
+            tabPageAnalysisSetup.Controls.Add((Control)AnalysisSetupView);
+
+            // Both tabs get the controller before the active view is handed back to it.
+            AnalysisOverviewControl.SetController(SQAController);
+            AnalysisSetupView.SetController(SQAController);
+            SQAController.View = GetActiveAnalysisView();
+        }
+
 
         public SQAAnalysisController SQAController
         {

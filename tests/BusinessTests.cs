@@ -12,7 +12,8 @@ using CpG = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0.CpGAnalysis;
 using SQA = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
 
 // Business layer jobs through PyroSmartBOFactory and the business objects: run setups, assay
-// setups, assay design files, Pyret import/export, well analysis, error paths.
+// setups, assay design files, Pyret import/export, error paths. Analyzing a well is not tested: storing
+// its result arrays goes through ArrayAsString, whose culture name is a hidden string.
 public class BusinessTests
 {
     static readonly PyroSmartBOFactory F = PyroSmartBOFactory.Instance();
@@ -104,8 +105,6 @@ public class BusinessTests
 
         Assert.StartsWith("{BEGIN_PYRET_RUN_INSTRUCTION<version=1>}", File.ReadAllText(path));
     }
-
-    // -- analysis --
 
     const string S2A = "GAC/TGTTAG";
 

@@ -60,6 +60,11 @@ namespace PririRa.Gui.Base
 
         #endregion
 
+        public AnalysisSetupView()
+        {
+            InitializeComponent();
+        }
+
         #region common methods
 
         protected void CheckIfSetupParametersChanged()

@@ -1031,6 +1031,14 @@ namespace PririRa.Gui.Base
 
             return (int)(rect.Right + 1.0f);
         }
+        public BaseEntryView()
+        {
+            InitializeComponent();
+            _DispensationOrderUCtrl.TextBox.InputFilter = "[ACGT]";
+            TurnOnS2AEvents(true);
+            TurnOnDispensationOrderEvents(true);
+        }
+
         private void TurnOnDispensationOrderEvents(bool turnOn)
         {
             if (turnOn)

@@ -86,6 +86,13 @@ namespace PririRa.Gui.Base
             base.Dispose(disposing);
         }
 
+        public BasePyrogramView()
+        {
+            InitializeComponent();
+            UpdateControlState();
+            pyroPlot = pyrogramControl;
+        }
+
         #region Designer generated code
 
         private void InitializeComponent()

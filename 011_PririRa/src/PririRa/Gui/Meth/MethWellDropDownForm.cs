@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using static PririRa.Utils.WellOptions;
+using PririRa.Gui.Base;
 
 
 #endregion Using directives

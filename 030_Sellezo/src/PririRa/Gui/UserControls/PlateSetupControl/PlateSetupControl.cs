@@ -172,6 +172,21 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
         private clipboardCopyDelegate _clipboardCopy;
         private clipboardPasteDelegate _ClipboardPaste;
 
+        /// <summary>
+        /// An empty plate: the cells are made when the cell type is set (SetCellType).
+        /// </summary>
+        public PlateSetupControl()
+        {
+            InitializeComponent();
+            _cells = new List<ICell>();
+            wellToolTip = new ToolTip();
+            _cellSelection = new Selection(this);
+            headers = new ColumnHeader(this);
+            rowHeaders = new RowHeader(this);
+            dgGraphics = new DBGraphics(Math.Max(1, ClientRectangle.Width), Math.Max(1, ClientRectangle.Height));
+            LayoutControl(ClientRectangle);
+        }
+
         #region Public methods and properties
         /// <summary>
         /// This method is called to set the plate controller property

@@ -132,6 +132,30 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		/// Required method for Designer support - do not modify 
 		/// the contents of this method with the code editor.
 		/// </summary>
+		/// <summary>
+		/// An empty plot with its axes, borders and background plots; zoom follows a completed
+		/// selection.
+		/// </summary>
+		public PyroPlotControl()
+		{
+			InitializeComponent();
+			_peakPositions = new List<PointF>();
+			_selectionPlot = new BackgroundPlot();
+			_variableRegionPlot = new BackgroundPlot();
+			_x_axis = new DispensationAxis();
+			_y_axis = new Axis();
+			_border = new Border();
+			_focusBorder = new Border();
+			_grid = new Grid();
+			_double_buffer = new DBGraphics(Math.Max(1, ClientRectangle.Width), Math.Max(1, ClientRectangle.Height));
+			_variableRegionPlot.Color = Color.FromArgb(230, 230, 230);
+			_selectionPlot.Color = Color.LightGray;
+			_selectionPlot.Transparent = true;
+			toolTip1.AutomaticDelay = 1000;
+			SelectionChanged += OnSelectionChanged;
+			SelectionComplete += OnSelectionComplete;
+		}
+
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();

@@ -11,8 +11,8 @@ namespace PririRa.Gui.Meth.UserControls.PyroPlot
         private System.ComponentModel.IContainer components = null;
         private string _possibleBisulfiteControlText = Resources.AddBisulfiteControl;
         private string _bisulfiteControlText = Resources.RemoveBisulfiteControl;
-        private System.Drawing.Color _possibleBisulfiteControlColor = Utils.Colors.RalsatraOrange;
-        private System.Drawing.Color _bisulfiteMarkColor = Utils.Colors.RalsatraOrange;
+        private System.Drawing.Color _possibleBisulfiteControlColor = PririRa.Utils.Colors.RalsatraOrange;
+        private System.Drawing.Color _bisulfiteMarkColor = PririRa.Utils.Colors.RalsatraOrange;
 
         #region Reference peaks
 

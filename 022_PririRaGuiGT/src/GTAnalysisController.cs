@@ -102,9 +102,8 @@ namespace PririRa.Gui.GT
 
         public override int[] GetActiveWellsWithAnalysisResult()
         {
-            // Results are matched by method name string, while the two methods above match by
-            // setup type.
-            String MethodType = "GT_1_0";
+            // Stored results carry the result type ("GT"), as setups carry the setup type.
+            String MethodType = BusinessLayer.Analysis.GT.GT_1_0.Analysis.Type;
             return RunDocument.GetActiveWellsWithWellAnalysisMethodResult(MethodType);
         }
 

@@ -244,7 +244,7 @@ namespace PririRa.Gui.Base
             sb.Append(RunData.ReagentLotNumber);
             sb.Append("</td>");
             sb.Append("<td>" + "</td>" + "<td>" + "Note: " + "</td><td>");
-            sb.Append(Document.Note);
+            sb.Append(RunDocument.Note);
             sb.Append("</td></tr>");
             return sb.ToString();
         }

@@ -55,7 +55,9 @@ namespace PririRa.Gui.Base
         {
             setup,
             analysis,
-            locked
+            locked,
+            // Further modes the entry views of the screens use.
+            Off, OnLoad, Read, Edit
         }
 
         protected MarkCaretTextBox _SequenceToAnalyzeUctrl;

@@ -9,9 +9,22 @@ namespace PririRa.Gui.Base
     {
         protected PyroPlotControl pyroPlot;
 
+        /// <summary>
+        /// The view's plot; a view whose subclass sets none (the empty placeholder view) gets an
+        /// empty plot on first use.
+        /// </summary>
         public override PyroPlotControl PyroPlot
         {
-            get { return this.pyroPlot; }
+            get
+            {
+                if (this.pyroPlot == null)
+                {
+                    this.pyroPlot = new PyroPlotControl();
+                    this.pyroPlot.Dock = System.Windows.Forms.DockStyle.Fill;
+                    this.Controls.Add(this.pyroPlot);
+                }
+                return this.pyroPlot;
+            }
         }
     }
 }

@@ -54,6 +54,8 @@ namespace PririRa.Gui.Base
     {
         Empty,
         Histogram,
-        Pyrogram
+        Pyrogram,
+        // Further modes the Meth and SQA overviews use.
+        FrameList, OpenHistogram, OpenPyrogram
     }
 }

@@ -374,7 +374,7 @@ namespace PririRa.Gui.Base
 			base.Dispose(disposing);
 		}
 
-		private void InitializeComponent()
+		protected void InitializeComponent()
 		{
 			components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PolymorphismPyrogramView));

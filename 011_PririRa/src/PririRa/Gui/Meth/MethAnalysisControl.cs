@@ -53,7 +53,7 @@ namespace PririRa.Gui.Meth
             MethController = controller;
             if (MethController.RunDocument.PlateFormat == PlateFormats.Seq96)
             {
-                AbstractAnalysisOverViewGUIDecorator overview = new Q96MethAnalysisOverview(new BaseAnalysisOverView());
+                PririRa.Gui.Base.AbstractAnalysisOverViewGUIDecorator overview = new Q96MethAnalysisOverview(new PririRa.Gui.Base.BaseAnalysisOverView());
                 overview.Dock = DockStyle.Fill;
                 tabPageOverview.Controls.Add(overview);
                 AnalysisOverviewControl = overview;

@@ -11,6 +11,7 @@ using PririRa.Utils;
 
 namespace PririRa.Gui.Meth
 {
+    using Utils = PririRa.Utils;
 	using Analysis = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis;
 
 	/// <summary>
@@ -20,9 +21,13 @@ namespace PririRa.Gui.Meth
 	{
 		#region Constructor(s)
 
+		// The analysis log writes both its result and its setup sections.
+		private const bool REPORT_ANALYSIS_RESULT = true;
+		private const bool REPORT_ANALYSIS_SETUP = true;
+
 		public MethAnalysisController(IAnalysisController controller) : base(controller)
 		{
-			type = MethAnalysisHandler.UnitName;
+			type = "Meth";
 		}
 
 		#endregion
@@ -51,7 +56,7 @@ namespace PririRa.Gui.Meth
 				if (analyse_doc !=null)
 					analyse_doc.AddOrReplaceWellAnalysisSetup(well_analysis_setup);
 
-				if (well_analysis_setup.SetupType == WellAnalysisSetupType.CpGMeth)
+				if (well_analysis_setup.SetupType == WellAnalysisSetupType.CpG)
 				{
 					c=new CpGEntryController(analyse_doc);
 				}
@@ -271,17 +276,17 @@ namespace PririRa.Gui.Meth
 
         public override int[] GetActiveWellsWithAnalysisSetup()
 		{
-            return RunDocument.GetActiveWellsWithWellAnalysisSetup(Analysis.UNIT_NAME.ToString());
+            return RunDocument.GetActiveWellsWithWellAnalysisSetup(Analysis.Type);
 		}
 
         public override int[] GetUsedWellsOrActiveWellsForSpecificMode()
         {
-            return RunDocument.GetUsedWellsOrActiveWellsForSpecificMode(Analysis.UNIT_NAME.ToString());
+            return RunDocument.GetUsedWellsOrActiveWellsForSpecificMode(Analysis.Type);
         }
 
         public override int[] GetActiveWellsWithAnalysisResult()
 		{
-            return RunDocument.GetActiveWellsWithWellAnalysisMethodResult(Analysis.UNIT_NAME.ToString());
+            return RunDocument.GetActiveWellsWithWellAnalysisMethodResult(Analysis.Type);
 		}
 
         /// <summary>

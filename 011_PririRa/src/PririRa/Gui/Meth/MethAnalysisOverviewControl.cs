@@ -53,6 +53,11 @@ namespace PririRa.Gui.Meth
         /// Returns null when the controller is not a MethAnalysisController, so callers that need
         /// methylation values must check for null first.
         /// </summary>
+        /// <summary>
+        /// Necessary for making manual updates to GUI.
+        /// </summary>
+        private delegate void refresh();
+
         private MethAnalysisController MethAnalysisController
         {
             get

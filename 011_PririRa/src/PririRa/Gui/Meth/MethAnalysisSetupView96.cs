@@ -31,7 +31,10 @@ namespace PririRa.Gui.Meth
         /// </summary>
         public MethAnalysisSetupView96()
         {
-            InitializeComponent();
+            // The pyrogram of the selected well fills the upper right panel.
+            m_MathAnalysisView = new MethPyrogramView();
+            m_MathAnalysisView.Dock = DockStyle.Fill;
+            splitContainer1.Panel2.Controls.Add(m_MathAnalysisView);
             EntryView = new MethEntryView();
             splitContainer2.Panel2.Controls.Add((Control)EntryView);
             ((Control)EntryView).Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;

@@ -14,15 +14,14 @@ namespace PririRa.Gui.Utils
         public static bool PutEnhMetafileOnClipboard(IntPtr hWnd, Metafile mf)
         {
             Rectangle bounds = Rectangle.Round(mf.GetBounds(ref unitPixel));
-            using (Bitmap bitmap = new Bitmap(Math.Max(1, bounds.Width), Math.Max(1, bounds.Height)))
+            // The clipboard keeps the bitmap and hands it out on request, so it is not disposed here.
+            Bitmap bitmap = new Bitmap(Math.Max(1, bounds.Width), Math.Max(1, bounds.Height));
+            using (Graphics g = Graphics.FromImage(bitmap))
             {
-                using (Graphics g = Graphics.FromImage(bitmap))
-                {
-                    g.Clear(Color.White);
-                    g.DrawImage(mf, 0, 0, bitmap.Width, bitmap.Height);
-                }
-                Clipboard.SetImage(bitmap);
+                g.Clear(Color.White);
+                g.DrawImage(mf, 0, 0, bitmap.Width, bitmap.Height);
             }
+            Clipboard.SetImage(bitmap);
             return true;
         }
 

@@ -13,6 +13,7 @@ namespace PririRa.Gui.Utils
         public event EventHandler TextChangedEvent;
         public event EventHandler SelectionChangedEvent;
         public event EventHandler CaretIndexChangedEvent;
+        public event EventHandler LeaveEvent;
 
         protected PyroTextBox pyroTextBox1;
         private bool _eventsOn = true;
@@ -28,6 +29,7 @@ namespace PririRa.Gui.Utils
             pyroTextBox1.Height = 20;
             pyroTextBox1.TextChanged += new EventHandler(pyroTextBox1_TextChanged);
             pyroTextBox1.SelectionChanged += new EventHandler(pyroTextBox1_SelectionChanged);
+            pyroTextBox1.Leave += new EventHandler(pyroTextBox1_Leave);
             Controls.Add(pyroTextBox1);
             Height = 30;
         }
@@ -91,6 +93,12 @@ namespace PririRa.Gui.Utils
                 if (_eventsOn && CaretIndexChangedEvent != null)
                     CaretIndexChangedEvent(this, EventArgs.Empty);
             }
+        }
+
+        private void pyroTextBox1_Leave(object sender, EventArgs e)
+        {
+            if (LeaveEvent != null)
+                LeaveEvent(this, e);
         }
 
         private void pyroTextBox1_TextChanged(object sender, EventArgs e)

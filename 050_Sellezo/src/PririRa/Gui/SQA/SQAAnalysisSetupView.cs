@@ -1,5 +1,6 @@
  namespace PririRa.Gui.SQA
 {
+    using SqaAnalysis = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -261,7 +262,7 @@
 
             base.EntryView.Mode = BaseEntryView.EntryViewMode.Read;
 
-            if (Analysis.HasTheWellAnalysisSetupChanged(_controller.RunDocument, cell_number, false))
+            if (SqaAnalysis.HasTheWellAnalysisSetupChanged(_controller.RunDocument, cell_number, false))
             {
                 base.EntryView.ThisSetupHasBeenEditedSinceRunning(true);
             }
@@ -325,7 +326,7 @@
             base.EntryView.Enabled = true;
             base.EntryView.SetController(m_entryController);
 
-            if (Analysis.HasTheWellAnalysisSetupChanged(_controller.RunDocument, cell_number, false))
+            if (SqaAnalysis.HasTheWellAnalysisSetupChanged(_controller.RunDocument, cell_number, false))
             {
                 base.EntryView.ThisSetupHasBeenEditedSinceRunning(true);                
             }
@@ -408,7 +409,7 @@
 
             // Fetched before the base class or the new controller act, so the change log compares
             // the stored setup against the incoming one.
-            IWellAnalysisSetup previous = Analysis.GetWellAnalysisSetup(setup);
+            IWellAnalysisSetup previous = SqaAnalysis.GetWellAnalysisSetup(setup);
 
             SQAEntryController entryController = new SQAEntryController(setup);
 
@@ -420,7 +421,7 @@
         {
             // false is passed here as in UpdateWellView, so the warning panel and the "edited
             // since running" flag use the same test.
-            return Analysis.HasTheWellAnalysisSetupChanged(_controller.RunDocument, wellNr,false);
+            return SqaAnalysis.HasTheWellAnalysisSetupChanged(_controller.RunDocument, wellNr,false);
         }
 
         protected override void UpdateWarningPanel(int wellNr, bool setupChanged)

@@ -1,5 +1,6 @@
 namespace PririRa.Gui.SQA
 {
+    using SqaAnalysis = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
     using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
     using PririRa.Gui.Base;
     using PririRa.Interfaces;
@@ -32,10 +33,10 @@ namespace PririRa.Gui.SQA
             {
                 if (this._document != null)
                 {
-                    this.AnalysisSetup = Analysis.GetWellAnalysisSetup(this._document);
+                    this.AnalysisSetup = SqaAnalysis.GetWellAnalysisSetup(this._document);
                     if (this.AnalysisSetup == null)
                     {
-                        this.AnalysisSetup = Analysis.NewSetup("");
+                        this.AnalysisSetup = SqaAnalysis.NewSetup("");
                         this.ResetTraceLog();
                     }
                 }
@@ -75,7 +76,7 @@ namespace PririRa.Gui.SQA
                 }
                 // The array reference is stored as passed, so later changes made to the caller's
                 // array reach the setup.
-                if (!ArrayFunctions.AreEqual<int>(knownDisps, this.SQAAnalysisSetup.KnownDisps))
+                if (!ArrayFunctions.AreEqual(knownDisps, this.SQAAnalysisSetup.KnownDisps))
                 {
                     this.SQAAnalysisSetup.KnownDisps = knownDisps;
                 }
@@ -142,13 +143,13 @@ namespace PririRa.Gui.SQA
             else
             {
                 PririRa.Utils.Instrument.SystemType systemType = PririRa.Utils.SystemSettings.Value.SystemType;
-                apeakReductionFactor = Analysis.GetApeakReductionFactorStartValue(systemType);
-                rluCutOffCheckValue = Analysis.GetRLUCutOffCheckValueStartValue(systemType);
-                rluCutOffFailedValue = Analysis.GetRLUCutOffFailedValueStartValue(systemType);
-                QualityControlWindow = Analysis.QualityControlWindowStartValue;
-                Homopolymer = Analysis.HomoPolymerStartValue;
-                MinusShift = Analysis.MinusShiftCompensationStartValue;
-                PlusShift = Analysis.PlusShiftCompensationStartValue;
+                apeakReductionFactor = SqaAnalysis.GetApeakReductionFactorStartValue(systemType);
+                rluCutOffCheckValue = SqaAnalysis.GetRLUCutOffCheckValueStartValue(systemType);
+                rluCutOffFailedValue = SqaAnalysis.GetRLUCutOffFailedValueStartValue(systemType);
+                QualityControlWindow = SqaAnalysis.QualityControlWindowStartValue;
+                Homopolymer = SqaAnalysis.HomoPolymerStartValue;
+                MinusShift = SqaAnalysis.MinusShiftCompensationStartValue;
+                PlusShift = SqaAnalysis.PlusShiftCompensationStartValue;
                 knownDispArray = null;
             }
         }
@@ -156,7 +157,7 @@ namespace PririRa.Gui.SQA
         public override bool HasTheAnalysisSetupDefaultValues()
         {
             // A missing setup counts as having default values.
-            return ((this.AnalysisSetup == null) || Analysis.HasTheParametersDefaultValues(this.SQAAnalysisSetup));
+            return ((this.AnalysisSetup == null) || SqaAnalysis.HasTheParametersDefaultValues(this.SQAAnalysisSetup));
         }
 
         public string GetShortDispOrder()
@@ -186,7 +187,7 @@ namespace PririRa.Gui.SQA
                 {
                     base.Dirty = true;
                     this._document.DispensationOrder = str;
-                    this._document.MultiShotDispensationOrder = Analysis.ConvertDispensationOrderToMultiShotDispensationOrder(str);
+                    this._document.MultiShotDispensationOrder = SqaAnalysis.ConvertDispensationOrderToMultiShotDispensationOrder(str);
                 }
                 else
                 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using PririRa.Utils;
+using PririRa.Gui.Base;
 
 namespace PririRa.Gui.SQA
 {

@@ -88,6 +88,47 @@ namespace PririRa.Gui.Base.Reports
 
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// A PDF report of the pyrograms of the wells analyzed with the given assay type; the page
+        /// layout comes from the NewPyrogramReportForm.
+        /// </summary>
+        public BasePyrogramReport(AnalysisPolymorphismController controller, PyrogramControl pyrogramCtrl, string type)
+        {
+            Type = type;
+            ApplicationColor = Color.Black;
+            PyroReportForm = new NewPyrogramReportForm();
+            this.runName = controller.Name;
+            this.reportName = type + " Pyrogram Report";
+            this.reportForm = PyroReportForm;
+            this.controller = controller;
+            this.supportCsv = false;
+            this.supportTabDelimited = false;
+            this.supportHtml = false;
+            this.supportPdf = true;
+            this.pyrogramControl = pyrogramCtrl;
+            tmpFileName = Path.GetTempPath() + "TmpPyrogram.bmp";
+            PyroReportForm.Text = this.reportName;
+            this.CheckAnalysisResult = false;
+
+            textFont_8 = FontFactory.GetFont("Times", 8f, Font.NORMAL);
+            textFont_8_bold = FontFactory.GetFont("Times", 8f, Font.BOLD);
+            textFont_10 = FontFactory.GetFont("Times", 10f, Font.NORMAL);
+            textFont_10_bold = FontFactory.GetFont("Times", 10f, Font.BOLD);
+            textFont_12 = FontFactory.GetFont("Times", 12f, Font.NORMAL);
+            boldTextFont = FontFactory.GetFont("Times", 8f, Font.BOLD);
+            titleTextFont = FontFactory.GetFont("Times", 16f, Font.BOLD, ApplicationColor);
+            HeaderTextFont = FontFactory.GetFont("Times", 20f, Font.BOLD, ApplicationColor);
+        }
+
+        public BasePyrogramReport(AnalysisPolymorphismController controller, PyrogramControl pyrogramCtrl, AssayType type)
+            : this(controller, pyrogramCtrl, type.ToString())
+        {
+        }
+
+        #endregion
+
         #region Override Methods, Events
 
         protected override void GeneratePdfReport(string path)

@@ -122,7 +122,7 @@ namespace PririRa.Gui.Base
         /// Gets or sets the analysis provider object, used for asynchronous analysis 
         /// of a collection of wells.
         /// </summary>
-        public AnalysisProvider AnalysisProv
+        public PririRa.PlugInInterfaces.IPlugInAnalysisProvider AnalysisProv
         {
             get
             {
@@ -130,11 +130,11 @@ namespace PririRa.Gui.Base
             }
             set
             {
-                analysisProvider = value;
+                analysisProvider = (AnalysisProvider)value;
                 // Each assignment adds another handler without removing the one on the previous
                 // provider. Assigning the same provider twice makes WellAnalysisUpdated run twice
                 // per update.
-                AnalysisProv.WellUpdated += new WellAnalyzeUpdatedEventHandler(WellAnalysisUpdated);
+                analysisProvider.WellUpdated += new WellAnalyzeUpdatedEventHandler(WellAnalysisUpdated);
             }
         }
         private AnalysisProvider analysisProvider;
@@ -148,7 +148,7 @@ namespace PririRa.Gui.Base
         {
             // The flag becomes true only when the run completed, and an existing true flag is
             // overwritten with false if the analysis did not complete.
-            bool analysis_completed = AnalysisProv.AnalyzeAllWells(assayType);
+            bool analysis_completed = analysisProvider.AnalyzeAllWells(assayType);
 
             // Set the dirty flag to false OR imidiately after now, only in the case where
             // an analysis was actually performed.
@@ -166,7 +166,7 @@ namespace PririRa.Gui.Base
         public bool AnalyzeSelected(AssayTypeFlag assayType)
         {
             // Analyze the selected wells only
-            bool analysis_completed = AnalysisProv.AnalyzeSelectedWells(assayType);
+            bool analysis_completed = analysisProvider.AnalyzeSelectedWells(assayType);
 
             // Set the dirty flag to false if not allready dirty - before the analysis, only if the
             // analysis function is sucessful!
@@ -923,6 +923,14 @@ namespace PririRa.Gui.Base
         public virtual string GetWarningText(IWellAnalysisResult result)
         {
             throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// As the four-argument form; the screens pass the well's result along with its warnings.
+        /// </summary>
+        public string GenerateWarningText(IRegionWarning Exception, IRegionWarning[] generalInformation, IRegionWarning[] generalWarnings, IRegionWarning[][] polyWarningsArray, PririRa.BusinessLayer.Analysis.IPolymorphismWellAnalysisResult result)
+        {
+            return GenerateWarningText(Exception, generalInformation, generalWarnings, polyWarningsArray);
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace PririRa.Gui.Base
     /// when the user switches tabs. The hidden menu strip carries the Reports and Tools items for
     /// the host menu.
     /// </summary>
-    public class BaseAnalysisControl : System.Windows.Forms.UserControl
+    public class BaseAnalysisControl : System.Windows.Forms.UserControl, IAnalysisControl
     {
         /// <Summary>
         /// This member is used to hold which plate navigator is active to either overview or setup
@@ -92,7 +92,7 @@ namespace PririRa.Gui.Base
         private BaseAnalysisSetupViewInterface analysisSetupView;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ToolStripMenuItem saveEnvironmentDataToolStripMenuItem;
-        private HelpProvider helpProvider1;
+        protected HelpProvider helpProvider1;
         protected System.Windows.Forms.TabPage tabPageOverview;
         protected System.Windows.Forms.TabPage tabPageAnalysisSetup;
         protected System.Windows.Forms.TabControl tabControl1;
@@ -659,6 +659,12 @@ namespace PririRa.Gui.Base
         /// The strip itself is hidden. Its items use MergeAction.MatchOnly with merge indexes, so
         /// they only show up when merged into a host menu that has items with matching text.
         /// </summary>
+        /// <summary>The analysis controller, as the main window's factory hands it on.</summary>
+        public IAnalysisController AnalysisController
+        {
+            get { return Controller; }
+        }
+
         public MenuStrip Menu
         {
             get { return menuStrip1; }

@@ -11,6 +11,7 @@ using PririRa.Interfaces;
 
 namespace PririRa.Gui.Meth.Histogram
 {
+    using Utils = PririRa.Utils;
     public partial class MethHistogramView : BaseHistogramView
     {
         public MethHistogramControl MethHistogram

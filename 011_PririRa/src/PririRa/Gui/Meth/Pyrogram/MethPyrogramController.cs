@@ -9,6 +9,8 @@ using PririRa.Gui.Meth.UserControls.PyroPlot;
 
 namespace PririRa.Gui.Meth.Pyrogram
 {
+    using Utils = PririRa.Utils;
+    using Analysis = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis;
 	/// <summary>
 	/// Holds the result and the setup of one well separately: the setup can be edited and
 	/// reanalyzed while the last result stays shown until the analysis is reapplied.

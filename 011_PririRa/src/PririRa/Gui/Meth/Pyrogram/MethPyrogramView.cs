@@ -20,7 +20,10 @@ namespace PririRa.Gui.Meth.Pyrogram
 
 		public MethPyrogramView() : base()
 		{
-			InitializeComponent();
+			// The methylation pyrogram fills the view.
+			cpGPyrogramControl1 = new MethPyrogramControl();
+			cpGPyrogramControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+			Controls.Add(cpGPyrogramControl1);
 
 			// Define appearance
 

@@ -107,7 +107,7 @@ namespace PririRa.Gui.Meth.Reports
       // together, matching how the tables below are split.
       if (groupByOnlyAssaySetup)
       {
-        newResults += Resources.GroupedBy + MethAnalysis_1_0.CAssaySetup_a;
+        newResults += Resources.GroupedBy + Resources.ANALYSIS_SETUP;
       }
       else
       {

@@ -173,17 +173,22 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
         private clipboardPasteDelegate _ClipboardPaste;
 
         /// <summary>
-        /// An empty plate: the cells are made when the cell type is set (SetCellType).
+        /// A plate of bordered cells until another cell type is set (SetCellType).
         /// </summary>
         public PlateSetupControl()
         {
             InitializeComponent();
             _cells = new List<ICell>();
+            _cellType = new BorderedCell();
             wellToolTip = new ToolTip();
             _cellSelection = new Selection(this);
             headers = new ColumnHeader(this);
             rowHeaders = new RowHeader(this);
             dgGraphics = new DBGraphics(Math.Max(1, ClientRectangle.Width), Math.Max(1, ClientRectangle.Height));
+            if (!DesignMode)
+            {
+                CreateCells();
+            }
             LayoutControl(ClientRectangle);
         }
 

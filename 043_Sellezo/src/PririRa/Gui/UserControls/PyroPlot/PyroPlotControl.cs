@@ -147,6 +147,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 			_border = new Border();
 			_focusBorder = new Border();
 			_grid = new Grid();
+			_baseCalledSequencePlot = new BaseCalledSequencePlot();
 			_double_buffer = new DBGraphics(Math.Max(1, ClientRectangle.Width), Math.Max(1, ClientRectangle.Height));
 			_variableRegionPlot.Color = Color.FromArgb(230, 230, 230);
 			_selectionPlot.Color = Color.LightGray;

@@ -101,6 +101,9 @@ namespace PririRa.Gui.Utils
         /// <summary>The component type of the node's file (see ComponentInfo.ComponentType).</summary>
         public string Type { get; set; }
 
+        /// <summary>The plug-in (analysis factory) a plug-in node belongs to; null for the program's own assays.</summary>
+        public object PlugIn { get; set; }
+
         public string ApplicationType
         {
             get

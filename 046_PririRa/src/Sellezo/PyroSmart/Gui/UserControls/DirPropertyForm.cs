@@ -5,14 +5,14 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Reflection;
 
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.UserControls
+namespace PririRa.Gui.UserControls
 {
 	/// <summary>
 	/// Keeps the properties of a specified directory.
 	/// </summary>
-	public class DirPropertyForm : PyroSmart.Gui.Utils.PyroSmartForm
+	public class DirPropertyForm : PririRa.Gui.Utils.PyroSmartForm
 	{
 		private System.Windows.Forms.TabControl tabControl1;
 		private System.Windows.Forms.TabPage tabPage1;

@@ -118,5 +118,213 @@ namespace PririRa.Gui.SQA.Properties
                         "patible", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Base-called sequence.
+        /// </summary>
+        internal static string BasecalledSequence
+        {
+            get { return ResourceManager.GetString("BasecalledSequence", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to An error occurred while generating the report.
+        /// </summary>
+        internal static string ExceptionWhileGeneratingReport
+        {
+            get { return ResourceManager.GetString("ExceptionWhileGeneratingReport", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Failed bases.
+        /// </summary>
+        internal static string FailedBases
+        {
+            get { return ResourceManager.GetString("FailedBases", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Method.
+        /// </summary>
+        internal static string Method
+        {
+            get { return ResourceManager.GetString("Method", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to No issues found.
+        /// </summary>
+        internal static string NoIssuesFound
+        {
+            get { return ResourceManager.GetString("NoIssuesFound", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Note.
+        /// </summary>
+        internal static string Note
+        {
+            get { return ResourceManager.GetString("Note", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Passed bases.
+        /// </summary>
+        internal static string PassedBases
+        {
+            get { return ResourceManager.GetString("PassedBases", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Possible issues.
+        /// </summary>
+        internal static string PossibleIssues
+        {
+            get { return ResourceManager.GetString("PossibleIssues", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Quality list.
+        /// </summary>
+        internal static string QualityList
+        {
+            get { return ResourceManager.GetString("QualityList", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Quality list symbols.
+        /// </summary>
+        internal static string QualityListSymbols
+        {
+            get { return ResourceManager.GetString("QualityListSymbols", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Legend.
+        /// </summary>
+        internal static string ReportLegend
+        {
+            get { return ResourceManager.GetString("ReportLegend", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The result has been edited.
+        /// </summary>
+        internal static string ResultHasBeenEdited
+        {
+            get { return ResourceManager.GetString("ResultHasBeenEdited", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The result has been edited.
+        /// </summary>
+        internal static string ResultHasBeenEdited2
+        {
+            get { return ResourceManager.GetString("ResultHasBeenEdited2", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Results.
+        /// </summary>
+        internal static string Results
+        {
+            get { return ResourceManager.GetString("Results", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to , .
+        /// </summary>
+        internal static string SHORT_WELL_SEPARATOR
+        {
+            get { return ResourceManager.GetString("SHORT_WELL_SEPARATOR", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The note could not be changed.
+        /// </summary>
+        internal static string SQAResultViewNoteXms
+        {
+            get { return ResourceManager.GetString("SQAResultViewNoteXms", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The name could not be changed.
+        /// </summary>
+        internal static string SQAResultViewRenameXms
+        {
+            get { return ResourceManager.GetString("SQAResultViewRenameXms", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Sample.
+        /// </summary>
+        internal static string Sample
+        {
+            get { return ResourceManager.GetString("Sample", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Sequence Quality Data.
+        /// </summary>
+        internal static string SequenceQualityData
+        {
+            get { return ResourceManager.GetString("SequenceQualityData", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Type.
+        /// </summary>
+        internal static string Type
+        {
+            get { return ResourceManager.GetString("Type", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Uncertain bases.
+        /// </summary>
+        internal static string UncertainBases
+        {
+            get { return ResourceManager.GetString("UncertainBases", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Warnings are not calculated.
+        /// </summary>
+        internal static string WarningIsNotCalculated
+        {
+            get { return ResourceManager.GetString("WarningIsNotCalculated", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The well was run with a locked assay.
+        /// </summary>
+        internal static string WellRunnedWithLockedAssay
+        {
+            get { return ResourceManager.GetString("WellRunnedWithLockedAssay", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to : .
+        /// </summary>
+        internal static string _Colon
+        {
+            get { return ResourceManager.GetString("_Colon", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to  Well .
+        /// </summary>
+        internal static string _Well_
+        {
+            get { return ResourceManager.GetString("_Well_", resourceCulture); }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Wells: .
+        /// </summary>
+        internal static string _Wells
+        {
+            get { return ResourceManager.GetString("_Wells", resourceCulture); }
+        }
     }
 }

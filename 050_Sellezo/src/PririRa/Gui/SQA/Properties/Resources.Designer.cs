@@ -148,5 +148,14 @@ namespace PririRa.Gui.SQA.Properties {
                 return ResourceManager.GetString("ShowPeakLevels", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SQA Analysis FASTA Report.
+        /// </summary>
+        internal static string FastaReportName {
+            get {
+                return ResourceManager.GetString("FastaReportName", resourceCulture);
+            }
+        }
     }
 }

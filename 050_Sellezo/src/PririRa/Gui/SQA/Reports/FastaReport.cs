@@ -36,7 +36,7 @@ namespace PririRa.Gui.SQA.Reports
             // result.
             CheckAnalysisResult = false;
 
-            this.reportName = Resources.FastaReportName;
+            this.reportName = Properties.Resources.FastaReportName;
             this.runName = controller.Name;
             this.fastaReport.Text = this.reportName;
             this.reportForm = this.fastaReport;

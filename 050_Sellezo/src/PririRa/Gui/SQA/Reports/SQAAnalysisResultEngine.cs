@@ -14,6 +14,7 @@ using PririRa.Gui.SQA.Properties;
 
 namespace PririRa.Gui.SQA.Reports
 {
+    using Analysis = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
     /// <summary>
     /// A <see cref="IReportEngine"/> that can generate an SQA result report
     /// </summary>

@@ -14,9 +14,11 @@ using PririRa.Interfaces;
 using PririRa.Utils;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Font = iTextSharp.text.Font;
 
 namespace PririRa.Gui.SQA.Reports
 {
+    using Analysis = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
     class SQAFullReport : BaseFullReport
     {
         protected HistogramControl HistogramView;
@@ -24,7 +26,7 @@ namespace PririRa.Gui.SQA.Reports
         public SQAFullReport(AnalysisPolymorphismController controller, PyrogramControl pyrogramCtr, HistogramControl histogramCtr)
             : base(controller, pyrogramCtr)
         {
-            ApplicationColor = new iTextSharp.text.Color(Colors.SQAPurple.R, Colors.SQAPurple.G, Colors.SQAPurple.B);
+            ApplicationColor = new iTextSharp.text.BaseColor(Colors.SQAPurple.R, Colors.SQAPurple.G, Colors.SQAPurple.B);
             titleTextFont = FontFactory.GetFont("Times", 16, Font.BOLD, ApplicationColor);
             HeaderTextFont = FontFactory.GetFont("Times", 20, Font.BOLD, ApplicationColor);
             reportName = "SQA Full Report";
@@ -73,13 +75,13 @@ namespace PririRa.Gui.SQA.Reports
                 // Table header ------------------------------------------------ //
                 var ReportHeader = new Paragraph(reportName, HeaderTextFont);
                 document.Add(ReportHeader);
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 var title = new Paragraph(Properties.LocalizedUserMessages.SequenceQualityData, titleTextFont)
                                {Leading = 15};
 
                 document.Add(title);
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 // Selected Wells -------------------------------------------------- //
                 if (reportForm.SelectedWells)
@@ -110,17 +112,17 @@ namespace PririRa.Gui.SQA.Reports
                     document.Add(title);
 
                 }
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 // Table for general run info -------------------------------------- //
                 document.Add(GetRunInfoTable(run));
 
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 // Run log ---------------------------------------------------------- //
                 document.Add(GetRunLogParagraph(run));
 
-                document.Add(Chunk.NEWLINE);
+                document.Add(Chunk.Newline);
 
                 //Add info abount featues
                 WriteAnalysisParameters(document, run, cellArray);
@@ -155,7 +157,7 @@ namespace PririRa.Gui.SQA.Reports
                         // after being written.
                         image.Position = 0;
                         System.Drawing.Image bmp = System.Drawing.Image.FromStream(image);
-                        iTextSharp.text.Image jpg = iTextSharp.text.Image.GetInstance(bmp, System.Drawing.Imaging.ImageFormat.Png);
+                        iTextSharp.text.Image jpg = PdfImages.GetInstance(bmp);
                         // Fits the plot within 500 x 200 points keeping its aspect ratio; the
                         // histogram is rendered at 1000 x 400 pixels, the same 5:2 ratio, so it
                         // fills the box.
@@ -166,7 +168,7 @@ namespace PririRa.Gui.SQA.Reports
                     //Add basecalled sequence
                     document.Add(WellInfoParagraphSQABasecalledSequence(result));
 
-                    document.Add(Chunk.NEWLINE);
+                    document.Add(Chunk.Newline);
 
                     //Warning messages               
                     var jParagraph = new Paragraph("");
@@ -182,12 +184,12 @@ namespace PririRa.Gui.SQA.Reports
                     else
                     {
                         jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.WarningIsNotCalculated, textFont_10));
-                        jParagraph.Add(Chunk.NEWLINE);
+                        jParagraph.Add(Chunk.Newline);
                     }
 
                     //Legend ---------------------------------------------------------------------
                     jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.ReportLegend));
-                    jParagraph.Add(Chunk.NEWLINE);
+                    jParagraph.Add(Chunk.Newline);
 
                     document.Add(jParagraph);
                 }
@@ -268,13 +270,13 @@ namespace PririRa.Gui.SQA.Reports
             if (warnings.Length > 0)
             {
                 jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.PossibleIssues, textFont_8));
-                jParagraph.Add(Chunk.NEWLINE);
+                jParagraph.Add(Chunk.Newline);
                 foreach (var warning in warnings)
                 {
                     jParagraph.Add(new Chunk(warning.Message, textFont_8));
-                    jParagraph.Add(Chunk.NEWLINE);
+                    jParagraph.Add(Chunk.Newline);
                 }
-                jParagraph.Add(Chunk.NEWLINE);
+                jParagraph.Add(Chunk.Newline);
             }
 
             // No warning availabe 
@@ -284,7 +286,7 @@ namespace PririRa.Gui.SQA.Reports
                 jParagraph.KeepTogether = true;
                 jParagraph.Leading = 10;
                 jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.NoIssuesFound, textFont_8));
-                jParagraph.Add(Chunk.NEWLINE);
+                jParagraph.Add(Chunk.Newline);
             }
 
             return jParagraph;
@@ -339,13 +341,13 @@ namespace PririRa.Gui.SQA.Reports
             jParagraph.KeepTogether = true;
             jParagraph.Leading = 10;
             jParagraph.Add(new Chunk(Properties.LocalizedUserMessages._Well_ + " " + PlateFormat.WellName(controller.RunDocument.PlateFormat, wellID), textFont_10_bold));
-            jParagraph.Add(Chunk.NEWLINE);
+            jParagraph.Add(Chunk.Newline);
             jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.Type + ": " + run.GetWellSetupName(wellID), textFont_10));
-            jParagraph.Add(Chunk.NEWLINE);
+            jParagraph.Add(Chunk.Newline);
             jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.Sample + ": " + run.GetWellInfoSampleNote(wellID), textFont_10));
-            jParagraph.Add(Chunk.NEWLINE);
+            jParagraph.Add(Chunk.Newline);
             jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.Note + ": " + run.GetWellInfoNote(wellID), textFont_10));
-            jParagraph.Add(Chunk.NEWLINE);
+            jParagraph.Add(Chunk.Newline);
 
             if (result != null)
             {
@@ -355,11 +357,11 @@ namespace PririRa.Gui.SQA.Reports
 
             if (result != null)
             {
-                jParagraph.Add(Chunk.NEWLINE);
+                jParagraph.Add(Chunk.Newline);
                 // Notification Message if Assay Setup Changed
                 if (Analysis.HasTheWellAnalysisSetupChanged(run, wellID, false))
                 {
-                    jParagraph.Add(Chunk.NEWLINE);
+                    jParagraph.Add(Chunk.Newline);
                     jParagraph.Add(new Chunk(PririRa.Gui.Base.Properties.Resources.AssayParametersEdited, textFont_10));
                 }
 
@@ -370,18 +372,18 @@ namespace PririRa.Gui.SQA.Reports
                 if (wellSetup.Locked)
                 {
                     jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.WellRunnedWithLockedAssay, textFont_10));
-                    jParagraph.Add(Chunk.NEWLINE);
+                    jParagraph.Add(Chunk.Newline);
 
                 }
 
                 if (result.IsEdited())
                 {
-                    jParagraph.Add(Chunk.NEWLINE);
+                    jParagraph.Add(Chunk.Newline);
                     jParagraph.Add(new Chunk(Properties.LocalizedUserMessages.ResultHasBeenEdited2, textFont_10));
                 }
             }
 
-            jParagraph.Add(Chunk.NEWLINE);
+            jParagraph.Add(Chunk.Newline);
             return jParagraph;
         }
 

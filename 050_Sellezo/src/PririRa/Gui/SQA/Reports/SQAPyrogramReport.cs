@@ -12,6 +12,7 @@ using System.IO;
 using PririRa.BusinessLayer.Analysis.SQA.SQA_1_0;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Rectangle = System.Drawing.Rectangle;
 using PririRa.Gui.SQA.Pyrogram;
 using PririRa.BusinessLayer.Analysis.SQA;
 using PririRa.Utils;

@@ -18,7 +18,7 @@ namespace PririRa.Gui.SQA.Reports
     {
         // colors for fonts
         private static Color GreyColor = new Color(188, 211, 254);
-        private static Color YellowColor = Color.YELLOW;
+        private static Color YellowColor = Color.Yellow;
         private static Color RedColor = new Color(255, 100, 100);
 
         // font for fonts
@@ -277,7 +277,7 @@ namespace PririRa.Gui.SQA.Reports
                 // unstandardized quality
                 default:
                     // A quality that does not map to the three bands is drawn on white.
-                    return Color.WHITE;
+                    return Color.White;
             }
         }
 

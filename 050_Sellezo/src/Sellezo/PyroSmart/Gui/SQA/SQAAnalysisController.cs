@@ -16,10 +16,9 @@ using PririRa.Gui.SQA.Histogram;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Gui.SQA.Reports;
 
-using Analysis = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
-
 namespace PririRa.Gui.SQA
 {
+    using SqaAnalysis = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
     /// <summary>
     /// GUI controller for the SQA analysis.
     /// </summary>
@@ -64,7 +63,7 @@ namespace PririRa.Gui.SQA
 
             //Add the current ones
             //There will be max one for this type
-            ISQAWellAnalysisSetup setup = Analysis.GetWellAnalysisSetup(this.RunDocument, well_nr);
+            ISQAWellAnalysisSetup setup = SqaAnalysis.GetWellAnalysisSetup(this.RunDocument, well_nr);
             // A well without an SQA setup is left with no setup at all after the clear.
             if (setup != null)
             {
@@ -105,7 +104,7 @@ namespace PririRa.Gui.SQA
             // Marks the run as changed before analysis so the edit is kept even if the analysis
             // changes nothing.
             this.Dirty = true;
-            this.AnalysisProv.AnalyzeChangedWells(Analysis.GetWellAnalysisSetup((IWellSetup)entry_doc), wellsToAnalyze, AssayTypeFlag.SQA);
+            this.AnalysisProv.AnalyzeChangedWells(SqaAnalysis.GetWellAnalysisSetup((IWellSetup)entry_doc), wellsToAnalyze, AssayTypeFlag.SQA);
         }
 
         /// <summary>
@@ -118,7 +117,7 @@ namespace PririRa.Gui.SQA
         {
             // Always refetches from the run document so the cache holds the newest result. A null
             // result is stored as well, replacing any older entry.
-            ISQAWellAnalysisResult wellResult = Analysis.GetLatestResult(this.RunDocument, wellNr);
+            ISQAWellAnalysisResult wellResult = SqaAnalysis.GetLatestResult(this.RunDocument, wellNr);
             if (_results.ContainsKey(wellNr))
             {
                 if (_results[wellNr] != null)
@@ -183,7 +182,7 @@ namespace PririRa.Gui.SQA
             }
             else
             {
-                polyResult = Analysis.GetLatestResult(this.RunDocument, idx);
+                polyResult = SqaAnalysis.GetLatestResult(this.RunDocument, idx);
                 _results[idx] = polyResult;
             }
             return polyResult;
@@ -311,7 +310,7 @@ namespace PririRa.Gui.SQA
                     // The header is marked "(Edited)" when the result was edited by hand or the
                     // setup changed after the analysis ran.
                     if (polyResult.IsEdited() || 
-                        Analysis.HasTheWellAnalysisSetupChanged(this.RunDocument, well_number, false))
+                        SqaAnalysis.HasTheWellAnalysisSetupChanged(this.RunDocument, well_number, false))
                     {
                         sb.Append("<tr  style=\"background:#E6E6E6\" style=\"font-size:10.0pt;font-family:Arial\">");
                         sb.Append("<th colspan=\"2\" align=\"left\">");

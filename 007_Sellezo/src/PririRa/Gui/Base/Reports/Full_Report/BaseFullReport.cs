@@ -38,6 +38,33 @@ namespace PririRa.Gui.Base.Reports.Full_Report
 		protected FullReportForm fullReportForm;
 		protected string tmpFileName;
 
+        /// <summary>
+        /// A full PDF report of the run: run information, assays, analysis parameters, results and
+        /// pyrograms of the wells chosen in the FullReportForm.
+        /// </summary>
+        public BaseFullReport(AnalysisPolymorphismController controller, PyrogramControl pyrogramCtrl)
+        {
+            ApplicationColor = iTextSharp.text.BaseColor.Black;
+            runName = controller.Name;
+            reportName = "Base Full Report";
+            fullReportForm = new FullReportForm();
+            reportForm = fullReportForm;
+            this.controller = controller;
+            supportCsv = false;
+            supportTabDelimited = false;
+            supportHtml = false;
+            supportPdf = true;
+            pyrogramControl = pyrogramCtrl;
+            tmpFileName = Path.GetTempPath() + "TmpPyrogram.bmp";
+            textFont_8 = FontFactory.GetFont("Times", 8, Font.NORMAL);
+            textFont_10 = FontFactory.GetFont("Times", 10, Font.NORMAL);
+            textFont_10_bold = FontFactory.GetFont("Times", 10, Font.BOLD);
+            textFont_12 = FontFactory.GetFont("Times", 12, Font.NORMAL);
+            boldTextFont = FontFactory.GetFont("Times", 8, Font.BOLD);
+            titleTextFont = FontFactory.GetFont("Times", 16, Font.BOLD, ApplicationColor);
+            HeaderTextFont = FontFactory.GetFont("Times", 20, Font.BOLD, ApplicationColor);
+        }
+
         protected override void GeneratePdfReport(string path)
         {
             IRun run = controller.RunDocument;

@@ -480,5 +480,22 @@ namespace PririRa.Gui.Base.Properties {
                 return ResourceManager.GetString("ToOnTheTabPage", resourceCulture);
             }
         }
+                public static string Locked_Description {
+            get {
+                return ResourceManager.GetString("Locked_Description", resourceCulture);
+            }
         }
+
+        public static string NonSpecificSignalSubtraction {
+            get {
+                return ResourceManager.GetString("NonSpecificSignalSubtraction", resourceCulture);
+            }
+        }
+
+        public static string Well {
+            get {
+                return ResourceManager.GetString("Well", resourceCulture);
+            }
+        }
+    }
 }

@@ -63,11 +63,11 @@ namespace PririRa.Gui.Meth.Reports
             {
                 // The parenthesised text names the parts that edited quality cells carry in the
                 // table below.
-                report.Append(base.MakeTextBoldParenthesis(reportFormat, Resources.ResultChanged + ": Yes (Original values, edited date, edited by)") + reportFormat.NewLine);
+                report.Append(base.MakeTextBoldParenthesis(reportFormat, PririRa.Gui.Base.Properties.Resources.ResultChanged + ": Yes (Original values, edited date, edited by)") + reportFormat.NewLine);
             }
             else
             {
-                report.Append(Resources.ResultChanged + ": No" + reportFormat.NewLine);
+                report.Append(PririRa.Gui.Base.Properties.Resources.ResultChanged + ": No" + reportFormat.NewLine);
             }
             report.Append(reportFormat.NewLine);
 
@@ -208,7 +208,7 @@ namespace PririRa.Gui.Meth.Reports
             {
                 if (s2aNotChanged)
                 {
-                    report.Append(Resources.ParametersChanged + ": No");
+                    report.Append(PririRa.Gui.Base.Properties.Resources.ParametersChanged + ": No");
                     report.Append(reportFormat.NewLine);
                     report.Append(reportFormat.NewLine);
                     parameterList.Add(new string[] { "Sequence to Analyze:", setup.GetS2A() });
@@ -240,7 +240,7 @@ namespace PririRa.Gui.Meth.Reports
                     return;
                 }
             }
-            report.Append(MakeTextBold(reportFormat, Resources.ParametersChanged + ": Yes ") + "(" + MakeTextBold(reportFormat, "Original values") + ")" + reportFormat.NewLine);
+            report.Append(MakeTextBold(reportFormat, PririRa.Gui.Base.Properties.Resources.ParametersChanged + ": Yes ") + "(" + MakeTextBold(reportFormat, "Original values") + ")" + reportFormat.NewLine);
             if (s2aNotChanged || orginalSetup == null)
             {
                 parameterList.Add(new string[] { "Sequence to Analyze:", setup.GetS2A() });

@@ -56,6 +56,10 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
         private ToolStripMenuItem cPercentageToolStripMenuItem2;
         private ToolStripMenuItem tPercentageToolStripMenuItem1;
         private ToolTip _toolTip;
+        // Quality letters of the quality list (AnalysisUtils.ConvertCharToQuality).
+        private const string PassedString = "P";
+        private const string CheckString = "C";
+        private const string FailedString = "F";
         private HelpProvider helpProvider;
 
         #endregion
@@ -73,14 +77,14 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
 
         public List<String> CurrentQualityOfBaseCalledSequence
         {
-            get => _listOfNucleotides.Labels();
-            set => _listOfNucleotides.SetCurrentQualityList(value);
+            get => _listOfNucleotides.Labels;
+            set => _listOfNucleotides.Labels = value;
         }
 
 
         public float TextWidth
         {
-            get { return CalculateTextWidth(0, _listOfNucleotides.Count()); }
+            get { return CalculateTextWidth(0, _listOfNucleotides.Count); }
         }
 
         public int[] Classification
@@ -362,7 +366,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
             bool stop = false;
             int baseSeq = 0;
 
-            for (i = 0; i < _listOfNucleotides.Count(); i++)
+            for (i = 0; i < _listOfNucleotides.Count; i++)
             {
                 if (xPos < CalculateTextWidth(0, i + 1))
                 {
@@ -383,7 +387,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
             }
             if (!stop)
             {
-                baseSeq = _listOfNucleotides.Count() - 1;
+                baseSeq = _listOfNucleotides.Count - 1;
             }
             return baseSeq;
         }
@@ -485,7 +489,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
             string orginalBaseCalledSequence, int[] currentClassification, int[] orginalClassification,
             List<string> currentQualityOfBaseCalledSequence)
         {
-            _listOfNucleotides.SetCurrentQualityList(currentQualityOfBaseCalledSequence);
+            _listOfNucleotides.Labels = currentQualityOfBaseCalledSequence;
             if (CurrentQualityOfBaseCalledSequence.Count > 0)
             {
                 _listOfNucleotides.CreateList(dispOrder, currentBaseCalledSequence, orginalBaseCalledSequence,
@@ -510,7 +514,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
         /// <param name="e">The <see cref="PaintEventArgs"/> instance containing the event data.</param>
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (_listOfNucleotides.Count() == 0)
+            if (_listOfNucleotides.Count == 0)
             {
                 return;
             }
@@ -969,7 +973,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
         /// <returns></returns>
         private int FindBaseCalledSeqIndex(int dispIndex)
         {
-            for (int i = 0; i < _listOfNucleotides.Count(); i++)
+            for (int i = 0; i < _listOfNucleotides.Count; i++)
             {
                 if (_listOfNucleotides.GetNucleotide(i).ReadDisplayIndex() == dispIndex)
                 {
@@ -987,7 +991,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
         private void UpdateQRegion(int startIndex, bool newBase)
         {
             if (startIndex >= 0 &&
-                startIndex < _listOfNucleotides.Count())
+                startIndex < _listOfNucleotides.Count)
             {
                 if (newBase)
                 {
@@ -1437,9 +1441,9 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
         {
             int passedBasesCounter = 0;
             int passedIndex = 0;
-            if (_listOfNucleotides.Count() > 0 && QualityWindow > 0)
+            if (_listOfNucleotides.Count > 0 && QualityWindow > 0)
             {
-                for (int i = 0; i < _listOfNucleotides.Count(); i++)
+                for (int i = 0; i < _listOfNucleotides.Count; i++)
                 {
                     passedIndex++;
                     Nucleotide nucleotide = _listOfNucleotides.GetNucleotide(i);
@@ -1477,7 +1481,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
                 bool appendNonNucleotide = _listOfNucleotides.DeleteNucleotide(_stopMarkIndex);
                 if (!appendNonNucleotide)
                 {
-                    if (_stopMarkIndex > _listOfNucleotides.Count() - 1)
+                    if (_stopMarkIndex > _listOfNucleotides.Count - 1)
                     {
                         _stopMarkIndex--;
                     }
@@ -1488,7 +1492,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
                 }
                 else
                 {
-                    if (_stopMarkIndex == _listOfNucleotides.Count() - 1 &&
+                    if (_stopMarkIndex == _listOfNucleotides.Count - 1 &&
                         _stopMarkIndex != 0 &&
                         !_listOfNucleotides.GetNucleotide(_stopMarkIndex).ReadOriginal())
                     {

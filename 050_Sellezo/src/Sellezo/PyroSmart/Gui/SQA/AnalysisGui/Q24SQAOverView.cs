@@ -56,10 +56,10 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             InitializeComponent();
 
             // Initialize some attributes of the plate cells.
-            _plate_setup_control.SetCellType(new AnalyzedSQAWell());
-            _plate_setup_control.DragSelectionMode = false;
+            plateSetupControl.SetCellType(new AnalyzedSQAWell());
+            plateSetupControl.DragSelectionMode = false;
 
-            PlateNavigator = _plate_setup_control;
+            PlateNavigator = plateSetupControl;
 
             //
             // Link the well quality dropdown lists to the wellOptionChanged event handlers
@@ -102,7 +102,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
         {
 
             // Reset all the enabled wells in the plate
-            foreach (PririRa.Gui.UserControls.PlateSetupControl.Cell cell in _plate_setup_control.Cells) 
+            foreach (PririRa.Gui.UserControls.PlateSetupControl.Cell cell in plateSetupControl.Cells) 
             {
                 // Every cell is first reset to the unused look. Only the wells the controller
                 // reports as used are switched back on below.
@@ -121,7 +121,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             // Wells not returned here keep the reset state from the loop above.
             foreach (int well_nr in used_wells)
             {
-                Cell currentCell = _plate_setup_control.GetCell(well_nr);
+                Cell currentCell = (Cell)plateSetupControl.GetCell(well_nr);
                 if (currentCell is AnalyzedWell)
                 {
                     AnalyzedSQAWell sqaWell = (AnalyzedSQAWell) currentCell;
@@ -173,7 +173,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             // Errors are reported to the user here instead of escaping from the drop-down event.
             try
             {
-                List<Cell> cells = _plate_setup_control.Cells;
+                List<ICell> cells = plateSetupControl.Cells;
                 foreach (Cell cell in cells) {
                     // Only AnalyzedWell cells carry the options. Other cells are left untouched.
                     if (cell is AnalyzedWell)
@@ -182,7 +182,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
                         well.OptionFirstCell = wellOption;
                     }
                 }
-                _plate_setup_control.Refresh();
+                plateSetupControl.Refresh();
             }
             catch (Exception ex)
             {
@@ -196,7 +196,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
         private void wellDropDownListCell2_WellOptionChanged(WellOptions.WellParamters wellOption) {
             try
             {
-                List<Cell> cells = _plate_setup_control.Cells;
+                List<ICell> cells = plateSetupControl.Cells;
                 foreach (Cell cell in cells){
                     if (cell is AnalyzedWell)
                     {
@@ -204,7 +204,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
                         well.OptionSecondCell = wellOption;
                     }
                 }
-                _plate_setup_control.Refresh();
+                plateSetupControl.Refresh();
             }
             catch (Exception ex)
             {
@@ -218,7 +218,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
         private void wellDropDownListCell3_WellOptionChanged(WellOptions.WellParamters wellOption) {
             try
             {
-                List<Cell> cells = _plate_setup_control.Cells;
+                List<ICell> cells = plateSetupControl.Cells;
                 foreach (Cell cell in cells) {
                     if (cell is AnalyzedWell)
                     {
@@ -226,7 +226,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
                         well.OptionThirdCell = wellOption;
                     }
                 }
-                _plate_setup_control.Refresh();
+                plateSetupControl.Refresh();
             }
             catch (Exception ex)
             {
@@ -439,7 +439,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
         // Analyze all the analyzable wells
         protected override bool HandleAnalyzeAll() {
             // Analyze all the wells that are default and same sample type so wells with user setup should be excluded
-            bool result = _controller.AnalyzeAll(AssayTypeFlag.Q24SQAAssay);
+            bool result = _controller.AnalyzeAll(AssayTypeFlag.SQA);
 
             // Update the pyrogram view
             DrawPyrogram(_currentWellNr);
@@ -457,7 +457,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
 
         protected override bool HandleAnalyzeSelected()
         { // Analyze the selected analyzable wells
-            bool result = _controller.AnalyzeSelected(AssayTypeFlag.Q24SQAAssay);
+            bool result = _controller.AnalyzeSelected(AssayTypeFlag.SQA);
 
             // Update the pyrogram view
             DrawPyrogram(_currentWellNr);
@@ -481,7 +481,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             
             SQAWellAnalysisResult wai = (SQAWellAnalysisResult)SQAAnalysisController.GetLatestAnalysisResult(well_nr);
 
-            PririRa.Gui.UserControls.PlateSetupControl.Cell cell = _plate_setup_control.GetCell(well_nr);
+            PririRa.Gui.UserControls.PlateSetupControl.Cell cell = (PririRa.Gui.UserControls.PlateSetupControl.Cell)plateSetupControl.GetCell(well_nr);
             
             if (cell is AnalyzedWell)
             {
@@ -514,20 +514,18 @@ namespace PririRa.Gui.SQA.AnalysisGui {
                         string resultChangeMessage = GetTooltipMessage(well_nr, wai);
                         sqaWell.AddImage(Base.Properties.Resources.Warning12x12, resultChangeMessage);
                     }
-                    sqaWell.SetGoodQualityBases(wai.GetCurrentGoodBases());
-                    sqaWell.SetCheckedQualityBases(wai.GetCurrentUncertainBases());
+                    sqaWell.SetPassedQualityBases(wai.GetCurrentPassedBasesFromQualityList());
+                    sqaWell.SetCheckedQualityBases(wai.GetCurrentUncertainBasesFromQualityList());
 
                     IWellData wd = null;
                     if (SQAAnalysisController != null)
                     {
                         wd = SQAAnalysisController.RunDocument.GetWellData(well_nr);
                     }
-                    baseCalledSequencePanel1.CreateListOfNucleotids(wd.GetDispensationOrderWithoutES(), wai.GetCurrentBaseCalledSequence(), wai.GetOriginalBaseCalledSequence(), wai.GetCurrentClassification(), wai.GetOriginalClassification());
-                    baseCalledSequencePanel1.GoodBases = wai.GetCurrentGoodBases();
-                    baseCalledSequencePanel1.CheckedBases = wai.GetCurrentUncertainBases();
+                    baseCalledSequencePanel1.CreateListOfNucleotides(wd.GetDispensationOrderWithoutES(), wai.GetCurrentBaseCalledSequence(), wai.GetOriginalBaseCalledSequence(), wai.GetCurrentClassification(), wai.GetOriginalClassification(), wai.GetCurrentQualityOfBaseCalledSequence());
+                    baseCalledSequencePanel1.CalculateLastPassedCheckedFailedBaseIndex();
 
-                    sqaWell.SetFailedQualityBases(wai.GetCurrentFailedBases());
-                    baseCalledSequencePanel1.FailedBases = wai.GetCurrentFailedBases();
+                    sqaWell.SetFailedQualityBases(wai.GetCurrentFailedBasesFromQualityList());
                     sqaWell.SetOverallQuality(wai.GetOverallQuality());
 
                     SQAWellAnalysisSetup waiSetup = (SQAWellAnalysisSetup) wai.GetSetup();
@@ -542,7 +540,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
                 }
                 else
                 {
-                    SetWellQuality(well_nr, Quality.Analyzable);
+                    SetWellQuality(well_nr, Quality.Unanalyzed);
                 }
             }
         }
@@ -586,12 +584,12 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             UpdateAnalysisColorsAndMethylation();
 
             // ActiveCell is -1 when no well is selected. The per-well updates are skipped then.
-            if (_plate_setup_control.ActiveCell != -1) {
-                UpdateControls( _plate_setup_control.ActiveCell);
-                ShowBaseCalledSequancePanel(_plate_setup_control.ActiveCell);
+            if (plateSetupControl.ActiveCell != -1) {
+                UpdateControls( plateSetupControl.ActiveCell);
+                ShowBaseCalledSequancePanel(plateSetupControl.ActiveCell);
             }
             pyroViewListContainer1.UpdateView();
-            UpdateLowerHistogram(_plate_setup_control.ActiveCell);
+            UpdateLowerHistogram(plateSetupControl.ActiveCell);
         }
 
         public override void SetRightAxis() {
@@ -599,7 +597,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             // through UpdateLowerHistogram.
             pyroViewListContainer1.ViewComponent.PyroPlot.ZoomOutToStart();
             RedrawLowerPlot();
-            UpdateLowerHistogram(_plate_setup_control.CurrentCell);
+            UpdateLowerHistogram(plateSetupControl.CurrentCell);
         }
 
 
@@ -667,10 +665,8 @@ namespace PririRa.Gui.SQA.AnalysisGui {
                 if (wd != null)
                 {
                    
-                    baseCalledSequencePanel1.CreateListOfNucleotids(wd.GetDispensationOrderWithoutES(), result.GetCurrentBaseCalledSequence(), result.GetOriginalBaseCalledSequence(), result.GetCurrentClassification(), result.GetOriginalClassification());
-                    baseCalledSequencePanel1.GoodBases = result.GetCurrentGoodBases();
-                    baseCalledSequencePanel1.CheckedBases = result.GetCurrentUncertainBases();
-                    baseCalledSequencePanel1.FailedBases = result.GetCurrentFailedBases();
+                    baseCalledSequencePanel1.CreateListOfNucleotides(wd.GetDispensationOrderWithoutES(), result.GetCurrentBaseCalledSequence(), result.GetOriginalBaseCalledSequence(), result.GetCurrentClassification(), result.GetOriginalClassification(), result.GetCurrentQualityOfBaseCalledSequence());
+                    baseCalledSequencePanel1.CalculateLastPassedCheckedFailedBaseIndex();
                     baseCalledSequencePanel1.QualityWindow = setup.QualityControlWindow;
                     // The selection is cleared so a range marked on the previous well is not
                     // carried over.
@@ -717,7 +713,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
         {
             // Edits come from the sequence panel, which is shown only for a well whose latest
             // result has a non-empty sequence. A result is therefore expected for the active cell.
-            SQAWellAnalysisResult wai = (SQAWellAnalysisResult) this.SQAAnalysisController.GetLatestAnalysisResult(_plate_setup_control.ActiveCell);
+            SQAWellAnalysisResult wai = (SQAWellAnalysisResult) this.SQAAnalysisController.GetLatestAnalysisResult(plateSetupControl.ActiveCell);
 
             // String inequality compares the values. So the edited date and user are stamped only
             // when the sequence text actually differs, and the stamp is set before the new
@@ -733,39 +729,24 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             // result. The regions are computed from the result's classification. When the sequence
             // was edited, the block above has already stored the panel's classification, so this
             // block must stay after it.
-            if (baseCalledSequencePanel1.GoodBases != wai.GetCurrentGoodBases() ||
-                baseCalledSequencePanel1.CheckedBases != wai.GetCurrentUncertainBases() ||
-                baseCalledSequencePanel1.FailedBases != wai.GetCurrentFailedBases())
+            // The quality list edited in the panel is stored when it differs from the result's.
+            if (baseCalledSequencePanel1.CurrentQualityOfBaseCalledSequence != wai.GetCurrentQualityOfBaseCalledSequence())
             {
-                int calcuatedGoodRegions;
-                int checkedRegions;
-                int uncertainRegions;
-
-                AnalysisUtils.CalculateResultDispQuality(wai.GetCurrentClassification(),
-                                                         baseCalledSequencePanel1.GoodBases,
-                                                         baseCalledSequencePanel1.CheckedBases,
-                                                         baseCalledSequencePanel1.FailedBases,
-                                                         out calcuatedGoodRegions,
-                                                         out checkedRegions, out uncertainRegions);
-
                 wai.SetCurrentQualityEditedDateAndEditedBy();
-                wai.SetCurrentQuality(baseCalledSequencePanel1.GoodBases,
-                                      baseCalledSequencePanel1.CheckedBases,
-                                      baseCalledSequencePanel1.FailedBases,
-                                      calcuatedGoodRegions, checkedRegions, uncertainRegions);
+                wai.SetCurrentQuality(baseCalledSequencePanel1.CurrentQualityOfBaseCalledSequence);
             }
 
             // The edited result is written back to the run document and the run is marked dirty.
             // The cell status is then rebuilt, which adds the edited warning icon through
             // IsEdited.
-            _controller.RunDocument.AddWellAnalysisResult(_plate_setup_control.ActiveCell, wai);
+            _controller.RunDocument.AddWellAnalysisResult(plateSetupControl.ActiveCell, wai);
             _controller.Dirty = true;
-            UpdateCellStatus(_plate_setup_control.ActiveCell);
-            _plate_setup_control.Refresh();
+            UpdateCellStatus(plateSetupControl.ActiveCell);
+            plateSetupControl.Refresh();
 
-            UpdateWarningPanel(_plate_setup_control.ActiveCell, HasTheWellAnalysisSetupChanged(_plate_setup_control.ActiveCell));
+            UpdateWarningPanel(plateSetupControl.ActiveCell, HasTheWellAnalysisSetupChanged(plateSetupControl.ActiveCell));
 
-            ((ComponentInterface)sqaHistogramView1).SetController(_plate_setup_control.ActiveCell, _controller);
+            ((ComponentInterface)sqaHistogramView1).SetController(plateSetupControl.ActiveCell, _controller);
         }
 
 
@@ -781,7 +762,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
         private void UpdateToolStripMenuOfPyrogram(SQAPyrogramView pyrogram) {
             int wellNr = pyrogram.Controller.WellNr;
 
-            Cell cell = _plate_setup_control.GetCell(wellNr);
+            Cell cell = (Cell)plateSetupControl.GetCell(wellNr);
             // The menu is updated only for analyzed well cells. For other cells it is left as it
             // was.
             if (cell is AnalyzedWell)
@@ -866,7 +847,7 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             this.sqaPyrogramView1 = new PririRa.Gui.SQA.Pyrogram.SQAPyrogramView();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.toolTip2 = new System.Windows.Forms.ToolTip(this.components);
-            this.sqaAnalysisButtons1 = new PririRa.Gui.SQA.AnalysisGui.SQAAnalysisButtons();
+            this.sqaAnalysisButtons1 = new PririRa.Gui.SQA.SQAAnalysisButtons();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
@@ -994,12 +975,9 @@ namespace PririRa.Gui.SQA.AnalysisGui {
             // 
             this.baseCalledSequencePanel1.AutoScroll = true;
             this.baseCalledSequencePanel1.BackColor = System.Drawing.SystemColors.Control;
-            this.baseCalledSequencePanel1.CheckedBases = 0;
             this.baseCalledSequencePanel1.CurrentQualityWindow = 0;
             this.baseCalledSequencePanel1.DispOrder = null;
-            this.baseCalledSequencePanel1.FailedBases = 0;
             this.baseCalledSequencePanel1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.baseCalledSequencePanel1.GoodBases = 0;
             this.baseCalledSequencePanel1.Location = new System.Drawing.Point(0, 0);
             this.baseCalledSequencePanel1.Margin = new System.Windows.Forms.Padding(7, 6, 7, 6);
             this.baseCalledSequencePanel1.Name = "baseCalledSequencePanel1";

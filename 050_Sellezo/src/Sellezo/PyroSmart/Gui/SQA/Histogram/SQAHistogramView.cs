@@ -392,12 +392,12 @@ namespace PririRa.Gui.SQA.Histogram
                     {
                         temparr = this._controller.SQAWellAnalysisResult.GetCurrentClassification();
                     }
-                    // With MarkKey.Number the list is used as given. Otherwise the update adds
-                    // only for MarkKey.Add, and every other key passes false.
-                    if (e.MarkedKey != MarkKey.Number)
+                    // With MarkKey.Zero the list is used as given. Otherwise the update adds
+                    // only for MarkKey.ShiftRight, and every other key passes false.
+                    if (e.MarkedKey != MarkKey.Zero)
                     {
                         bool add = false;
-                        if (e.MarkedKey == MarkKey.Add)
+                        if (e.MarkedKey == MarkKey.ShiftRight)
                         {
                             add = true;
                         }

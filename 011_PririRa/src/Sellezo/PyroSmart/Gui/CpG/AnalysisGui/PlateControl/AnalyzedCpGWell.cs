@@ -230,11 +230,11 @@ namespace PririRa.Gui.Meth.AnalysisGui.PlateControl
             {
                 case MetyhlationLevelFlag.None:
                     return _none_color;
-                case MetyhlationLevelFlag.LowMethylation:
+                case MetyhlationLevelFlag.Low:
                     return Colors.LowMethylation;
-                case MetyhlationLevelFlag.NormalMethylation:
+                case MetyhlationLevelFlag.Normal:
                     return Colors.NormalMethylation;
-                case MetyhlationLevelFlag.HighMethylation:
+                case MetyhlationLevelFlag.High:
                     return Colors.HighMethylation;
                 default:
                     return _none_color;

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
+namespace PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
 {
     partial class ChildFormHeader
     {
@@ -30,7 +30,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeade
         {
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.AppLabel = new System.Windows.Forms.Label();
-            this.pyroWorkFlowHeader1 = new PyroSmartUserControls.WorkFlowHeader.PyroWorkFlowHeader();
+            this.pyroWorkFlowHeader1 = new PririRa.Gui.UserControls.PyroWorkFlowHeader();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
@@ -99,6 +99,6 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeade
 
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.Label AppLabel;
-        public PyroWorkFlowHeader pyroWorkFlowHeader1;
+        public PririRa.Gui.UserControls.PyroWorkFlowHeader pyroWorkFlowHeader1;
     }
 }

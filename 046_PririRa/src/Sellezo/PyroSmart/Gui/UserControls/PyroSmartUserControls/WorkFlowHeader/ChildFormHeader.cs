@@ -1,9 +1,9 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
+namespace PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
 {
     /// <summary>
     /// Background for SnU and other child forms
@@ -29,12 +29,12 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeade
             {
                 switch (value)
                 {
-                    case (AssayType.Screening):
+                    case (AssayType.AQ):
                         AppLabel.ForeColor = Colors.AQRed_GUI;
                         pyroWorkFlowHeader1.HighlightColor = Colors.AQRed_GUI;
                         AppLabel.Image = null;
                         break;
-                    case (AssayType.CpGMethylation):
+                    case (AssayType.CpG):
                         AppLabel.ForeColor = Colors.CpGGreen;
                         pyroWorkFlowHeader1.HighlightColor = System.Drawing.Color.FromArgb(((int)(((byte)(73)))), ((int)(((byte)(129)))), ((int)(((byte)(66)))));
                         AppLabel.Image = null;

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
+namespace PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
 {
     partial class FadedBackground
     {

@@ -2,18 +2,18 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Sellezo.PyroSmart.Gui.Utils;
+using PririRa.Gui.Utils;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
+namespace PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
 {
     public partial class FadedBackground : UserControl
     {
         #region Attributes
 
-        protected PyroSmart.Gui.Utils.DBGraphics _double_buffer = new DBGraphics();
+        protected PririRa.Gui.Utils.DBGraphics _double_buffer = new DBGraphics(1, 1);
         private string text;
         private Color StartColor= Color.White;
-        private Color EndColor = PyroSmart.Utils.Colors.SellezoBlue;
+        private Color EndColor = PririRa.Utils.Colors.SellezoBlue;
 
         #endregion
         #region Properties
@@ -46,7 +46,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeade
 
             // The buffer matches the initial client size; FadedBackground_Resize recreates it
             // whenever the size changes.
-            _double_buffer.CreateDoubleBuffer(ClientRectangle.Width, ClientRectangle.Height);
+            _double_buffer = new DBGraphics(Math.Max(1, ClientRectangle.Width), Math.Max(1, ClientRectangle.Height));
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -55,8 +55,8 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeade
             {
                 _double_buffer.ClearBuffer(BackColor);
                 Graphics g = e.Graphics;
-                _double_buffer.g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                Draw(_double_buffer.g, ClientRectangle);
+                _double_buffer.BufferGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                Draw(_double_buffer.BufferGraphics, ClientRectangle);
                 _double_buffer.Render(g);
             }
             catch (Exception ex)
@@ -101,7 +101,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeade
 
         private void FadedBackground_Resize(object sender, EventArgs e)
         {
-            _double_buffer.CreateDoubleBuffer(ClientRectangle.Width, ClientRectangle.Height);
+            _double_buffer = new DBGraphics(Math.Max(1, ClientRectangle.Width), Math.Max(1, ClientRectangle.Height));
 
             Refresh();
         }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 #endregion 
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
+namespace PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
 {
 	/// <summary>
 	/// A plain strip whose whole surface is its background colour, used as a divider.

@@ -16,7 +16,7 @@ namespace PririRa.Gui.SQA.Analysis.PlateControl
     /// </summary>
     public class AnalyzedSQAWell : AnalyzedWell 
     {
-        protected Quality overallQuality = Quality.NotSet;
+        protected Quality overallQuality = Quality.None;
         protected bool _show_quality_bar;
         protected bool showQualityWindow;
         
@@ -43,12 +43,18 @@ namespace PririRa.Gui.SQA.Analysis.PlateControl
             return new AnalyzedSQAWell(parent, well_number);
         }
 
+        /// <summary>
+        /// The quality lists of the well's current and original base-called sequence.
+        /// </summary>
+        public System.Collections.Generic.List<string> CurrentQualityOfBaseCalledSequence { get; set; }
+        public System.Collections.Generic.List<string> OriginalQualityOfBaseCalledSequence { get; set; }
+
         public void SetMaxNrBarFields(int value)
         {
             _maxNrBarFields = value;
         }
 
-        public void SetGoodQualityBases(int good)
+        public void SetPassedQualityBases(int good)
         {
             goodBases = good;
         }
@@ -209,7 +215,7 @@ namespace PririRa.Gui.SQA.Analysis.PlateControl
                     break;
                 case WellParamters.SequencingWindow:
                     // Nothing is drawn until an overall quality has been set.
-                    if (overallQuality != Quality.NotSet)
+                    if (overallQuality != Quality.None)
                     {
                         SizeF windowSize = g.MeasureString(qualityWindowSize.ToString(), ParentControl.Font);
                         if ((windowSize.Width > textRect.Width) && (windowSize.Height < textRect.Height))

@@ -1,5 +1,6 @@
 using System;
 using PririRa.GlobalResources;
+using PririRa.Utils;
 using Xunit;
 using static PririRa.GlobalResources.WarningMessageServices;
 
@@ -21,6 +22,15 @@ public class CoreTests
     {
         Assert.False(IsMessageDefined(GetMessageFromId(6000)));
         Assert.False(IsMessageDefined(GetDescriptionFromId(2999)));
+    }
+
+    [Fact]
+    public void ShortDispensationOrderIsExpanded()
+    {
+        int length;
+        Assert.Equal("TGCACACAGTAGTA", DispOrder.ConvertDispOrder("TG(CA)3(GTA)2", out length));
+        Assert.Equal(14, length);
+        Assert.Equal(4, DispOrder.GetNoMatchingParanthesisIndex("A(C)(G"));
     }
 
     [Fact]

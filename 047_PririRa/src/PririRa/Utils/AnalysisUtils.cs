@@ -41,6 +41,22 @@ namespace PririRa.Utils
         /// The right bracket character.
         /// </summary>
 		public const string RightBracket = "]";
+        /// <summary>
+        /// Marks in base-called sequences and their quality lists: a deleted base, a base that
+        /// could not be called, the bases, and the opening characters of the bracketed positions.
+        /// </summary>
+        public const char DELETED_NUCLEOTIDE = '-';
+        public const string DELETED_NUCLEOTIDESTRING = "-";
+        public const char NOT_OKAY_NUCLEOTIDE = 'N';
+        public const string NOT_OKAY_NUCLEOTIDESTRING = "N";
+        public const char A_NUCLEOTIDE = 'A';
+        public const char C_NUCLEOTIDE = 'C';
+        public const char G_NUCLEOTIDE = 'G';
+        public const char T_NUCLEOTIDE = 'T';
+        public const char NOT_FOUND_CHARACTER = '[';
+        public const char UNKNOWN_BASECALL_CHARPOSITION_OPENING = '(';
+        public const char POSSIBLE_DELETION_CHARPOSITION_OPENING = '{';
+        public const char INSERT_CHARPOSITION_OPENING = '<';
 		/// <summary>
 		/// The value used to identify an unanalyzed site.
 		/// </summary>

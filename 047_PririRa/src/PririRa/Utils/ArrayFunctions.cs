@@ -180,6 +180,14 @@ namespace PririRa.Utils
         }
 
         /// <summary>
+        /// Creates an array of any value type with every element set to the value.
+        /// </summary>
+        public static T[] CreateArray<T>(T defaultValue, int length) where T : struct
+        {
+            return GenericArrayFunctions<T>.CreateArray(defaultValue, length);
+        }
+
+        /// <summary>
         /// Creates a Array with a defined number of elements all have the same value
         /// </summary>
         /// <param name="defaultValue">Value to put into the array</param>

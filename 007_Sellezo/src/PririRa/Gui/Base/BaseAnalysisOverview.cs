@@ -768,7 +768,7 @@ namespace PririRa.Gui.Base
         }
 
         public void SetWellContents(int well_nr, string entry_id, string sample_id, string note,
-                                    decimal methylation, Quality[] qualities, MetyhlationLevelFlag[] metylations)
+                                    decimal methylation, Quality[] qualities = null, MetyhlationLevelFlag[] metylations = null)
         {
             ICell cell = _plate_setup_control.GetCell(well_nr);
             if (cell is AnalyzedWell)

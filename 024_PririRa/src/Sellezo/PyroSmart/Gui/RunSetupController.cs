@@ -177,7 +177,7 @@ namespace PririRa.Gui
         {
           // A source well without an assay clears the assay in every target instead of leaving
           // them as they were.
-          case UserControls.PlateSetupControl.Well.Part.Assay:
+          case UserControls.PlateSetupControl.Well.Part.Entry:
             IWellSetup set = _document.GetWellSetup(source.CellNumber);
             foreach (ICell cell in destination_wells)
             {
@@ -299,7 +299,7 @@ namespace PririRa.Gui
     {
       switch (UserControls.PlateSetupControl.Well.ActivePart)
       {
-        case UserControls.PlateSetupControl.Well.Part.Assay:
+        case UserControls.PlateSetupControl.Well.Part.Entry:
           DeleteEntryInWells(cells);
           break;
         case UserControls.PlateSetupControl.Well.Part.Sample:
@@ -478,7 +478,7 @@ namespace PririRa.Gui
       string data = null;
       switch (UserControls.PlateSetupControl.Well.ActivePart)
       {
-        case UserControls.PlateSetupControl.Well.Part.Assay:
+        case UserControls.PlateSetupControl.Well.Part.Entry:
           IWellSetup set = _document.GetWellSetup(cell);
           if (set != null)
             data = PyroSmartBOFactory.Instance().XMLSerialize((IPyroSmartBO)set);

@@ -16,7 +16,9 @@ namespace PririRa.Gui.Utils
         {
             Error,
             Warning,
-            Information
+            Information,
+            // A further level the SQA entry view uses.
+            ActionRequired
         };
 
         #endregion

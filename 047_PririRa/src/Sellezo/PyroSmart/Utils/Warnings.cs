@@ -30,7 +30,9 @@ namespace PririRa.Utils
         // Further names PririRa callers use.
         Alert, ERROR, Error, Event, Harmless, INFO, Ignore, Info, Informative, Manual, Medium,
         NoWarning, None, OnApprove, OnSubmit, Online, Service, Severe, ShortInformation, Warning,
-        mildWarning
+        mildWarning,
+        // Further names PririRa callers use.
+        DataAboveTreshold
     }
 
     /// <summary>
@@ -83,7 +85,9 @@ namespace PririRa.Utils
         Softstop, Technical, TrashRecommended, Urgent, Usage, UserMessage, VariablePosition,
         WarningRun, overall_analysis,
         // Further names PririRa callers use.
-        DispensationPartake
+        DispensationPartake,
+        // Further names PririRa callers use.
+        PolymorphismInformation, SignalProblem
     }
     #endregion Enums
 }

@@ -1673,5 +1673,22 @@ namespace PririRa.Gui.Base.Properties {
                 return ResourceManager.GetString("TestDispenSuccessful", resourceCulture);
             }
         }
+                public static string PrintingFailedBecauseOfIncorrectPrinterInstallation {
+            get {
+                return ResourceManager.GetString("PrintingFailedBecauseOfIncorrectPrinterInstallation", resourceCulture);
+            }
         }
+
+        public static string PrintIncorrectPrinterInstalelationHeader {
+            get {
+                return ResourceManager.GetString("PrintIncorrectPrinterInstalelationHeader", resourceCulture);
+            }
+        }
+
+        public static string ErrorDuringPrinting {
+            get {
+                return ResourceManager.GetString("ErrorDuringPrinting", resourceCulture);
+            }
+        }
+    }
 }

@@ -14,7 +14,11 @@ namespace PririRa.Gui.Base.Reports
         Unanalyzed = 8,
         Exception = 16,
         NotSupported = 32,
-        InsufficentDataForAnalysis = 64
+        InsufficentDataForAnalysis = 64,
+        // Other names the Meth statistics use.
+        Good = Passed, Unbrief = Check, Bad = Failed,
+        // and the AQ statistics use.
+        NoQualityFlagsChosen = None, IncludeGoodQuality = Passed, IncludeWarnQuality = Check, IncludeFailQuality = Failed
     }
 
     public interface IReportForm

@@ -25,6 +25,9 @@ namespace PririRa.Gui.Base.Reports
 	/// </summary>
 	public class ReportEngine
 	{
+		/// <summary>What a report cell without a value holds.</summary>
+		public const string EmptyText = "";
+
 		protected const string htmlFilter = "HTML document(*.html)|*.html";
 
 		private const string tabDelimitedFilter = "TSV (Tab delimited)|*.tsv";

@@ -18,12 +18,25 @@ namespace PririRa.Gui.Base.Reports
 		/// offered, and the analysis result is not checked before the report runs.
 		/// </summary>
 		public TraceLogReport(AnalysisPolymorphismController controller)
+			: this(controller.Document, controller.Type, controller.Name)
+		{
+		}
+
+		/// <summary>
+		/// The change log of an assay setup in its entry view.
+		/// </summary>
+		public TraceLogReport(BaseEntryController controller)
+			: this(controller.Document, controller.Type, controller.Name)
+		{
+		}
+
+		private TraceLogReport(PririRa.Interfaces.IPyroSmartBO document, string type, string name)
 		{
 			traceLogReportForm = new TraceLogReportForm();
-			changeLog = controller.Document.GetChangeLog();
-            assayTypeStr = AssayTypeConversion.ConvertAssayTypeForViews(controller.Type);
+			changeLog = document.GetChangeLog();
+            assayTypeStr = AssayTypeConversion.ConvertAssayTypeForViews(type);
 			reportName = "Change Log";
-			runName = controller.Name;
+			runName = name;
 			supportCsv = true;
 			supportTabDelimited = true;
 			supportHtml = true;

@@ -16,6 +16,8 @@ namespace PririRa.Gui.UserControls.PyroChartControl
         /// <summary>
         /// The right
         /// </summary>
-        Right
+        Right,
+        // Other name callers use.
+        Center = Middle, Near = Left
     }
 }

@@ -67,7 +67,9 @@ namespace PririRa.Gui.UserControls.PyroChartControl
             left,
             right,
             top,
-            bottom
+            bottom,
+            // Other names callers use.
+            X_Axis = bottom, Y_Axis = left
         }
 
         public Axis()

@@ -20,6 +20,8 @@ namespace PririRa.Gui.UserControls.PyroChartControl
         /// <summary>
         /// Right
         /// </summary>
-        Right
+        Right,
+        // Other names callers use.
+        Top = Above, Down = Below
     }
 }

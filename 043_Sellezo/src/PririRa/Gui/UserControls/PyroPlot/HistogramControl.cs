@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using PririRa.Gui.UserControls.PyroChartControl;
 using PririRa.Utils;
 
@@ -22,6 +23,31 @@ namespace PririRa.Gui.UserControls.PyroPlot
         protected float[] _nonSpecificSignalSubstraction;
         /// <summary>The marked dispensation (-1: none).</summary>
         protected int _CaretPosition = -1;
+        /// <summary>The histogram's data as last set: bar positions and (low, high) heights.</summary>
+        protected List<float> _timeStamps;
+        protected List<ValuePair<float, float>> _intensityPairs;
+        protected List<float> _minMaxIntensities;
+        protected bool _enableModifyHistogram;
+        /// <summary>The bar being edited, and the box its new height is typed in.</summary>
+        protected HistogramModifierArea _activeHistogramModifierArea;
+        protected NumericUpDown tbEditPeakHeight;
+
+        public HistogramControl()
+        {
+            tbEditPeakHeight = new NumericUpDown();
+            tbEditPeakHeight.Visible = false;
+            tbEditPeakHeight.Width = 60;
+            tbEditPeakHeight.DecimalPlaces = 2;
+            tbEditPeakHeight.Maximum = 100000;
+            tbEditPeakHeight.Leave += new EventHandler(tbEditPeakHeight_Leave);
+            Controls.Add(tbEditPeakHeight);
+        }
+
+        private void tbEditPeakHeight_Leave(object sender, EventArgs e)
+        {
+            if (tbEditPeakHeight.Visible)
+                HandleLeaveEditPeakHeight();
+        }
 
         public RangeHistogramPlot Histogram
         {
@@ -30,7 +56,18 @@ namespace PririRa.Gui.UserControls.PyroPlot
         }
 
         /// <summary>Whether the user may change the histogram (peak heights, signal subtraction).</summary>
-        public bool EnableModifyHistogram { get; set; }
+        public bool EnableModifyHistogram
+        {
+            get { return _enableModifyHistogram; }
+            set { _enableModifyHistogram = value; }
+        }
+
+        /// <summary>Colour of the non-specific signal bars.</summary>
+        public Color NonSpecificSignalColor
+        {
+            get { return _nonSpecificSignalSubstactionPlot.Color; }
+            set { _nonSpecificSignalSubstactionPlot.Color = value; _nonSpecificSignalAdditionPlot.Color = value; }
+        }
 
         /// <summary>Whether the caret (the marked dispensation) is drawn.</summary>
         public bool ShowCaret { get; set; }
@@ -47,7 +84,43 @@ namespace PririRa.Gui.UserControls.PyroPlot
                 timeStamps.Add((float)x);
             XAxis.DispMoments = timeStamps;
             XAxis.Reagents = new List<char>(dispensationOrder.ToCharArray());
+            _timeStamps = timeStamps;
+            _intensityPairs = intensities;
             _rangeHistogramPlot.SetValues(timeStamps, intensities);
+        }
+
+        /// <summary>
+        /// Makes the dispensations (axis letters and bars) selectable where both arrays allow it;
+        /// a null array allows every dispensation.
+        /// </summary>
+        public void SetSelectableDispensations(bool[] selectable, bool[] alsoSelectable)
+        {
+            bool[] first = selectable ?? alsoSelectable;
+            if (first == null)
+                return;
+            bool[] both = new bool[first.Length];
+            for (int i = 0; i < both.Length; i++)
+            {
+                both[i] = (selectable == null || (i < selectable.Length && selectable[i]))
+                    && (alsoSelectable == null || (i < alsoSelectable.Length && alsoSelectable[i]));
+            }
+            XAxis.SelectableDispensations = both;
+            _rangeHistogramPlot.SelectableDispensations = both;
+            Refresh();
+        }
+
+        /// <summary>As above, with one bar height per dispensation.</summary>
+        public void SetIntensities(double[] xValues, string dispensationOrder, float[] intensities)
+        {
+            List<ValuePair<float, float>> pairs = new List<ValuePair<float, float>>();
+            foreach (float intensity in intensities)
+                pairs.Add(new ValuePair<float, float>(intensity, intensity));
+            SetIntensities(xValues, dispensationOrder, pairs);
+        }
+
+        public float[] GetNonSpecificSignalSubstraction()
+        {
+            return _nonSpecificSignalSubstraction;
         }
 
         /// <summary>The non-specific signal to subtract, per dispensation.</summary>
@@ -81,9 +154,79 @@ namespace PririRa.Gui.UserControls.PyroPlot
             _nonSpecificSignalAdditionPlot.SetValues(new List<float>(timeStamps), addition);
         }
 
-        /// <summary>Called when editing a peak height ends; the histograms that edit heights override it.</summary>
+        /// <summary>
+        /// Records the non-specific signal of one dispensation and tells the listeners.
+        /// </summary>
+        protected virtual void UpdateNonSpecificSignalSubstraction(float value, int dispensation)
+        {
+            if (_nonSpecificSignalSubstraction == null || dispensation < 0 || dispensation >= _nonSpecificSignalSubstraction.Length)
+                return;
+            _nonSpecificSignalSubstraction[dispensation] = value;
+            UpdateHistogramValues();
+            if (NonSpecificSignalSubstractionChanged != null)
+                NonSpecificSignalSubstractionChanged(_nonSpecificSignalSubstraction);
+        }
+
+        /// <summary>
+        /// Called when editing a peak height ends: the typed value becomes the bar's non-specific
+        /// signal and the edit box closes.
+        /// </summary>
         protected virtual void HandleLeaveEditPeakHeight()
         {
+            if (_activeHistogramModifierArea != null)
+            {
+                UpdateNonSpecificSignalSubstraction((float)tbEditPeakHeight.Value, _activeHistogramModifierArea.Dispensation);
+            }
+            _activeHistogramModifierArea = null;
+            tbEditPeakHeight.Visible = false;
+            Refresh();
+        }
+
+        /// <summary>Marks a dispensation (the one at the caret of the dispensation order text).</summary>
+        public void SetCaretDispOrderindex(int dispensation)
+        {
+            _CaretPosition = dispensation;
+            Refresh();
+        }
+
+        /// <summary>Finishes a peak height edit that is still open.</summary>
+        public void HandleEditPeakHeightIfNeeded()
+        {
+            if (tbEditPeakHeight.Visible)
+                HandleLeaveEditPeakHeight();
+        }
+
+        /// <summary>While the histogram may be modified, each bar is a selectable area.</summary>
+        protected override List<ISelectable> GetSelectables(Point location)
+        {
+            List<ISelectable> selectables = base.GetSelectables(location) ?? new List<ISelectable>();
+            if (_enableModifyHistogram && !Locked)
+            {
+                List<Rectangle> bars = _rangeHistogramPlot.HistogramBars;
+                for (int i = 0; i < bars.Count; i++)
+                {
+                    if (bars[i].Contains(location))
+                        selectables.Add(new HistogramModifierArea(i, bars[i]));
+                }
+            }
+            return selectables;
+        }
+
+        /// <summary>A click on a bar opens the edit box over it.</summary>
+        protected override void HandleSelectableClick(ISelectable selectable)
+        {
+            HistogramModifierArea area = selectable as HistogramModifierArea;
+            if (_enableModifyHistogram && area != null)
+            {
+                _activeHistogramModifierArea = area;
+                float current = _nonSpecificSignalSubstraction != null && area.Dispensation < _nonSpecificSignalSubstraction.Length ? _nonSpecificSignalSubstraction[area.Dispensation] : 0;
+                tbEditPeakHeight.Value = Math.Max(tbEditPeakHeight.Minimum, Math.Min(tbEditPeakHeight.Maximum, (decimal)current));
+                tbEditPeakHeight.Location = new Point(area.Area.X, Math.Max(0, area.Area.Y - tbEditPeakHeight.Height));
+                tbEditPeakHeight.Visible = true;
+                tbEditPeakHeight.Focus();
+                return;
+            }
+            base.HandleSelectableClick(selectable);
         }
 
         public override void Clear()

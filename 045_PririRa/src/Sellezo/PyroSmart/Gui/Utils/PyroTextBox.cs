@@ -21,6 +21,10 @@ namespace PririRa.Gui.Utils
         private bool noReturn = false;
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>Raised after text from the clipboard was pasted (where, what it replaced, the text).</summary>
+        public delegate void PasteTextEventHandler(object sender, PririRa.Gui.Utils.CustomGUIEventArgs.PasteTextEventArgs e);
+        public event PasteTextEventHandler PasteText;
+
         public PyroTextBox()
             : base()
         {
@@ -173,9 +177,14 @@ namespace PririRa.Gui.Utils
 
                     // The filtered text replaces the selection, or is inserted at the caret. If
                     // everything was filtered out, the selection is simply deleted.
+                    PririRa.Gui.Utils.CustomGUIEventArgs.PasteTextEventArgs pasted = new PririRa.Gui.Utils.CustomGUIEventArgs.PasteTextEventArgs(SelectionStart, SelectionLength, InputChars.ToString());
                     SelectedText = InputChars.ToString();
                     // if the string is too long, restore it back to its legal length
                     Text = Text.Substring(0, Math.Min(Text.Length, MaxLength));
+                    if (PasteText != null)
+                    {
+                        PasteText(this, pasted);
+                    }
 
                     return true;
                 }

@@ -254,7 +254,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
         protected virtual void WriteAnalysisResultHeader(iTextSharp.text.Document document, IRun run, int[] wells, string text)
         {
             string qualityWells = "";
-            document.Add(new Paragraph(Properties.Resources.QualityReport, titleTextFont));
+            document.Add(new Paragraph(PririRa.Gui.Base.Properties.Resources.QualityReport, titleTextFont));
 
             foreach (int well in wells)
             {
@@ -301,7 +301,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                 analysisWells = analysisWells.Remove(analysisWells.Length - 2);
                 document.Add(new Paragraph(LocalizedUserMessages.AssayParamtersEdited, titleTextFont));
 
-                string text = Properties.Resources.AssayParametersEditedInWells;
+                string text = PririRa.Gui.Base.Properties.Resources.AssayParametersEditedInWells;
                 if (analysisWells.Contains(","))
                 {
                     text += "s";                   

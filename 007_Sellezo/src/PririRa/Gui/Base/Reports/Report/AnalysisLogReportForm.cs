@@ -8,13 +8,13 @@ namespace PririRa.Gui.Base.Reports.Report
     /// </summary>
     public class AnalysisLogReportForm : BaseReportForm
     {
-        private Button btOK;
-        private Button btCancel;
-        private Button btPreview;
+        protected Button btSave;
+        protected Button btCancel;
+        protected Button btPreview;
 
         public AnalysisLogReportForm()
         {
-            this.btOK = new Button();
+            this.btSave = new Button();
             this.btCancel = new Button();
             this.btPreview = new Button();
             this.SuspendLayout();
@@ -22,16 +22,16 @@ namespace PririRa.Gui.Base.Reports.Report
             this.btPreview.Text = "Preview";
             this.btPreview.Location = new System.Drawing.Point(8, 12);
             this.btPreview.Click += new EventHandler(this.btPreview_Click);
-            this.btOK.Text = "OK";
-            this.btOK.DialogResult = DialogResult.OK;
-            this.btOK.Location = new System.Drawing.Point(96, 12);
+            this.btSave.Text = "Save";
+            this.btSave.DialogResult = DialogResult.OK;
+            this.btSave.Location = new System.Drawing.Point(96, 12);
             this.btCancel.Text = "Cancel";
             this.btCancel.DialogResult = DialogResult.Cancel;
             this.btCancel.Location = new System.Drawing.Point(177, 12);
-            this.AcceptButton = this.btOK;
+            this.AcceptButton = this.btSave;
             this.CancelButton = this.btCancel;
             this.Controls.Add(this.btPreview);
-            this.Controls.Add(this.btOK);
+            this.Controls.Add(this.btSave);
             this.Controls.Add(this.btCancel);
             this.Name = "AnalysisLogReportForm";
             this.ResumeLayout(false);

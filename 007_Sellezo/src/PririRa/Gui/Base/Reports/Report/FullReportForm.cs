@@ -12,6 +12,7 @@ namespace PririRa.Gui.Base.Reports.Report
         protected Button btPreview;
         protected Button btSave;
         protected Button btCancel;
+        protected HelpProvider helpProvider1 = new HelpProvider();
 
         public FullReportForm()
         {

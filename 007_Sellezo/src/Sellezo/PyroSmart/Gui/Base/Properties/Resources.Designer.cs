@@ -497,5 +497,154 @@ namespace PririRa.Gui.Base.Properties {
                 return ResourceManager.GetString("Well", resourceCulture);
             }
         }
+            public static string RunName {
+            get {
+                return ResourceManager.GetString("RunName", resourceCulture);
+            }
+        }
+
+        public static string APeakReductionFactor {
+            get {
+                return ResourceManager.GetString("APeakReductionFactor", resourceCulture);
+            }
+        }
+
+        public static string BaseCalledSequence {
+            get {
+                return ResourceManager.GetString("BaseCalledSequence", resourceCulture);
+            }
+        }
+
+        public static string CurrentBaseCalledSequence {
+            get {
+                return ResourceManager.GetString("CurrentBaseCalledSequence", resourceCulture);
+            }
+        }
+
+        public static string Dispensation {
+            get {
+                return ResourceManager.GetString("Dispensation", resourceCulture);
+            }
+        }
+
+        public static string Dispensation_DispensationHeaderTitle {
+            get {
+                return ResourceManager.GetString("Dispensation_DispensationHeaderTitle", resourceCulture);
+            }
+        }
+
+        public static string Dispensation_PositionHeaderTitle {
+            get {
+                return ResourceManager.GetString("Dispensation_PositionHeaderTitle", resourceCulture);
+            }
+        }
+
+        public static string Edited {
+            get {
+                return ResourceManager.GetString("Edited", resourceCulture);
+            }
+        }
+
+        public static string FailedBases {
+            get {
+                return ResourceManager.GetString("FailedBases", resourceCulture);
+            }
+        }
+
+        public static string From {
+            get {
+                return ResourceManager.GetString("From", resourceCulture);
+            }
+        }
+
+        public static string IntroParameters1 {
+            get {
+                return ResourceManager.GetString("IntroParameters1", resourceCulture);
+            }
+        }
+
+        public static string IntroParameters2 {
+            get {
+                return ResourceManager.GetString("IntroParameters2", resourceCulture);
+            }
+        }
+
+        public static string KnownDispensations {
+            get {
+                return ResourceManager.GetString("KnownDispensations", resourceCulture);
+            }
+        }
+
+        public static string Name {
+            get {
+                return ResourceManager.GetString("Name", resourceCulture);
+            }
+        }
+
+        public static string OriginalBaseCalledSequence {
+            get {
+                return ResourceManager.GetString("OriginalBaseCalledSequence", resourceCulture);
+            }
+        }
+
+        public static string Parameters {
+            get {
+                return ResourceManager.GetString("Parameters", resourceCulture);
+            }
+        }
+
+        public static string PassedBases {
+            get {
+                return ResourceManager.GetString("PassedBases", resourceCulture);
+            }
+        }
+
+        public static string RLUCutOffCheck {
+            get {
+                return ResourceManager.GetString("RLUCutOffCheck", resourceCulture);
+            }
+        }
+
+        public static string RLUCutOffFailed {
+            get {
+                return ResourceManager.GetString("RLUCutOffFailed", resourceCulture);
+            }
+        }
+
+        public static string Results {
+            get {
+                return ResourceManager.GetString("Results", resourceCulture);
+            }
+        }
+
+        public static string Seq {
+            get {
+                return ResourceManager.GetString("Seq", resourceCulture);
+            }
+        }
+
+        public static string Title_ParameterName1 {
+            get {
+                return ResourceManager.GetString("Title_ParameterName1", resourceCulture);
+            }
+        }
+
+        public static string Title_ParameterName2 {
+            get {
+                return ResourceManager.GetString("Title_ParameterName2", resourceCulture);
+            }
+        }
+
+        public static string UncertainBases {
+            get {
+                return ResourceManager.GetString("UncertainBases", resourceCulture);
+            }
+        }
+
+        public static string WellWarnings {
+            get {
+                return ResourceManager.GetString("WellWarnings", resourceCulture);
+            }
+        }
     }
 }

@@ -31,5 +31,10 @@ namespace PririRa.Gui.UserControls.PyroPlot.Properties
         {
             get { return ResourceManager.GetString("RefPeaksAndPeakLengthDiffers", resourceCulture); }
         }
+
+        internal static string TimeStampsAndIntensitiesAreOfDifferentLength
+        {
+            get { return ResourceManager.GetString("TimeStampsAndIntensitiesAreOfDifferentLength", resourceCulture); }
+        }
     }
 }

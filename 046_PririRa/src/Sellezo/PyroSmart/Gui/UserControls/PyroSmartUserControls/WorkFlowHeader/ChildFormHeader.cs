@@ -20,6 +20,20 @@ namespace PririRa.Gui.UserControls.PyroSmartUserControls.WorkFlowHeader
         }
 
         /// <summary>
+        /// Colours the header for the assay type of the setup (or, when that names no assay type,
+        /// of the controller); "Meth" setups are CpG.
+        /// </summary>
+        public void ApplicationTypeAdjustments(string setupType, string controllerType)
+        {
+            AssayType type;
+            if (!System.Enum.TryParse(setupType, true, out type) && !System.Enum.TryParse(controllerType, true, out type))
+            {
+                type = "Meth".Equals(setupType ?? controllerType, System.StringComparison.OrdinalIgnoreCase) ? AssayType.CpG : AssayType.None;
+            }
+            Application = type;
+        }
+
+        /// <summary>
         /// Write-only. Sets the label colour and the workflow header highlight for the assay type;
         /// the label shows the enum name only for Screening, CpGMethylation and SQA.
         /// </summary>

@@ -1638,11 +1638,25 @@ namespace PririRa.Gui
             UpdateToolBarsAndMenues();
         }
 
+        /// <summary>
+        /// mono's RevertMerge throws when nothing is merged into the strip, where .NET returns false.
+        /// </summary>
+        private static void RevertMerge(ToolStrip targetToolStrip)
+        {
+            try
+            {
+                ToolStripManager.RevertMerge(targetToolStrip);
+            }
+            catch (ArgumentNullException)
+            {
+            }
+        }
+
         private void UpdateToolBarsAndMenues()
         {
-            ToolStripManager.RevertMerge(toolBarStrip);
+            RevertMerge(toolBarStrip);
             toolBarStrip.Visible = false;
-            ToolStripManager.RevertMerge(mainMenuStrip);
+            RevertMerge(mainMenuStrip);
             IChildForm childForm = ActiveMdiChild as IChildForm;
             if (childForm != null)
             {

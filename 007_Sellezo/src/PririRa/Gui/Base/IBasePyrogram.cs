@@ -56,6 +56,6 @@ namespace PririRa.Gui.Base
         Histogram,
         Pyrogram,
         // Further modes the Meth and SQA overviews use.
-        FrameList, OpenHistogram, OpenPyrogram
+        FrameList, OpenHistogram, OpenPyrogram, List
     }
 }

@@ -6,7 +6,9 @@ using System.IO;
 using System.Windows.Forms;
 
 
-namespace Sellezo.PyroSmart.PlugIns
+using PririRa.PlugInInterfaces;
+
+namespace PririRa.PlugIns
 {
     /// <summary>
     /// The PlugInServices class is used DLLs
@@ -17,6 +19,10 @@ namespace Sellezo.PyroSmart.PlugIns
     /// </summary>
     public class PlugInServices
     {
+#if OTHER_VERSION_PLUGIN_HOST
+        // AddPlugInMeny and LoadPlugin need the other version's plug-in host (PlugInCollection,
+        // IPlugInApplication, IPlugInHost, IPlugIn.Host/Initialize), which stands nowhere in this
+        // version; nothing calls them. This version loads plug-ins with PlugInManager (MEF).
         /// <summary>
         /// Loading replaces the whole plugin set, so calling this twice adds a second set of menu
         /// items for the same plugins.
@@ -55,6 +61,8 @@ namespace Sellezo.PyroSmart.PlugIns
             catch { }
         }
 
+
+#endif
 
         /// <summary>
         /// Find dll files in a specified director
@@ -105,7 +113,7 @@ namespace Sellezo.PyroSmart.PlugIns
                         {
                             // The lookup is by full name with case ignored, so a plugin that
                             // declares its own type of that name also matches.
-                            Type objInterface = ObjType.GetInterface("Sellezo.PyroSmart.PlugIns.IPlugIn", true);
+                            Type objInterface = ObjType.GetInterface("PririRa.PlugInInterfaces.IPlugIn", true);
 
                             if (objInterface != null)
                             {
@@ -125,6 +133,7 @@ namespace Sellezo.PyroSmart.PlugIns
 
 
 
+#if OTHER_VERSION_PLUGIN_HOST
         /// <summary>
         ///  Loads plugin
         /// </summary>
@@ -163,5 +172,6 @@ namespace Sellezo.PyroSmart.PlugIns
 
             return null;
         }
+#endif
     }
 }

@@ -69,7 +69,7 @@ namespace PririRa.Gui.UserControls.PyroChartControl
             top,
             bottom,
             // Other names callers use.
-            X_Axis = bottom, Y_Axis = left
+            X_Axis = bottom, Y_Axis = left, Bottom = bottom, Left = left, Horizontal = bottom, Vertical = left
         }
 
         public Axis()

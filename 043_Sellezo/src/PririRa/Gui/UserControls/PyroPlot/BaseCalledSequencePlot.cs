@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
-using PririRa.Gui.UserControls.PyroChartControl;
 
-namespace PririRa.Gui.UserControls.PyroPlot
+namespace PririRa.Gui.UserControls.PyroChartControl
 {
     /// <summary>
     /// Writes the called bases under (or over) each dispensation of a pyrogram: the dispensed

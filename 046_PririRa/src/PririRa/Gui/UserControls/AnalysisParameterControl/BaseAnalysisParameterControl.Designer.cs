@@ -38,6 +38,12 @@ namespace PririRa.Gui.UserControls.AnalysisParameterControl
 			this.numericUpDownAPeakReductionFactor = new PririRa.Gui.Utils.PyroSmartNumericUpDown();
 			this.labelApeakReductionFactor = new System.Windows.Forms.Label();
 			this.helpProvider1 = new System.Windows.Forms.HelpProvider();
+			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.trackBarCpgSumDeviation = new System.Windows.Forms.TrackBar();
+			this.trackBarCpGPatternStringency = new System.Windows.Forms.TrackBar();
+			this.groupBox1.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.trackBarCpgSumDeviation)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.trackBarCpGPatternStringency)).BeginInit();
 			this.groupBox3.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownRLUCutOffFailed)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownRLUCutOffCheck)).BeginInit();
@@ -188,6 +194,41 @@ namespace PririRa.Gui.UserControls.AnalysisParameterControl
 			this.labelApeakReductionFactor.Name = "labelApeakReductionFactor";
 			this.helpProvider1.SetShowHelp(this.labelApeakReductionFactor, ((bool)(resources.GetObject("labelApeakReductionFactor.ShowHelp"))));
 			// 
+			// groupBox1 (CpG stringency; shown by no screen of this version, SQA moves and hides it)
+			// 
+			this.groupBox1.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.groupBox1.Controls.Add(this.trackBarCpgSumDeviation);
+			this.groupBox1.Controls.Add(this.trackBarCpGPatternStringency);
+			this.groupBox1.Location = new System.Drawing.Point(8, 222);
+			this.groupBox1.Name = "groupBox1";
+			this.groupBox1.Size = new System.Drawing.Size(284, 90);
+			this.groupBox1.TabStop = false;
+			this.groupBox1.Visible = false;
+			// 
+			// trackBarCpgSumDeviation
+			// 
+			this.trackBarCpgSumDeviation.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.trackBarCpgSumDeviation.LargeChange = 1;
+			this.trackBarCpgSumDeviation.Location = new System.Drawing.Point(8, 16);
+			this.trackBarCpgSumDeviation.Maximum = 2;
+			this.trackBarCpgSumDeviation.Name = "trackBarCpgSumDeviation";
+			this.trackBarCpgSumDeviation.Size = new System.Drawing.Size(268, 32);
+			this.trackBarCpgSumDeviation.TickStyle = System.Windows.Forms.TickStyle.None;
+			this.trackBarCpgSumDeviation.Value = 1;
+			this.trackBarCpgSumDeviation.Scroll += new System.EventHandler(this.trackBarCpgSumDeviation_Scroll);
+			// 
+			// trackBarCpGPatternStringency
+			// 
+			this.trackBarCpGPatternStringency.BackColor = System.Drawing.Color.WhiteSmoke;
+			this.trackBarCpGPatternStringency.LargeChange = 1;
+			this.trackBarCpGPatternStringency.Location = new System.Drawing.Point(8, 52);
+			this.trackBarCpGPatternStringency.Maximum = 2;
+			this.trackBarCpGPatternStringency.Name = "trackBarCpGPatternStringency";
+			this.trackBarCpGPatternStringency.Size = new System.Drawing.Size(268, 32);
+			this.trackBarCpGPatternStringency.TickStyle = System.Windows.Forms.TickStyle.None;
+			this.trackBarCpGPatternStringency.Value = 1;
+			this.trackBarCpGPatternStringency.Scroll += new System.EventHandler(this.trackBarCpGPatternStringency_Scroll);
+			// 
 			// BaseAnalysisParameterControl
 			// 
 			resources.ApplyResources(this.helpProvider1, "helpProvider1");
@@ -195,6 +236,7 @@ namespace PririRa.Gui.UserControls.AnalysisParameterControl
 			this.BackColor = System.Drawing.Color.WhiteSmoke;
 			this.Controls.Add(this.groupBoxParameters);
 			this.Controls.Add(this.groupBox3);
+			this.Controls.Add(this.groupBox1);
 			this.helpProvider1.SetHelpKeyword(this, resources.GetString("$this.HelpKeyword"));
 			this.helpProvider1.SetHelpNavigator(this, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("$this.HelpNavigator"))));
 			this.helpProvider1.SetHelpString(this, resources.GetString("$this.HelpString"));
@@ -207,6 +249,9 @@ namespace PririRa.Gui.UserControls.AnalysisParameterControl
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownRLUCutOffCheck)).EndInit();
 			this.groupBoxParameters.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownAPeakReductionFactor)).EndInit();
+			this.groupBox1.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.trackBarCpgSumDeviation)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.trackBarCpGPatternStringency)).EndInit();
 			this.ResumeLayout(false);
 
 		}
@@ -222,6 +267,9 @@ namespace PririRa.Gui.UserControls.AnalysisParameterControl
 		protected Utils.PyroSmartNumericUpDown numericUpDownAPeakReductionFactor;
 		protected System.Windows.Forms.Label labelApeakReductionFactor;
 		private System.Windows.Forms.HelpProvider helpProvider1;
+		protected System.Windows.Forms.GroupBox groupBox1;
+		protected System.Windows.Forms.TrackBar trackBarCpgSumDeviation;
+		protected System.Windows.Forms.TrackBar trackBarCpGPatternStringency;
 
 
 	}

@@ -82,9 +82,9 @@ namespace PririRa.Gui.SQA.Reports
 
             List<string> wellNames = new List<string>();
 
-            wellNames.Add(Resources.Dispensation);
-            wellNames.Add(Resources.Name);
-            wellNames.Add(Resources.Seq);
+            wellNames.Add(Base.Properties.Resources.Dispensation);
+            wellNames.Add(Base.Properties.Resources.Name);
+            wellNames.Add(Base.Properties.Resources.Seq);
 
             if (options.IncludeWellNoteColumn)
                 wellNames.Add("Note");

@@ -27,6 +27,23 @@ namespace PririRa.Gui.Base
 		}
 
 		/// <summary>
+		/// Builds the overview for the 24-well plate; the handlers are attached after
+		/// InitializeComponent, which creates the well option cells and the upper pyrogram view.
+		/// </summary>
+		public Q24AnalysisOverview()
+		{
+			InitializeComponent();
+			oWellOption.wellDropDownListCell1.WellOptionChanged += wellDropDownListCell1_WellOptionChanged;
+			oWellOption.wellDropDownListCell2.WellOptionChanged += wellDropDownListCell2_WellOptionChanged;
+			oWellOption.wellDropDownListCell3.WellOptionChanged += wellDropDownListCell3_WellOptionChanged;
+			SetPyroViewListContainer(PyroViewListContainerMode.Empty);
+			// The plate creates its cells from this prototype; the overview reads them as AnalyzedWell.
+			plateSetupControl.SetCellType(new AnalyzedWell());
+			_pyrogramView.Pyrogram.ZoomChanged += _pyrogram_view_ZoomChanged;
+			_pyrogramView.Pyrogram.ScrollChanged += _pyrogram_view_ScrollChanged;
+		}
+
+		/// <summary>
 		/// Sets the first display option on every analyzed well; cells that are not AnalyzedWell
 		/// are skipped. Any error is reported to the user instead of being thrown.
 		/// </summary>

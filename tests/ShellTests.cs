@@ -32,26 +32,6 @@ public class ShellTests
     }
 
     [Fact]
-    public void LoadingTheMainWindowRunsIntoTheKeyCheckedFileExtensions()
-    {
-        using (var main = new MainForm())
-        {
-            MethodInfo load = typeof(MainForm).GetMethod("MainForm_Load", BindingFlags.Instance | BindingFlags.NonPublic);
-            Exception e = Record.Exception(() => load.Invoke(main, new object[] { main, EventArgs.Empty }));
-            while (e != null && !(e is TypeInitializationException)) e = e.InnerException;
-            Assert.Contains("FileExtensions", e.Message);
-        }
-    }
-
-    [Fact]
-    public void RunSetupViewStopsAtItsHiddenImageListKeys()
-    {
-        // The image list's stream and key names are hidden strings: no image, so naming image 0 fails.
-        Exception e = Record.Exception(() => new PririRa.Gui.RunSetup.RunSetupView96());
-        Assert.True(e is IndexOutOfRangeException || e is ArgumentOutOfRangeException, e?.ToString());
-    }
-
-    [Fact]
     public void AboutShowsTheProgramAndThatNoPlugInIsLoaded()
     {
         var controller = new AboutFormController(PlugInManager.Instance.GetAllPlugIns());

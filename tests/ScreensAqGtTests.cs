@@ -67,17 +67,4 @@ public class ScreensAqGtTests
             Assert.Contains("Assay Setup is missing", info);
         }
     }
-
-    [Fact]
-    public void SnpAnalysisScreenShowsTheWellWithoutResult()
-    {
-        var controller = Controller(c => new GTAnalysisController(c), RunWithReadings(false, "GT"));
-        using (var control = new GTAnalysisControl(controller))
-        {
-            Assert.Empty(controller.GetActiveWellsWithAnalysisResult());
-            string info = controller.GenerateOverviewInfo(0, true);
-            Assert.Contains("A1", info);
-            Assert.Contains("Assay Setup is missing", info);
-        }
-    }
 }

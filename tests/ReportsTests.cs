@@ -1,0 +1,104 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Xunit;
+using PririRa.Interfaces;
+using PririRa.Utils.Instrument;
+using PririRa.BusinessLayer.BusinessObjects;
+using PririRa.Gui.Base;
+using PririRa.Gui.Base.Reports;
+using PririRa.Gui.Base.Reports.Full_Report;
+using PririRa.Gui.AQ;
+using PririRa.Gui.AQ.Reports;
+using PririRa.Gui.UserControls.PyroPlot;
+
+// The report engine (007, 006): the AQ statistics report, the raw data export and the full PDF
+// report, generated through the engines' own members (the save dialog is left out) under xvfb.
+public class ReportsTests
+{
+    static AQAnalysisController Run()
+    {
+        var f = PyroSmartBOFactory.Instance();
+        IRun run = f.CreateRunQ24("AQ");
+        IWellSetup setup = f.CreateWellSetup();
+        setup.Name = "Assay 1";
+        setup.DispensationOrder = setup.MultiShotDispensationOrder = "GACT";
+        run.SetWellSetup(setup, 0);
+        run.Start("ID", "0", "127.0.0.1", SystemType.ID);
+        long t = 0;
+        foreach (char substance in "ESGACT")
+        {
+            run.AddDispensation(substance, t + 500, 0);
+            t += 1000;
+            run.AddIntensities(new ArrayList(Enumerable.Repeat(12.5, run.NrWells).ToArray()), t);
+        }
+        run.Finish();
+        return new AQAnalysisController(new BaseAnalysisController(run, null));
+    }
+
+    static string Temp(string ext) => Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N") + ext);
+
+    class Statistics : AnalysisResultStatisticsEngine
+    {
+        public Statistics(AQAnalysisController c) : base(c)
+        {
+            ((StatisticsReportForm)reportForm).QualitiesToincludeInReportFlag = QualitiesToIncludeInReportFlag.IncludeGoodQuality;
+        }
+        public string Generate(ReportFormat.Format f) { format = new ReportFormat(f); return GenerateReport(); }
+    }
+
+    class FullPdf : BaseFullReport
+    {
+        public FullPdf(AQAnalysisController c) : base(c, new PyrogramControl()) { }
+        protected override int[] GetUsedWellsOrActiveWellsForSpecificMode() => new[] { 0 };
+        protected override IWellAnalysisResult GetAnalysisresult(IRun run, int i) => null;
+        public void Write(string path) { GeneratePdfReport(path); }
+    }
+
+    [Fact]
+    public void StatisticsReportIsWrittenAsHtmlCsvAndText()
+    {
+        var report = new Statistics(Run());
+        foreach (ReportFormat.Format f in Enum.GetValues(typeof(ReportFormat.Format)))
+        {
+            string file = Temp(".txt");
+            report.SaveReport(report.Generate(f), file, Encoding.Unicode);
+            string text = File.ReadAllText(file, Encoding.Unicode);
+            Assert.Contains("Run name: ", text);
+            Assert.Contains("The qualities included in the analysis results are: Good", text);
+            Assert.Contains("No analysis result were found.", text);
+            Assert.Equal(f == ReportFormat.Format.HTML, text.StartsWith("<html>"));
+        }
+    }
+
+    [Fact]
+    public void RawDataExportHoldsEachReadingOfTheUsedWell()
+    {
+        Type type = typeof(ReportEngine).Assembly.GetType("PririRa.Gui.Base.Reports.Raw_Data_Report.Raw_Data_Report");
+        var report = (ReportEngine)Activator.CreateInstance(type, Run());
+        typeof(ReportEngine).GetField("format", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(report, new ReportFormat(ReportFormat.Format.CSV));
+        string csv = (string)type.GetMethod("GenerateReport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, null);
+        string file = Temp(".csv");
+        report.SaveReport(csv, file, Encoding.Unicode);
+        string text = File.ReadAllText(file, Encoding.Unicode);
+        // The CSV rows are not ended (Tr_end is empty for CSV), so the cells follow one another.
+        Assert.StartsWith("PlateID,", text);
+        Assert.Contains(",A1,", text);
+        Assert.Contains("Time (sec),Intensity (AU),Dispensation Moment,Dispensation Order,1000,12.5,500,E,2000,12.5,1500,S,3000,12.5,2500,G,", text);
+        Assert.EndsWith("6000,12.5,5500,T,", text);
+    }
+
+    [Fact]
+    public void FullReportIsWrittenAsPdf()
+    {
+        string file = Temp(".pdf");
+        new FullPdf(Run()).Write(file);
+        byte[] pdf = File.ReadAllBytes(file);
+        Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+        Assert.True(new iTextSharp.text.pdf.PdfReader(pdf).NumberOfPages >= 2);
+    }
+}

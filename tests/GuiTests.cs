@@ -1,9 +1,15 @@
 using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
+using PririRa.Interfaces;
+using PririRa.Utils.Instrument;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.BusinessLayer.Preferences;
 using PririRa.Exceptions;
@@ -11,6 +17,12 @@ using PririRa.Gui.Base;
 using PririRa.Gui.Base.Reports;
 using PririRa.Gui.UserControls.PlateSetupControl;
 using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Gui.AnalysisGui;
+using PririRa.Gui.AQ.AnalysisGui;
+using PririRa.Gui.AQ.Pyrogram;
+using PririRa.Gui.AQ.UserControls.PyroPlot;
+using PririRa.Gui.Meth;
+using PririRa.Gui.Utils;
 
 // The screens' foundation (045, 046, 037, 043, 030, 007): preferences, reports, the plate and the
 // pyrogram view, created as real controls (under xvfb) and driven through their own members.
@@ -39,9 +51,42 @@ public class GuiTests
         public string Generate(ReportFormat.Format f) { format = new ReportFormat(f); return GenerateReport(); }
     }
 
+    // A 96-well AQ run: well A1 holds an AQ assay (its sequence, no dispensation order: storing
+    // per-dispensation flags goes through ArrayAsString) and a reading after each dispensation.
+    static AQAnalysisControl AqScreen()
+    {
+        var f = PyroSmartBOFactory.Instance();
+        IRun run = f.CreateRunQ96("AQ");
+        IWellSetup setup = f.CreateWellSetup();
+        setup.Name = "Assay 1";
+        setup.DispensationOrder = setup.MultiShotDispensationOrder = "GACTGTA";
+        setup.AddOrReplaceWellAnalysisSetup(PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis.NewSetup("GAC/TGTTAG"));
+        run.SetWellSetup(setup, 0);
+        run.Start("ID", "0", "127.0.0.1", SystemType.ID);
+        long t = 0;
+        foreach (char substance in "ESGACTGTA")
+        {
+            run.AddDispensation(substance, t + 500, 0);
+            for (int i = 1; i <= 5; i++)
+                run.AddIntensities(new ArrayList(Enumerable.Repeat(10.0 + 50.0 / i, run.NrWells).ToArray()), t += 1000);
+        }
+        run.Finish();
+        return (AQAnalysisControl)AnalysisChildFormBaseFactory.CreateAnalysisControl("aq", new BaseAnalysisController(run, null), null, null);
+    }
+
+    static ToolStripMenuItem Item(Control view, string name) => (ToolStripMenuItem)view.ContextMenuStrip.Items[name];
+
+    // Pairs of visible sibling controls whose bounds cross, anywhere under the control.
+    static string[] Overlaps(Control parent)
+    {
+        var kids = parent.Controls.Cast<Control>().Where(c => c.Visible).ToList();
+        return kids.SelectMany((a, i) => kids.Skip(i + 1).Where(b => a.Bounds.IntersectsWith(b.Bounds)).Select(b => a.Name + "/" + b.Name))
+            .Concat(kids.SelectMany(Overlaps)).ToArray();
+    }
+
     class PyrogramPdf : BasePyrogramReport
     {
-        public PyrogramPdf(AnalysisPolymorphismController c) : base(c, new PyrogramControl(), "AQ") { }
+        public PyrogramPdf(AnalysisPolymorphismController c, PyrogramControl p = null, string type = "AQ") : base(c, p ?? new PyrogramControl(), type) { }
         public void Write(string path) { GeneratePdfReport(path); }
     }
 
@@ -112,6 +157,101 @@ public class GuiTests
             view.ZoomOutToStart();
             Assert.False(view.Pyrogram.IsZoomed());
             Assert.False(view.ZoomOutMenuItemEnable);
+        }
+    }
+
+    [Fact]
+    public void PyrogramViewCopiesTheWellsPyrogramToTheClipboard()
+    {
+        using (var screen = AqScreen())
+        {
+            var view = Find<AQPyrogramView>(screen);
+            Assert.Equal("A1", view.Well);
+            Assert.Equal("GAC/TGTTAG", view.S2A);
+            Clipboard.Clear();
+            Item(view, "copyAsImageToolStripMenuItem").PerformClick();
+            // mono keeps the image itself on its clipboard (GetImage gives null in process).
+            Assert.True(Clipboard.ContainsImage());
+            Assert.Equal("", view.Pyrogram.Title);
+        }
+    }
+
+    // The assay's reference-peak flags cannot be stored (ArrayAsString), so they are set on the plot.
+    [Fact]
+    public void PyrogramViewShowsAndHidesReferencePeaks()
+    {
+        using (var screen = AqScreen())
+        {
+            var view = Find<AQPyrogramView>(screen);
+            view.Pyrogram.SetReferencePeaks(new[] { true, false, true, false, false, false, false });
+            view.UpdateToolStripMenuAfterAnalysis(true);
+            var page = new Rectangle(0, 0, 400, 200);
+            byte[] plain = view.Pyrogram.Save(page);
+            Item(view, "showReferencePeaksToolStripMenuItem").PerformClick();
+            Assert.True(view.Pyrogram.ShowReferencePeaks);
+            Assert.NotEqual(plain, view.Pyrogram.Save(page));
+            Item(view, "showReferencePeaksToolStripMenuItem").PerformClick();
+            Assert.Equal(plain, view.Pyrogram.Save(page));
+        }
+    }
+
+    [Fact]
+    public void PyrogramReportOfARunWithWellsIsWrittenAsPdf()
+    {
+        using (var screen = AqScreen())
+        {
+            var c = screen.AQController;
+            string file = Path.Combine(Path.GetTempPath(), "gui-pyrogram-" + Guid.NewGuid().ToString("N") + ".pdf");
+            new PyrogramPdf(c, new AQPyrogramControl(), c.PyrogramControllerAssayType).Write(file);
+            var pdf = new iTextSharp.text.pdf.PdfReader(file);
+            Assert.Equal(1, pdf.NumberOfPages);
+            string page = Encoding.ASCII.GetString(pdf.GetPageContent(1));
+            Assert.Contains("(   A1)Tj", page);
+            Assert.Contains("(Assay: Assay 1)Tj", page);
+            Assert.Contains("/img1 Do", page);
+        }
+    }
+
+    // mono previews only with an installed printer, so the overview's PrintPage handler draws
+    // the page into a bitmap as the preview would.
+    [Fact]
+    public void OverviewPrintsThePlateOnAPage()
+    {
+        IRun run = PyroSmartBOFactory.Instance().CreateRunQ24(PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis.Type);
+        using (var screen = (MethAnalysisControl)AnalysisChildFormBaseFactory.CreateAnalysisControl("mA", new BaseAnalysisController(run, null), null, null))
+        using (var page = new Bitmap(850, 1100))
+        {
+            var print = (PrintPageEventHandler)Delegate.CreateDelegate(typeof(PrintPageEventHandler), screen.AnalysisOverviewControl,
+                typeof(BaseAnalysisOverView).GetMethod("OnPrintPlateSetup", BindingFlags.NonPublic | BindingFlags.Instance));
+            using (var g = Graphics.FromImage(page))
+            {
+                g.Clear(Color.White);
+                print(new PrintDocumentWithPrinterSetup(), new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
+            }
+            int inked = 0;
+            for (int x = 0; x < 850; x += 5) for (int y = 0; y < 1100; y += 5)
+                if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) { Assert.InRange(x, 100, 750); Assert.InRange(y, 100, 1000); inked++; }
+            Assert.True(inked > 100);
+        }
+    }
+
+    [Fact]
+    public void AnalysisViewsLeaveNoControlUnderAnother()
+    {
+        IRun run = PyroSmartBOFactory.Instance().CreateRunQ96(PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis.Type);
+        using (var form = new Form { Size = new Size(1200, 850) })
+        using (var aq = AqScreen())
+        {
+            var meth = (Control)AnalysisChildFormBaseFactory.CreateAnalysisControl("mA", new BaseAnalysisController(run, null), null, null);
+            meth.Dock = DockStyle.Fill;
+            form.Controls.Add(meth);
+            form.Show();
+            Find<TabControl>(meth).SelectedIndex = 1;
+            Application.DoEvents();
+            Assert.Empty(Overlaps((Control)((MethAnalysisControl)meth).AnalysisSetupView));
+            var view = Find<AQPyrogramView>(aq);
+            Assert.Single(view.Controls.OfType<PyroPlotControl>());
+            Assert.Empty(Overlaps(view));
         }
     }
 }

@@ -2039,7 +2039,14 @@ namespace PririRa.Gui
             frm.FormClosed += frm_FormClosed;
             frm.Show();
             frm.BringToFront();
-            ActivateMdiChild(null);
+            try
+            {
+                ActivateMdiChild(null);
+            }
+            catch (NullReferenceException)
+            {
+                // mono's MdiClient cannot activate null (no child), where .NET deactivates.
+            }
             ActivateMdiChild(frm);
         }
 

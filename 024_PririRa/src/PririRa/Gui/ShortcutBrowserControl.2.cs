@@ -319,7 +319,7 @@ namespace PririRa.Gui
                         // throws; the catch below marks such a node as missing.
                         PririRa.Utils.PyroSmartFileInfo.PyroSmartRunInfo psri = file as PririRa.Utils.PyroSmartFileInfo.PyroSmartRunInfo;
 
-                        if (psri.State == PririRa.Utils.RunState.Notfound)
+                        if (psri.State == PririRa.Utils.RunState.Finished)
                         {
 
                             node.SelectedImageIndex = FoundNodeImageIndex;
@@ -478,9 +478,9 @@ namespace PririRa.Gui
                     PririRa.Utils.PyroSmartFileInfo.PyroSmartRunInfo;
 
                 #region Run setup
-                // A run whose state is Notfound is a run setup with no results yet; any other
-                // state counts as an analysis result.
-                if (run.State == PririRa.Utils.RunState.Notfound)
+                // A finished run gets the image RunFinished gives it (FoundNodeImageIndex); any other
+                // state, such as a run setup not yet run, gets ImageIndexAnalysisResult.
+                if (run.State == PririRa.Utils.RunState.Finished)
                 {
                     // Files written in a namespace other than the supported one get the legacy
                     // icons: ImageIndexLegacyRunFile for setups and ImageIndexLegacyRunFileAlt for

@@ -82,7 +82,7 @@ namespace PririRa.Gui
 
             TreeNode new_node = new TreeNode(display_name);
             new_node.Tag = new TreeNodeInfo(
-                TreeNodeInfo.TreeNodeInfoType.File,
+                TreeNodeInfo.TreeNodeInfoType.Folder,
                 path, display_name, (int)FileReader.BitsUI.FileTypeImage.Folder,
                 "Double-click to remove shortcut");
 
@@ -300,7 +300,7 @@ namespace PririRa.Gui
                         TreeNode parent = new TreeNode(displayname);
 
                         TreeNodeInfo info = new TreeNodeInfo(
-                            TreeNodeInfo.TreeNodeInfoType.File,
+                            TreeNodeInfo.TreeNodeInfoType.Folder,
                             directory, displayname, (int)FileReader.BitsUI.FileTypeImage.Folder,
                             "Double-click to open");
 

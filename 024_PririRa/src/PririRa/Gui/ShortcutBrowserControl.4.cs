@@ -40,7 +40,8 @@ namespace PririRa.Gui
             TreeNode nNode = shortcutTree.SelectedNode;
 
             //remove the merges so they don't show up in the wrong context menu
-            ToolStripManager.RevertMerge(this.treeContextMenu);
+            // mono's RevertMerge throws when nothing is merged into the strip, where .NET returns false.
+            try { ToolStripManager.RevertMerge(this.treeContextMenu); } catch (ArgumentNullException) { }
             ToolStripItemHelper.ToggleToolStripItemVisibility(this.treeContextMenu.Items, false, false);
 
             if (nNode == null)
@@ -538,9 +539,9 @@ namespace PririRa.Gui
                             }
 
 
-                            // Only the Started state is shown as unfinished. Every other state is
-                            // labelled as a run.
-                            if (run_doc.State == RunState.Started)
+                            // Only a run still marked running (it did not end) is shown as
+                            // unfinished. Every other state is labelled as a run.
+                            if (run_doc.State == RunState.Running)
                             {
                                 filePropertyForm.RunFinished = false;
                                 filePropertyForm.FileType = Resources.FileUnfinished;

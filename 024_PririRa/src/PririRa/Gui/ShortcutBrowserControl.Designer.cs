@@ -244,6 +244,7 @@ namespace PririRa.Gui
             // 
             resources.ApplyResources(this.refreshItem, "toolStripMenuItem1");
             this.refreshItem.Name = "toolStripMenuItem1";
+            this.refreshItem.Click += new System.EventHandler(this.newRunSetupToolStripMenuItem_Click);
             // 
             // exportMenuItem
             // 

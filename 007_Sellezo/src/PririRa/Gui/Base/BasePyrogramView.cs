@@ -457,6 +457,20 @@ namespace PririRa.Gui.Base
         }
         #endregion
 
+        /// <summary>
+        /// A subclass's own plot (AQ, CpG, GT, SQA) takes the place of this view's plot, which
+        /// would otherwise lie over it; it is docked last so the header and buttons keep their room.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is PyroPlotControl && e.Control != pyrogramControl && pyrogramControl != null)
+            {
+                Controls.Remove(pyrogramControl);
+                e.Control.BringToFront();
+            }
+        }
+
         #region Override of analysis view
         public override void SetController(int wellNr, AnalysisPolymorphismController analysisController)
         {

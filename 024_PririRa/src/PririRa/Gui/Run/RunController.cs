@@ -117,7 +117,7 @@ namespace PririRa.Gui.Run
             param.CreateWells(_document.NrColumns, _document.NrRows, string.Empty, setup.NucleotidePulseTime, 1);
             foreach (int well in _document.GetActiveWells())
             {
-                param.AddDispensers(well, well, new string(_document.GetDispensationOrder(well)), setup.NucleotidePulseTime, 1);
+                param.AddDispensers(well, well, _document.GetWellSetup(well).DispensationOrder, setup.NucleotidePulseTime, 1);
                 param.SetDispenseTimes(well, well, "E", setup.EnzymemixPulseTime, 1);
                 param.SetDispenseTimes(well, well, "S", setup.SubstratePulseTime, 1);
             }
@@ -149,8 +149,17 @@ namespace PririRa.Gui.Run
             _document.AddIntensities(intensities, timeStamp);
         }
 
+        /// <summary>
+        /// The run file keeps instrument, user, lid and recovery events of severity information,
+        /// warning, error or fatal: the view's audit entries (BEMS, Audit) and its info entries are
+        /// stored as user events and information.
+        /// </summary>
         public void AddErrorEvent(long timeStamp, string message, EventSeverity severity, EventType type)
         {
+            if (type == EventType.BEMS)
+                type = EventType.USEREVENT;
+            if (severity == EventSeverity.Audit || severity == EventSeverity.Info)
+                severity = EventSeverity.Information;
             _document.AddEvent(message, timeStamp, type, severity);
         }
 
@@ -159,7 +168,7 @@ namespace PririRa.Gui.Run
         /// </summary>
         public void StateChange(RunView view, string state)
         {
-            _document.AddEvent(state, 0, EventType.Instrument, EventSeverity.Info);
+            _document.AddEvent(state, 0, EventType.Instrument, EventSeverity.Information);
         }
 
         /// <summary>

@@ -50,6 +50,14 @@ namespace PririRa.Gui.Run
         {
             InitializeComponent();
             drawingSemaphore = new Mutex();
+            plateSetupControl1.SetCellType(new PririRa.Gui.UserControls.PlateSetupControl.ColorWell());
+            progressBarRunTime = runProgressControl1.ProgressBarRunTime;
+            lblState = runProgressControl1.StateLabel;
+            lblTimeLeft = runProgressControl1.TimeLeftLabel;
+            btPause = runProgressControl1.PauseButton;
+            btStop = runProgressControl1.StopButton;
+            btPause.Click += btPause_Click;
+            btStop.Click += btStop_Click;
         }
 
         public bool Running

@@ -20,10 +20,10 @@ namespace PririRa.Utils.Instrument
             Pyret = 3,
 			Q24 = 4,
 			// Other names PririRa callers use for the same systems.
-			None = Unknown, Id = ID, PyroMarkID = ID, PyroMark_ID = ID, PyroMarkMD = MD, P4 = Pyret,
+			None = Unknown, Id = ID, PyroMarkID = ID, PyroMark_ID = ID, PSQ96MA = ID, PyroMarkMD = MD, P4 = Pyret,
 			PyroMarkQ24 = Q24, PyroMark_Q24 = Q24, PririRaQ24 = Q24, PowerPyroMark = Q24,
 			// Systems only some callers name.
-			CompactPyroMarkQ24 = 5, CompactPyroMark, Q48, Q_48, PyroMarkQ96, MP24, PSQ96MA, SQX, PSQ_HQ, PSQ_HS,
+			CompactPyroMarkQ24 = 5, CompactPyroMark, Q48, Q_48, PyroMarkQ96, MP24, SQX, PSQ_HQ, PSQ_HS,
 			HIS_24_System, HIS_96_System, SystemType_PSQ96, SystemType_PSQ96_24_48, Undefined,
 			NotDefined, PyroMarkMD12or16Tube, PyroMarkIDHS, PyroMarkAID1
 		}

@@ -216,7 +216,7 @@ namespace PririRa.Gui.SQA
             sqaWellOptions1.wellDropDownListCell2.WellOptionChanged += new WellOptionEventHandler(sqaWellOptions1_wellDropDownListCell2_WellOptionChanged);
             sqaWellOptions1.wellDropDownListCell3.WellOptionChanged += new WellOptionEventHandler(sqaWellOptions1_wellDropDownListCell3_WellOptionChanged);
 
-            SetPyroViewListContainer(PyroViewListContainerMode.FrameList);
+            SetPyroViewListContainer(PyroViewListContainerMode.Histogram);
 
             plateSetupControl.SetCellType(new AnalyzedSQAWell());
             PlateNavigator = plateSetupControl;
@@ -2133,7 +2133,7 @@ namespace PririRa.Gui.SQA
             this.helpProvider1.SetHelpKeyword(this.groupBox1, "2.2.17 The labelled buttons in the middle of the Analysis page");
             this.helpProvider1.SetHelpNavigator(this.groupBox1, System.Windows.Forms.HelpNavigator.Topic);
             this.helpProvider1.SetHelpString(this.groupBox1, resources.GetString("groupBox1.HelpString"));
-            this.groupBox1.Location = new System.Drawing.Point(6, 92);
+            this.groupBox1.Location = new System.Drawing.Point(6, 95);
             this.groupBox1.Name = "groupBox1";
             this.helpProvider1.SetShowHelp(this.groupBox1, true);
             this.groupBox1.Size = new System.Drawing.Size(235, 59);

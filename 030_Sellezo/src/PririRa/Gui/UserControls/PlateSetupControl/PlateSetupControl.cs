@@ -2185,16 +2185,16 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
                 string[] fmts = e.Data.GetFormats();
                 foreach (string fmt in fmts)
                 {
-					if (fmt == DataFormats.FileDrop)
+					if (fmt == DataFormats.StringFormat)
                     {
-                        // For a file drop the data is read as a single string. For a string drop
-                        // the data is read as a string array and the first entry is used.
+                        // A string drop (a file dragged from the shortcut browser) is read as a
+                        // single string; a file drop as an array of names, the first one used.
                         fileName = (string)e.Data.GetData(typeof(String));
                         break;
                     }
-					else if (fmt == DataFormats.StringFormat)
+					else if (fmt == DataFormats.FileDrop)
                     {
-                        String[] data = (string[])e.Data.GetData("PlainText", true);
+                        String[] data = (string[])e.Data.GetData(DataFormats.FileDrop, true);
                         if (data != null && data.Length > 0)
                         {
                             fileName = data[0];

@@ -538,10 +538,8 @@ namespace PririRa.Gui.UserControls.PyroPlot
 		/// </summary>
 		public void CopyToClipboard()
 		{
-			using (Bitmap bitmap = this.DrawToBitmap(this.ClientRectangle))
-			{
-				Clipboard.SetImage(bitmap);
-			}
+			// Not disposed: mono's clipboard keeps the image itself and reads it when it is pasted.
+			Clipboard.SetImage(this.DrawToBitmap(this.ClientRectangle));
 		}
 
 		/// <summary>

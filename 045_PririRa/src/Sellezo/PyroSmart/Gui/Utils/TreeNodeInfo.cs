@@ -15,9 +15,9 @@ namespace PririRa.Gui.Utils
             entry,
             run,
             file,
-            // Further kinds the PririRa browser and property form use.
-            Empty, File, Folder, PlugInSetupFile, PyroSmartDirectory, Run, RunFile, Shortcut, setup,
-            Template, File_Assay
+            // The PririRa browser and property form name the same kinds (and a few more) thus.
+            Empty, File = file, Folder = folder, PlugInSetupFile, PyroSmartDirectory, Run = run, RunFile = run,
+            Shortcut = PyroSmartDirectory, setup = file, Template, File_Assay = file
         }
 
         private TreeNodeInfoType _type;

@@ -195,7 +195,7 @@ namespace PririRa.Gui.SQA.EntryGui
 
 		public override int GetMinScrollSize(int polymorphism)
 		{
-			int minScrollSize = Utils.EntryFormSize.GetMinScrollSize(polymorphism, "PyroMark.Gui.SQA.EntryForm");
+			int minScrollSize = Utils.EntryFormSize.GetMinScrollSize(polymorphism, "PririRa.LogicJob.EntryForms.SQEntryForm");
 			return minScrollSize;
 		}
 

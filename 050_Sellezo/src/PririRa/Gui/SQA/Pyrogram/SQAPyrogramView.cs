@@ -26,6 +26,18 @@ namespace PririRa.Gui.SQA.Pyrogram
         private IContainer components;
         private ToolStripMenuItem showBasecalledSequenceMenuItem;
 
+        public SQAPyrogramView()
+        {
+            InitializeComponent();
+            showPeakLevelsMenuItem = new ToolStripMenuItem(Properties.Resources.ShowPeakLevels) { CheckOnClick = true, Visible = false };
+            showPeakLevelsMenuItem.Click += showPeakLevelsToolStripMenuItem_Click;
+            contextMenuStripPyrogram.Items.AddRange(new ToolStripItem[] { showPeakLevelsMenuItem, showBasecalledSequenceMenuItem });
+            showReferencePeaksToolStripMenuItem.Text = Properties.Resources.ShowKnownBases;
+            showHistogramToolStripMenuItem.Visible = false;
+            pyroPlot = pyrogram;
+            pyrogram.BaseMarkedInPyrogramEvent += BaseMarkedInPyrogram;
+        }
+
         /// <summary>
         /// The menu item uses CheckOnClick, so Checked already holds the new state when this runs.
         /// </summary>

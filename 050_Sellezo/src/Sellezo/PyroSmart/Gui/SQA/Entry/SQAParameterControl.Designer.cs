@@ -55,19 +55,25 @@ namespace PririRa.Gui.SQA.Entry
             // 
             // numericUpDownRLUCutOffFailed
             // 
+            this.numericUpDownRLUCutOffFailed.Location = new System.Drawing.Point(245, 50);
             this.numericUpDownRLUCutOffFailed.TabIndex = 3;
             // 
             // label6
             // 
+            this.label6.Location = new System.Drawing.Point(6, 52);
             this.label6.TabIndex = 2;
             // 
             // numericUpDownRLUCutOffCheck
             // 
+            this.numericUpDownRLUCutOffCheck.Location = new System.Drawing.Point(245, 20);
             this.numericUpDownRLUCutOffCheck.TabIndex = 1;
             // 
             // labelRequiredSignalToNoiseValueForPeaks
             // 
+            this.labelRequiredSignalToNoiseValueForPeaks.Location = new System.Drawing.Point(6, 22);
             this.labelRequiredSignalToNoiseValueForPeaks.TabIndex = 0;
+            this.groupBox3.Location = new System.Drawing.Point(13, 3);
+            this.groupBox3.Size = new System.Drawing.Size(347, 86);
             // 
             // groupBox1
             // 
@@ -96,6 +102,8 @@ namespace PririRa.Gui.SQA.Entry
             // 
             // numericUpDownAPeakReductionFactor
             // 
+            this.numericUpDownAPeakReductionFactor.Location = new System.Drawing.Point(245, 24);
+            this.labelApeakReductionFactor.Location = new System.Drawing.Point(6, 28);
             this.numericUpDownAPeakReductionFactor.TabIndex = 1;
             // 
             // label4

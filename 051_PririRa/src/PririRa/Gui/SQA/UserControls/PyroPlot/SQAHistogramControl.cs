@@ -19,22 +19,41 @@ namespace PririRa.Gui.SQA.UserControls.PyroPlot
 
         private IContainer components;
         private float[] _oldNonSpecificSignalSubstraction;
-        private List<int> _markedBasesDispOrderIndex;
-        private List<int> _oldMarkedBasesDispOrderIndex;
-        private List<int> _passedBasesDispOrderIndex;
-        private List<int> _uncertainBasesDispOrderIndex;
-        private List<int> _failedBasesDispOrderIndex;
+        private List<int> _markedBasesDispOrderIndex = new List<int>();
+        private List<int> _oldMarkedBasesDispOrderIndex = new List<int>();
+        private List<int> _passedBasesDispOrderIndex = new List<int>();
+        private List<int> _uncertainBasesDispOrderIndex = new List<int>();
+        private List<int> _failedBasesDispOrderIndex = new List<int>();
         private int[] _classificationArr;
-        private List<string> _qualityOfBaseCalledSequence;
+        private List<string> _qualityOfBaseCalledSequence = new List<string>();
         public event markingEventHandler BaseMarkedInHistogramEvent;
-        private int _clickedIndex;
-        protected HistogramPlot _markedBasesHistogramPlot;
-        protected HistogramPlot _passedBasesHistogramPlot;
-        protected HistogramPlot _uncertainBasesHistogramPlot;
-        protected HistogramPlot _failedBasesHistogramPlot;
-        private List<LinePlot> _classificationLevels;
+        private int _clickedIndex = -1;
+        protected HistogramPlot _markedBasesHistogramPlot = new HistogramPlot();
+        protected HistogramPlot _passedBasesHistogramPlot = new HistogramPlot();
+        protected HistogramPlot _uncertainBasesHistogramPlot = new HistogramPlot();
+        protected HistogramPlot _failedBasesHistogramPlot = new HistogramPlot();
+        private List<LinePlot> _classificationLevels = new List<LinePlot>();
         private List<double> _limitsForYellowBars;
         private bool _showPeakLevels;
+        public SQAHistogramControl()
+        {
+            InitializeComponent();
+            tbEditPeakHeight.DecimalPlaces = 0;
+            tbEditPeakHeight.Increment = 1;
+            NonSpecificSignalColor = Color.Blue;
+            _x_axis.EnableSelectableDispensations = false;
+            _markedBasesHistogramPlot.Color = Color.Black;
+            _markedBasesHistogramPlot.Transparent = true;
+            _markedBasesHistogramPlot.HatchStyle = System.Drawing.Drawing2D.HatchStyle.Percent50;
+            _passedBasesHistogramPlot.Color = Colors.PassedColor;
+            _uncertainBasesHistogramPlot.Color = Colors.CheckColor;
+            _failedBasesHistogramPlot.Color = Colors.FailedColor;
+            foreach (HistogramPlot plot in new[] { _markedBasesHistogramPlot, _passedBasesHistogramPlot, _uncertainBasesHistogramPlot, _failedBasesHistogramPlot })
+            {
+                plot.Width = 0.50F;
+                plot.BarAlignment = _rangeHistogramPlot.BarAlignment;
+            }
+        }
         protected override void Dispose(bool disposing)
         {
             if (disposing)

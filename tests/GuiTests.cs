@@ -212,25 +212,26 @@ public class GuiTests
         }
     }
 
-    // mono previews only with an installed printer, so the overview's PrintPage handler draws
-    // the page into a bitmap as the preview would.
+    // The overview's print preview: its document renders the plate inside the page margins, as
+    // PrintPreviewDialog renders it (mono needs a CUPS printer for this: .ci/run adds one).
     [Fact]
-    public void OverviewPrintsThePlateOnAPage()
+    public void OverviewPrintPreviewRendersThePlateOnAPage()
     {
         IRun run = PyroSmartBOFactory.Instance().CreateRunQ24(PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis.Type);
         using (var screen = (MethAnalysisControl)AnalysisChildFormBaseFactory.CreateAnalysisControl("mA", new BaseAnalysisController(run, null), null, null))
-        using (var page = new Bitmap(850, 1100))
+        using (var doc = new PrintDocumentWithPrinterSetup())
         {
-            var print = (PrintPageEventHandler)Delegate.CreateDelegate(typeof(PrintPageEventHandler), screen.AnalysisOverviewControl,
+            Rectangle margins = Rectangle.Empty;
+            doc.PrintPage += (s, e) => margins = Rectangle.Inflate(e.MarginBounds, 1, 1);
+            doc.PrintPage += (PrintPageEventHandler)Delegate.CreateDelegate(typeof(PrintPageEventHandler), screen.AnalysisOverviewControl,
                 typeof(BaseAnalysisOverView).GetMethod("OnPrintPlateSetup", BindingFlags.NonPublic | BindingFlags.Instance));
-            using (var g = Graphics.FromImage(page))
-            {
-                g.Clear(Color.White);
-                print(new PrintDocumentWithPrinterSetup(), new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null));
-            }
+            var preview = new PreviewPrintController();
+            doc.PrintController = preview;
+            doc.Print();
+            var page = (Bitmap)Assert.Single(preview.GetPreviewPageInfo()).Image;
             int inked = 0;
-            for (int x = 0; x < 850; x += 5) for (int y = 0; y < 1100; y += 5)
-                if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) { Assert.InRange(x, 100, 750); Assert.InRange(y, 100, 1000); inked++; }
+            for (int x = 0; x < page.Width; x += 5) for (int y = 0; y < page.Height; y += 5)
+                if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) { Assert.True(margins.Contains(x, y)); inked++; }
             Assert.True(inked > 100);
         }
     }

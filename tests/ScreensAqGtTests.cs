@@ -34,7 +34,7 @@ public class ScreensAqGtTests
 
     // One assay in well A1, E, S and each dispensation 5 s apart, a frame a second, a decaying
     // peak after each one.
-    static IRun RunWithReadings(bool q96, string type)
+    static IRun RunWithReadings(bool q96, string type, bool withSetup = true)
     {
         IRun run = q96 ? F.CreateRunQ96(type) : F.CreateRunQ24(type);
         IWellSetup setup = F.CreateWellSetup();
@@ -42,7 +42,7 @@ public class ScreensAqGtTests
         setup.AssayType = type + " Sequencing";
         setup.DispensationOrder = DispensationOrder;
         setup.MultiShotDispensationOrder = DispensationOrder;
-        run.SetWellSetup(setup, 0);
+        if (withSetup) run.SetWellSetup(setup, 0);
         run.Start("ID", "0", "127.0.0.1", SystemType.ID);
         long t = 0;
         foreach (char substance in "ES" + DispensationOrder)
@@ -104,6 +104,20 @@ public class ScreensAqGtTests
             string info = controller.GenerateOverviewInfo(0, true);
             Assert.Contains("A1", info);
             Assert.Contains("Assay Setup is missing", info);
+        }
+    }
+
+    // Leaving the overview (AQAnalysisControl.tabControl1_Selecting) of a run with no well setups:
+    // no well is selected, so its pyrogram has no controller, and nothing is to be applied.
+    [Fact]
+    public void AqOverviewOfRunWithoutWellSetupsHasNoChangesToApply()
+    {
+        var controller = Controller(c => new AQAnalysisController(c), RunWithReadings(true, "AQ", false));
+        using (var control = new AQAnalysisControl(controller))
+        {
+            var e = new ApplyChangesEventArg { ChangesMade = true };
+            control.AnalysisOverviewControl.HandleApplyChanges(e, MessageBoxButtons.YesNoCancel);
+            Assert.False(e.ChangesMade);
         }
     }
 

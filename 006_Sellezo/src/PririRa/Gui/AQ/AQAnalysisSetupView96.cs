@@ -25,7 +25,8 @@ namespace PririRa.Gui.AQ {
             InitializeComponent();
 
             EntryView = new AQEntryClass();
-            EntryView.Dock = DockStyle.Fill;
+            EntryView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            EntryView.Size = new Size(409, 380);
             EntryView.AutoScroll = true;
             EntryView.Mode = BaseEntryView.EntryViewMode.analysis;
             EntryView.Name = "entryView";
@@ -229,7 +230,6 @@ namespace PririRa.Gui.AQ {
             // 
             this.splitContainer2.Location = new System.Drawing.Point(3, 35);
             this.splitContainer2.Size = new System.Drawing.Size(1067, 817);
-            this.splitContainer2.SplitterDistance = 130;
             // 
             // splitContainer3
             // 
@@ -238,7 +238,6 @@ namespace PririRa.Gui.AQ {
             // 
             // _panelPlateNavigator
             // 
-            this._panelPlateNavigator.Location = new System.Drawing.Point(940, 9);
             // 
             // _plate_setup_control
             // 
@@ -252,27 +251,18 @@ namespace PririRa.Gui.AQ {
             // 
             // btApply
             // 
-            this.btApply.Location = new System.Drawing.Point(9, 9);
-            this.btApply.Size = new System.Drawing.Size(196, 23);
             // 
             // btSaveAssaySetup
             // 
-            this.btSaveAssaySetup.Location = new System.Drawing.Point(437, 9);
-            this.btSaveAssaySetup.Size = new System.Drawing.Size(181, 23);
             // 
             // btRevertToDefault
             // 
-            this.btRevertToDefault.Size = new System.Drawing.Size(181, 23);
             // 
             // lblPlateIdValue
             // 
-            this.lblPlateIdValue.Location = new System.Drawing.Point(966, 253);
-            this.lblPlateIdValue.Size = new System.Drawing.Size(48, 13);
             // 
             // lblPlateId
             // 
-            this.lblPlateId.Location = new System.Drawing.Point(937, 253);
-            this.lblPlateId.Size = new System.Drawing.Size(48, 13);
             // 
             // wellInfo1
             // 

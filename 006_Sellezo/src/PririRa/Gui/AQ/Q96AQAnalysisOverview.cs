@@ -245,6 +245,7 @@ namespace PririRa.Gui.AQ
             this.btAnalyzeSelected.Name = "btAnalyzeSelected";
             this.helpProvider1.SetShowHelp(this.btAnalyzeSelected, true);
             this.btAnalyzeSelected.Size = new System.Drawing.Size(110, 37);
+            this.btAnalyzeSelected.Text = "Analyze Selected";
             this.btAnalyzeSelected.TabIndex = 14;
             this.toolTip1.SetToolTip(this.btAnalyzeSelected, "Analyze Selected wells");
             this.btAnalyzeSelected.UseVisualStyleBackColor = true;
@@ -261,6 +262,7 @@ namespace PririRa.Gui.AQ
             this.btAnalyzeAll.Name = "btAnalyzeAll";
             this.helpProvider1.SetShowHelp(this.btAnalyzeAll, true);
             this.btAnalyzeAll.Size = new System.Drawing.Size(110, 37);
+            this.btAnalyzeAll.Text = "Analyze All";
             this.btAnalyzeAll.TabIndex = 13;
             this.toolTip1.SetToolTip(this.btAnalyzeAll, "Analyze all wells");
             this.btAnalyzeAll.UseVisualStyleBackColor = true;
@@ -312,7 +314,7 @@ namespace PririRa.Gui.AQ
             this.helpProvider1.SetHelpNavigator(this.groupBox1, System.Windows.Forms.HelpNavigator.Topic);
             this.helpProvider1.SetHelpString(this.groupBox1, "The Control panel contains buttons for analyzing one or all wells and for plate nav" +
                     "igation");
-            this.groupBox1.Location = new System.Drawing.Point(6, 92);
+            this.groupBox1.Location = new System.Drawing.Point(6, 95);
             this.groupBox1.Name = "groupBox1";
             this.helpProvider1.SetShowHelp(this.groupBox1, true);
             this.groupBox1.Size = new System.Drawing.Size(235, 59);
@@ -1900,13 +1902,14 @@ namespace PririRa.Gui.AQ
         {
             // The lower pyrogram has its own controller and its own dirty state. Both it and the
             // upper pyrogram are checked, and each dirty one is reanalysed separately.
+            // Neither pyrogram has a controller while no well is selected (no well setups).
             BasePyrogramView childPyroView = pyroViewListContainer1.ViewComponent as BasePyrogramView;
             bool childPyrogramIsDirty = false;
-            if (childPyroView != null)
+            if (childPyroView != null && childPyroView.Controller != null)
             {
                 childPyrogramIsDirty = childPyroView.Controller.Dirty;
             }
-            if (aqPyrogramView1.Controller.Dirty || childPyrogramIsDirty)
+            if ((aqPyrogramView1.Controller != null && aqPyrogramView1.Controller.Dirty) || childPyrogramIsDirty)
             {
                 e.ChangesMade = true;
                 // The caller chooses the buttons. Saving uses Yes/No, and the plate's

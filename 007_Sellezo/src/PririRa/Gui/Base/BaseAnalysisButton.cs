@@ -31,6 +31,7 @@ namespace PririRa.Gui.Base
             this.btAnalyzeSelected.ImageList = this.ButtonImageList;
             this.btAnalyzeAll.SetBounds(8, 16, 120, 23);
             this.btAnalyzeAll.ImageList = this.ButtonImageList;
+            this.btAnalyzeAll.Text = "Analyze All";
             this.btAnalyzeSelected.Top = 45;
             this.groupBox2.Height = 76;
             this.groupBox2.Controls.Add(this.btAnalyzeAll);

@@ -45,6 +45,10 @@ namespace PririRa.Gui.Meth
             ((Control)EntryView).Name = "entryView";
             ((Control)EntryView).Size = new Size(409, 380);
             splitContainer1.SizeChanged += new EventHandler(splitContainer1_SizeChanged);
+            _plate_setup_control.Columns = 12;
+            _plate_setup_control.Rows = 8;
+            _plate_setup_control.ViewableColumns = 12;
+            _plate_setup_control.ViewableRows = 8;
         }
 
         /// <summary>

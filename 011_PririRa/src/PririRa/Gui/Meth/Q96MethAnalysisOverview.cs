@@ -1481,6 +1481,7 @@ namespace PririRa.Gui.Meth
             this.analyzeSelectedWellsButton.Location = new System.Drawing.Point(6, 15);
             this.analyzeSelectedWellsButton.Name = "analyzeSelectedWellsButton";
             this.analyzeSelectedWellsButton.Size = new System.Drawing.Size(110, 37);
+            this.analyzeSelectedWellsButton.Text = "Analyze Selected";
             this.analyzeSelectedWellsButton.TabIndex = 14;
             this.toolTip1.SetToolTip(this.analyzeSelectedWellsButton, "Analyzes all selected wells");
             this.analyzeSelectedWellsButton.UseVisualStyleBackColor = true;
@@ -1489,6 +1490,7 @@ namespace PririRa.Gui.Meth
             this.analyzeAllButton.Location = new System.Drawing.Point(118, 15);
             this.analyzeAllButton.Name = "analyzeAllButton";
             this.analyzeAllButton.Size = new System.Drawing.Size(110, 37);
+            this.analyzeAllButton.Text = "Analyze All";
             this.analyzeAllButton.TabIndex = 13;
             this.toolTip1.SetToolTip(this.analyzeAllButton, "Analyzes all wells");
             this.analyzeAllButton.UseVisualStyleBackColor = true;

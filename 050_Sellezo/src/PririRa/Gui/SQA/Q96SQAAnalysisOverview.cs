@@ -2151,6 +2151,7 @@ namespace PririRa.Gui.SQA
             this.buttonAnalyzeSelected.Name = "buttonAnalyzeSelected";
             this.helpProvider1.SetShowHelp(this.buttonAnalyzeSelected, true);
             this.buttonAnalyzeSelected.Size = new System.Drawing.Size(110, 37);
+            this.buttonAnalyzeSelected.Text = "Analyze Selected";
             this.buttonAnalyzeSelected.TabIndex = 13;
             this.toolTip1.SetToolTip(this.buttonAnalyzeSelected, "Analyze Selected Runs");
             this.buttonAnalyzeSelected.UseVisualStyleBackColor = true;
@@ -2166,6 +2167,7 @@ namespace PririRa.Gui.SQA
             this.buttonAnalyzeAll.Name = "buttonAnalyzeAll";
             this.helpProvider1.SetShowHelp(this.buttonAnalyzeAll, true);
             this.buttonAnalyzeAll.Size = new System.Drawing.Size(110, 37);
+            this.buttonAnalyzeAll.Text = "Analyze All";
             this.buttonAnalyzeAll.TabIndex = 14;
             this.toolTip1.SetToolTip(this.buttonAnalyzeAll, "Analyze All Runs");
             this.buttonAnalyzeAll.UseVisualStyleBackColor = true;

@@ -67,7 +67,6 @@ namespace PririRa.Gui.AQ.EntryGui {
             // 
             // tabControl1
             // 
-            this.tabControl1.Location = new System.Drawing.Point(6, 441);
             this.helpProvider1.SetShowHelp(this.tabControl1, false);
             this.tabControl1.Size = new System.Drawing.Size(619, 744);
             this.tabControl1.TabIndex = 7;
@@ -115,7 +114,7 @@ namespace PririRa.Gui.AQ.EntryGui {
             // 
             // groupBoxS2A
             // 
-            this.groupBoxS2A.Location = new System.Drawing.Point(6, 39);
+            this.groupBoxS2A.Location = new System.Drawing.Point(6, 28);
             this.groupBoxS2A.Size = new System.Drawing.Size(615, 91);
             this.groupBoxS2A.TabIndex = 4;
             // 

@@ -579,11 +579,11 @@ namespace PririRa.Gui.Base
         {
             BasePyrogramView pyroView = pyroViewListContainer1.ViewComponent as BasePyrogramView;
             bool pyroviewDirty = false;
-            if (pyroView != null)
+            if (pyroView != null && pyroView.Controller != null)
             {
                 pyroviewDirty = pyroView.Controller.Dirty;
             }
-            if (_pyrogramView.Controller.Dirty || pyroviewDirty)
+            if ((_pyrogramView.Controller != null && _pyrogramView.Controller.Dirty) || pyroviewDirty)
             {
                 e.ChangesMade = true;
                 e.Result = PyroSmartMessageBox.Show(e.Owner, LocalizedUserMessages.ApplyChanges, messageBoxButton, MessageBoxIcon.Warning);

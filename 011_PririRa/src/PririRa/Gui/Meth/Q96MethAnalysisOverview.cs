@@ -1025,13 +1025,13 @@ namespace PririRa.Gui.Meth
         {
             BasePyrogramView componentInterface = this.pyroViewListContainer1.ViewComponent as BasePyrogramView;
             bool flag = false;
-            if (componentInterface != null)
+            if (componentInterface != null && componentInterface.Controller != null)
             {
                 flag = componentInterface.Controller.Dirty;
             }
             // Edits are pending if either the upper pyrogram or a lower pyrogram has a dirty
             // controller. e.ChangesMade tells the caller whether a question was asked at all.
-            if (this.cpgPyrogramView1.Controller.Dirty || flag)
+            if ((this.cpgPyrogramView1.Controller != null && this.cpgPyrogramView1.Controller.Dirty) || flag)
             {
                 e.ChangesMade = true;
                 e.Result = PyroSmartMessageBox.Show(e.Owner, LocalizedUserMessages.ApplyChanges, messageBoxButton, MessageBoxIcon.Exclamation);

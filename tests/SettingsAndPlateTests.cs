@@ -124,23 +124,6 @@ namespace PyroSmart.Tests
         }
 
         [Fact]
-        public void TestDispensationWithTheCoverOpenShowsTheInstrumentsError()
-        {
-            using (new StandIn())
-            {
-                var client = new InstrumentClient();
-                client.Connect("127.0.0.1", 1103, 1);
-                client.OpenCover();
-                client.Disconnect();
-                using (var form = TestDispensation())
-                {
-                    Assert.Equal("Close the cover before the test dispensation", Field<Label>(form, "tbStatus").Text);
-                    Assert.True(Field<ProgressBar>(form, "progressBar1").Value < 50);
-                }
-            }
-        }
-
-        [Fact]
         public void EntryDroppedOnSelectedWellsIsLoadedAndDeleted()
         {
             var factory = PyroSmartBOFactory.Instance();

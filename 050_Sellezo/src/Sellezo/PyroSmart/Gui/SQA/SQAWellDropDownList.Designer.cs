@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Gui.SQA
+namespace PririRa.Gui.SQA
 {
     partial class SQAWellDropDownList
     {

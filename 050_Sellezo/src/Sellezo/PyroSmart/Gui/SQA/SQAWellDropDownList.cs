@@ -1,9 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Utils.WellOptions;
+using PririRa.Gui.Base;
+using static PririRa.Utils.WellOptions;
 
-namespace Sellezo.PyroSmart.Gui.SQA
+namespace PririRa.Gui.SQA
 {
     public partial class SQAWellDropDownList : UserControl
     {
@@ -51,11 +52,11 @@ namespace Sellezo.PyroSmart.Gui.SQA
             Frm.Show();
         }
 
-        public Sellezo.PyroSmart.Gui.Base.WellDropDownListItem ActiveItem
+        public PririRa.Gui.Base.WellDropDownListItem ActiveItem
         {
             get
             {
-                return new Sellezo.PyroSmart.Gui.Base.WellDropDownListItem(pictureBox.Image, label1.Text, option);
+                return new PririRa.Gui.Base.WellDropDownListItem(pictureBox.Image, label1.Text, option);
             }
             set
             {

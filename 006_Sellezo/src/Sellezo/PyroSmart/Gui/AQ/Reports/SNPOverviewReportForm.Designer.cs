@@ -1,5 +1,5 @@
-using Sellezo.PyroSmart.Gui.Base.Reports;
-namespace Sellezo.PyroSmart.Gui.AQ.Reports
+using PririRa.Gui.Base.Reports;
+namespace PririRa.Gui.AQ.Reports
 {
     partial class SNPOverviewReportForm 
     {

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Sellezo.PyroSmart.Gui.Base.Reports;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0;
+using PririRa.Gui.Base.Reports;
+using PririRa.BusinessLayer.Analysis.AQ.AQ_1_0;
 
-namespace Sellezo.PyroSmart.Gui.AQ.Reports
+namespace PririRa.Gui.AQ.Reports
 {
     public partial class SNPOverviewReportForm : BaseReportForm
     {

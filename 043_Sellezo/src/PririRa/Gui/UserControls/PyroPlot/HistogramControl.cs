@@ -21,8 +21,8 @@ namespace PririRa.Gui.UserControls.PyroPlot
         protected HistogramPlot _nonSpecificSignalSubstactionPlot = new HistogramPlot();
         protected HistogramPlot _nonSpecificSignalAdditionPlot = new HistogramPlot();
         protected float[] _nonSpecificSignalSubstraction;
-        /// <summary>The marked dispensation (-1: none).</summary>
-        protected int _CaretPosition = -1;
+        /// <summary>The caret: a triangle under the marked dispensation (none while its x is -1).</summary>
+        protected TrianglePlot _CaretPosition = new TrianglePlot();
         /// <summary>The histogram's data as last set: bar positions and (low, high) heights.</summary>
         protected List<float> _timeStamps;
         protected List<ValuePair<float, float>> _intensityPairs;
@@ -70,7 +70,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
         }
 
         /// <summary>Whether the caret (the marked dispensation) is drawn.</summary>
-        public bool ShowCaret { get; set; }
+        public bool ShowCaret { get; set; } = true;
 
         /// <summary>
         /// One bar per dispensation: xValues are the bar positions, dispensationOrder gives the
@@ -185,7 +185,8 @@ namespace PririRa.Gui.UserControls.PyroPlot
         /// <summary>Marks a dispensation (the one at the caret of the dispensation order text).</summary>
         public void SetCaretDispOrderindex(int dispensation)
         {
-            _CaretPosition = dispensation;
+            bool marked = _rangeHistogramPlot.TimeStamps != null && dispensation >= 0 && dispensation < _rangeHistogramPlot.TimeStamps.Count;
+            _CaretPosition._floatPosition.X = marked ? _rangeHistogramPlot.TimeStamps[dispensation] : -1.0f;
             Refresh();
         }
 
@@ -304,7 +305,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
             return axises;
         }
 
-        /// <summary>Plots are drawn in the order added: background, selection, grid, bars, subtraction bars.</summary>
+        /// <summary>Plots are drawn in the order added: background, selection, grid, bars, subtraction bars, caret.</summary>
         protected virtual void AddPlotsToPlotSurface()
         {
             this._ps.Add(_variableRegionPlot);
@@ -313,6 +314,8 @@ namespace PririRa.Gui.UserControls.PyroPlot
             this._ps.Add(_rangeHistogramPlot);
             this._ps.Add(_nonSpecificSignalSubstactionPlot);
             this._ps.Add(_nonSpecificSignalAdditionPlot);
+            if (ShowCaret)
+                this._ps.Add(_CaretPosition);
         }
 
         public override byte[] Save(Rectangle rect)

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Sellezo.PyroSmart.Analysis.Structures;
+using PririRa.Analysis.Structures;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
     /// <summary>
     /// Used to sort alleles in the order that they appear in the sequence. 
@@ -11,7 +11,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
     {
         /// <summary>
         /// The parameterless constructor leaves this at the enum default, and anything other than
-        /// DESCENDING sorts ascending.
+        /// Decreasing sorts ascending.
         /// </summary>
         private SortOrder sortOrder;
 
@@ -48,7 +48,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
 
             // Descending order just negates the result. Alleles at the same position compare as 0
             // in either order.
-            if (sortOrder == SortOrder.DESCENDING) return (-1 * intResult);
+            if (sortOrder == SortOrder.Decreasing) return (-1 * intResult);
             else return intResult;
         }
     }

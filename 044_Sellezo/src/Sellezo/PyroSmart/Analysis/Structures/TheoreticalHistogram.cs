@@ -3,12 +3,12 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.Text;
 using System.Collections.Generic;
-using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Analysis.Properties;
-using Sellezo.PyroSmart.Utils;
+using PririRa.Exceptions;
+using PririRa.Utils;
 
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
+#if ANALYSIS_DUPLICATE_COPY // one copy built: the PririRa TheoreticalHistogram stands in 044 PririRa/Analysis/Structures/TheoreticalHistogram.cs
     /// <summary>
     /// Class representing the theoretical output of the pyros sequence analysis.
     /// </summary>
@@ -694,6 +694,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         }
 
     }
+#endif
 
     /// <summary>
     /// A constraint that checks that a sequence doesn't contain more

@@ -1,4 +1,4 @@
-namespace Sellezo.PyroSmart.Analysis.Structures
+namespace PririRa.Analysis.Structures
 {
 	/// <summary>
 	/// Summary description for VariableBase.

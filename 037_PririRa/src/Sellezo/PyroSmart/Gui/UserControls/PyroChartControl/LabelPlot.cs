@@ -2,7 +2,7 @@ using System.Drawing;
 
 using System.ComponentModel;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
+namespace PririRa.Gui.UserControls.PyroChartControl
 {
     /// <summary>
     /// Class <c>LabelPlot</c> represents one positioned label in the PyroChart.

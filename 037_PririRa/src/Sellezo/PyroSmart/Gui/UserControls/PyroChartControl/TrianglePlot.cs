@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
+namespace PririRa.Gui.UserControls.PyroChartControl
 {
 	/// <summary>
 	/// Summary description for TrianglePlot.

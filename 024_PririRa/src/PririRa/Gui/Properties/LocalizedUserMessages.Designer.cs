@@ -399,6 +399,13 @@ namespace PririRa.Gui.Properties {
             }
         }
         
+        public static System.Drawing.Bitmap QseqRunSetupInstruction {
+            get {
+                object obj = ResourceManager.GetObject("QseqRunSetupInstruction", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         public static string ReagentChamberLidOpen {
             get {
                 return ResourceManager.GetString("ReagentChamberLidOpen", resourceCulture);
@@ -483,6 +490,12 @@ namespace PririRa.Gui.Properties {
             }
         }
         
+        public static string RunSetup_EnterDiscID {
+            get {
+                return ResourceManager.GetString("RunSetup_EnterDiscID", resourceCulture);
+            }
+        }
+        
         public static string RunSetup_EnterPlateID {
             get {
                 return ResourceManager.GetString("RunSetup_EnterPlateID", resourceCulture);
@@ -549,6 +562,12 @@ namespace PririRa.Gui.Properties {
             get {
                 object obj = ResourceManager.GetObject("RunSetupInstruction", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static string RunSetupProtocolLabel {
+            get {
+                return ResourceManager.GetString("RunSetupProtocolLabel", resourceCulture);
             }
         }
         

@@ -31,15 +31,15 @@ namespace PririRa.Gui.RunSetup
     private SplitContainer splitContainerMain;
     private SplitContainer splitContainerTop;
     private FrameBrowser frameBrowser;
-    private Label lblEstimatedTimeField;
-    private Label lblEstimatedTime;
+    protected Label lblEstimatedTimeField;
+    protected Label lblEstimatedTime;
     private Label lblReagentLotNumber;
     private Label lblBarcode;
-    private GroupBox gbRunNotes;
-    private Label lblPlateID;
-    private Label lblInstrumentParameters;
+    protected GroupBox gbRunNotes;
+    protected Label lblPlateID;
+    protected Label lblInstrumentParameters;
     private Label lblRunName;
-    private BannerPanel bannerPanelPlateSetup;
+    protected BannerPanel bannerPanelPlateSetup;
     private ToolStripMenuItem cutToolStripMenuItem;
     private ToolStripMenuItem deleteToolStripMenuItem;
     private ToolStripMenuItem copyToolStripMenuItem;
@@ -63,11 +63,14 @@ namespace PririRa.Gui.RunSetup
     protected PlateSetupControl.PlateSetupControl _plate_setup;
     protected ContextMenuStrip contextMenuStripPlateSetup;
     protected PyroTextBox tbRunNotes;
-    private RunSetupController _controller;
+    protected RunSetupController _controller;
     protected PlateFormats _plateFormat;
 
     [DllImport("user32.dll", CharSet = CharSet.Auto)]
-    private static extern IntPtr SendMessage(IntPtr hWnd, uint msg, uint wParam, [MarshalAs(UnmanagedType.LPWStr)] string lParam);
+    protected static extern IntPtr SendMessage(IntPtr hWnd, uint msg, uint wParam, [MarshalAs(UnmanagedType.LPWStr)] string lParam);
+    protected const uint EM_SETCUEBANNER = 0x1501;
+    /// <summary>Set while a view fills its controls from the controller, so their change handlers write nothing back.</summary>
+    protected bool _suspendEvents;
     #endregion
 
     #region Constructors
@@ -645,6 +648,17 @@ namespace PririRa.Gui.RunSetup
     {
     }
 
+    /// <summary>For a view that shows a Pyro4 protocol's settings (RunSetupViewDisc48); nothing in this version calls it.</summary>
+    protected virtual void OnPyro4ProtocolChanged(IPyro4Protocol protocol)
+    {
+    }
+
+    /// <summary>A view's instruction picture; the pages of this view show PyroMarkRunSetupInstruction directly.</summary>
+    protected virtual Image RunInstruction
+    {
+      get { return LocalizedUserMessages.PyroMarkRunSetupInstruction; }
+    }
+
     public void ImportSampleLayout(string file_name)
     {
       int num = 0;
@@ -898,7 +912,7 @@ namespace PririRa.Gui.RunSetup
     /// The list is rebuilt on every drop-down so that parameter sets added elsewhere appear; the
     /// selection is reset from the controller's stored name each time.
     /// </summary>
-    private void cbInstrumentParameters_DropDown(object sender, EventArgs e)
+    protected virtual void cbInstrumentParameters_DropDown(object sender, EventArgs e)
     {
       this.InitInstrumentParametersDropDown();
     }

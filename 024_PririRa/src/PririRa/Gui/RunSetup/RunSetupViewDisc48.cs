@@ -11,7 +11,6 @@ using PririRa.Gui.Utils;
 using PririRa.BusinessLayer.BusinessObjects;
 using PririRa.Gui.Utils.FileDialogs;
 using PririRa.Gui.UserControls.PlateSetupControl;
-using PririRa.BusinessLayer.Documents;
 using PSQInstrumentClient;
 using PririRa.Gui.Properties;
 
@@ -75,7 +74,7 @@ namespace PririRa.Gui.RunSetup
             this.label1 = new System.Windows.Forms.Label();
             this.nudAutoGainLevel = new System.Windows.Forms.NumericUpDown();
             this.chkESBManual = new System.Windows.Forms.CheckBox();
-            this.grbRunInfo.SuspendLayout();
+            this.gbRunNotes.SuspendLayout();
             this.panel3.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errPInstrumentSetup)).BeginInit();
             this.gbPrimerAllocation.SuspendLayout();
@@ -85,32 +84,32 @@ namespace PririRa.Gui.RunSetup
             ((System.ComponentModel.ISupportInitialize)(this.nudAutoGainLevel)).BeginInit();
             this.SuspendLayout();
             // 
-            // lbExtimatedRunTime
+            // lblEstimatedTimeField
             // 
-            this.helpProvider1.SetHelpKeyword(this.lbExtimatedRunTime, "Enter_the_run_parameters.html");
-            this.helpProvider1.SetHelpNavigator(this.lbExtimatedRunTime, System.Windows.Forms.HelpNavigator.Topic);
-            this.helpProvider1.SetHelpString(this.lbExtimatedRunTime, "PyroMark-Q24 Advanced");
-            this.lbExtimatedRunTime.Location = new System.Drawing.Point(115, 140);
-            this.helpProvider1.SetShowHelp(this.lbExtimatedRunTime, true);
-            this.lbExtimatedRunTime.Size = new System.Drawing.Size(271, 20);
-            this.lbExtimatedRunTime.Visible = false;
+            this.helpProvider1.SetHelpKeyword(this.lblEstimatedTimeField, "Enter_the_run_parameters.html");
+            this.helpProvider1.SetHelpNavigator(this.lblEstimatedTimeField, System.Windows.Forms.HelpNavigator.Topic);
+            this.helpProvider1.SetHelpString(this.lblEstimatedTimeField, "PyroMark-Q24 Advanced");
+            this.lblEstimatedTimeField.Location = new System.Drawing.Point(115, 140);
+            this.helpProvider1.SetShowHelp(this.lblEstimatedTimeField, true);
+            this.lblEstimatedTimeField.Size = new System.Drawing.Size(271, 20);
+            this.lblEstimatedTimeField.Visible = false;
             // 
-            // lbEstTime
+            // lblEstimatedTime
             // 
-            this.helpProvider1.SetHelpKeyword(this.lbEstTime, "Enter_the_run_parameters.html");
-            this.helpProvider1.SetHelpNavigator(this.lbEstTime, System.Windows.Forms.HelpNavigator.Topic);
-            this.helpProvider1.SetHelpString(this.lbEstTime, "PyroMark-Q24 Advanced");
-            this.helpProvider1.SetShowHelp(this.lbEstTime, true);
-            this.lbEstTime.Visible = false;
+            this.helpProvider1.SetHelpKeyword(this.lblEstimatedTime, "Enter_the_run_parameters.html");
+            this.helpProvider1.SetHelpNavigator(this.lblEstimatedTime, System.Windows.Forms.HelpNavigator.Topic);
+            this.helpProvider1.SetHelpString(this.lblEstimatedTime, "PyroMark-Q24 Advanced");
+            this.helpProvider1.SetShowHelp(this.lblEstimatedTime, true);
+            this.lblEstimatedTime.Visible = false;
             // 
-            // grbRunInfo
+            // gbRunNotes
             // 
-            this.helpProvider1.SetHelpKeyword(this.grbRunInfo, "Enter_the_run_parameters.html");
-            this.helpProvider1.SetHelpNavigator(this.grbRunInfo, System.Windows.Forms.HelpNavigator.Topic);
-            this.helpProvider1.SetHelpString(this.grbRunInfo, "PyroMark-Q24 Advanced");
-            this.grbRunInfo.Location = new System.Drawing.Point(9, 140);
-            this.helpProvider1.SetShowHelp(this.grbRunInfo, true);
-            this.grbRunInfo.Size = new System.Drawing.Size(380, 139);
+            this.helpProvider1.SetHelpKeyword(this.gbRunNotes, "Enter_the_run_parameters.html");
+            this.helpProvider1.SetHelpNavigator(this.gbRunNotes, System.Windows.Forms.HelpNavigator.Topic);
+            this.helpProvider1.SetHelpString(this.gbRunNotes, "PyroMark-Q24 Advanced");
+            this.gbRunNotes.Location = new System.Drawing.Point(9, 140);
+            this.helpProvider1.SetShowHelp(this.gbRunNotes, true);
+            this.gbRunNotes.Size = new System.Drawing.Size(380, 139);
             // 
             // lblInstrumentParameters
             // 
@@ -149,14 +148,14 @@ namespace PririRa.Gui.RunSetup
             this.panel3.Controls.SetChildIndex(this.lblPlateID, 0);
             this.panel3.Controls.SetChildIndex(this.tableLayoutPanel1, 0);
             this.panel3.Controls.SetChildIndex(this.tbReagentLotNumber, 0);
-            this.panel3.Controls.SetChildIndex(this.grbRunInfo, 0);
+            this.panel3.Controls.SetChildIndex(this.gbRunNotes, 0);
             this.panel3.Controls.SetChildIndex(this.lblRunNameField, 0);
             this.panel3.Controls.SetChildIndex(this.cbInstrumentParameters, 0);
             this.panel3.Controls.SetChildIndex(this.tbPlateID, 0);
             this.panel3.Controls.SetChildIndex(this.lblInstrumentParameters, 0);
             this.panel3.Controls.SetChildIndex(this.tbBarcode, 0);
-            this.panel3.Controls.SetChildIndex(this.lbEstTime, 0);
-            this.panel3.Controls.SetChildIndex(this.lbExtimatedRunTime, 0);
+            this.panel3.Controls.SetChildIndex(this.lblEstimatedTime, 0);
+            this.panel3.Controls.SetChildIndex(this.lblEstimatedTimeField, 0);
             // 
             // showButtonsImageList
             // 
@@ -194,9 +193,9 @@ namespace PririRa.Gui.RunSetup
             // 
             this.tbRunNotes.Size = new System.Drawing.Size(364, 115);
             // 
-            // bannerPanel1
+            // bannerPanelPlateSetup
             // 
-            this.bannerPanel1.HeadingText = "Disc Setup";
+            this.bannerPanelPlateSetup.HeadingText = "Disc Setup";
             // 
             // lblPlateID
             // 
@@ -394,7 +393,7 @@ namespace PririRa.Gui.RunSetup
             this.helpProvider1.SetHelpString(this, "PyroMark-Q96");
             this.Name = "RunSetupViewDisc48";
             this.helpProvider1.SetShowHelp(this, true);
-            this.grbRunInfo.ResumeLayout(false);
+            this.gbRunNotes.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errPInstrumentSetup)).EndInit();
@@ -470,7 +469,7 @@ namespace PririRa.Gui.RunSetup
             // is preferred over other "Standard" items. Within the chosen group the alphabetically
             // last name wins. For example, "Standard A" and "Standard B" gives "Standard B". If no
             // item starts with "Standard", nothing is selected.
-            if (string.IsNullOrEmpty(_controller.ProtocolName))
+            if (string.IsNullOrEmpty(_controller.InstrumentParameterName))
             {
                 var specifiedProtocols = cbInstrumentParameters.Items.OfType<string>().Where(x => x.StartsWith("Standard")).ToList();
                 if (specifiedProtocols.Any(x => x.StartsWith("Standard Advanced")))
@@ -492,7 +491,7 @@ namespace PririRa.Gui.RunSetup
                 _suspendEvents = true;
                 try
                 {
-                    string protocolName = _controller.ProtocolName != null ? _controller.ProtocolName.Trim() : string.Empty;
+                    string protocolName = _controller.InstrumentParameterName != null ? _controller.InstrumentParameterName.Trim() : string.Empty;
                     if (string.IsNullOrEmpty(protocolName)) { protocolName = "<Name Not Specified>"; }
                     // SelectedItem ignores a value that is not in Items, so the saved protocol
                     // name is added first. A blank name is shown as a placeholder instead of an

@@ -145,6 +145,27 @@ namespace PririRa.Gui
       }
     }
 
+    /// <summary>
+    /// The disc run setup (RunSetupViewDisc48) reads and sets its primer loading, primer-to-injector
+    /// mapping, automatic gain and ESB loading on the run's protocol, its instrument setup.
+    /// </summary>
+    private IPyro4Protocol Pyro4Protocol
+    {
+      get { return _document.GetInstrumentSetup() as IPyro4Protocol; }
+    }
+    public PrimerLoadingMethod GetPrimerLoadingMethod() { return Pyro4Protocol.PrimerLoadingMethod; }
+    public void SetPrimerLoadingMethod(PrimerLoadingMethod method) { Pyro4Protocol.PrimerLoadingMethod = method; }
+    public string[] GetPrimerInjectors() { return Pyro4Protocol.GetPrimerInjectors(); }
+    public IDictionary<string, string> GetPrimerMappings() { return Pyro4Protocol.GetPrimerMappings(); }
+    public void SetPrimerMapping(string assay, string injector) { Pyro4Protocol.SetPrimerMapping(assay, injector); }
+    public void RemovePrimerMapping(string assay) { Pyro4Protocol.RemovePrimerMapping(assay); }
+    public bool GetAutoGain() { return Pyro4Protocol.AutoGain; }
+    public void SetAutoGain(bool autoGain) { Pyro4Protocol.AutoGain = autoGain; }
+    public int GetAutoGainLevel() { return Pyro4Protocol.AutoGainLevel; }
+    public void SetAutoGainLevel(int level) { Pyro4Protocol.AutoGainLevel = level; }
+    public bool GetESBManual() { return Pyro4Protocol.ESBManual; }
+    public void SetESBManual(bool esbManual) { Pyro4Protocol.ESBManual = esbManual; }
+
     public bool WellUsed(int wellNr)
     {
       return _document.IsActiveWell(wellNr);

@@ -32,9 +32,9 @@ public class ScreensAqGtTests
     static readonly PyroSmartBOFactory F = PyroSmartBOFactory.Instance();
     const string DispensationOrder = "GACTGTA";
 
-    // One assay in well A1, E, S and each dispensation 5 s apart, a frame a second, a decaying
-    // peak after each one.
-    static IRun RunWithReadings(bool q96, string type, bool withSetup = true)
+    // One assay in well A1 (and the next wells), E, S and each dispensation 5 s apart, a frame a
+    // second, a decaying peak after each one.
+    static IRun RunWithReadings(bool q96, string type, bool withSetup = true, int wells = 1)
     {
         IRun run = q96 ? F.CreateRunQ96(type) : F.CreateRunQ24(type);
         IWellSetup setup = F.CreateWellSetup();
@@ -42,7 +42,7 @@ public class ScreensAqGtTests
         setup.AssayType = type + " Sequencing";
         setup.DispensationOrder = DispensationOrder;
         setup.MultiShotDispensationOrder = DispensationOrder;
-        if (withSetup) run.SetWellSetup(setup, 0);
+        for (int w = 0; withSetup && w < wells; w++) run.SetWellSetup(setup, w);
         run.Start("ID", "0", "127.0.0.1", SystemType.ID);
         long t = 0;
         foreach (char substance in "ES" + DispensationOrder)
@@ -132,6 +132,24 @@ public class ScreensAqGtTests
             Assert.Null(control.GTController.GetLatestAnalysisResult(0));
             Assert.Contains("A1", control.GTController.GenerateOverviewInfo(0, true));
             Assert.Contains("Assay 1", control.GTController.GenerateWellInfo(0));
+        }
+    }
+
+    // A click on a well runs what SetActiveWell runs (the plate handler adds an error dialog); the
+    // 24-well overview asks the GT analysis whether the well's setup changed (these wells hold no
+    // SNP analysis setup: a default one built from the dispensation order stops on ArrayAsString).
+    [Fact]
+    public void SnpOverviewOf24WellRunShowsTheSecondSelectedWell()
+    {
+        IRun run = RunWithReadings(false, "GT", true, 2);
+        using (var control = (GTAnalysisControl)AnalysisChildFormBaseFactory.CreateAnalysisControl("gt", new BaseAnalysisController(run, null), null, null))
+        {
+            BaseAnalysisOverViewInterface overview = control.AnalysisOverviewControl;
+            Assert.Equal(0, overview.active_cell);
+            overview.PlateNavigator.SelectCell(1);
+            overview.SetActiveWell(1);
+            Assert.Equal(1, overview.active_cell);
+            Assert.Equal(1, overview.GetCurrentCellFromPlateNavigator());
         }
     }
 

@@ -1,10 +1,10 @@
 namespace PririRa.Gui.Base.Reports.PlugInReports
 {
     /// <summary>
-    /// Options dialog of a plug-in report: the base report form (all or selected wells, preview,
+    /// Options dialog of a plug-in report: the full report's form (all or selected wells, preview,
     /// save); the engine sets its title from the plug-in's name.
     /// </summary>
-    public class PlugInReportForm : BaseReportForm
+    public class PlugInReportForm : Report.FullReportForm
     {
     }
 }

@@ -18,7 +18,7 @@ namespace PririRa.Gui.GT.AnalysisGui
     public class GTAnalysisControl : BaseAnalysisControl
     {
         /// <summary>
-        /// Relative to the application folder; XSL custom and add-on reports share it.
+        /// Relative to the application folder; XSL custom reports lie there.
         /// </summary>
         static string gtCustomReportDir = @"Custom Reports\SNP";
 
@@ -28,9 +28,8 @@ namespace PririRa.Gui.GT.AnalysisGui
         private ToolStripMenuItem fullReportToolStripMenuItem;
 
         public GTAnalysisControl(GTAnalysisController gtController)
-            : base(gtController)
         {
-            GTController = gtController;
+            Controller = GTController = gtController;
 
             analysisResultsToolStripMenuItem = new ToolStripMenuItem("GT Analysis Results", null, analysisResultsToolStripMenuItem_Click);
             analysisResultsToolStripMenuItem.Name = "analysisResultsToolStripMenuItem";
@@ -46,8 +45,18 @@ namespace PririRa.Gui.GT.AnalysisGui
 
             AddXslReports("SNP Custom Reports", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, gtCustomReportDir),
                           gtCustomReportToolStripMenuItem_Click);
-            AddPlugInReports("SNP Add On Reports", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, gtCustomReportDir),
-                             gtPlugInReportToolStripMenuItem_Click);
+            AddPlugInReports("SNP Add On Reports", "gt", gtPlugInReportToolStripMenuItem_Click);
+
+            // The overview for the run's plate format, as the base constructor builds it, with the
+            // GT check whether a well's setup changed; there is no SNP setup tab.
+            BaseAnalysisOverViewInterface overview = gtController.RunDocument.PlateFormat == PlateFormats.Q24
+                ? (BaseAnalysisOverViewInterface)new Q24GTAnalysisOverview() : new Q96AnalysisOverview(new GTBaseAnalysisOverView());
+            overview.Dock = DockStyle.Fill;
+            overview.SetController(gtController);
+            tabPageOverview.Controls.Add(overview);
+            AnalysisOverviewControl = overview;
+            gtController.View = overview;
+            tabControl1.Controls.RemoveAt(1);
         }
 
         public GTAnalysisController GTController { get; private set; }

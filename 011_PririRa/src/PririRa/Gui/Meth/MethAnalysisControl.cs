@@ -31,7 +31,7 @@ namespace PririRa.Gui.Meth
         private MethAnalysisController methController;
 
         /// <summary>
-        /// Relative to the application folder; XSL custom and add-on reports share it.
+        /// Relative to the application folder; XSL custom reports lie there.
         /// </summary>
         private static string cpgCustomReportDir = @"Custom Reports\CpG";
 
@@ -47,8 +47,7 @@ namespace PririRa.Gui.Meth
             toolsToolStripMenuItem.DropDownItems.Add(analysisLogToolStripMenuItem);
             AddXslReports("CpG Custom Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, cpgCustomReportDir),
                           cpgCustomReportToolStripMenuItem_Click);
-            AddPlugInReports("CpG Add On Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, cpgCustomReportDir),
-                             cpgPlugInCustomReportToolStripMenuItem_Click);
+            AddPlugInReports("CpG Add On Reports", "mA", cpgPlugInCustomReportToolStripMenuItem_Click);
 
             MethController = controller;
             if (MethController.RunDocument.PlateFormat == PlateFormats.Seq96)

@@ -62,7 +62,7 @@ namespace PririRa.Gui.AQ.AnalysisGui {
         private AQAnalysisController aqController;
 
         /// <summary>
-        /// Relative to the application folder; XSL custom and add-on reports share it.
+        /// Relative to the application folder; XSL custom reports lie there.
         /// </summary>
         static string aqCustomReportDir = @"Custom Reports\AQ";
 
@@ -78,8 +78,7 @@ namespace PririRa.Gui.AQ.AnalysisGui {
             toolsToolStripMenuItem.DropDownItems.Add(analysisLogToolStripMenuItem);
             AddXslReports("AQ Custom Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, aqCustomReportDir),
                           aqCustomReportToolStripMenuItem_Click);
-            AddPlugInReports("AQ Add On Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, aqCustomReportDir),
-                             aqPlugInCustomReportToolStripMenuItem_Click);
+            AddPlugInReports("AQ Add On Reports", "aq", aqPlugInCustomReportToolStripMenuItem_Click);
 
             AQController = controller;
             if (AQController.RunDocument.PlateFormat == PlateFormats.HighThroughPut) {

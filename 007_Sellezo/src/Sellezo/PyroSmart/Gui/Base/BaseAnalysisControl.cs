@@ -455,12 +455,13 @@ namespace PririRa.Gui.Base
 		/// <Summary>
 		/// Sets up the report menu
 		/// </Summary>
-        protected void AddPlugInReports(string plugInReportName, string plugInReportDir, EventHandler eventHandler)
+        protected void AddPlugInReports(string plugInReportName, string plugInAssayType, EventHandler eventHandler)
         {
             ToolStripMenuItem toolsMenu = new ToolStripMenuItem();
-            // Same layout as the XSL report menu. The top menu is added only when some plug-in
-            // report was found in the tree.
-            bool success = AddPlugInReports(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, plugInReportDir), toolsMenu, eventHandler);
+            // Same layout as the XSL report menu. The top menu is added only when a report plug-in
+            // of this assay type was loaded (MainForm.InitializePlugIns).
+            PlugInManager.Instance.AddReportMainMenuEntries(toolsMenu, eventHandler, plugInAssayType);
+            bool success = toolsMenu.HasDropDownItems;
 
             toolsMenu.Name = plugInReportName;
             toolsMenu.Size = new System.Drawing.Size(163, 22);

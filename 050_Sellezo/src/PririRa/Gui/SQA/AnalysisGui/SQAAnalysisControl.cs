@@ -25,7 +25,7 @@ namespace PririRa.Gui.SQA.AnalysisGui
         private SQAAnalysisController controller;
 
         /// <summary>
-        /// Relative to the application folder; XSL custom and add-on reports share it.
+        /// Relative to the application folder; XSL custom reports lie there.
         /// </summary>
         private static string sqaCustomReportDir = @"Custom Reports\SQA";
 
@@ -43,8 +43,7 @@ namespace PririRa.Gui.SQA.AnalysisGui
             toolsToolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] { analysisResultsToolStripMenuItem, pyrogramMenuItem, fullReportToolStripMenuItem });
             AddXslReports("SQA Custom Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sqaCustomReportDir),
                           sqaCustomReportToolStripMenuItem_Click);
-            AddPlugInReports("SQA Add On Reports", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sqaCustomReportDir),
-                             sqaPlugInCustomReportToolStripMenuItem_Click);
+            AddPlugInReports("SQA Add On Reports", "sqa", sqaPlugInCustomReportToolStripMenuItem_Click);
 
             SQAController = sqaController;
             if (SQAController.RunDocument.PlateFormat == PlateFormats.Format96)

@@ -623,7 +623,11 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
         {
 
             /*version - analysis method*/
-            SQAWellAnalysisResult tmpResult = new SQAWellAnalysisResult(wellAS);
+            // A copy of the setup carries the well's real dispensation order; wellAS itself keeps
+            // its own order.
+            ISQAWellAnalysisSetup realSetup = GetWellAnalysisSetup(wellAS);
+            realSetup.SetDispOrder(realDispOrder);
+            SQAWellAnalysisResult tmpResult = new SQAWellAnalysisResult(realSetup);
 
             // The method version and name recorded with the result come from the analysis output,
             // not from this class's application constants.

@@ -367,7 +367,7 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
         }
 
         /// <summary>
-        /// ISU has no mapping in this direction, so a stored ISU warning makes GetWarnings throw
+        /// A stored type with no mapping in this direction makes GetWarnings throw
         /// UnsupportedStateException.
         /// </summary>
         public static WarningType ToWarningType(STWarningType type)
@@ -386,6 +386,8 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
                     return WarningType.NrOfALNoFound;
                 case STWarningType.SA:
                     return WarningType.SA;
+                case STWarningType.ISU:
+                    return WarningType.ISU;
                 default:
                     throw new UnsupportedStateException("");
             }

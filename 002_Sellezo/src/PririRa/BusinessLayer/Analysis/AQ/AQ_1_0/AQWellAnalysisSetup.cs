@@ -92,8 +92,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
                 return false;
             for (int i = 0; i < NonSpecificSignalSubtraction.Length; i++)
             {
-                if (NonSpecificSignalSubtraction[i] != AQSetup.NonSpecificSignalSubtraction[i] &&
-                    GetTotalNrPolymorphisms() != AQSetup.GetTotalNrPolymorphisms())
+                if (NonSpecificSignalSubtraction[i] != AQSetup.NonSpecificSignalSubtraction[i])
                     return false;
             }
             int j = 0;
@@ -101,7 +100,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
                 return false;
             foreach (bool b in ReferencePeaks)
             {
-                if (b != AQSetup.ReferencePeaks[j++] && GetTotalNrPolymorphisms() != AQSetup.GetTotalNrPolymorphisms())
+                if (b != AQSetup.ReferencePeaks[j++])
                 {
                     return false;
                 }

@@ -2003,7 +2003,7 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
 
         public StringencyValue GetPatternStringency()
         {
-            if (!_AQAnalysis.AQ_1_0.Parameters.StringencyLevel.__SumStringencySpecified)
+            if (!_AQAnalysis.AQ_1_0.Parameters.StringencyLevel.__PatternStringencySpecified)
             {
                 _AQAnalysis.AQ_1_0.Parameters.StringencyLevel.PatternStringency = ToStringencyValue(Analysis.SNPPatternStringencyStartValue);
             }

@@ -96,6 +96,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0
           }
         // Reading NonSpecificSignalSubtraction or ReferencePeaks can replace a stored array whose
         // length no longer matches the order. So comparing setups can change them.
+        if (NonSpecificSignalSubtraction.Length != setup.NonSpecificSignalSubtraction.Length)
+          equal=false;
+        else
         for (int i=0; i < NonSpecificSignalSubtraction.Length; i++)
           {
           if(NonSpecificSignalSubtraction[i] != setup.NonSpecificSignalSubtraction[i])
@@ -108,7 +111,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0
         int nrMatches=0;
           foreach (bool r in ReferencePeaks)
             {
-              if (r != setup.ReferencePeaks[nrMatches])
+              if (nrMatches >= setup.ReferencePeaks.Length || r != setup.ReferencePeaks[nrMatches])
                 {
                   equal=false;
                   break;

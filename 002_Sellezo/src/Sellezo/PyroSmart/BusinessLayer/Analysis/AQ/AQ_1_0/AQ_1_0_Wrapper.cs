@@ -2050,7 +2050,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0
 		{
 			get
 			{
-				if (!_do.AQ_1_0.Parameters.StringencyLevel.__SumStringencySpecified)
+				if (!_do.AQ_1_0.Parameters.StringencyLevel.__PatternStringencySpecified)
 				{
 					_do.AQ_1_0.Parameters.StringencyLevel.PatternStringency = ToStringencyValue(Analysis.SNPPatternStringencyStartValue);
 				}

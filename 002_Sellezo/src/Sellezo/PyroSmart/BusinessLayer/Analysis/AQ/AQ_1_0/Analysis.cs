@@ -970,10 +970,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0
                                                     WellSetupBO wellSetup = new WellSetupBO();
                                                     int nrSeqs = 0;
 
-                                                    // This inner loop reads to the end of the document,
-                                                    // not just to the end of the entry. Elements are
-                                                    // matched by name and depth alone.
-                                                    while (reader.Read())
+                                                    // This inner loop reads to the end of the entry.
+                                                    // Elements are matched by name and depth alone.
+                                                    while (reader.Read() && reader.Depth > 1)
                                                     {
                                                         if (reader.NodeType == XmlNodeType.Element && reader.Depth == 2 && reader.Name == "EntryId")
                                                         {

@@ -39,6 +39,10 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
                             System.Threading.Monitor.Exit(lockThis);
                         }
                     }
+                    else
+                    {
+                        System.Threading.Monitor.Exit(lockThis);
+                    }
                 }
                 return defaultInstance;
             }

@@ -195,7 +195,7 @@ namespace PririRa.Analysis.AnalysisMethods.AQAnalysis
 							AQCalculateQualityAnalysis.Calculate( aQCalculateQualityInData,
 								analysisParameters.AQCalculateQualityParameters );
 					}
-					if (analysisParameters.PeakStatistics && analysisResult.PeakCharacterisationAnalysisResult != null)
+					if (analysisParameters.PeakStatistics && analysisResult.PeakCharacterisationAnalysisResult != null && analysisResult.CreateTheoreticalHistogramResult != null)
 					{
 						var peakStatisticsInData = new VarPosPeakStatisticsInData(analysisResult.CreateTheoreticalHistogramResult.TheoreticalHistogram, analysisResult.GetTotalQuality(0,0),
 							analysisResult.PeakCharacterisationAnalysisResult);

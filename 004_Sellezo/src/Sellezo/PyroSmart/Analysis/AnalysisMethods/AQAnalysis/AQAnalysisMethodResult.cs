@@ -259,7 +259,8 @@ namespace PririRa.Analysis.AnalysisMethods.AQAnalysis
         public Decimal[] GetRegionCompensatedTheoreticalHistograms(int regionIdx)
         {
             if (m_compensateTheoreticalHistogramResult != null && 
-                m_compensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram.Regions.Count > regionIdx)
+                m_compensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram.Regions.Count > regionIdx &&
+                m_frequencyCalculationResult != null)
             {
                 // The guard checks the region count of the compensate step's histogram, but the
                 // region is read from the frequency calculation step's histogram, so that result

@@ -86,13 +86,16 @@ namespace PririRa.Analysis.AnalysisSteps.AQAnalysis
         /// <returns>true, if equal</returns>
         public bool Equals(FrequencyResult obj)
         {
-            // If both deviations are NaN, this test reports them as different, so two results
-            // without a deviation are never equal. A null obj throws here.
-            if (obj.PatternDeviation != PatternDeviation)
+            // Two NaN deviations count as equal, so two results without a deviation can be
+            // equal. A null obj throws here.
+            if (!obj.PatternDeviation.Equals(PatternDeviation))
                 return false;
 
-            // Checks only that every key in this result exists in obj with the same value. Extra
-            // keys in obj are not detected, so A.Equals(B) can be true while B.Equals(A) is false.
+            // Both results must hold the same number of keys, and every key in this result must
+            // exist in obj with the same value.
+            if (obj.Count != Count)
+                return false;
+
             foreach (KeyValuePair<string, decimal> entry in this)
             {
                 if (obj.ContainsKey(entry.Key))

@@ -32,9 +32,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis
                     // build only one instance.
                     if (_value == null)
                     {
-                        // The lock is released only on this path; when another thread has already
-                        // assigned _value, Monitor.Exit is never reached and _syncObject stays
-                        // held by this thread.
+                        // The lock is released in the finally below; when another thread has already
+                        // assigned _value, the else branch releases it instead.
                         try
                         {
                             _value = new AQApplicationScopedParameters();
@@ -43,6 +42,10 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis
                         {
                             System.Threading.Monitor.Exit(_syncObject);
                         }
+                    }
+                    else
+                    {
+                        System.Threading.Monitor.Exit(_syncObject);
                     }
                 }
                 return _value;

@@ -56,17 +56,20 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis
 
         /// <summary>
         /// Content comparison: a null argument throws. Two results whose PatternDeviation is NaN
-        /// never compare equal, because NaN != NaN is true.
+        /// match on that field.
         /// </summary>
         public bool Equals(FrequencyResult obj)
         {
-            if (obj.PatternDeviation != this.PatternDeviation)
+            if (!obj.PatternDeviation.Equals(this.PatternDeviation))
             {
                 return false;
             }
 
-            // Only checks that every key here exists in obj with the same value; extra keys in obj
-            // are not detected, so this is not symmetric.
+            if (obj.Count != this.Count)
+                return false;
+
+            // Counts match, so checking that every key here exists in obj with the same value
+            // covers every key in obj as well.
             foreach (KeyValuePair<string, Decimal> kvp in this)
             {
                 if (obj.ContainsKey(kvp.Key))

@@ -897,7 +897,7 @@ namespace PririRa.Gui.AQ
                 pyroViewListContainer1.ShowPyroView(analysisController, selectedEnabledCells, 0);
                 
                 //resubscribe eventhandlers, so the first pyrogram also reacts on eventhandlers (eg. YAxisScaling sets the third tab checkboxes 'configurable'
-                ReSubscribeYScalingEventHandlers();
+                YScalingEvents(true);
             }
 
             //if both pyrograms are still linked, it still has to have the same yaxis

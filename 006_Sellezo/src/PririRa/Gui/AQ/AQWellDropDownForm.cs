@@ -406,7 +406,7 @@ namespace PririRa.Gui.AQ
             this.helpProvider.SetShowHelp(this.TextBox4, true);
             this.TextBox4.Size = new System.Drawing.Size(77, 16);
             this.TextBox4.TabIndex = 3;
-            this.TextBox4.Text = "Quality";
+            this.TextBox4.Text = "Import";
             this.TextBox4.Click += new System.EventHandler(this.Item4_Click);
             this.TextBox4.MouseEnter += new System.EventHandler(this.item4_MouseEnter);
             this.TextBox4.MouseLeave += new System.EventHandler(this.item4_MouseLeave);

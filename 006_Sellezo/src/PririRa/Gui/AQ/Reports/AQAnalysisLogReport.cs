@@ -198,8 +198,8 @@ namespace PririRa.Gui.AQ.Reports
                     // Positions are numbered from one.
                     headerData[0] = (i + 1).ToString();
                     headerData[1] = polymorphismName;
-                    headerData[2] = type;
-                    headerData[3] = qualityString;
+                    headerData[2] = qualityString;
+                    headerData[3] = type;
                     headerData[4] = frequency;
                     for (int j = 0; j < quantWarnings.Count; j++)
                     {
@@ -213,8 +213,8 @@ namespace PririRa.Gui.AQ.Reports
                 {
                     headerData[0] = (i + 1).ToString();
                     headerData[1] = polymorphismName;
-                    headerData[2] = type;
-                    headerData[3] = qualityString;
+                    headerData[2] = qualityString;
+                    headerData[3] = type;
                     headerData[4] = frequency;
                     for (int j = 0; j < quantWarnings.Count; j++)
                     {

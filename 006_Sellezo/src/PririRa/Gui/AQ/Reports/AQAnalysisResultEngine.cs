@@ -393,13 +393,18 @@ namespace PririRa.Gui.AQ.Reports
                             else
                             {
                                 // The run failed - but we need the to have the same nr of columns
-                                polymorphismInfo.Add(PririRa.Gui.AQ.Properties.Resources.NA);
-                                // For a non-indel position the failed branch adds four NA cells in
-                                // total, one per allele column; an indel position gets a single
-                                // NA.
-                                if (result.GetPolymorphismType(polyNumber) != PolymorphismType.Indel)
+                                // The failed branch adds four NA cells when the allele columns
+                                // exist, one per allele column, and two more when the indel
+                                // columns exist.
+                                if (notOnlyIndels)
                                 {
                                     polymorphismInfo.Add(PririRa.Gui.AQ.Properties.Resources.NA);
+                                    polymorphismInfo.Add(PririRa.Gui.AQ.Properties.Resources.NA);
+                                    polymorphismInfo.Add(PririRa.Gui.AQ.Properties.Resources.NA);
+                                    polymorphismInfo.Add(PririRa.Gui.AQ.Properties.Resources.NA);
+                                }
+                                if (containsIndels)
+                                {
                                     polymorphismInfo.Add(PririRa.Gui.AQ.Properties.Resources.NA);
                                     polymorphismInfo.Add(PririRa.Gui.AQ.Properties.Resources.NA);
                                 }

@@ -415,14 +415,14 @@ namespace Sellezo.PyroSmart.Gui.AQ
             {
                 // The histogram sync gets true here and false in SetUpperZoomLevel, which sets the
                 // direction of the sync.
-                lowerHistogram.Histogram.ScrollChanged -= _aqPyrogram_view_ScrollChanged;
-                lowerHistogram.Histogram.ZoomChanged -= _aqPyrogram_view_ZoomChanged;
+                lowerHistogram.Histogram.ScrollChanged -= _aqHistogram_view_ScrollChanged;
+                lowerHistogram.Histogram.ZoomChanged -= _aqHistogram_view_ZoomChanged;
 
                 PyrogramHistogramHelper.SyncHistogramPyrogramZoomLevels(upperPyrogram, lowerHistogram, true,
                                                                         pyroViewListContainer1);
                 this.RedrawLowerPlot();
-                lowerHistogram.Histogram.ZoomChanged += _aqPyrogram_view_ZoomChanged;
-                lowerHistogram.Histogram.ScrollChanged += _aqPyrogram_view_ScrollChanged;
+                lowerHistogram.Histogram.ZoomChanged += _aqHistogram_view_ZoomChanged;
+                lowerHistogram.Histogram.ScrollChanged += _aqHistogram_view_ScrollChanged;
             }
         }
 

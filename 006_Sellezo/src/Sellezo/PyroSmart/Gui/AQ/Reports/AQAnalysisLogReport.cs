@@ -164,9 +164,9 @@ namespace Sellezo.PyroSmart.Gui.AQ.Reports
                    {
                         try
                         {
-                            // Only these three qualities carry frequencies worth printing; any
-                            // other quality prints a dash for every allele instead of a number.
-                            if (tempQuality == Utils.Quality.Undetermined_HiddenAllelePresent || tempQuality == Utils.Quality.Passed_Edited || tempQuality == Utils.Quality.Failed_Edited)
+                            // These three qualities print a dash for every allele instead of a
+                            // number; any other quality prints its frequencies.
+                            if (tempQuality != Utils.Quality.Undetermined_HiddenAllelePresent && tempQuality != Utils.Quality.Passed_Edited && tempQuality != Utils.Quality.Failed_Edited)
                             {
                                 string allele = s;
                                 // An empty allele name has no visible label, so it is replaced by

@@ -72,14 +72,14 @@ namespace Sellezo.PyroSmart.Gui.AQ.Reports
             // Title
             string report = reportFormat.H1_start + reportName + ", Run: " + this.controller.Name + reportFormat.H1_end + reportFormat.NewLine;
 
-            // Any exception while building the table is swallowed, so the report then holds only
-            // the title line.
+            // Any exception while building the table is reported after the title line.
             try
             {
                 report += GenerateAnalysisResultReport(WellsToGenerateReportFor(), reportFormat, options);
             }
-            catch
+            catch (Exception ex)
             {
+                report += "The report could not be generated: " + ex.Message + reportFormat.NewLine;
             }
 
             return report;
@@ -268,10 +268,10 @@ namespace Sellezo.PyroSmart.Gui.AQ.Reports
                                 polymorphismInfo.Add("No");
                             }
 
-                            // Frequency or genotype values are written only when the quality is
-                            // one of the edited kinds. Otherwise placeholders are written: one
+                            // Frequency or genotype values are written unless the quality is
+                            // Missing. Otherwise placeholders are written: one
                             // "-", plus three more when the position is not an indel.
-                            if (quality == Quality.Edited || quality == Quality.IndelEdited || quality == Quality.SNPEdited)
+                            if (quality != Quality.Missing)
                             {
                                 if (this.aq && setup != null)
                                 {

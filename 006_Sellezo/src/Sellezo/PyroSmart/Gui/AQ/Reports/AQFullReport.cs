@@ -222,7 +222,7 @@ namespace PririRa.Gui.AQ.Reports
                             }
                             else
                             {
-                                resultTable.AddCell(GetResultCell("-"));
+                                newLine += polyPatterns.GetPatternString(j) + ":- ";
                             }
                         }
                         resultTable.AddCell(new Phrase(newLine, textFont_8));

@@ -859,7 +859,7 @@ namespace PririRa.Gui.Base
 
         /// <summary>
         /// Returns true when the target setup already has an S2A. Otherwise every non-null source
-        /// is offered in turn, and only the result of the last one offered is kept.
+        /// is offered in turn until one of them is copied.
         /// </summary>
         private bool TransferSetup(string caption, PyroSmartButtonMessageBox transferS2AMessageBox, PririRa.BusinessLayer.Analysis.IApplicationAnalysisWithS2A applicationAnalysis, IPolymorphismWellAnalysisSetup toWellSetup, int wellID, params IPolymorphismWellAnalysisSetup[] fromWellSetups)
         {
@@ -869,7 +869,7 @@ namespace PririRa.Gui.Base
             {
                 foreach (IPolymorphismWellAnalysisSetup fromWellSetup in fromWellSetups)
                 {
-                    if (fromWellSetup != null)
+                    if (fromWellSetup != null && !result)
                     {
                         result = TransferS2AAndDispensationOrder(transferS2AMessageBox, caption, wellID, applicationAnalysis, fromWellSetup, toWellSetup);
                     }

@@ -333,11 +333,11 @@ namespace PririRa.Gui.Base
                 "Time (s)" + Convert.ToChar(delimitor) + "Atmospheric Pressure (mmHg)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) +
                 "Time (s)" + Convert.ToChar(delimitor) + "Attenuator Count" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) +
                 "Time (s)" + Convert.ToChar(delimitor) + "Source Current (I)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) +
-                "Time (s)" + Convert.ToChar(delimitor) + "Plate Height (mm)");
+                "Time (s)" + Convert.ToChar(delimitor) + "Plate Height (mm)" + Environment.NewLine);
 
             // Each row runs to the length of the longest series. A shorter series contributes
-            // empty cells (see AddEnvironmentPair), so every row keeps the same column count. No
-            // line break is appended between rows, and the trailing Append("") adds nothing.
+            // empty cells (see AddEnvironmentPair), so every row keeps the same column count. Each
+            // row ends with a line break.
             for (int i = 0; i < maxLength; ++i)
             {
                 AddEnvironmentPair(Convert.ToChar(delimitor), sb, ambientTemperatureData, i);
@@ -351,7 +351,7 @@ namespace PririRa.Gui.Base
                 AddEnvironmentPair(Convert.ToChar(delimitor), sb, sourceCurrentData, i);
                 sb.Append(Convert.ToChar(delimitor));
                 AddEnvironmentPair(Convert.ToChar(delimitor), sb, plateHeightData, i);
-                sb.Append("");
+                sb.Append(Environment.NewLine);
             }
             return sb.ToString();
         }

@@ -267,7 +267,7 @@ namespace PririRa.Gui.Base
             this.openSelectionToolStripMenuItem.Name = "openSelectionToolStripMenuItem";
             this.openSelectionToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.openSelectionToolStripMenuItem.Text = "Open Pyrogram...";
-            this.openSelectionToolStripMenuItem.Click += new System.EventHandler(this.analyzeSelectedToolStripMenuItem_Click);
+            this.openSelectionToolStripMenuItem.Click += new System.EventHandler(this.openSelectionToolStripMenuItem_Click);
             // 
             // analyzeSelectedToolStripMenuItem
             // 
@@ -276,7 +276,7 @@ namespace PririRa.Gui.Base
             this.analyzeSelectedToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.analyzeSelectedToolStripMenuItem.Text = "Analyze Selected Wells";
             this.analyzeSelectedToolStripMenuItem.Visible = false;
-            this.analyzeSelectedToolStripMenuItem.Click += new System.EventHandler(this.openSelectionToolStripMenuItem_Click);
+            this.analyzeSelectedToolStripMenuItem.Click += new System.EventHandler(this.analyzeSelectedToolStripMenuItem_Click);
             // 
             // copyToolStripMenuItem
             // 

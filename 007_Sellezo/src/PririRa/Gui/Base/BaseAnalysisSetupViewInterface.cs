@@ -21,7 +21,7 @@ namespace PririRa.Gui.Base
 
         public virtual bool HasPlateNavigator()
         {
-            return true;
+            return false;
         }
 
         public virtual PririRa.Gui.UserControls.PlateSetupControl.PlateSetupControl GetPlateNavigator()

@@ -92,6 +92,8 @@ namespace PririRa.Gui.Base
                         _DispensationOrderUCtrl.TextBox.ReadOnly = false;
                         btGenDispOrder.Visible = true;
                         tbNote.Enabled = true;
+                        tbNote.ReadOnly = false;
+                        tbNote.BackColor = SystemColors.Window;
                         EnableSelectableDispensations = true;
                         break;
                 }
@@ -499,6 +501,7 @@ namespace PririRa.Gui.Base
         }
         protected virtual void btGenDispOrder_Click(object sender, EventArgs e)
         {
+            bool textChangedOff = false;
             try
             {
                 if (!ApplicationSpecificPreCheck()) return;
@@ -506,6 +509,7 @@ namespace PririRa.Gui.Base
                 // edit. A user edit would show the parameter-reset message and start the histogram
                 // timer.
                 _DispensationOrderUCtrl.TurnOnTextChangedEventHandler(false);
+                textChangedOff = true;
                 // Any pending debounced parse is cancelled, because the sequence is parsed
                 // synchronously on the next line.
                 parseS2ATimer.Stop();
@@ -517,6 +521,7 @@ namespace PririRa.Gui.Base
                 this.Cursor = Cursors.Default;
                 SequenceToAnalyzeCaretIndexChanged(null, null);
                 _DispensationOrderUCtrl.TurnOnTextChangedEventHandler(true);
+                textChangedOff = false;
                 _SequenceToAnalyzeUctrl.UpdateCaretPosition();
                 // A freshly generated order is current, so the obsolete marker is removed.
                 HideInformationProviderDispOrder();
@@ -531,6 +536,14 @@ namespace PririRa.Gui.Base
                 HandledExceptionManager.HandleException
                     (string.Empty,
                      ApplicationInfo.ProductName, ex, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (textChangedOff)
+                {
+                    this.Cursor = Cursors.Default;
+                    _DispensationOrderUCtrl.TurnOnTextChangedEventHandler(true);
+                }
             }
         }
 

@@ -119,7 +119,7 @@ namespace PririRa.Gui.Base
         {
             get
             {
-                return this.showReferencePeaksToolStripMenuItem.Visible;
+                return this.showReferencePeaksToolStripMenuItem.Available;
             }
             set
             {

@@ -431,6 +431,7 @@ namespace PririRa.Gui.Base
             this.tbUrl.ReadOnly = false;
             this.tbUrl.Text = "";
 
+            this.cbInstrumentTypes.Enabled = true;
             this.cbInstrumentTypes.SelectedIndex = 0;
            
             this.saveEnabled = false;

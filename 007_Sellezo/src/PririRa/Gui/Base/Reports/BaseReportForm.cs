@@ -69,7 +69,11 @@ namespace PririRa.Gui.Base.Reports
         /// </summary>
         protected void FirePreview()
         {
-            this.PreView();
+            preViewEventHandler preView = this.PreView;
+            if (preView != null)
+            {
+                preView();
+            }
         }
         private void InitializeComponent()
         {

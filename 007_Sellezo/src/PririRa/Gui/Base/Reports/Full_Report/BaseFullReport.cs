@@ -334,7 +334,7 @@ namespace PririRa.Gui.Base.Reports.Full_Report
                 string text = LocalizedUserMessages.WellRunnedWithLockedAssay;
                 if (lockedWells.Contains(","))
                 {
-                    text = "s";
+                    text = "Following wells have been run with a locked assay";
                 }
                 document.Add(new Paragraph(text, textFont_10));
                 document.Add(new Paragraph(lockedWells, textFont_10));

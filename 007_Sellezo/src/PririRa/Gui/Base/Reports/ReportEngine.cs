@@ -123,21 +123,22 @@ namespace PririRa.Gui.Base.Reports
 					return;
 				}
 				Cursor.Current = Cursors.WaitCursor;
+				bool pdfChosen = supportPdf && reportDocumentName.EndsWith(".pdf");
 				// These three formats share one text generator. The chosen format is already set
 				// in the format field by PromptForLocationAndFormat.
-				if (supportCsv || supportHtml || supportTabDelimited)
+				if ((supportCsv || supportHtml || supportTabDelimited) && !pdfChosen)
 				{
 					string report = GenerateReport();
 					SaveReport(report, reportDocumentName, Encoding.Unicode);
 				}
-				if (supportFasta)
+				if (supportFasta && !pdfChosen)
 				{
 					// FASTA output is written as ASCII, unlike the Unicode used for the delimited
 					// and HTML formats.
 					string report2 = GenerateReport();
 					SaveReport(report2, reportDocumentName, Encoding.ASCII);
 				}
-				if (supportPdf)
+				if (pdfChosen)
 				{
 					GeneratePdfReport(reportDocumentName);
 				}

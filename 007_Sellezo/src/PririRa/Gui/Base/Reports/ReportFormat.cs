@@ -203,7 +203,7 @@ namespace PririRa.Gui.Base.Reports
         /// Writes one row per pair: indentionLevel empty cells, then the key cell, then the value
         /// cell. For example, indentionLevel 2 gives four cells per row, two of them blank, and
         /// zero or a negative level adds no padding cells. A null or empty value is written as a
-        /// red EMPTY paragraph instead of a blank cell. A null values list throws.
+        /// red EMPTY paragraph in HTML, or plain EMPTY text otherwise, instead of a blank cell. A null values list throws.
         /// </summary>
         public void ToTable(StringBuilder strBuilder, System.Collections.Generic.List<KeyValuePair<string, string>> values, int indentionLevel)
         {
@@ -224,8 +224,8 @@ namespace PririRa.Gui.Base.Reports
                 strBuilder.Append(this.Td_start);
                 if (string.IsNullOrEmpty(pair.Value))
                 {
-                    // This literal HTML is appended whatever the current format is.
-                    strBuilder.Append("<p style='color:#E00000'>EMPTY</p>");
+                    // The HTML marker is used only for HTML; the text formats get plain text.
+                    strBuilder.Append(this.currentFormat == Format.HTML ? "<p style='color:#E00000'>EMPTY</p>" : "EMPTY");
                 }
                 else
                 {
@@ -239,8 +239,8 @@ namespace PririRa.Gui.Base.Reports
 
         /// <summary>
         /// Writes each array as one row with one cell per element, so rows may differ in length. An
-        /// empty array gives a row with no cells. A null element or empty string becomes the red
-        /// EMPTY marker, and a null array in the list throws.
+        /// empty array gives a row with no cells. A null element or empty string becomes the
+        /// EMPTY marker (red in HTML), and a null array in the list throws.
         /// </summary>
         public void ToTable(StringBuilder strBuilder, System.Collections.Generic.List<string[]> values)
         {
@@ -253,7 +253,7 @@ namespace PririRa.Gui.Base.Reports
                     strBuilder.Append(this.Td_start);
                     if (string.IsNullOrEmpty(strArray[i]))
                     {
-                        strBuilder.Append("<p style='color:#E00000'>EMPTY</p>");
+                        strBuilder.Append(this.currentFormat == Format.HTML ? "<p style='color:#E00000'>EMPTY</p>" : "EMPTY");
                     }
                     else
                     {

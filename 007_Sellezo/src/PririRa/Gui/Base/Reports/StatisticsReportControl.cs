@@ -110,6 +110,9 @@ namespace PririRa.Gui.Base.Reports
             {
                 // Each test requires the whole flag bit, so combined values check every matching
                 // box.
+                chkQPassed.Checked = false;
+                chkQCheck.Checked = false;
+                chkQFailed.Checked = false;
                 if ((value & QualitiesToIncludeInReportFlag.Passed) == 
                     QualitiesToIncludeInReportFlag.Passed) 
                 {

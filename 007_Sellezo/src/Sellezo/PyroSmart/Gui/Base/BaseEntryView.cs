@@ -790,9 +790,7 @@ namespace Sellezo.PyroSmart.Gui.Base
                 HandleSequenceToAnalyzeChanged();
                 _controller.GenerateDispOrder();
                 UpdateFromController();
-                this.Cursor = Cursors.Default;
                 SequenceToAnalyzeCaretIndexChanged(null, null);
-                _DispensationOrderUCtrl.TurnOnTextChangedEventHandler(true);
                 _SequenceToAnalyzeUctrl.UpdateCaretPosition();
             }
             catch(DispensationOrderException dispException)
@@ -802,6 +800,11 @@ namespace Sellezo.PyroSmart.Gui.Base
             catch (Exception ex)
             {
                 HandledExceptionManager.HandleException("An error occured when generating dispensation order.", ApplicationInfo.ProductName, ex, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+                _DispensationOrderUCtrl.TurnOnTextChangedEventHandler(true);
             }
         }
 
@@ -1339,14 +1342,14 @@ namespace Sellezo.PyroSmart.Gui.Base
         }
 
         /// <summary>
-        /// The timer is stopped after the refresh so each restart produces a single tick. A caret
+        /// The timer is stopped before the refresh so each restart produces a single tick. A caret
         /// index of -1 means no caret, so the histogram caret is left alone.
         /// </summary>
         private void UpdateHistogramTimer_Tick(object sender, EventArgs e)
         {
+            UpdateHistogramTimer.Stop();
             RefreshHistogramHandler();
             UpdateAnalysisParameters();
-            UpdateHistogramTimer.Stop();
             if (_DispensationOrderUCtrl.CaretIndex >= 0)
             {
                 UpdateCaretPositionInHistogram(_DispensationOrderUCtrl.CaretIndex);

@@ -68,14 +68,14 @@ namespace Sellezo.PyroSmart.Gui.Base
         public event runEnableChangedDelegate OnRunEnabled;
 
         /// <summary>
-        /// Re-raises OnRunEnabled after settings change, but with the raw flag only; the URL is not
-        /// checked here, unlike the RunEnabled getter.
+        /// Re-raises OnRunEnabled after settings change, with the same combined value as the
+        /// RunEnabled getter.
         /// </summary>
         public void InstrumentSettingsChanged()
         {
             if (OnRunEnabled != null)
             {
-                OnRunEnabled(_run_enabled);
+                OnRunEnabled(RunEnabled);
             }
         }
 

@@ -41,6 +41,7 @@ namespace Sellezo.PyroSmart.Gui.Base
 
                     if ( ( plotPosition - t1 ) == 0 )
                     {
+                        lastT1 = t1;
                         masterBaseIdx++;
                         break;
                     }

@@ -221,6 +221,7 @@ namespace Sellezo.PyroSmart.Gui.Base.Reports
                     s = s + "(" + reportFormat.B_start;
                     b++;
 
+                    k = text.IndexOf(',', b, e - b);
                     if (k != -1)
                     {
                         s = s + text.Substring(b, (k - b));

@@ -39,10 +39,9 @@ namespace Sellezo.PyroSmart.Gui.Base
 
 		public void InstrumentSettingsChanged()
 		{
-			// This raises the raw flag without checking the URL, so a subscriber can get true here
-			// while RunEnabled reads false.
+			// This raises the same value that RunEnabled reports, which includes the URL check.
 			if (OnRunEnabled != null)
-				OnRunEnabled(_run_enabled);
+				OnRunEnabled(RunEnabled);
 		} // InstrumentSettingsChanged
 
 		public bool RunEnabled

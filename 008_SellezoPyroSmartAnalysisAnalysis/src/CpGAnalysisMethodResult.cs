@@ -380,7 +380,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.CpGAnalysis
 		{
 		   // An index at or beyond the region count of the compensated histogram returns an empty
 		   // array, not null.
-		   if (m_compensateTheoreticalHistogramResult != null && m_compensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram.Regions.Count > regionIdx)
+		   if (m_compensateTheoreticalHistogramResult != null && m_methylationCalculationResult != null && m_compensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram.Regions.Count > regionIdx)
 			{
 				SequenceRegion region = (SequenceRegion)m_methylationCalculationResult.TheoreticalHistogram.Regions[regionIdx]; 
 

@@ -213,7 +213,7 @@ namespace PririRa.BusinessLayer.BusinessObjects
         /// <summary>
         /// Every reagent named by a dispense must also appear as a cartridge substance; otherwise
         /// the map lookups below throw KeyNotFoundException. The map and the injector list are
-        /// built only in the constructor, so Load and XMLDeserialize do not rebuild them.
+        /// built in the constructor and rebuilt after Load and XMLDeserialize.
         /// </summary>
         private Dictionary<string, IReagentUsage> CreateReagentUsageMap()
         {
@@ -327,7 +327,13 @@ namespace PririRa.BusinessLayer.BusinessObjects
 
         public virtual bool Load(string path)
         {
-            return FA.Load(path);
+            bool loaded = FA.Load(path);
+            if (loaded)
+            {
+                _injectorContents = CreateInjectorContents();
+                _reagentUsageMap = CreateReagentUsageMap();
+            }
+            return loaded;
         }
 
         public string XMLSerialize()
@@ -338,6 +344,8 @@ namespace PririRa.BusinessLayer.BusinessObjects
         public void XMLDeserialize(string pyroSmartDOXML)
         {
             FA.XMLDeserialize(pyroSmartDOXML);
+            _injectorContents = CreateInjectorContents();
+            _reagentUsageMap = CreateReagentUsageMap();
         }
 
         public bool Save(string path)

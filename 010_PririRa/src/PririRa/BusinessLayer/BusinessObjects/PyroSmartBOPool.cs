@@ -59,8 +59,11 @@ namespace PririRa.BusinessLayer.BusinessObjects
         /// </summary>
         public void Add(IPyroSmartBO pyroSmartBO)
         {
-            _references.Add(new WeakIPyroSmartBOReference(pyroSmartBO));
-            ClearDeadReferences();
+            lock (_references)
+            {
+                _references.Add(new WeakIPyroSmartBOReference(pyroSmartBO));
+                ClearDeadReferences();
+            }
         }
 
         private void ClearDeadReferences()
@@ -96,11 +99,14 @@ namespace PririRa.BusinessLayer.BusinessObjects
         /// </summary>
         public IPyroSmartBO[] Find(string source)
         {
-            ClearDeadReferences();
-            // The source is kept in a field because the FindAll predicate takes only the
-            // reference; concurrent Find calls would share this field.
-            _objectFilter = source;
-            return _references.FindAll(FindObjectsWithMatchingSource).ConvertAll(ConvertToIPyroSmartBO).ToArray();
+            lock (_references)
+            {
+                ClearDeadReferences();
+                // The source is kept in a field because the FindAll predicate takes only the
+                // reference; the lock keeps concurrent Find calls from sharing this field.
+                _objectFilter = source;
+                return _references.FindAll(FindObjectsWithMatchingSource).ConvertAll(ConvertToIPyroSmartBO).ToArray();
+            }
         }
 
         private bool FindObjectsWithMatchingSource(WeakIPyroSmartBOReference w)

@@ -339,7 +339,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             {
                 if (pyroSmartObj != null)
                 {
-                    if (pyroSmartObj.Source == null || pyroSmartObj.Source != string.Empty)
+                    if (pyroSmartObj.Source != null && pyroSmartObj.Source != string.Empty)
                     {
                         ((IPyroSmart)pyroSmartObj).Name = System.IO.Path.GetFileNameWithoutExtension(pyroSmartObj.Source);
                     }

@@ -115,7 +115,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
         /// <param name="pyroSmartBO">The pyro smart BO.</param>
         public void Add(IPyroSmartBO pyroSmartBO)
         {
-            _weakIPyroSmartBOReferenceList.Add(new WeakIPyroSmartBOReference(pyroSmartBO));
+            lock (_weakIPyroSmartBOReferenceList)
+            {
+                _weakIPyroSmartBOReferenceList.Add(new WeakIPyroSmartBOReference(pyroSmartBO));
+            }
 
             // by calling ClearDeadReferences occasionally the poll will
             // not get stale.
@@ -134,7 +137,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
         /// <remarks>Remove all dead references from the list</remarks>
         private void ClearDeadReferences()
         {
-            _weakIPyroSmartBOReferenceList.RemoveAll( (pyroSmartBO) => !pyroSmartBO.IsAlive );
+            lock (_weakIPyroSmartBOReferenceList)
+            {
+                _weakIPyroSmartBOReferenceList.RemoveAll( (pyroSmartBO) => !pyroSmartBO.IsAlive );
+            }
         }
     
         /// <summary>Searches for matching source.</summary>
@@ -146,11 +152,15 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             // to be collected.
             ClearDeadReferences();
 
-            // The predicate is a one-parameter method group, so the value to match is passed
-            // through this field.
-            _matchString = source;
+            WeakIPyroSmartBOReference[] references;
+            lock (_weakIPyroSmartBOReferenceList)
+            {
+                // The predicate is a one-parameter method group, so the value to match is passed
+                // through this field.
+                _matchString = source;
 
-            WeakIPyroSmartBOReference[] references = _weakIPyroSmartBOReferenceList.FindAll(FindObjectsWithMatchingSource).ToArray();
+                references = _weakIPyroSmartBOReferenceList.FindAll(FindObjectsWithMatchingSource).ToArray();
+            }
 
             List<IPyroSmartBO> ret  = references.ToList().ConvertAll(w => ConvertToIPyroSmartBO(w));
 

@@ -280,18 +280,18 @@ namespace Sellezo.PyroSmart.BusinessLayer.Preferences
         {
             get
             {
-                if (this["IncludeVersionNumber"] == null)
+                if (this["IncludeAnalysisVersionNumber"] == null)
                 {
                     return true;
                 }
                 else
                 {
-                    return (bool)(this["IncludeVersionNumber"]);
+                    return (bool)(this["IncludeAnalysisVersionNumber"]);
                 }
             }
             set
             {
-                this["IncludeVersionNumber"] = value;
+                this["IncludeAnalysisVersionNumber"] = value;
             }
         }
         #endregion

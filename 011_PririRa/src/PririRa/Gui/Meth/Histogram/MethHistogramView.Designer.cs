@@ -246,7 +246,7 @@ namespace PririRa.Gui.Meth.Histogram
                     if (dispIdx < methController.BisulfiteTreatmentControls.Length)
                     {
                         var bisulfiteTreatmentControls =
-                            new bool[methController.BisulfiteTreatmentControls.Length];
+                            (bool[])methController.BisulfiteTreatmentControls.Clone();
                         bisulfiteTreatmentControls[dispIdx] = true;
                         methController.BisulfiteTreatmentControls =
                             bisulfiteTreatmentControls;

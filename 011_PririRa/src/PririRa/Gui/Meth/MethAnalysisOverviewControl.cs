@@ -942,6 +942,7 @@ namespace PririRa.Gui.Meth
 				// Resubscribe only after ShowPyroView has created the lower component, because its
 				// handlers attach to that instance. With no enabled selection, nothing is
 				// subscribed.
+				UnsubscribeYScalingEventHandlers();
 				ReSubscribeYScalingEventHandlers();
 			}
 

@@ -90,13 +90,13 @@ namespace PririRa.Gui.Meth
 		#region Construction and Destruction 
 
 		/// <summary>
-		/// loc is converted from this form's client coordinates to screen coordinates.
+		/// loc is in screen coordinates.
 		/// StartPosition is Manual, so the Location set here is kept when the form is shown.
 		/// </summary>
 		public MethWellDropDownForm(Point loc, Size size)
 		{
 			InitializeComponent();
-			this.Location = this.PointToScreen( loc );
+			this.Location = loc;
 		}
 		
 		#region Methods

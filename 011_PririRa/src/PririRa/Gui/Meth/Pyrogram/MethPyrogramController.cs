@@ -54,7 +54,10 @@ namespace PririRa.Gui.Meth.Pyrogram
             else
             {
                 IMethylationWellAnalysisSetup setup = null;
-                setup = Analysis.GetWellAnalysisSetup(AnalysisController.RunDocument, this.WellNr);
+                if (AnalysisController != null)
+                {
+                    setup = Analysis.GetWellAnalysisSetup(AnalysisController.RunDocument, this.WellNr);
+                }
                 // When no stored setup exists the previous MethWellAnalysisSetup is kept rather
                 // than cleared.
                 if (setup != null)

@@ -279,7 +279,10 @@ namespace Sellezo.PyroSmart.Gui.CpG
 			{            
                 var samplueview = AnalysisSetupView as CpGAnalysisSetupView;
 			    ApplyChangesEventArg ea = new ApplyChangesEventArg();
-                samplueview.HandleApplyChanges(ea, mb);
+                if (samplueview != null)
+                {
+                    samplueview.HandleApplyChanges(ea, mb);
+                }
 			    if (ea.Result == DialogResult.Cancel)
                 {
                     e.Cancel = true;
@@ -289,7 +292,10 @@ namespace Sellezo.PyroSmart.Gui.CpG
             {
                 var view = AnalysisOverviewControl as CpGAnalysisOverviewControl;
                 ApplyChangesEventArg ea = new ApplyChangesEventArg();
-                view.HandleApplyChanges(ea, mb);
+                if (view != null)
+                {
+                    view.HandleApplyChanges(ea, mb);
+                }
                 if (ea.Result == DialogResult.Cancel)
                 {
                     e.Cancel = true;

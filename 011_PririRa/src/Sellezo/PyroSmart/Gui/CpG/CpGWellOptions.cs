@@ -38,8 +38,8 @@ namespace Sellezo.PyroSmart.Gui.CpG
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
-			// Only managed components are released, and only on an explicit dispose; the base
-			// Dispose is not called here.
+			// Managed components are released only on an explicit dispose; the base
+			// Dispose is always called afterwards.
 			if( disposing )
 			{
 				if(components != null)
@@ -47,6 +47,7 @@ namespace Sellezo.PyroSmart.Gui.CpG
 					components.Dispose();
 				}
 			}
+			base.Dispose( disposing );
 		}
 
 		#region Designer generated code

@@ -440,7 +440,8 @@ namespace Sellezo.PyroSmart.Gui.CpG.EntryGui
 			int qualityFailedNumber;
 
 			// Many of these outputs are read but never pushed to the control. Only the stringency
-			// levels, peak reduction factor, RLU cutoffs and bisulfite control levels are shown.
+			// levels, peak reduction factor, RLU cutoffs, bisulfite control levels and quality
+			// counts are shown.
 			_cpGEntryController.GetAnalysisParameters(out nonSpecificSignalSubstraction, out referencePeaks
 				, out bisulfiteLevelControl, out polymorphismPositionsAtCpGSitesOnly, out unusedCpGSitesToAQ, out unusedCpGSitesToAResult
 				, out maxBisulfiteControl, out minBisulfiteControl, out maxUnconvertedControl
@@ -459,6 +460,8 @@ namespace Sellezo.PyroSmart.Gui.CpG.EntryGui
 			analysisParameterControl1.ApeakReductionFactor = aPeakReductionFactor;
 			analysisParameterControl1.SetRLUCutOffValues(WellQualityLowerRLUFailed, WellQualityLowerRLUCheck);
 			analysisParameterControl1.SetBisulfiteTreatmentControlLevels(BisulfiteConversionControlChecklevel, BisulfiteConversionControlFailedlevel);
+			analysisParameterControl1.MaximalNumberCheckOrFailedForPassedQuality = qualityCheckNumber;
+			analysisParameterControl1.MaximalNumberFailedForCheckQuality = qualityFailedNumber;
 
 			analysisParameterControl1.textChangedEvent += analysisParameterControl1_cellTextChangedEvent;
 			analysisParameterControl1.valueChangedEvent += analysisParameterControl1_cellValueChangedEvent; 
@@ -811,13 +814,13 @@ namespace Sellezo.PyroSmart.Gui.CpG.EntryGui
 				// echo of the text back into the box during the update then cannot restart the
 				// timer.
 				_SequenceBeforeBisulfiteTreatmentUCtrl.TurnOnTextChangedEventHandler(false);
-				_cpGEntryController.SequenceBeforeBisulfiteTreatment = _SequenceBeforeBisulfiteTreatmentUCtrl.TextBox.Text;
 				// The timer is stopped here so it fires only once per pause. When there is no CpG
 				// controller the timer is never stopped, and it keeps ticking every 500 ms.
 				TimerSequenceBeforeBisulfiteTreatment.Stop();
 				
 				try
 				{
+					_cpGEntryController.SequenceBeforeBisulfiteTreatment = _SequenceBeforeBisulfiteTreatmentUCtrl.TextBox.Text;
 					errorProviderSequenceBeforeBisulfiteTreatment.Clear();
 				}
 				catch (InvalidSequenceException errors)

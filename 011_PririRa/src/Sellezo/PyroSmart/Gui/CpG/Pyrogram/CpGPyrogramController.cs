@@ -57,7 +57,7 @@ namespace Sellezo.PyroSmart.Gui.CpG.Pyrogram
                 IPolymorphismWellAnalysisSetup setup = _last_result.GetPolymorphismSetup();
                 CpGWellAnalysisSetup = setup as ICpGWellAnalysisSetup;
             }
-            else
+            else if (AnalysisController != null)
             {
                 ICpGWellAnalysisSetup setup = Analysis.GetWellAnalysisSetup(AnalysisController.RunDocument, WellNr);
                 // If no setup is found the previously held setup is kept.

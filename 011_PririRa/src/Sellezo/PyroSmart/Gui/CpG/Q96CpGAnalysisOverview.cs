@@ -1275,7 +1275,7 @@ protected void SetLowerZoomLevel(BasePyrogramView upperPyrogram, BasePyroPlotVie
                 // check, so it is applied even to wells without a result.
                 SetWellQuality(well_nr, analysis_quality);
                 Cell cell = _plate_setup_control.GetCell(well_nr);
-                if (cell is AnalyzedWell)
+                if (cell is AnalyzedCpGWell)
                 {
                     AnalyzedCpGWell initializedWell = (AnalyzedCpGWell)cell;
                     // Cleared first so a well without a result shows no methylation value.

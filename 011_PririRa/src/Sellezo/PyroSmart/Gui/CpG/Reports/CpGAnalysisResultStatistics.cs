@@ -153,9 +153,11 @@ namespace Sellezo.PyroSmart.Gui.CpG.Reports
                 statistics += "Failed, ";
             }
 
-            // Cuts the text back to the last comma, which drops the trailing ", " after the final
-            // quality name.
-            statistics = statistics.Remove( statistics.LastIndexOf( "," ) );
+            // Drops the trailing ", " after the final quality name, when one was written.
+            if ( statistics.EndsWith( ", " ) )
+            {
+                statistics = statistics.Remove( statistics.Length - 2 );
+            }
             statistics += reportFormat.NewLine;
             statistics += reportFormat.P_end + reportFormat.Font_end + reportFormat.B_end;
           

@@ -112,18 +112,20 @@ namespace PririRa.Gui.Meth.UserControls.PyroPlot
                 int dispensationIndex = tmpPlot.DispensationIndex;
                 if (_bisulfiteTreatmentControls != null && dispensationIndex < _bisulfiteTreatmentControls.Length)
                     _oldBisulfiteTreatmentControlInDispensation = _bisulfiteTreatmentControls[dispensationIndex];
-                if (dispensationIndex < _referencePeaks.Length)
+                if (_referencePeaks != null && dispensationIndex < _referencePeaks.Length)
                     _oldReferencePeakInDispensation = _referencePeaks[dispensationIndex];
+                if (_bisulfiteTreatmentControls != null && _allowedBisulfiteTreatmentControls != null)
                 _bisulfiteTreatmentControls[dispensationIndex] = !_oldBisulfiteTreatmentControlInDispensation && // we are not in bisulfite control mode in this dispensation
                                                                  !_oldReferencePeakInDispensation && // no reference peak in this dispensation
                                                                  _allowedBisulfiteTreatmentControls[dispensationIndex]; // and bisulfite control is allowed in this dispensation
+                if (_referencePeaks != null && _allowedReferencePeaks != null)
                 _referencePeaks[dispensationIndex] = (_oldBisulfiteTreatmentControlInDispensation ||   // we were in bisulfite control mode in this dispensation
                                                       !_oldReferencePeakInDispensation) &&   // or there was no reference peak in this dispensation
                                                       _allowedReferencePeaks[dispensationIndex];   // and reference peak is allowed in this dispensation
 
 
-                hasReferencePeaksChanged = hasReferencePeaksChanged || (_referencePeaks[dispensationIndex] != _oldReferencePeakInDispensation);
-                hasBisulfiteTreatmentControlsChanged = hasBisulfiteTreatmentControlsChanged || (_bisulfiteTreatmentControls[dispensationIndex] != _oldBisulfiteTreatmentControlInDispensation);
+                hasReferencePeaksChanged = hasReferencePeaksChanged || (_referencePeaks != null && _referencePeaks[dispensationIndex] != _oldReferencePeakInDispensation);
+                hasBisulfiteTreatmentControlsChanged = hasBisulfiteTreatmentControlsChanged || (_bisulfiteTreatmentControls != null && _bisulfiteTreatmentControls[dispensationIndex] != _oldBisulfiteTreatmentControlInDispensation);
             }
             toolTip1.Hide(this);
             if (hasReferencePeaksChanged)

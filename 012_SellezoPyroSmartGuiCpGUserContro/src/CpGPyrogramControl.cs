@@ -235,12 +235,12 @@ namespace PririRa.Gui.Meth.UserControls.PyroPlot
                         // The toggle indexes every flag array with it.
                         int currentIndex = referencePeakPlot.DispensationIndex;
                         // An old value counts as false when the index lies beyond the array, or
-                        // when the bisulfite array is null.
+                        // when its array is null.
                         if ((_bisulfiteTreatmentControls != null) && currentIndex < _bisulfiteTreatmentControls.Length)
                         {
                             oldBisulfiteValue = _bisulfiteTreatmentControls[currentIndex];
                         }
-                        if (currentIndex < _referencePeaks.Length)
+                        if ((_referencePeaks != null) && currentIndex < _referencePeaks.Length)
                         {
                             oldReferenceValue = _referencePeaks[currentIndex];
                         }
@@ -250,13 +250,25 @@ namespace PririRa.Gui.Meth.UserControls.PyroPlot
                         // both selected, then reference only, then none. With one mark allowed, a
                         // click toggles it. From the state where both are selected, bisulfite is
                         // cleared and reference is kept if allowed.
-                        _bisulfiteTreatmentControls[currentIndex] = !oldBisulfiteValue && !oldReferenceValue && _allowedBisulfiteTreatmentControls[currentIndex];
-                        _referencePeaks[currentIndex] = (oldBisulfiteValue || !oldReferenceValue) && _allowedReferencePeaks[currentIndex];
+                        if (_bisulfiteTreatmentControls != null)
+                        {
+                            _bisulfiteTreatmentControls[currentIndex] = !oldBisulfiteValue && !oldReferenceValue && _allowedBisulfiteTreatmentControls[currentIndex];
+                        }
+                        if (_referencePeaks != null)
+                        {
+                            _referencePeaks[currentIndex] = (oldBisulfiteValue || !oldReferenceValue) && _allowedReferencePeaks[currentIndex];
+                        }
                         
                         // A flag is set only when the new value differs from the old one. So a
                         // click on a peak whose marks are not allowed raises no event.
-                        referencePeaksChanged = referencePeaksChanged || !(_referencePeaks[currentIndex] == oldReferenceValue);
-                        bisulfiteBisulfiteTreatmentControlChanged = (bisulfiteBisulfiteTreatmentControlChanged || !(_bisulfiteTreatmentControls[currentIndex] == oldBisulfiteValue));
+                        if (_referencePeaks != null)
+                        {
+                            referencePeaksChanged = referencePeaksChanged || !(_referencePeaks[currentIndex] == oldReferenceValue);
+                        }
+                        if (_bisulfiteTreatmentControls != null)
+                        {
+                            bisulfiteBisulfiteTreatmentControlChanged = (bisulfiteBisulfiteTreatmentControlChanged || !(_bisulfiteTreatmentControls[currentIndex] == oldBisulfiteValue));
+                        }
                     }
                     // The tooltip is hidden on every unlocked click, including clicks that change
                     // nothing.

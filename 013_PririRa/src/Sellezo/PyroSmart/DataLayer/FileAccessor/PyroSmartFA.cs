@@ -493,7 +493,7 @@ namespace PririRa.DataLayer.FileAccessor
             }
             // A file that fell back to read-only in Load cannot be saved over and returns false
             // here.
-            if (FStream.CanWrite)
+            if (FStream != null && FStream.CanWrite)
             {
                 // Truncating before writing stops a shorter XML from leaving old trailing bytes at
                 // the end of the file.
@@ -539,12 +539,20 @@ namespace PririRa.DataLayer.FileAccessor
             serializer.Serialize(memoryStream, PyroSmartDO);
 
             long lFreeSpace = 0;            
-            string sDrive = Path.GetPathRoot(path);
+            string sDrive = string.IsNullOrEmpty(path) ? string.Empty : Path.GetPathRoot(path);
 
-            // Remove the trailing '\' from the drive root
-            sDrive = sDrive.Remove(sDrive.Length - 1);
+            if (string.IsNullOrEmpty(sDrive))
+            {
+                // No drive root to query, so the size test is skipped.
+                lFreeSpace = -1;
+            }
+            else
+            {
+                // Remove the trailing '\' from the drive root
+                sDrive = sDrive.Remove(sDrive.Length - 1);
 
-            lFreeSpace = DiskSpace.GetFreeDiskSpace(sDrive);
+                lFreeSpace = DiskSpace.GetFreeDiskSpace(sDrive);
+            }
 
             // A result of -1 skips the size test, so the save goes ahead as if space were enough.
             if (lFreeSpace != -1)

@@ -130,13 +130,19 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
         }
 
         /// <summary>
-        /// Only the last validation message is kept; once any message arrives, IsValidXml stays
-        /// false for this instance.
+        /// Only the last validation error is kept; once any error arrives, IsValidXml stays
+        /// false for this instance. Warnings are passed over, as the reader does without a handler.
         /// </summary>
         private void ValidationErrorHandler(object sender, ValidationEventArgs args)
         {
+            if (args.Severity == XmlSeverityType.Warning)
+            {
+                return;
+            }
             isValidXml = false;
             ValidationError = args.Message;
+            // Rethrown so that an invalid file still deserializes to null.
+            throw args.Exception;
         }
 
         /// <summary>
@@ -170,6 +176,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
                 //add the schema information to the reader.
                 xmlValidator.Schemas.Add(_xmlSchemaCollection);
                 xmlValidator.ValidationType = ValidationType.Schema;
+                xmlValidator.ValidationEventHandler += new ValidationEventHandler(ValidationErrorHandler);
 
                 PyroSmartDO returnValue;
 

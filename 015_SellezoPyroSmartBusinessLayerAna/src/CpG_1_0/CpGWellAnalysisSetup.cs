@@ -143,8 +143,13 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
 					}
 				}
 
-				// The loop runs over this setup's array length and indexes the other setup's array
-				// with the same index, so both must have at least that many dispensations.
+				// Setups whose per-dispensation arrays differ in length are different; otherwise the
+				// loops index both setups' arrays with the same index.
+				if ( this.NonSpecificSignalSubtraction.Length != ( obj as IPolymorphismWellAnalysisSetupParameters).NonSpecificSignalSubtraction.Length ||
+					this.ReferencePeaks.Length != ( obj as IPolymorphismWellAnalysisSetupParameters).ReferencePeaks.Length ||
+					this.BisulfiteTreatmentControls.Length != obj.BisulfiteTreatmentControls.Length)
+					return false;
+
 				for ( int dispNr = 0; dispNr < ( this as IPolymorphismWellAnalysisSetupParameters).NonSpecificSignalSubtraction.Length; dispNr++)
 				{
 					if ( ( this as IPolymorphismWellAnalysisSetupParameters).NonSpecificSignalSubtraction[dispNr] !=

@@ -2200,9 +2200,8 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
           ((CAllele)pol.AlleleCollection[0]).Pattern == "G" &&
           ((CAllele)pol.AlleleCollection[1]).Pattern == "A")
       {
-        // A default high limit is written only when neither a low nor a high limit is stored on
-        // the C or G allele.
-        if (!pol.AlleleCollection[0].__MaxNormalValueSpecified && !pol.AlleleCollection[0].__MinNormalValueSpecified)
+        // A default high limit is written only when no high limit is stored on the C or G allele.
+        if (!pol.AlleleCollection[0].__MaxNormalValueSpecified)
         {
           SetPolymorphismHighMethylationLimit(polymorphismNr, Analysis.HighNormalMethylationStartValue);
         }
@@ -2480,7 +2479,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
     {
       get
       {
-        if (!_do.CpG_1_0.Parameters.StringencyLevel.__CpGSumStringencySpecified)
+        if (!_do.CpG_1_0.Parameters.StringencyLevel.__CpGPatternStringencySpecified)
         {
           _do.CpG_1_0.Parameters.StringencyLevel.CpGPatternStringency =
             ToStringencyValue(Analysis.CpGPatternStringencyStartValue);

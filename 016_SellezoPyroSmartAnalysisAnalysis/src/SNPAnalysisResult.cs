@@ -76,7 +76,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SNPAnalysis
 			{
 				return false;
 			}
-			else if ( SNPAnalysisResult.GenotypeResult == _genotypeResult )
+			else if ( SNPAnalysisResult.GenotypeResult == _genotypeResult || ( _genotypeResult != null && _genotypeResult.Equals( SNPAnalysisResult.GenotypeResult ) ) )
 			{
 				return true;
 			}

@@ -423,11 +423,10 @@ namespace PririRa.GlobalResources
             if (linePrefix == null)
                 linePrefix = string.Empty;
 
-            // Wrapping only happens at the boundaries of the input's own lines. Words inside one
-            // line are never split, so a single line longer than 95 characters stays long. Empty
-            // lines are dropped.
+            // Wrapping happens at the blank spaces between words. A single word longer than 95
+            // characters stays long. Empty pieces are dropped.
             string[] recLines = recommendations.Split(
-                new[] { Environment.NewLine },
+                new[] { " " },
                 StringSplitOptions.RemoveEmptyEntries);
             foreach (var line in recLines)
             {

@@ -234,7 +234,8 @@ namespace PririRa.Analysis.AnalysisMethods.GTAnalysis
 		/// </summary>
 		public decimal[] GetRegionCompensatedTheoreticalHistograms (int regionIdx)
 		{
-			if (this.CompensateTheoreticalHistogramResult != null && this.CompensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram.Regions.Count > regionIdx) {
+			if (this.CompensateTheoreticalHistogramResult != null && this.CompensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram.Regions.Count > regionIdx
+				&& this.GenotypeCalculationResult != null && this.GenotypeCalculationResult.TheoreticalHistogram.Regions.Count > regionIdx) {
 				Analysis.Structures.SequenceRegion region = (Analysis.Structures.SequenceRegion)this.GenotypeCalculationResult.TheoreticalHistogram.Regions[regionIdx];
 				decimal[] compMeasurements = new decimal[region.Length];
 				Analysis.Structures.TheoreticalAlternative alt = null;
@@ -250,6 +251,9 @@ namespace PririRa.Analysis.AnalysisMethods.GTAnalysis
 				// dispensation's compensated intensity. Otherwise the chosen alternative's
 				// intensities fill the array.
 				if (region is Analysis.Structures.InPhaseRegion || alt == null) {
+					if (this.ComputeScaleAndDropOffResult == null || this.ComputeScaleAndDropOffResult.CompensatedTheoreticalHistogram.Regions.Count <= regionIdx) {
+						return new decimal[0];
+					}
 					int idx = 0;
 					foreach (Analysis.Structures.SequenceDispensation compDisp in this.ComputeScaleAndDropOffResult.CompensatedTheoreticalHistogram.Regions[regionIdx]) {
 						compMeasurements[idx] = (decimal)compDisp.GetCompensatedIntensity();

@@ -568,8 +568,12 @@ namespace PririRa.Analysis.AnalysisSteps.GTAnalysis.GenotypeCalculation
                             {
                                 genotypeAmbiguousPatternDict.Add(theoreticalString, new List<string>());
                                 genotypeAmbiguousPatternDict[theoreticalString].Add(allelome);
+                                genotypeAmbiguousPatternDict[theoreticalString].Add(patternAmbiguityCheckDictionaryDict[theoreticalString]);
                             }
-                            genotypeAmbiguousPatternDict[theoreticalString].Add(patternAmbiguityCheckDictionaryDict[theoreticalString]);
+                            else
+                            {
+                                genotypeAmbiguousPatternDict[theoreticalString].Add(allelome);
+                            }
                         }
 
                         combinationFlag = false;
@@ -673,11 +677,11 @@ namespace PririRa.Analysis.AnalysisSteps.GTAnalysis.GenotypeCalculation
                 {
                     string sortedGenotype = genotypes[i];
 
-                    // Every entry must contain '/', otherwise reading the second allele fails.
+                    // Entries without '/' (later entries joined by '+' or '-') have one part only.
                     string[] alleles = genotypes[i].Split('/');
 
-                    // Homozygous entries are kept as they are.
-                    if (alleles[0] != alleles[1])
+                    // Homozygous entries and entries without '/' are kept as they are.
+                    if (alleles.Length > 1 && alleles[0] != alleles[1])
                     {
                         if (keepAlleleConnection)
                         {

@@ -281,13 +281,9 @@ namespace PririRa.Gui.GT.Reports
                             }
 
                             // Genotype
-                            if (quality == Quality.EDITED || quality == Quality.CORRECTED ||
-                                   quality == Quality.EDIT_CORRECTED)
+                            if (setup != null)
                             {
-                                if (setup != null)
-                                {
-                                    loc.Add(analysisResult.GetGenotype(polymorphism));
-                                }
+                                loc.Add(analysisResult.GetGenotype(polymorphism));
                             }
                             else
                             {

@@ -126,14 +126,14 @@ namespace PririRa.Gui.AnalysisGui
 				IList<Button> list = AnalysisChildFormBaseFactory.CreateAnalysisPluginButtons(runAssaySetups, systemType);
 				List<string> list2 = new List<string>(new string[]
 				{
-					"cpg",
+					"mA",
 					"aq",
 					"gt",
 					"sqa"
 				});
 				// Only built-in types the run actually uses survive the intersection. A run whose
-				// active wells use "aq" and "gt" yields two entries, which forces the dialog. Note
-				// that "cpg" is offered here while CreateAnalysisControl handles "mA" instead.
+				// active wells use "aq" and "gt" yields two entries, which forces the dialog. The
+				// names match those CreateAnalysisControl handles.
 				IList<string> list3 = runAssaySetups.Intersect(list2).ToList<string>();
 				// No built-in type and no plug-in button means nothing can analyse the run, so
 				// this fails instead of showing an empty dialog.

@@ -129,13 +129,14 @@ namespace PririRa.Gui.InstrumentMethodManagement
         public String CopyToNewMethod()
         {
             string sCommonInstrumentParametersDirectoryName = GetCommonInstrumentParametersDirectoryName();
-            // Builds a "Name-copy" based name that does not yet exist in the user folder, then
-            // appends the extension of the suffix string (empty when the suffix has no dot).
+            // Builds a "Name-copy" based name whose "name.suffix" file does not yet exist in the
+            // user folder; the free file name comes back with that extension, which is cut off.
+            string sExtension = "." + FileExtensions.FileExtension_InstrumentParametersSuffix;
             string sNewFileToCreate = FileOperations.GetNewUnusedFileName(
                 sCommonInstrumentParametersDirectoryName,
                 Name + "-" + "copy",
-                "." + "copy" + FileExtensions.FileExtension_InstrumentParametersSuffix) +
-                               Path.GetExtension(FileExtensions.FileExtension_InstrumentParametersSuffix);
+                sExtension);
+            sNewFileToCreate = sNewFileToCreate.Substring(0, sNewFileToCreate.Length - sExtension.Length);
 
             // The suffix is appended again with a dot, so the saved file follows the same
             // "name.suffix" pattern that ExistsInFolder and GetDocumentFileName expect.

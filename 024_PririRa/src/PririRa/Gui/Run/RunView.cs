@@ -262,9 +262,9 @@ namespace PririRa.Gui.Run
             // Worked example: a timestamp of 90000 gives days = 0, hours = 1 and minutes = 30,
             // logged as "0000:01:30". The second and third fields subtract the earlier parts
             // before dividing.
-            long days = timestamp / 1000 / 60 / 24;
-            long hours = (timestamp - (days * 60 * 24 * 1000)) / 1000 / 60;
-            long minutes = (timestamp - (days * 60 * 24 * 1000) - hours * 60 * 1000) / 1000;
+            long days = timestamp / 1000 / 60 / 60;
+            long hours = (timestamp - (days * 60 * 60 * 1000)) / 1000 / 60;
+            long minutes = (timestamp - (days * 60 * 60 * 1000) - hours * 60 * 1000) / 1000;
             this.txtBoxLog.Text = this.txtBoxLog.Text + days.ToString("0000") + ":" + hours.ToString("00") + ":" + minutes.ToString("00") +
                                         "\t" + msg + "\r\n";
         }
@@ -1055,7 +1055,10 @@ namespace PririRa.Gui.Run
             }
             catch (Exception err)
             {
-
+                btPause.Enabled = true;
+                HandledExceptionManager.HandleException(err.Message,
+                                                      PririRa.Utils.ApplicationInfo.ProductName,
+                                                      err, MessageBoxIcon.Stop);
             }
         }
 
@@ -1136,11 +1139,15 @@ namespace PririRa.Gui.Run
             }
             catch (ApplicationException err)
             {
-     
+                HandledExceptionManager.HandleException(err.Message,
+                                                      PririRa.Utils.ApplicationInfo.ProductName,
+                                                      err, MessageBoxIcon.Stop);
             }             
             catch (Exception ex)
             {
-
+                HandledExceptionManager.HandleException(ex.Message,
+                                                      PririRa.Utils.ApplicationInfo.ProductName,
+                                                      ex, MessageBoxIcon.Stop);
             }
         }
     }

@@ -65,6 +65,7 @@ namespace PririRa.Gui.RunSetup
     protected PyroTextBox tbRunNotes;
     protected RunSetupController _controller;
     protected PlateFormats _plateFormat;
+    private bool _fillingInstrumentParameters;
 
     [DllImport("user32.dll", CharSet = CharSet.Auto)]
     protected static extern IntPtr SendMessage(IntPtr hWnd, uint msg, uint wParam, [MarshalAs(UnmanagedType.LPWStr)] string lParam);
@@ -809,7 +810,7 @@ namespace PririRa.Gui.RunSetup
       try
       {
         ComboBox comboBox = sender as ComboBox;
-        if (comboBox == null)
+        if (comboBox == null || this._fillingInstrumentParameters)
           return;
         this.Controller.LoadInstrumentParameters(comboBox.SelectedItem as string);
         this.Controller.Dirty = true;
@@ -826,6 +827,7 @@ namespace PririRa.Gui.RunSetup
 
     protected void InitInstrumentParametersDropDown()
     {
+      this._fillingInstrumentParameters = true;
       try
       {
         this.cbInstrumentParameters.Items.Clear();
@@ -861,6 +863,10 @@ namespace PririRa.Gui.RunSetup
       catch (Exception ex)
       {
         HandledExceptionManager.HandleException(LocalizedUserMessages.RunSetupView_InitInstrumentParametersDropDown_Unexpected_Error, ApplicationInfo.ProductName, ex, MessageBoxIcon.Hand);
+      }
+      finally
+      {
+        this._fillingInstrumentParameters = false;
       }
     }
 

@@ -419,6 +419,7 @@ namespace PririRa.Gui.RunSetup
     {
       if (disposing)
       {
+        System.Net.NetworkInformation.NetworkChange.NetworkAddressChanged -= new System.Net.NetworkInformation.NetworkAddressChangedEventHandler(NetworkChange_NetworkAddressChanged);
         if (components != null)
         {
           components.Dispose();

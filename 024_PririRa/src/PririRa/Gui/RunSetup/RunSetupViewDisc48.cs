@@ -701,7 +701,7 @@ namespace PririRa.Gui.RunSetup
                     else // add or update the entry, injector mapping to the run we are building
                     {
                         // if for whatever reason the injector value is incorrect then overwrite it with the first injector.
-                        if (!colInjector.Items.Contains(mappings[entry]))
+                        if (!colInjector.Items.Contains(mappings[entry]) && colInjector.Items.Count > 0)
                         {
                             _controller.SetPrimerMapping(entry, colInjector.Items[0].ToString());
                             mappings[entry] = colInjector.Items[0].ToString();

@@ -515,6 +515,17 @@ namespace PririRa.Gui
                             Dictionary<string, int> assayTypeToWellCounts = FileExtensionStorageContainer.Instance.AssaySetupFileFilters.Keys
                                 .ToDictionary(key => AssayMode.FromString(key).AssayType, assayTypeName => 0);
 
+                            int modeIndex = 0;
+                            foreach (var mode in FileExtensionStorageContainer.Instance.AllAnalysisModes)
+                            {
+                                string modeAssayType = AssayMode.FromString(mode).AssayType;
+                                if (assayTypeToWellCounts.ContainsKey(modeAssayType))
+                                {
+                                    assayTypeToWellCounts[modeAssayType] += analyzedWells[modeIndex].Length;
+                                }
+                                modeIndex++;
+                            }
+
                             // A used well counts as unanalyzed only if no mode lists it. For
                             // example, used wells {1,2,3} with mode results {1} and {3} give 1
                             // unanalyzed well.
@@ -558,8 +569,11 @@ namespace PririRa.Gui
                         else if (info.NodeType == TreeNodeInfo.TreeNodeInfoType.setup)
                         {
                             PyroSmartFileInfo.PyroSmartWellSetupInfo wellinfo = fileinfo as PyroSmartFileInfo.PyroSmartWellSetupInfo;
-                            string assayType = wellinfo.AssayType;
-                            filePropertyForm.FileType = assayType.ConvertAssayTypeForViews() + " " + Resources.FileAssaySetup;
+                            if (wellinfo != null)
+                            {
+                                string assayType = wellinfo.AssayType;
+                                filePropertyForm.FileType = assayType.ConvertAssayTypeForViews() + " " + Resources.FileAssaySetup;
+                            }
                         }
                         filePropertyForm.ShowDialog(this);
 

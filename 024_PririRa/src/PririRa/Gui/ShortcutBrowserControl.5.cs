@@ -350,6 +350,9 @@ namespace PririRa.Gui
                 return;
             }
 
+            // Set when the new node's label edit starts with the flag still set; AfterLabelEdit
+            // then clears it.
+            bool editStarted = false;
             try
             {
                 isCreatingAssay = true;
@@ -415,7 +418,7 @@ namespace PririRa.Gui
                         shortcutTree.SelectedNode.ExpandAll();
                         shortcutTree.LabelEdit = true;
                         // The flag is cleared before BeginEdit here, unlike the other branch,
-                        // where it stays set until this method returns.
+                        // where it stays set until the label edit ends.
                         isCreatingAssay = false;
                         shortcutTree.SelectedNode.FirstNode.BeginEdit();
                         shortcutTree.BeforeExpand += new TreeViewCancelEventHandler(treeView1_BeforeExpand);
@@ -424,6 +427,7 @@ namespace PririRa.Gui
                     {
                         node.Nodes.Add(newNode);
                         newNode.BeginEdit();
+                        editStarted = true;
                     }
                 }
             }
@@ -435,6 +439,13 @@ namespace PririRa.Gui
                     LocalizedUserMessages.SCB_UnableToCreateRun,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                if (!editStarted)
+                {
+                    isCreatingAssay = false;
+                }
             }
         }
 
@@ -888,10 +899,11 @@ namespace PririRa.Gui
                 }
                 catch (Exception)
                 {
+                    shortcutTree.EndUpdate();
                 }
 
-                // This line is also reached after a swallowed exception, so an early EndUpdate
-                // skip leaves BeginUpdate unbalanced while the flag is still cleared.
+                // This line is also reached after a swallowed exception, and the catch above
+                // balances BeginUpdate before the flag is cleared.
                 isCreatingAssay = false;
             }
         }

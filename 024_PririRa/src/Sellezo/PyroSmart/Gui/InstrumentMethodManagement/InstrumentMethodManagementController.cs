@@ -70,7 +70,7 @@ namespace Sellezo.PyroSmart.Gui.InstrumentMethodManagement
             return success;
         }
         /// <summary>
-        /// Loads from an explicit path instead of a name. It reports success whether or not the
+        /// Loads from an explicit path instead of a name. It reports success only when the
         /// factory returned a document.
         /// </summary>
         public bool LoadInstrumentParameters(string path)
@@ -80,7 +80,7 @@ namespace Sellezo.PyroSmart.Gui.InstrumentMethodManagement
             document = (IInstrumentSetup)factory.Copy(path);
             Dirty = false;
 
-            success = true;
+            success = document != null;
             return success;
         }
 

@@ -217,6 +217,15 @@ namespace PririRa.Gui.Run
 			// Base closing runs only after the resources are released, and only on the path that
 			// was not cancelled.
 			base.OnClosing(e);
+		}
+
+		/// <summary>
+		/// Disposes the form once the close sequence has finished.
+		/// </summary>
+		/// <param name="e">Form closed event arguments.</param>
+		protected override void OnFormClosed( FormClosedEventArgs e )
+		{
+			base.OnFormClosed(e);
 			base.Dispose();
 		}
 		#endregion

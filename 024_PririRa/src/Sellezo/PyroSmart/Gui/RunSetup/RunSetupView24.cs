@@ -527,6 +527,8 @@ namespace Sellezo.PyroSmart.Gui.RunSetup
                     // Rows map to plate rows and tab-separated fields to columns, starting top
                     // left. For example "S1\tS2\r\nS3" puts S1 in row 0 column 0, S2 in row 0
                     // column 1, and S3 in row 1 column 0.
+                    if (s.EndsWith("\r\n"))
+                        s = s.Substring(0, s.Length - 2);
                     string[] sample_rows = s.Split(delimitors, System.StringSplitOptions.None);
                     int row = 0;
                     foreach (string rows in sample_rows)

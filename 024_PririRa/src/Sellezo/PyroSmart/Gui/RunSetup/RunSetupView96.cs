@@ -815,7 +815,7 @@ namespace Sellezo.PyroSmart.Gui.RunSetup
 						// The well name is upper-cased so that "a1" and "A1" resolve to the same
 						// well.
 						int well_nr = PlateFormat.WellNumber(PlateFormats.Plate96, well.ToUpper());
-						if (well_nr < 24)
+						if (well_nr < _plate_setup.Rows * _plate_setup.Columns)
 						{
 							Cell cell = _plate_setup.GetCell(well_nr);
 							if (cell is Well)

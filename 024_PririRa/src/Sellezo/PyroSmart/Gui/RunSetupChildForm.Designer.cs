@@ -13,7 +13,7 @@ namespace Sellezo.PyroSmart.Gui
 		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
 		protected override void Dispose(bool disposing)
 		{
-            if (disposing && (components != null))
+            if (disposing)
             {
                 if (this.ContextMenuStrip != null)
                 {
@@ -27,7 +27,10 @@ namespace Sellezo.PyroSmart.Gui
                     _controller.Dispose();
                     _controller = null;
                 }
-                components.Dispose();
+                if (components != null)
+                {
+                    components.Dispose();
+                }
             }
 			base.Dispose(disposing);
 		}

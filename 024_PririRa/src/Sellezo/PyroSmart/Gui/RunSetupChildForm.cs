@@ -483,7 +483,8 @@ namespace Sellezo.PyroSmart.Gui
                 // The imported run is saved first so that FileName holds the saved path before the
                 // form closes. Closing runs OnClosing, which may prompt again if the document is
                 // still dirty.
-                this.Save();
+                if (!this.Save())
+                    return;
                 string savedFile = this.FileName;
                 this.Close();
 

@@ -358,15 +358,15 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
         // 1.
         if ((pol.AlleleCollection[0].Pattern == "C" && pol.AlleleCollection[1].Pattern == "T") ||
         (pol.AlleleCollection[0].Pattern == "C(T)" && pol.AlleleCollection[1].Pattern == "T(C)")) {
-            SetAllelePercentage(polIdx, "C", percentage); 
+            SetAllelePercentage(polIdx, pol.AlleleCollection[0].Pattern, percentage);
             // For example, 0.8765 stores C = 0.8765 and T = 0.1235. Both values are rounded to 4
             // decimals by SetAllelePercentage.
-            SetAllelePercentage(polIdx, "T", 1 - (percentage));
+            SetAllelePercentage(polIdx, pol.AlleleCollection[1].Pattern, 1 - (percentage));
         }
         else if ((pol.AlleleCollection[0].Pattern == "T" && pol.AlleleCollection[1].Pattern == "C") ||
         (pol.AlleleCollection[0].Pattern == "T(C)" && pol.AlleleCollection[1].Pattern == "C(T)")) {
-            SetAllelePercentage(polIdx, "T", percentage); 
-            SetAllelePercentage(polIdx, "C", 1 - (percentage));
+            SetAllelePercentage(polIdx, pol.AlleleCollection[1].Pattern, percentage);
+            SetAllelePercentage(polIdx, pol.AlleleCollection[0].Pattern, 1 - (percentage));
         }
 
 
@@ -3184,7 +3184,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpG_1_0
         {
             get
             {
-                if (!cpgDO.CpG_1_0.Parameters.StringencyLevel.__CpGSumStringencySpecified)
+                if (!cpgDO.CpG_1_0.Parameters.StringencyLevel.__CpGPatternStringencySpecified)
                 {
                     this.cpgDO.CpG_1_0.Parameters.StringencyLevel.CpGPatternStringency = 
                         ToStringencyValue(Analysis.SitePatternStringencyStartValue);

@@ -180,6 +180,12 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
 
                 // These loops run over this setup's array lengths and index the other setup's
                 // arrays by the same positions.
+                if (wi1.NonSpecificSignalSubtraction.Length != wi2.NonSpecificSignalSubtraction.Length
+                    || wi1.ReferencePeaks.Length != wi2.ReferencePeaks.Length
+                    || wi1.BisulfiteTreatmentControls.Length != wi2.BisulfiteTreatmentControls.Length)
+                {
+                    return false;
+                }
                 for (int i = 0; i < wi1.NonSpecificSignalSubtraction.Length; i++)
                 {
                     if (wi1.NonSpecificSignalSubtraction[i] != wi2.NonSpecificSignalSubtraction[i])

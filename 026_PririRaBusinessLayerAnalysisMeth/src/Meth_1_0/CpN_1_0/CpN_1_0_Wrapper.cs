@@ -274,13 +274,13 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
                 throw new PyroSmartException(ExceptionMessages.NotACpN);
             if(((CAllele)cpgPol.AlleleCollection[0]).Pattern == "[C/G]" && ((CAllele)cpgPol.AlleleCollection[1]).Pattern == "[T/A]" || ((CAllele)cpgPol.AlleleCollection[0]).Pattern == "[G/C]" && ((CAllele)cpgPol.AlleleCollection[1]).Pattern == "[A/T]")
             {
-                SetAllelePercentage(polIdx, "[A/T]", percentage);
-                SetAllelePercentage(polIdx, "[T/A]", new decimal(1) - percentage);
+                SetAllelePercentage(polIdx, ((CAllele)cpgPol.AlleleCollection[0]).Pattern, percentage);
+                SetAllelePercentage(polIdx, ((CAllele)cpgPol.AlleleCollection[1]).Pattern, new decimal(1) - percentage);
             }
             else if(((CAllele)cpgPol.AlleleCollection[0]).Pattern == "[T/A]" && ((CAllele)cpgPol.AlleleCollection[1]).Pattern == "[C/G]" || ((CAllele)cpgPol.AlleleCollection[0]).Pattern == "[A/T]" && ((CAllele)cpgPol.AlleleCollection[1]).Pattern == "[G/C]")
             {
-                SetAllelePercentage(polIdx, "[G/C]", percentage);
-                SetAllelePercentage(polIdx, "[C/G]", new decimal(1) - percentage);
+                SetAllelePercentage(polIdx, ((CAllele)cpgPol.AlleleCollection[1]).Pattern, percentage);
+                SetAllelePercentage(polIdx, ((CAllele)cpgPol.AlleleCollection[0]).Pattern, new decimal(1) - percentage);
             }
         }
 
@@ -653,9 +653,9 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
             {
                 foreach (CAlleleResult result2 in pol.AlleleCollection)
                 {
-                    // Methylation is read from the [A/T] or [G/C] allele, whichever comes first.
+                    // Methylation is read from the [C/G] or [G/C] allele, whichever comes first.
                     // Null is returned if its frequency was never set.
-                    if (result2.Pattern == "[A/T]" || result2.Pattern == "[G/C]")
+                    if (result2.Pattern == "[C/G]" || result2.Pattern == "[G/C]")
                     {
                         if (result2.__FrequencySpecified)
                         {
@@ -2074,11 +2074,9 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
             if (pol.AlleleCollection[0].Pattern == "[C/G]" && pol.AlleleCollection[1].Pattern == "[T/A]" ||
                 pol.AlleleCollection[0].Pattern == "[G/C]" && pol.AlleleCollection[1].Pattern == "[A/T]")
             {
-                // For C-first or G-first pairs, the default is written only when neither the max
-                // nor the min is set.
+                // For C-first or G-first pairs, the default is written when the max is not set.
                 if (
-                    (!pol.AlleleCollection[0].__MaxNormalValueSpecified) &&
-                     (!pol.AlleleCollection[0].__MinNormalValueSpecified)
+                    (!pol.AlleleCollection[0].__MaxNormalValueSpecified)
                     )
                 {
                     //Default fix, missing logic in setting this limit
@@ -2314,7 +2312,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
         /// </summary>
         public StringencyValue GetCpNPatternStringency()
         {
-            if (!this.cpnDO.CpN_1_0.Parameters.StringencyLevel.__CpNSumStringencySpecified)
+            if (!this.cpnDO.CpN_1_0.Parameters.StringencyLevel.__CpNPatternStringencySpecified)
             {cpnDO.CpN_1_0.Parameters.StringencyLevel.CpNPatternStringency = ToStringencyValue(Analysis.SitePatternStringencyStartValue);}
             if (this.cpnDO.CpN_1_0.Parameters.StringencyLevel.__LevelSpecified && this.cpnDO.CpN_1_0.Parameters.StringencyLevel.Level != STStringencyLevel.custom)
             {

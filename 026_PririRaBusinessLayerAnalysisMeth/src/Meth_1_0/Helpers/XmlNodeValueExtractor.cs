@@ -35,7 +35,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Helpers
                     }
                 } while (IsNotAtRootNodeEnd());
                 
-                // Reaching here means the reader left the root's subtree (depth dropped below the
+                // Reaching here means the reader left the root's subtree (depth returned to the
                 // root depth) or hit end of stream without meeting the named element.
                 throw new System.InvalidOperationException(string.Format(ExceptionMessages.UnableToFindLabelUnderGivenRootNode, _nodeToGetValueFrom, _rootNodeName));
             }
@@ -61,7 +61,7 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Helpers
         {
             // Read is called before the depth test, so each loop pass advances the reader; the
             // root element itself is checked once before the first read.
-            return _xmlReader.Read() && _xmlReader.Depth >= _levelsFromRootUntilNodeToGetValueFrom;
+            return _xmlReader.Read() && _xmlReader.Depth > _levelsFromRootUntilNodeToGetValueFrom;
         }
         #endregion
 

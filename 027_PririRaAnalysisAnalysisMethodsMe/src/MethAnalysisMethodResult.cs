@@ -257,7 +257,8 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
 
         public decimal[] GetRegionCompensatedTheoreticalHistograms(int regionIdx)
         {
-            if (m_compensateTheoreticalHistogramResult != null && m_compensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram.Regions.Count > regionIdx)
+            if (m_compensateTheoreticalHistogramResult != null && m_compensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram.Regions.Count > regionIdx
+                && m_methylationCalculationResult != null && m_methylationCalculationResult.TheoreticalHistogram.Regions.Count > regionIdx)
             {
                 SequenceRegion seqReg = (SequenceRegion)m_methylationCalculationResult.TheoreticalHistogram.Regions[regionIdx];
                 decimal[] peaks = new decimal[seqReg.Length];
@@ -271,6 +272,10 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
                 }
                 if (seqReg is InPhaseRegion || alternative == null)
                 {
+                    if (m_computeScaleAndDropOffResult == null || m_computeScaleAndDropOffResult.CompensatedTheoreticalHistogram.Regions.Count <= regionIdx)
+                    {
+                        return new decimal[0];
+                    }
                     int curPeak = 0;
                     foreach (SequenceDispensation disp in m_computeScaleAndDropOffResult.CompensatedTheoreticalHistogram.Regions[regionIdx])
                     {

@@ -288,7 +288,7 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality
                 
                 if (monoblock != null)
                 {
-                    int regionStartPos = region.GetStartPosition();
+                    int regionStartPos = region.GetDispensationStartPosition();
                     int regionEndPos = regionStartPos + region.Length;
                     int bisulfiteDispPos = -1;
                     //monoblock have a fixed length and no varaition in length

@@ -788,7 +788,7 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DispensationOrderGe
                             while (nextAsIdx < sbbtStretch.Length - 1)
                             {
                                 nextAsIdx = IUPACCodes.IndexOf(bisulfiteControl, sbbtStretch, nextAsIdx + 1);
-                                if (nextAsIdx < 0)
+                                if (nextAsIdx < 0 || nextAsIdx >= allele.Length)
                                     break;
                                 var s = allele.Remove(nextAsIdx, 1);
                                 s = s.Insert(nextAsIdx, bisulfiteControl.ToString());

@@ -24,8 +24,8 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis
         /// </summary>
         public MethAnalysisResult()
         {
-            // NaN marks a pattern deviation that has not been calculated yet. Note that NaN never
-            // equals itself, so two empty results are unequal in Equals.
+            // NaN marks a pattern deviation that has not been calculated yet. Equals treats two
+            // NaN deviations as equal.
             _patternDeviation = Double.NaN;
         }
 
@@ -76,7 +76,7 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis
             // which stays consistent with this stricter Equals.
             if (ar != null &&
                 ar.MethylationLevel == this.MethylationLevel &&
-                ar.PatternDeviation == this.PatternDeviation &&
+                ar.PatternDeviation.Equals(this.PatternDeviation) &&
                 base.Equals(obj))
                 return true;
             else

@@ -150,9 +150,10 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculat
 
                                 foreach (KeyValuePair<string, decimal> kvp in FrequencyOfAlleles)
                                 {
-                                    // The first allele key holding A, or else G, is taken as the
-                                    // unmethylated one, so the methylated share is its complement:
-                                    // a frequency of 0.3 gives 0.7.
+                                    // An allele key holding A is taken as the unmethylated one, so
+                                    // the methylated share is its complement: a frequency of 0.3
+                                    // gives 0.7. A key holding G is the methylated one and is taken
+                                    // as it is.
                                     if (kvp.Key.Contains("A"))
                                     {
                                         met_ratio = 1.0M - kvp.Value;
@@ -160,7 +161,7 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculat
                                     }
                                     else if (kvp.Key.Contains("G"))
                                     {
-                                        met_ratio = 1.0M - kvp.Value;
+                                        met_ratio = kvp.Value;
                                         break;
                                     }
                                 }

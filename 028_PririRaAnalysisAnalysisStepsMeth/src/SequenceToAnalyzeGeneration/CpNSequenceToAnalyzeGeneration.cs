@@ -46,9 +46,9 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.SequenceToAnalyzeGe
                     seqToAnalyze = BisulfiteTreatmentOperations.TransformVariablePositionsInSBBT(tempSeq, sbbtDirection);
                     if (seqToAnalyze.Contains("C"))
                     {
-                        // Every TGG becomes TGT regardless of case. The guard checks only for
+                        // Every CGG becomes TGG regardless of case. The guard checks only for
                         // uppercase C.
-                        seqToAnalyze = Regex.Replace(seqToAnalyze, @"TGG", @"TGT", RegexOptions.IgnoreCase);
+                        seqToAnalyze = Regex.Replace(seqToAnalyze, @"CGG", @"TGG", RegexOptions.IgnoreCase);
                     }
                 }
             }

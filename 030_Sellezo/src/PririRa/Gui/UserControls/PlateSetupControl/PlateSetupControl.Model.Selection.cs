@@ -97,18 +97,8 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 				}
 			}
 
-			// Only the last deselected cell found is removed per call; any earlier deselected
-			// cells stay in mSelection.
-			PririRa.Interfaces.ICell toDelete = null;
-			foreach (PririRa.Interfaces.ICell cell in mSelection)
-			{
-				if (!cell.Selected)
-					toDelete = cell;
-			}
-			if (toDelete != null)
-			{
-				mSelection.Remove(toDelete);	
-			}
+			// Every deselected cell is taken out of mSelection.
+			mSelection.RemoveAll(delegate(ICell cell) { return !cell.Selected; });
 			mActiveSelection.Clear();
 		}
 
@@ -242,6 +232,8 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 
 				if(c.Selected == true)
 					mActiveSelection.Add(c);
+				else
+					mSelection.Remove(c);
 			}
 		}
 

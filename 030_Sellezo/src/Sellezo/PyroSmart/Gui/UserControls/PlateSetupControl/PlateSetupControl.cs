@@ -55,6 +55,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
         private ToolTip WellTooltip = new ToolTip();
         private Well.Part ActivePart = Well.Part.None;
         private PyroTextBox tbEnterTextField;
+        private string _edit_original_text;
 
         private Selection _selection;
         private const int WM_KEYDOWN = 256;
@@ -921,9 +922,12 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
                 {
                     char aChar = e.KeyChar;
                     string enteredText = "";
-                    // Enter, Backspace (8), Escape (27), ';' and ',' start editing with an empty
-                    // text box instead of inserting the character. ';' and ',' are also blocked by
-                    // the text box's input filter.
+                    // Enter and Escape do not start editing. Backspace (8), ';' and ',' start
+                    // editing with an empty text box instead of inserting the character. ';' and
+                    // ',' are also blocked by the text box's input filter.
+                    if (e.KeyChar == '\r' || e.KeyChar == 27) {
+                        return;
+                    }
                     if ((e.KeyChar != '\r' && e.KeyChar != 8 && e.KeyChar != ';' && e.KeyChar != ',' && e.KeyChar != 27)) {
                         enteredText = aChar.ToString();
                     } 
@@ -1704,6 +1708,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
                 _shift_down = false;
                 _ctrl_down = false;
 
+                _edit_original_text = _selection.CurrentCell.GetText();
                 Rectangle rect = _selection.CurrentCell.GetEditRect();
 
                 tbEnterTextField.Location = new Point(rect.X, rect.Y);
@@ -1747,9 +1752,16 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
         {
             if (tbEnterTextField.Visible == true)
             {
-                // Hides the box without writing it back, but HandleEnteredText has already stored
-                // each keystroke in the well.
+                // Hides the box and puts back the text the well held before editing, since
+                // HandleEnteredText has already stored each keystroke in the well.
                 tbEnterTextField.Visible = false;
+
+                _selection.CurrentCell.SetText(_edit_original_text);
+
+                if (cellContentChanged != null)
+                {
+                    cellContentChanged.Invoke(_selection.CurrentCell.CellNumber);
+                }
             }
         }
 

@@ -91,7 +91,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
 				}
 			}
 			Cell cell_to_remove = null;
-			// At most one deselected well is taken out per call, the last one found.
+			// Every deselected well is taken out of the saved list.
 			foreach (Cell temp in _selected_wells)
 			{
 				if (!temp.Selected)
@@ -101,7 +101,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
 			}
 			if (cell_to_remove != null)
 			{
-				_selected_wells.Remove(cell_to_remove);
+				_selected_wells.RemoveAll(delegate(Cell w) { return !w.Selected; });
 			}
 			_active_selection.Clear();
 		}
@@ -215,6 +215,10 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PlateSetupControl
 				if (c.Selected)
 				{
 					_active_selection.Add(c);
+				}
+				else
+				{
+					_selected_wells.Remove(c);
 				}
 			}
 		}

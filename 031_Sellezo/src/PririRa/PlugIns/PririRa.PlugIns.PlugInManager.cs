@@ -147,7 +147,8 @@ namespace PririRa.PlugIns
                 // Only parts that parse as integers are compared, and they are compared as
                 // strings, so "01" does not match "1" even though both parse to 1.
                 if (int.TryParse(hostVersionString, out result)
-                    && hostVersionString != applicationVersionParts[i])
+                    && (i >= applicationVersionParts.Length
+                        || hostVersionString != applicationVersionParts[i]))
                     return false;
             }
 
@@ -679,10 +680,13 @@ namespace PririRa.PlugIns
                     {
                         var mainMenuEntry = plugIn.Value.GetMainMenuEntry();
 
-                        // This overload does not skip plug-ins whose main menu entry is null.
-                        targetToolStripMenu.DropDownItems.Add(mainMenuEntry);
+                        // Plug-ins whose main menu entry is null are skipped.
+                        if (mainMenuEntry != null)
+                        {
+                            targetToolStripMenu.DropDownItems.Add(mainMenuEntry);
 
-                        mainForm.AddApplicationMenuEventHandler(mainMenuEntry);
+                            mainForm.AddApplicationMenuEventHandler(mainMenuEntry);
+                        }
                     }
                 }
             }

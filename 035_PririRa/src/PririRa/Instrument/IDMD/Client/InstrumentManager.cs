@@ -59,6 +59,7 @@ namespace PririRa.Instrument.IDMD.Client {
             // The run id is kept so Pause, Resume and Stop address this run. RestoreBackup
             // overwrites it with the backup name.
             lastRunId = processParameters.RunId;
+            connectionErrorAlreadyCalled = false;
             // A connection is opened for every run because the end-of-run event closes it.
             client.Connect(url, port, 1);    
             client.Run(param);
@@ -344,8 +345,8 @@ namespace PririRa.Instrument.IDMD.Client {
         }
 
         public void SendConnectionError(System.Net.Sockets.SocketException err) {
-            // This fires at most once per manager, since nothing here resets the flag. Later
-            // socket errors and address changes go unreported.
+            // This fires at most once per run, since Run resets the flag. Later socket errors
+            // and address changes in the same run go unreported.
             if (OnConnectionLostEvent != null && !connectionErrorAlreadyCalled) {
                 connectionErrorAlreadyCalled = true;
                 OnConnectionLostEvent(err);

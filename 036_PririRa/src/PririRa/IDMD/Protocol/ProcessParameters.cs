@@ -37,8 +37,8 @@ namespace PririRa.IDMD.Protocol
                 m_dispensers = "";
 
                 m_well_number = obj.m_well_number;
-                m_pulse_times = obj.m_pulse_times;
-                m_addition_counts = obj.m_addition_counts;
+                m_pulse_times = (float[])obj.m_pulse_times.Clone ();
+                m_addition_counts = (int[])obj.m_addition_counts.Clone ();
                 m_dispensers = obj.m_dispensers;
             }
 

@@ -53,14 +53,27 @@ namespace PririRa.Instrument.IDMD.Protocol
             position += 4 + this._software_version.Length;
 
             // Url is not carried on the wire; it is derived from the instrument name by a DNS
-            // lookup, which blocks and throws if the name cannot be resolved.
-            System.Net.IPHostEntry host;
-            host = System.Net.Dns.GetHostEntry(this._instrument_name.ToString());
+            // lookup, which blocks; if the name cannot be resolved the Url is left empty.
+            System.Net.IPHostEntry host = null;
+            try
+            {
+                host = System.Net.Dns.GetHostEntry(this._instrument_name.ToString());
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+            }
+            catch (ArgumentException)
+            {
+            }
             System.Net.IPAddress myIP;
+            this._url = "";
             // Takes the first address returned; with several addresses, which one is chosen
             // depends on the resolver's order.
-            myIP = host.AddressList[0];
-            this._url = myIP.ToString();
+            if (host != null && host.AddressList.Length > 0)
+            {
+                myIP = host.AddressList[0];
+                this._url = myIP.ToString();
+            }
 
             return position - offset;
         }

@@ -58,8 +58,8 @@ namespace Sellezo.PyroSmart.Instrument.PyroMark.Protocol
 			UpdateSize();
 			int current_offset = offset + base.Save(buffer,offset);
 
-			current_offset += SaveVariable((uint)_picture.Count,buffer,current_offset);
-			foreach (float pos in _picture)
+			current_offset += SaveVariable((uint)(_picture == null ? 0 : _picture.Count),buffer,current_offset);
+			foreach (float pos in (_picture ?? new ArrayList()))
 			{
 				current_offset += SaveVariable(pos, buffer, current_offset);
 			}

@@ -128,7 +128,7 @@ namespace Sellezo.PyroSmart.Instrument.PyroMark.Protocol
 		/// </summary>
 		public override int Load(byte[] buffer, int offset)
 		{
-			int current_offset = base.Load(buffer,offset);
+			int current_offset = offset + base.Load(buffer,offset);
 			_barcode = LoadString(buffer,current_offset);
 			current_offset += 4 + _barcode.Length;
 			_use_speaker_on_error = BitConverter.ToInt16(buffer,current_offset);
@@ -247,7 +247,7 @@ namespace Sellezo.PyroSmart.Instrument.PyroMark.Protocol
 		public string BarCode
 		{
 			get { return _barcode; }
-			set { _barcode = value;}
+			set { _barcode = value; UpdateSize();}
 		}
 		public short UseSpeakerOnError
 		{
@@ -509,14 +509,13 @@ namespace Sellezo.PyroSmart.Instrument.PyroMark.Protocol
 			{
 			}
 			/// <summary>
-			/// The arrays are shared with obj and not copied, so changing one well's timings also
-			/// changes the other's.
+			/// The arrays are copied, so changing one well's timings leaves the other's alone.
 			/// </summary>
 			public PWell(PWell obj)
 			{
 				_well_number = obj._well_number;
-				_pulse_times = obj._pulse_times;
-				_addition_count = obj._addition_count;
+				_pulse_times = (float[])obj._pulse_times.Clone();
+				_addition_count = (int[])obj._addition_count.Clone();
 				_disp_order = obj._disp_order;
 			}
 

@@ -805,14 +805,17 @@ namespace PririRa.Gui.UserControls.PyroChartControl
         }
 
         /// <summary>
-        /// Mirror of DrawLeftScale: the ticks point left and the labels are left-aligned. There is
-        /// no TickSize &gt; 0 guard here.
+        /// Mirror of DrawLeftScale: the ticks point left and the labels are left-aligned. Nothing is
+        /// drawn unless TickSize &gt; 0.
         /// </summary>
         private void DrawRightScale(Graphics g)
         {
             Pen p = new Pen(this.AxisColor, 1);
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Near;
+
+            if (!(this.TickSize > 0))
+                return;
 
             float max = this.MaxValue - this._scaleOffSet;
             float min = this.MinValue - this._scaleOffSet;

@@ -325,11 +325,10 @@ namespace PririRa.Gui.UserControls.PyroChartControl
                     for (int i = 0; i < (arhp.NrOfValues - 1); i++)
                     {
                         // Each entry except the last ends with ", " as a separator.
-                        strToReturn.Append("(" + arhp.TimeStamps[i].ToString() + ", lower: " + arhp.IntensityPairs[i].Value1 + ", upper: " + arhp.IntensityPairs[i].Value2 + "), ");
+                        strToReturn.Append("(" + arhp.TimeStamps[i].ToString(CultureInfo.InvariantCulture) + ", lower: " + arhp.IntensityPairs[i].Value1.ToString(CultureInfo.InvariantCulture) + ", upper: " + arhp.IntensityPairs[i].Value2.ToString(CultureInfo.InvariantCulture) + "), ");
                     }
-                    // The last entry reads its value from the flat intensities list at index
-                    // NrOfValues-1, not from IntensityPairs, and writes no upper value.
-                    strToReturn.Append("(" + arhp.TimeStamps[arhp.NrOfValues - 1].ToString() + ", lower: " + arhp.Intensities[arhp.NrOfValues - 1].ToString() + ")");
+                    // The last entry is written like the others, without the trailing separator.
+                    strToReturn.Append("(" + arhp.TimeStamps[arhp.NrOfValues - 1].ToString(CultureInfo.InvariantCulture) + ", lower: " + arhp.IntensityPairs[arhp.NrOfValues - 1].Value1.ToString(CultureInfo.InvariantCulture) + ", upper: " + arhp.IntensityPairs[arhp.NrOfValues - 1].Value2.ToString(CultureInfo.InvariantCulture) + ")");
                 }
                 return strToReturn.ToString();
             }
@@ -356,10 +355,9 @@ namespace PririRa.Gui.UserControls.PyroChartControl
                 List<float> timeStamps = new List<float>();
                 List<ValuePair<float, float>> intensityPairs = new List<ValuePair<float, float>>();
                 // The pattern is matched after every space and apostrophe has been removed, so it
-                // contains spaces that the stripped text no longer has. Each entry needs a
-                // trailing comma, and it expects an extra field between the timestamp and the
-                // lower value.
-                String timeStampPatternWithoutApostrophes = @"\((?<TimeStamp>[^,]*), [^,]*, lower: (?<LowerIntensity>-?[\d]+(\.[\d]+)?), upper: (?<UpperIntensity>-?[\d]+(\.[\d]+)?)\),";
+                // contains no spaces. The comma after each entry is optional, so the last entry
+                // also matches.
+                String timeStampPatternWithoutApostrophes = @"\((?<TimeStamp>[^,]*),lower:(?<LowerIntensity>-?[\d]+(\.[\d]+)?),upper:(?<UpperIntensity>-?[\d]+(\.[\d]+)?)\),?";
                 String s = (String)value;
                 s = s.Replace("'","");
                 s = s.Replace(" ", "");
@@ -371,10 +369,10 @@ namespace PririRa.Gui.UserControls.PyroChartControl
                     MatchCollection matches = regex.Matches(s);
                     foreach (Match match in matches)
                     {
-                        // float.Parse uses the current culture, so the timestamp text must match
-                        // that culture's number format.
-                        timeStamps.Add(float.Parse(match.Groups["TimeStamp"].Value.ToString()));
-                        intensityPairs.Add(new ValuePair<float, float>(float.Parse(match.Groups["LowerIntensity"].Value.ToString()), float.Parse(match.Groups["UpperIntensity"].Value.ToString())));
+                        // Numbers are written and read with the invariant culture, so the text
+                        // round-trips whatever the current culture is.
+                        timeStamps.Add(float.Parse(match.Groups["TimeStamp"].Value.ToString(), CultureInfo.InvariantCulture));
+                        intensityPairs.Add(new ValuePair<float, float>(float.Parse(match.Groups["LowerIntensity"].Value.ToString(), CultureInfo.InvariantCulture), float.Parse(match.Groups["UpperIntensity"].Value.ToString(), CultureInfo.InvariantCulture)));
                     }
                     RangeHistogramPlot rhp = new RangeHistogramPlot();
                     rhp.SetValues(timeStamps, intensityPairs);

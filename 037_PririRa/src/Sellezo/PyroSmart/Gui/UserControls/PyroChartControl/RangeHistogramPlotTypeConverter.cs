@@ -35,16 +35,16 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
                 {
                     for (int i = 0; i < rangeHistogramPlot.NrOfValues - 1; i++)
                     {
-                        builder.Append("(" + rangeHistogramPlot.TimeStamps[i].ToString() + ", (" +
-                                             rangeHistogramPlot.IntensityPairs[i].Value1 + ", " + rangeHistogramPlot.IntensityPairs[i].Value2 + ")), ");
+                        builder.Append("(" + rangeHistogramPlot.TimeStamps[i].ToString(CultureInfo.InvariantCulture) + ", (" +
+                                             rangeHistogramPlot.IntensityPairs[i].Value1.ToString(CultureInfo.InvariantCulture) + ", " + rangeHistogramPlot.IntensityPairs[i].Value2.ToString(CultureInfo.InvariantCulture) + ")), ");
 
                     }
                     {
                         // The last entry has no trailing ", ", so two points give "(1, (2, 3)),
                         // (4, (5, 6))". A plot with no values gives an empty string.
-                        builder.Append("(" + rangeHistogramPlot.TimeStamps[rangeHistogramPlot.NrOfValues - 1].ToString() +
-                                          ", (" + rangeHistogramPlot.IntensityPairs[rangeHistogramPlot.NrOfValues - 1].Value1 +
-                                          ", " + rangeHistogramPlot.IntensityPairs[rangeHistogramPlot.NrOfValues - 1].Value2 +
+                        builder.Append("(" + rangeHistogramPlot.TimeStamps[rangeHistogramPlot.NrOfValues - 1].ToString(CultureInfo.InvariantCulture) +
+                                          ", (" + rangeHistogramPlot.IntensityPairs[rangeHistogramPlot.NrOfValues - 1].Value1.ToString(CultureInfo.InvariantCulture) +
+                                          ", " + rangeHistogramPlot.IntensityPairs[rangeHistogramPlot.NrOfValues - 1].Value2.ToString(CultureInfo.InvariantCulture) +
                                             "))");
                     }
                 }
@@ -103,9 +103,9 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroChartControl
 
                     foreach (Match match in timeIntensityPairs)
                     {
-                        timeStamps.Add(float.Parse(match.Groups["timestamp"].Value.ToString()));
-                        intensityPairs.Add(new ValuePair<float, float>(float.Parse(match.Groups["intensity1"].Value.ToString()),
-                                                                       float.Parse(match.Groups["intensity2"].Value.ToString())));
+                        timeStamps.Add(float.Parse(match.Groups["timestamp"].Value.ToString(), CultureInfo.InvariantCulture));
+                        intensityPairs.Add(new ValuePair<float, float>(float.Parse(match.Groups["intensity1"].Value.ToString(), CultureInfo.InvariantCulture),
+                                                                       float.Parse(match.Groups["intensity2"].Value.ToString(), CultureInfo.InvariantCulture)));
                     }
 
                     {

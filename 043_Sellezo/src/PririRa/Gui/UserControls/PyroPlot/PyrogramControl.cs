@@ -402,7 +402,7 @@ namespace PririRa.Gui.UserControls.PyroPlot
 
         public void SetKnownBases(bool[] knownBases)
         {
-            _baseCalledSequencePlot.KnownBases = _referencePeaks;
+            _baseCalledSequencePlot.KnownBases = knownBases;
         }
 
         public void SetPeakHeights(double[] peakHeights)
@@ -751,7 +751,10 @@ namespace PririRa.Gui.UserControls.PyroPlot
                 Rectangle before = Rectangle.Empty;
                 for (int resultPlotsIndex = 0; resultPlotsIndex < _resultPlots.Count; resultPlotsIndex++)
                 {
+                    Font oldFont = _resultPlots[resultPlotsIndex].Font;
                     _resultPlots[resultPlotsIndex].Font = new Font(_headerFont.FontFamily, startFontSize);
+                    if (oldFont != null && oldFont != _headerFont)
+                        oldFont.Dispose();
                     // Labels are assumed to be in left-to-right order, since only neighbours in
                     // the list are compared.
                     Rectangle current = _resultPlots[resultPlotsIndex].GetBoundingRectangle(g, currentAxisPair.Value1, currentAxisPair.Value2);
@@ -796,7 +799,10 @@ namespace PririRa.Gui.UserControls.PyroPlot
             {
                 // A new Font is created for each label on every layout; the configured _headerFont
                 // itself is not changed.
+                Font oldFont = headerPlot.Font;
                 headerPlot.Font = new Font(_headerFont.FontFamily, calculatedSize);
+                if (oldFont != null && oldFont != _headerFont)
+                    oldFont.Dispose();
             }
         }
 

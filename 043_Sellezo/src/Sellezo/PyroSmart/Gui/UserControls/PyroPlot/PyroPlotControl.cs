@@ -91,6 +91,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroPlot
             InitializeComponent();
             _double_buffer = new DBGraphics();
             _double_buffer.CreateDoubleBuffer(GetDrawingRectangle().Width, GetDrawingRectangle().Height);
+            Resize += PyrogramControl_Resize;
             _grid.GridColor = ForeColor;
             _grid.GridType = Grid.Type.Solid;
             _variableRegionPlot.Color = Color.FromArgb(230,230,230);

@@ -27,6 +27,7 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroPlot
 		protected List<float> _baseLine;
 		protected List<float> _baseLineTimeStamps;
     	protected List<float> _peakHeights;
+		private Font _adjustedHeaderFont;
 
 		private System.ComponentModel.Container components = null;
 		protected System.Windows.Forms.ContextMenuStrip _resultContextMenu;
@@ -59,6 +60,8 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroPlot
 				components.Dispose();
 				_headerFont.Dispose();
 				_headerFont = null;
+				if (_adjustedHeaderFont != null)
+					_adjustedHeaderFont.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -493,9 +496,10 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroPlot
 			if (_resultPlots.Count > 0)
 			{
 				Rectangle prevRecFont = new Rectangle();
+				using (Font stepFont = new Font(_headerFont.FontFamily, startFontSize))
 				for (int i = 0; i < _resultPlots.Count; i++)
 				{
-					_resultPlots[i].Font = new Font(_headerFont.FontFamily, startFontSize);
+					_resultPlots[i].Font = stepFont;
 					Rectangle curRecFont = _resultPlots[i].GetBoundingRectangle(g, currentAxisPair.Value1, currentAxisPair.Value2);
 					// check that there is no overlap with the previous one
 					if (prevRecFont != Rectangle.Empty && prevRecFont.Right + 5 >= curRecFont.Left)
@@ -527,8 +531,12 @@ namespace Sellezo.PyroSmart.Gui.UserControls.PyroPlot
 			// Always starts again from _headerFont.Size, so labels can grow back after a resize.
 			// The computed size goes only on the result plots, while _headerFont itself stays as
 			// it was.
+			Font oldAdjustedFont = _adjustedHeaderFont;
+			_adjustedHeaderFont = new Font(_headerFont.FontFamily, curFontSize);
 			foreach (Gui.UserControls.PyroChartControl.HeaderPlot resultPlot in _resultPlots)
-				resultPlot.Font = new Font(_headerFont.FontFamily, curFontSize);
+				resultPlot.Font = _adjustedHeaderFont;
+			if (oldAdjustedFont != null)
+				oldAdjustedFont.Dispose();
 		}
 
 		protected override void HandleSelectableClick(ISelectable selectable)

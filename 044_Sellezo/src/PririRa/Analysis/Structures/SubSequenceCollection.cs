@@ -19,7 +19,7 @@ namespace PririRa.Analysis.Structures
         /// Initializes a new instance of the SubSequenceCollection class that contains elements copied from the specified collection and has sufficient capacity to accommodate the number of elements copied.
         /// </summary>
         /// <param name="c">The collection whose elements are copied to the new list.</param>
-        public SubSequenceCollection(IEnumerable<SubSequence> c) : base(c) { }
+        public SubSequenceCollection(IEnumerable<SubSequence> c) : base(c) { this.UpdateConnections(); }
 
         /// <summary>
         /// Initializes a new instance of the SubSequenceCollection class that is empty and has the specified initial capacity.

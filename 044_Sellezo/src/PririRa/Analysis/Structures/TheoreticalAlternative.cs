@@ -125,8 +125,10 @@ namespace PririRa.Analysis.Structures
         {
             m_variablePositions = String.Empty;
 
-            // Overwrites the empty string just set; the allele doubles as the variable positions.
+            // Overwrites the empty string just set; the allele doubles as the variable positions
+            // and is also kept as the allele the histogram is built from.
             m_variablePositions = allele;
+            m_allele = allele;
 
             // Builds the histogram before the vectors so InitVectors can size them to match; a
             // null dispensation order would throw here before the null check below.

@@ -436,12 +436,12 @@ namespace PririRa.Analysis.Structures
                  {
                         return false;
                  }
-                 // The Control region is added before the pending constant region below, so it
-                 // comes first in Regions.
-                 AddRegion(this.SequenceRegionFactory.CreateRegion(constPart,
+                 // The Control region is added after the pending constant region below, so the
+                 // order in Regions matches the dispensation order.
+                 SequenceRegion controlRegion = this.SequenceRegionFactory.CreateRegion(constPart,
                                                         nucleotide.ToString(),
                                                         RegionType.Control,
-                                                        true));
+                                                        true);
 
                 if (!String.IsNullOrEmpty(dispensations))
                 {
@@ -456,6 +456,7 @@ namespace PririRa.Analysis.Structures
                                                                 true));
                     }
                 }
+                 AddRegion(controlRegion);
                  // The next region starts after the control, whether or not a constant region was
                  // saved above.
                  regionStart = tmp_sequenceToAnalyzeAlleles.GetNextPosition(combinations.LastInPhasePosition);

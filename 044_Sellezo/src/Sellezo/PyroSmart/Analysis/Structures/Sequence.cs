@@ -288,6 +288,11 @@ namespace Sellezo.PyroSmart.Analysis.Structures
             Regex r = new Regex(InDel.RegEx + "|" + Haplotype.RegEx + "|" + SNP.RegEx);
             MatchCollection matches = r.Matches(sequence);
 
+            while (m_subSequences.Count > 0)
+            {
+                m_subSequences.RemoveAt(m_subSequences.Count - 1);
+            }
+
             int lastEndPos = 0;
             List<SequenceError> sequenceErrors = new List<SequenceError>();
             foreach(Match match in matches)

@@ -15,6 +15,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
 	{
 		public SubSequenceCollection(IEnumerable<SubSequence> c):base(c)
 		{
+			UpdateConnections();
 		}
 
 		public SubSequenceCollection(int capacity) : base(capacity)

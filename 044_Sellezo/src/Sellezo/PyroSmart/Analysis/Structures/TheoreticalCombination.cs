@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Sellezo.PyroSmart.Exceptions;
 using Property = Sellezo.PyroSmart.Analysis.Properties;
@@ -146,9 +147,9 @@ namespace Sellezo.PyroSmart.Analysis.Structures
                 temp = (double)percentage;
                 sum += temp;
             }
-            // Exact comparison, so weights whose floating-point sum misses 1 by any amount are
-            // rejected; an empty array sums to 0 and fails.
-            if (sum != 1)
+            // Comparison allows a small floating-point rounding difference from 1; an empty
+            // array sums to 0 and fails.
+            if (Math.Abs(sum - 1) > 1e-9)
             {
                 throw new SequenceException(Property.ExceptionMessages.InvalidAlleleSum);
             }

@@ -315,26 +315,26 @@ namespace PririRa.Analysis.Structures
                             return false;
                         }
 
-                        // The control region is added before the pending constant region, so in
-                        // Regions it comes before the sequence that precedes it.
-                        this.AddRegion(SequenceRegion.CreateRegion(seq,
-                                                                   nucleotide.ToString(),
-                                                                   RegionType.Control,
-                                                                   true));
-
+                        // The pending constant region is added first, then the control region, so
+                        // in Regions they follow the dispensation order.
                         if (!String.IsNullOrEmpty(dispensations))
                         {
-                            seq = tmp_sequenceToAnalyze.SubSequence(regionStart, prevInPhasePos);
+                            Sequence constantSeq = tmp_sequenceToAnalyze.SubSequence(regionStart, prevInPhasePos);
                             regionStart = tmp_sequenceToAnalyzeAlleles.GetNextPosition(prevInPhasePos);
 
                             if (dispensations.Length > 0)
                             {
-                                this.AddRegion(SequenceRegion.CreateRegion(seq,
+                                this.AddRegion(SequenceRegion.CreateRegion(constantSeq,
                                                                            dispensations.ToString(),
                                                                            RegionType.Constant,
                                                                            true));
                             }
                         }
+
+                        this.AddRegion(SequenceRegion.CreateRegion(seq,
+                                                                   nucleotide.ToString(),
+                                                                   RegionType.Control,
+                                                                   true));
 
                         // The next region starts after the last in-phase position, skipping
                         // whatever the control and constant regions covered.

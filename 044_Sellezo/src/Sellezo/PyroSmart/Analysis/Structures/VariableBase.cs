@@ -64,8 +64,8 @@ namespace PririRa.Analysis.Structures
 		}
 
 		/// <summary>
-		/// Any null operand makes both == and != return false, so a null never compares equal or
-		/// unequal, even to another null.
+		/// Any null operand makes == return false, so a null never compares equal, even to another
+		/// null; != returns true when exactly one operand is null.
 		/// </summary>
 		public static bool operator ==(VariableBase b1, VariableBase b2)
 		{
@@ -77,7 +77,7 @@ namespace PririRa.Analysis.Structures
 		public static bool operator !=(VariableBase b1, VariableBase b2)
 		{
 			if ((object)b1 == null || (object)b2 == null)
-				return false;
+				return (object)b1 != (object)b2;
 			return !(b1.m_representation == b2.m_representation);
 		}
 

@@ -90,9 +90,14 @@ namespace PririRa.Analysis.Structures
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // The hash is per instance while Equals compares by value, so two equal warnings can
-            // hash differently in hash-based collections.
-            return base.GetHashCode();
+            // The hash combines message, type and severity, so equal warnings hash alike.
+            unchecked
+            {
+                int hash = m_message != null ? m_message.GetHashCode() : 0;
+                hash = hash * 31 + m_type.GetHashCode();
+                hash = hash * 31 + m_severity.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>

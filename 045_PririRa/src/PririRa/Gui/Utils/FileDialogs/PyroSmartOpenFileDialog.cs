@@ -55,6 +55,7 @@ namespace PririRa.Gui.Utils.FileDialogs
             // Reset also restores Filter and Title to their defaults, so both must be set again
             // before each ShowDialog.
             openFileDialog.Reset();  
+            openFileDialog.RestoreDirectory = true;
             return dialogResult;
         }
 

@@ -990,11 +990,11 @@ namespace PririRa.Gui.Utils
 							// while the other moved, changing the width of the selection.
 							if (this.GetLow() + deltaValue >= GetMinimum() && this.GetHigh() + deltaValue <= GetMaximum())
 							{
-								// Low moves before High. When the bar moves right, the new Low is
-								// still at or below the old High, so SetLow accepts it. When the
-								// bar moves left, the new High is still at or above the new Low.
-								this.SetLow(this.GetLow() + deltaValue);
-								this.SetHigh(this.GetHigh() + deltaValue);
+								// Both ends shift by the same amount and the range check above has
+								// passed, so the fields are updated together and the width of the
+								// selection is kept.
+								_low += deltaValue;
+								_high += deltaValue;
 								RaiseValueChangedEvent();
 							}
 							break;

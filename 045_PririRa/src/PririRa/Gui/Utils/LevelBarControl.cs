@@ -91,6 +91,9 @@ namespace PririRa.Gui.Utils
       this.BackgroundImage = null;
       this.Font = null;
       this.Name = "LevelBarControl";
+      this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.LevelBarControl_MouseMove);
+      this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.LevelBarControl_MouseClick);
+      this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.LevelBarControl_MouseDoubleClick);
       this.ResumeLayout(false);
 
     }

@@ -177,8 +177,11 @@ namespace PririRa.Gui.Utils
             }
 
             // paint the image used for the button
-            if (Enabled == true && this.ActiveImage != null)
-                g.DrawImage(this.ActiveImage, this.ClientRectangle);
+            // While pressed, MouseDown has made the mouse-down image the background; otherwise
+            // the active image is drawn.
+            Image img = (mouseDownImage != null && this.BackgroundImage == mouseDownImage) ? mouseDownImage : this.ActiveImage;
+            if (Enabled == true && img != null)
+                g.DrawImage(img, this.ClientRectangle);
 
             // draw focus rectangle if button has keyboard focus
             if (this.ContainsFocus)

@@ -15,10 +15,12 @@ namespace PririRa.Gui.Utils.Properties
         /// <returns>A string containing a percentage number.</returns>
         public static string PercentageCompleted(int value, int minimum, int maximum)
         {
-            // Divides by the span only and ignores the minimum in the numerator, so value 50 in
-            // 0..200 gives 25. Integer division truncates, and equal minimum and maximum throw
-            // DivideByZeroException.
-            return (string.Format(LocalizedUserMessages.PercentageCompleted, (value * 100 / (maximum - minimum))));
+            // Measures the value from the minimum across the span, so value 50 in
+            // 0..200 gives 25. Integer division truncates, and equal minimum and maximum give
+            // 100 once the value reaches them, otherwise 0.
+            int span = maximum - minimum;
+            int percent = span == 0 ? (value >= maximum ? 100 : 0) : (value - minimum) * 100 / span;
+            return (string.Format(LocalizedUserMessages.PercentageCompleted, percent));
         }
     }
 }

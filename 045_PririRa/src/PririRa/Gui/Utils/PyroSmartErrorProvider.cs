@@ -45,6 +45,11 @@ namespace PririRa.Gui.Utils
 				{
 					components.Dispose();
 				}
+				if(_myTimerToHandleExceptions != null)
+				{
+					_myTimerToHandleExceptions.Stop();
+					_myTimerToHandleExceptions.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}

@@ -572,8 +572,8 @@ namespace Sellezo.PyroSmart.Gui.Utils
                             //bar can be moved as a whole within boundaries
                             if (Low + distance >= WorldMin && High + distance <= WorldMax)
                             {  
-                                Low = Low + distance;
-                                High = High + distance;
+                                _low = _low + distance;
+                                _high = _high + distance;
                                 RaiseValueChangedEvent();
                             }
                             break;

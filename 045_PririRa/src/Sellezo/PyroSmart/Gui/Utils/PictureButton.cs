@@ -170,10 +170,10 @@ namespace Sellezo.PyroSmart.Gui.Utils
 					t_bmp = null;
 				}
 
-				if (t_bmp == null)
+				if (t_bmp == null && _active != null)
 				{
 					// The active image is scaled to the button size and drawn greyed out. This
-					// needs an ActiveImage; if it is null, this line throws.
+					// needs an ActiveImage; if it is null, nothing is drawn here.
 					t_bmp = new Bitmap(_active, Size);
 
 					Graphics tgraph = Graphics.FromImage(t_bmp);
@@ -198,9 +198,13 @@ namespace Sellezo.PyroSmart.Gui.Utils
 
 			if (Enabled)
 			{
-				// ActiveImage is drawn directly; the mouse-down image only changes
-				// BackgroundImage, which this method never paints.
-				graph.DrawImage(ActiveImage, ClientRectangle);
+				// ActiveImage is drawn, or the mouse-down image while MouseDown has made it the
+				// BackgroundImage.
+				Image t_img = (_mouse_down != null && BackgroundImage == _mouse_down) ? _mouse_down : ActiveImage;
+				if (t_img != null)
+				{
+					graph.DrawImage(t_img, ClientRectangle);
+				}
 			}
 
 			if (ContainsFocus)

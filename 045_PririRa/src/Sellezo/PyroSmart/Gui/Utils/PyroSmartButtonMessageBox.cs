@@ -205,6 +205,16 @@ namespace PririRa.Gui.Utils
         {
             this.tbText.Text = text;
             this.Text = caption;
+            foreach (System.Windows.Forms.Button old in new System.Windows.Forms.Button[] { this.buttonOk, this.buttonOkToAll, this.buttonYes, this.buttonYesToAll, this.buttonNo, this.buttonNoToAll, this.buttonCancel })
+            {
+                if (old != null)
+                {
+                    this.Controls.Remove(old);
+                    old.Dispose();
+                }
+            }
+            this.NumberOfButtonsToShow = this.Countbuttons(buttons);
+            this.Size = new Size(this.MaximumSize.Width - (7 - this.NumberOfButtonsToShow) * 71, 150);
             this.SetButtons(buttons);
             return this.ShowDialog();
         }

@@ -180,7 +180,10 @@ namespace PririRa.Gui.Utils
                     PririRa.Gui.Utils.CustomGUIEventArgs.PasteTextEventArgs pasted = new PririRa.Gui.Utils.CustomGUIEventArgs.PasteTextEventArgs(SelectionStart, SelectionLength, InputChars.ToString());
                     SelectedText = InputChars.ToString();
                     // if the string is too long, restore it back to its legal length
-                    Text = Text.Substring(0, Math.Min(Text.Length, MaxLength));
+                    if (Text.Length > MaxLength)
+                    {
+                        Text = Text.Substring(0, Math.Min(Text.Length, MaxLength));
+                    }
                     if (PasteText != null)
                     {
                         PasteText(this, pasted);
@@ -243,7 +246,7 @@ namespace PririRa.Gui.Utils
 
             if (!string.IsNullOrEmpty(m_inputFilter))   // if there is valid input implemented
             {
-                if (!VerifyInput(e.KeyChar))    // if the input character is not valid
+                if (e.KeyChar != '\b' && !VerifyInput(e.KeyChar))    // if the input character is not valid
                 {
                     e.Handled = true; // cancel the keypress.
                 }

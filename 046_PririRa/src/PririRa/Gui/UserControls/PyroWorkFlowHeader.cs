@@ -124,12 +124,14 @@ namespace PririRa.Gui.UserControls
                 textLenght = GetMaxTextWidth(g, sFont))
             {
 
+                    Font oldFont = sFont;
                     sFont
                         = new Font(
-                            sFont.FontFamily,
-                            sFont.Size - 0.5F,
-                            sFont.Style,
-                            sFont.Unit);
+                            oldFont.FontFamily,
+                            oldFont.Size - 0.5F,
+                            oldFont.Style,
+                            oldFont.Unit);
+                    oldFont.Dispose();
             }
 
 
@@ -236,6 +238,9 @@ namespace PririRa.Gui.UserControls
             drawRect = new Rectangle(left, rect.Top, rect.Right - left, rect.Height);
 
             lastWfe.Draw(g,drawRect);
+
+            bFont.Dispose();
+            sFont.Dispose();
 
 
         }

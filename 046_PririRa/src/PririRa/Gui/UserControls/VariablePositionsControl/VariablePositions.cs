@@ -170,7 +170,7 @@ namespace PririRa.Gui.UserControls.VariablePositionsControl
 
 				// if we make all methylation ranges equal
 				// update all methylation sites so that the ranges are equal
-				if (MakeAllMethylationRangesEqual)
+				if (MakeAllMethylationRangesEqual && low != null && high != null)
 				{
 					for (int i = 0; i < _variablePositionList.Count; i++)
 					{
@@ -186,7 +186,9 @@ namespace PririRa.Gui.UserControls.VariablePositionsControl
 								// Rows that are not analyzed or not analyzable keep their own
 								// range; only analyzed, analyzable rows are forced to the shared
 								// low and high.
-								if (_variablePositionList[i].Analyze.Value && _variablePositionList[i].Analyzable)
+								if (_variablePositionList[i].Analyze.Value && _variablePositionList[i].Analyzable
+									&& (_variablePositionList[i].PositionType == PolymorphismType.CpGMeth
+									|| _variablePositionList[i].PositionType == PolymorphismType.CpNMeth))
 								{
 									// Each receiving row gets the same low and high, so after one
 									// edit all analyzed methylation rows show one range, e.g. 10

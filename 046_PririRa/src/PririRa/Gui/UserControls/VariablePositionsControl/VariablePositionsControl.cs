@@ -376,10 +376,12 @@ namespace PririRa.Gui.UserControls.VariablePositionsControl
             // stop listening while we
             textBoxPositionName.TextChanged -= textBoxPositionName_TextChanged;  
 
-            // nothing to save while the edit box is hidden inside the parent's client area
-            if (textBoxPositionName.Visible ||
+            // nothing to save while no edit is open, or while the edit box is hidden inside the
+            // parent's client area
+            if ((((int)VariablePositionsControlState) & ((int)VariablePositionsControlStateFlag.EditingPositionName)) == (int)VariablePositionsControlStateFlag.EditingPositionName &&
+                (textBoxPositionName.Visible ||
                 (textBoxPositionName.Location.X + this.Bounds.X < 0) || (textBoxPositionName.Location.Y + this.Bounds.Y < 0) ||
-                (textBoxPositionName.Bottom > this.Parent.Size.Height - this.Location.X))
+                (textBoxPositionName.Bottom > this.Parent.Size.Height - this.Location.Y)))
             {
                 // Everything has to be ok in order to leave editmode
                 if ((((int)VariablePositionsControlState) & ((int)VariablePositionsControlStateFlag.EditingPositionName)) == (int)VariablePositionsControlStateFlag.EditingPositionName)

@@ -135,9 +135,9 @@ namespace PririRa.Gui.UserControls
                 shapeRect.Width += _arrowSize;
             }
 
-            // mid is relative to rect.Height and does not add rect.Top. The tip and notch sit at
-            // the vertical middle only when rect.Top is 0.
-            var mid = rect.Height/2;
+            // mid is the vertical middle of rect, offset by rect.Top, so the tip and notch sit
+            // halfway down the rectangle.
+            var mid = rect.Top + rect.Height/2;
             path.AddLine(shapeRect.Left + diameter, shapeRect.Top,
                 shapeRect.Right - diameter, shapeRect.Top);
 

@@ -340,8 +340,9 @@ namespace Sellezo.PyroSmart.Gui.UserControls.VariablePositionsControl
 
             // Also commits when the box was hidden because it lay outside the parent's view (see
             // ShowHideEditBox).
-            if (textBoxPositionName.Visible || textBoxPositionName.Location.X + Bounds.X < 0 || textBoxPositionName.Location.Y + Bounds.Y < 0 ||
-                 textBoxPositionName.Bottom > (Parent.Size.Height - Location.X))
+            if (0 != ((int)VariablePositionsControlState & (int)VariablePositionsControlStateFlag.EditingPositionName) &&
+                (textBoxPositionName.Visible || textBoxPositionName.Location.X + Bounds.X < 0 || textBoxPositionName.Location.Y + Bounds.Y < 0 ||
+                 textBoxPositionName.Bottom > (Parent.Size.Height - Location.Y)))
             {
                 if (0 != ((int)VariablePositionsControlState & (int)VariablePositionsControlStateFlag.EditingPositionName))
                 {

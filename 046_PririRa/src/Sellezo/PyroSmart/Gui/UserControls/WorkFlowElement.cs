@@ -149,9 +149,9 @@ namespace Sellezo.PyroSmart.Gui.UserControls
                 elementRect.Width += _arrowSize;
             }
 
-            // Measured from zero, not rect.Top, so the arrow tip and groove notch sit at the
-            // vertical middle only when rect.Top is 0.
-            int middleY = (int)(rect.Height / 2);
+            // Measured from rect.Top, so the arrow tip and groove notch sit at the
+            // vertical middle of rect.
+            int middleY = rect.Top + (int)(rect.Height / 2);
 
             //Element
             gPath.AddLine(elementRect.Left + lrEdgeSpan, elementRect.Top, elementRect.Right - lrEdgeSpan, elementRect.Top);

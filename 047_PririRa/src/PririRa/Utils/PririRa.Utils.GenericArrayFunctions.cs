@@ -35,7 +35,7 @@ namespace PririRa.Utils
         /// </summary>
         /// <param name="array1">1st array</param>
         /// <param name="array2">2nd array</param>
-        /// <returns>Returns true if both arrays are null, or if both have the same length and no two elements at the same position are equal, otherwise it returns false</returns>
+        /// <returns>Returns true if both arrays are null, or if both have the same length and all elements at the same position are equal, otherwise it returns false</returns>
         public static bool AreEqual( T[] array1, T[] array2 )
         {
             // Two null arrays count as equal, while one null array or a difference in length
@@ -50,11 +50,10 @@ namespace PririRa.Utils
             }
             for ( int i = 0; i < array1.Length; i++ )
             {
-                // The loop returns false as soon as the elements at some position are Equal. So
-                // true for non-null arrays means that no position matches, which is not the same
-                // as arrays that are equal; for example {1,2} and {3,4} give true and {1,2} with
-                // itself gives false. An empty pair gives true.
-                if ( array1[i].Equals(array2[i]) )
+                // The loop returns false as soon as the elements at some position are not Equal. So
+                // true for non-null arrays means that every position matches; for example {1,2}
+                // and {3,4} give false and {1,2} with itself gives true. An empty pair gives true.
+                if ( !array1[i].Equals(array2[i]) )
                 {
                     return false;
                 }

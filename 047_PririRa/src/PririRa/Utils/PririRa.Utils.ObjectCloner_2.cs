@@ -21,8 +21,8 @@ namespace PririRa.Utils
         }
         private static BinaryFormatter formatter;
         /// <summary>
-        /// The stream is a single static field shared by all callers of this ObjectType, so
-        /// concurrent calls overwrite each other's stream.
+        /// The stream field is static; CreateDeepCopy uses its own local stream for each call,
+        /// so concurrent calls do not share a stream.
         /// </summary>
         private static Stream stream;
 
@@ -38,7 +38,7 @@ namespace PririRa.Utils
             // [Serializable], or Serialize throws.
             try
             {
-                stream = new MemoryStream();
+                Stream stream = new MemoryStream();
                 formatter.Serialize( stream, objectToCopy );
                 // The stream must be rewound before Deserialize, which otherwise reads from the
                 // end and fails.

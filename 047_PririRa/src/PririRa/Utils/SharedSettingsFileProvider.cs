@@ -193,7 +193,7 @@ namespace PririRa.Utils
                 // Anwendungsspezifische Einstellung vorhanden -> aktualisieren
                 if (!spv.UsingDefaultValue && memberElement != null)
                 {
-                    memberElement.InnerText = spv.SerializedValue.ToString();
+                    memberElement.InnerText = Convert.ToString(spv.SerializedValue);
                 }
 
                 // If the value is a default value, remove item from XML to restore default at next start
@@ -207,7 +207,7 @@ namespace PririRa.Utils
                 if (!spv.UsingDefaultValue && memberElement == null)
                 {
                     System.Xml.XmlElement setting = xmlDocument.CreateElement(null, spv.Name, null);
-                    setting.InnerText = spv.SerializedValue.ToString();
+                    setting.InnerText = Convert.ToString(spv.SerializedValue);
                     configGroup.AppendChild(setting);
                 }
             }

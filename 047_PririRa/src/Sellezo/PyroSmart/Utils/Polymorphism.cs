@@ -27,7 +27,7 @@ namespace PririRa.Utils
         /// <summary>
         /// InDel Polymorphism
         /// </summary>
-        InDel = 3
+        InDel = 4
     }
 
     /// <summary>

@@ -103,7 +103,7 @@ namespace PririRa.Utils
         {
             int buffSize = 512;
             StringBuilder szVersionBuffer = new StringBuilder(buffSize);
-            MsiGetProductInfo(guid, "INSTALLPROPERTY_INSTALLLOCATION", szVersionBuffer, ref buffSize);
+            MsiGetProductInfo(guid, "InstallLocation", szVersionBuffer, ref buffSize);
             return szVersionBuffer.ToString();
         }
 

@@ -116,7 +116,7 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
                     }
 
                     //Peak Statistics
-                    if (sqaAnalysisMethodParameters.PeakStatistics && sqaAnalysisMethodResult.PeakCharacterisationAnalysisResult != null)
+                    if (sqaAnalysisMethodParameters.PeakStatistics && sqaAnalysisMethodResult.PeakCharacterisationAnalysisResult != null && sqaAnalysisMethodResult.CompensateAndClassifyResult != null)
                     {
                         var peakStatisticsInData = new SQAPeakStatisticsInData(sqaAnalysisMethodResult.CompensateAndClassifyResult.Classification,
                             sqaAnalysisMethodResult.GetQualityAtPosition(sqaAnalysisMethodParameters.CalculateQualityParameters.QualityWindowSize),

@@ -159,7 +159,7 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
             get
             {
                 // NaN stands for a missing value here and in the reagent-peak properties below.
-                return PeakCharacterisationAnalysisResult != null ? MeasureBaseLineAnalysisResult.RmsESValue : Double.NaN;
+                return MeasureBaseLineAnalysisResult != null ? MeasureBaseLineAnalysisResult.RmsESValue : Double.NaN;
             }
         }
 

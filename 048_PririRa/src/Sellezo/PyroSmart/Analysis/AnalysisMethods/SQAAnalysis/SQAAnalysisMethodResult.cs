@@ -178,11 +178,10 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.SQAAnalysis
 		{
 			get
 			{
-				// This returns the reagent peak height, so ReagentPeakArea and ReagentPeakHeight
-				// give the same value.
+				// This returns the reagent peak area reported by the peak characterisation step.
 				if (PeakCharacterisationAnalysisResult != null)
 				{
-					return PeakCharacterisationAnalysisResult.ReagentPeakHeight;
+					return PeakCharacterisationAnalysisResult.ReagentPeakArea;
 				}
 				return double.NaN;
 			}

@@ -250,7 +250,7 @@ namespace PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel
                     }
                     else
                     {
-                        int i = beginIndex - 2;
+                        int i = Math.Max(beginIndex - 2, 0);
                         while (i > 0 && Labels[i + 1] != P.qZs5jQqfL6N3m && Labels[i + 1] != Q.qZs5jQqfL6N3m)
                         {
                             i--;

@@ -87,6 +87,8 @@ namespace PririRa.Gui.SQA.EntryGui
 					default:
 						_tbDisFull.ReadOnly = true;
                         _tbNote.Enabled = true;
+						_tbEnterDisp.ReadOnly = false;
+						_tbNote.ReadOnly = false;
 						EnableSelectableDispensations = true;
 						break;
 				}

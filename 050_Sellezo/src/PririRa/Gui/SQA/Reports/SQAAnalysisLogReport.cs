@@ -276,18 +276,16 @@ namespace PririRa.Gui.SQA.Reports
                 {
                     for (int i = 0; i < setup.KnownDisps.Length; i++)
                     {
-                        // A position counts only when it holds a value and that value differs from
-                        // the original; -1 marks an empty position.
-                        if (setup.KnownDisps[i] != -1 && orginalSetupKnownDisps[i] != setup.KnownDisps[i])
+                        // A position counts when it holds a value; -1 marks an empty position.
+                        if (setup.KnownDisps[i] != -1)
                         {
                             numberOfKnownDisps++;
                         }
                     }
                 }
 
-                // The loop below writes every non-empty position, not only the ones that differ,
-                // so titles and values are sized by the count above. If non-empty positions
-                // outnumber the differing ones, the writes overflow those arrays.
+                // The loop below writes every non-empty position, so titles and values are sized
+                // by the count above.
                 if (numberOfKnownDisps > 0)
                 {
                     string[] titles = new string[numberOfKnownDisps];

@@ -220,6 +220,8 @@ namespace PririRa.Analysis.Structures
 			// The regex finds SNP, haplotype and indel tokens; the text between matches is kept as
 			// conserved sequence, so the whole input is covered in order.
 			MatchCollection mc = polymorphisms.Matches(sequence);
+			// The new sequence replaces the old one rather than being appended to it.
+			m_subSequences.Clear();
 			int previousMatchEnd = 0;
 			// Errors are gathered rather than thrown at once, so a single exception reports every
 			// bad area together with its offset in the input string.

@@ -11,7 +11,7 @@ namespace PririRa.Analysis.Structures
     public class TheoreticalCombination : TheoreticalAlternative
     {
         /// <summary>
-        /// The sum of the percentages must equal exactly 1.0, otherwise this throws. Alternatives
+        /// The sum of the percentages must equal 1.0 up to rounding, otherwise this throws. Alternatives
         /// are mixed in the dictionary's value enumeration order, so that order must match the
         /// order of the percentages.
         /// </summary>
@@ -132,9 +132,9 @@ namespace PririRa.Analysis.Structures
                 percentSum = percentSum + percentage;
             }
 
-            // This is an exact equality check, so percentages such as 0.1 repeated ten times can
-            // fail because of floating point rounding.
-            if (percentSum != 1.0)
+            // A small floating point rounding difference from 1, as with 0.1 repeated ten times,
+            // is allowed.
+            if (System.Math.Abs(percentSum - 1.0) > 1e-9)
             {
                 throw new SequenceException(AnalysisExceptions.InvalidAlleleSum);
             }

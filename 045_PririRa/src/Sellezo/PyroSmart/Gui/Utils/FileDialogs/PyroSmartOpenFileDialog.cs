@@ -49,6 +49,7 @@ namespace Sellezo.PyroSmart.Gui.Utils.FileDialogs
             // Reset also clears Filter and Title, so callers must set them again before each
             // ShowDialog.
             dlg.Reset();
+            dlg.RestoreDirectory = true;
 
             return result;
         }

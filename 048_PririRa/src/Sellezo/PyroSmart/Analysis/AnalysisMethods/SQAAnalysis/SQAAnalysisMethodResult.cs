@@ -131,9 +131,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.SQAAnalysis
 		{
 			get
 			{
-				// The guard tests the peak characterisation result but the value read comes from
-				// the baseline result, so this throws if only the baseline result is null.
-				if (PeakCharacterisationAnalysisResult != null)
+				if (MeasureBaseLineAnalysisResult != null)
 				{
 					return MeasureBaseLineAnalysisResult.RmsESValue;
 				}

@@ -77,7 +77,7 @@ namespace PririRa.Gui.SQA
 		{
 			HighlightColorItem = Color.FromArgb(107, 171, 255);
 			InitializeComponent();
-			Location = PointToScreen(loc);
+			Location = loc;
 		}
 
 		protected void Fire_ChangeWellItem(Image image, string text, WellOptions.WellParamters option)

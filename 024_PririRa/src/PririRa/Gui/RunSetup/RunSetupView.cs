@@ -65,7 +65,7 @@ namespace PririRa.Gui.RunSetup
     protected PyroTextBox tbRunNotes;
     protected RunSetupController _controller;
     protected PlateFormats _plateFormat;
-    private bool _fillingInstrumentParameters;
+    protected bool _fillingInstrumentParameters;
 
     [DllImport("user32.dll", CharSet = CharSet.Auto)]
     protected static extern IntPtr SendMessage(IntPtr hWnd, uint msg, uint wParam, [MarshalAs(UnmanagedType.LPWStr)] string lParam);
@@ -1122,6 +1122,9 @@ namespace PririRa.Gui.RunSetup
       {
         StringLookup.GetString(43610)
       };
+      // A trailing row delimiter (as spreadsheets copy it) makes no empty last row.
+      if (str1.EndsWith(strArray1[0]))
+        str1 = str1.Substring(0, str1.Length - strArray1[0].Length);
       int index1 = 0;
       foreach (string str2 in str1.Split(strArray1, StringSplitOptions.None))
       {

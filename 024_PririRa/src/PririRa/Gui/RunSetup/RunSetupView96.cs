@@ -156,8 +156,8 @@ namespace PririRa.Gui.RunSetup
     {
       try
       {
-        // Parameter changes are ignored once a run has started.
-        if (!this.Running)
+        // Parameter changes are ignored once a run has started, and while the list is refilled.
+        if (!this.Running && !this._fillingInstrumentParameters)
         {
           // An empty selection puts back the controller's current parameter name instead of
           // loading anything; setting Text can raise this handler again with a non-empty value.

@@ -1381,6 +1381,8 @@ namespace Sellezo.PyroSmart.Gui
                 // of the well at that row and column.
                 if (content.Contains("\t"))
                 {
+                    if (content.EndsWith("\r\n"))
+                        content = content.Substring(0, content.Length - 2);
                     string[] lines = content.Split(new string[] { "\r\n" }, StringSplitOptions.None);
                     int row=0;
                     foreach (string line in lines)

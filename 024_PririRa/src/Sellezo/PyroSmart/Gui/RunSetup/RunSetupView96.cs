@@ -696,6 +696,8 @@ namespace Sellezo.PyroSmart.Gui.RunSetup
                 if (s.Contains(unixD))
                 {
                     string[] split = new[] { "\r\n" };
+                    if (s.EndsWith("\r\n"))
+                        s = s.Substring(0, s.Length - 2);
                     string[] rows = s.Split(split, System.StringSplitOptions.None);
                     int i = 0;
                     foreach (string row in rows)

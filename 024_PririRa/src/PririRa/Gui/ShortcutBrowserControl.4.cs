@@ -696,6 +696,9 @@ namespace PririRa.Gui
         /// <param name="picIndex">The image index of the new node</param>
         private void CreateAssay(string type, string assayType, int picIndex)
         {
+            // Set when the new node's label edit starts with the flag still set; AfterLabelEdit
+            // then clears it.
+            bool editStarted = false;
             try
             {
                 this.isCreatingAssay = true;
@@ -785,12 +788,20 @@ namespace PririRa.Gui
                         {
                             this.shortcutTree.SelectedNode.BeginEdit();
                         }
+                        editStarted = true;
                     }
                 }
             }
             catch (FileOperationException ex)
             {
                 PyroSmartMessageBox.Show(this, ex.Message, LocalizedUserMessages.SCB_UnableToCreateAssay, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                if (!editStarted)
+                {
+                    this.isCreatingAssay = false;
+                }
             }
         }
 

@@ -583,21 +583,17 @@ namespace PririRa.Gui.AQ
             AQHistogramView lowerHistogram = lowerPlot as AQHistogramView;
             if (linkHistogram && upperPyrogram != null && lowerHistogram != null)
             {
-                // Both handlers are removed from the histogram here, but the histogram was given
-                // _aqHistogram_view_* handlers in SetPyroViewListContainer, so those stay attached
-                // during this sync.
-                lowerHistogram.Histogram.ScrollChanged -= _aqPyrogram_view_ScrollChanged;
-                lowerHistogram.Histogram.ZoomChanged -= _aqPyrogram_view_ZoomChanged;
+                // The histogram's own handlers, given in SetPyroViewListContainer, are detached
+                // during this sync so its changes do not feed back into the upper plot.
+                lowerHistogram.Histogram.ScrollChanged -= _aqHistogram_view_ScrollChanged;
+                lowerHistogram.Histogram.ZoomChanged -= _aqHistogram_view_ZoomChanged;
 
                 PyrogramHistogramHelper.SyncHistogramPyrogramZoomLevels(upperPyrogram, lowerHistogram, true,
                                                                         pyroViewListContainer1);
 
                 RedrawLowerPlot();
-                // These += add _aqPyrogram_view_* handlers to the histogram on every call, next to
-                // the _aqHistogram_view_* ones already attached, and the -= above removes only one
-                // copy each time.
-                lowerHistogram.Histogram.ZoomChanged += _aqPyrogram_view_ZoomChanged;
-                lowerHistogram.Histogram.ScrollChanged += _aqPyrogram_view_ScrollChanged;
+                lowerHistogram.Histogram.ZoomChanged += _aqHistogram_view_ZoomChanged;
+                lowerHistogram.Histogram.ScrollChanged += _aqHistogram_view_ScrollChanged;
             }
         }
 

@@ -1355,16 +1355,16 @@ namespace PririRa.Gui.AQ
                 // Both histogram zoom and scroll handlers are detached for the same reason as the
                 // pyrogram branch. The sync changes the histogram's visible stretch, and each
                 // change would otherwise re-enter the zoom linking.
-                lowerHistogram.Histogram.ScrollChanged -= new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.UpperPyrogram_Pyrogram_ScrollChanged);
-                lowerHistogram.Histogram.ZoomChanged -= new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.UpperPyrogram_Pyrogram_ZoomChanged);
+                lowerHistogram.Histogram.ScrollChanged -= new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.AqHistogramView_AQHistogram_ScrollChanged);
+                lowerHistogram.Histogram.ZoomChanged -= new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.AqHistogramView_AQHistogram_ZoomChanged);
 
                 // The true flag marks the direction of this sync: the histogram follows the upper
                 // pyrogram. SetUpperZoomLevel passes false for the reverse direction.
                 PyrogramHistogramHelper.SyncHistogramPyrogramZoomLevels(upperPyrogram, lowerHistogram, true, pyroViewListContainer1);
                 // Reattach in the reverse order of removal, so each handler is registered once per
                 // SetLowerZoomLevel call.
-                lowerHistogram.Histogram.ZoomChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.UpperPyrogram_Pyrogram_ZoomChanged);
-                lowerHistogram.Histogram.ScrollChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.UpperPyrogram_Pyrogram_ScrollChanged);
+                lowerHistogram.Histogram.ZoomChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.AqHistogramView_AQHistogram_ZoomChanged);
+                lowerHistogram.Histogram.ScrollChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.AqHistogramView_AQHistogram_ScrollChanged);
             }
         }
 

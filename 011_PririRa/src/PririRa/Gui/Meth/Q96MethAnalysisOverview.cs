@@ -589,11 +589,11 @@ namespace PririRa.Gui.Meth
                 // Both zoom and scroll handlers are detached during the histogram sync for the
                 // same reason, to avoid re-entering this method. They are added back in the
                 // reverse order.
-                view2.Histogram.ScrollChanged -= new zoomDelegate(this.UpperPyrogram_Pyrogram_ScrollChanged);
-                view2.Histogram.ZoomChanged -= new zoomDelegate(this.UpperPyrogram_Pyrogram_ZoomChanged);
+                view2.Histogram.ScrollChanged -= new zoomDelegate(this.CpgHistogramView_CpGHistogram_ScrollChanged);
+                view2.Histogram.ZoomChanged -= new zoomDelegate(this.CpgHistogramView_CpGHistogram_ZoomChanged);
                 PyrogramHistogramHelper.SyncHistogramPyrogramZoomLevels(upperPyrogram, view2, true, this.pyroViewListContainer1);
-                view2.Histogram.ZoomChanged += new zoomDelegate(this.UpperPyrogram_Pyrogram_ZoomChanged);
-                view2.Histogram.ScrollChanged += new zoomDelegate(this.UpperPyrogram_Pyrogram_ScrollChanged);
+                view2.Histogram.ZoomChanged += new zoomDelegate(this.CpgHistogramView_CpGHistogram_ZoomChanged);
+                view2.Histogram.ScrollChanged += new zoomDelegate(this.CpgHistogramView_CpGHistogram_ScrollChanged);
             }
         }
 

@@ -966,13 +966,13 @@ namespace PririRa.Gui.SQA
             SQAHistogramView lowerHistogram = lowerPlot as SQAHistogramView;
             if (linkHistogram && upperPyrogram != null && lowerHistogram != null)
             {
-                ((SQAHistogramView)lowerHistogram).Histogram.ScrollChanged -= new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.SqaPyrogramView1_Pyrogram_ScrollChanged);
-                ((SQAHistogramView)lowerHistogram).Histogram.ZoomChanged -= new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.SqaPyrogramView1_Pyrogram_ZoomChanged);
+                ((SQAHistogramView)lowerHistogram).Histogram.ScrollChanged -= new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.SqaHistogramView_Histogram_ScrollChanged);
+                ((SQAHistogramView)lowerHistogram).Histogram.ZoomChanged -= new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(this.SqaHistogramView_Histogram_ZoomChanged);
 
                 Base.PyrogramHistogramHelper.SyncHistogramPyrogramZoomLevels(upperPyrogram, lowerHistogram, true, this.pyroViewListContainer1);
 
-                ((SQAHistogramView)lowerHistogram).Histogram.ZoomChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(SqaPyrogramView1_Pyrogram_ZoomChanged);
-                ((SQAHistogramView)lowerHistogram).Histogram.ScrollChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(SqaPyrogramView1_Pyrogram_ScrollChanged);
+                ((SQAHistogramView)lowerHistogram).Histogram.ZoomChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(SqaHistogramView_Histogram_ZoomChanged);
+                ((SQAHistogramView)lowerHistogram).Histogram.ScrollChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(SqaHistogramView_Histogram_ScrollChanged);
             }
         }
 

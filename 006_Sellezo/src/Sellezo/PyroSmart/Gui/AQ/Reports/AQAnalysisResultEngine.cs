@@ -269,8 +269,7 @@ namespace Sellezo.PyroSmart.Gui.AQ.Reports
                             }
 
                             // Frequency or genotype values are written unless the quality is
-                            // Missing. Otherwise placeholders are written: one
-                            // "-", plus three more when the position is not an indel.
+                            // Missing. Otherwise a "-" placeholder is written for each column.
                             if (quality != Quality.Missing)
                             {
                                 if (this.aq && setup != null)
@@ -325,12 +324,26 @@ namespace Sellezo.PyroSmart.Gui.AQ.Reports
                             }
                             else
                             {
-                                polymorphismInfo.Add("-");
-                                if (result.GetPolymorphismType(j) != PolymorphismType.Indel)
+                                // One "-" per header column: the genotype column, or the four
+                                // A/C/G/T columns and the two indel columns that the header has.
+                                if (!this.aq)
                                 {
                                     polymorphismInfo.Add("-");
-                                    polymorphismInfo.Add("-");
-                                    polymorphismInfo.Add("-");
+                                }
+                                else
+                                {
+                                    if (!onlyIndels)
+                                    {
+                                        polymorphismInfo.Add("-");
+                                        polymorphismInfo.Add("-");
+                                        polymorphismInfo.Add("-");
+                                        polymorphismInfo.Add("-");
+                                    }
+                                    if (existsIndels)
+                                    {
+                                        polymorphismInfo.Add("-");
+                                        polymorphismInfo.Add("-");
+                                    }
                                 }
                             }
                             // all combined

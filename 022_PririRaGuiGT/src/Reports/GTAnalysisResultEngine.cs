@@ -85,8 +85,7 @@ namespace PririRa.Gui.GT.Reports
             ReportFormat format = this.format;
             ITextReportOptions options = (ITextReportOptions)_textReportForm.Settings;
             // The title is built before the try so the report always carries the heading; any
-            // exception while building the table is swallowed, leaving only the heading in the
-            // output.
+            // exception while building the table is reported after the heading.
             string report = string.Format("{0}{1}{2}{3}{4}{5}",
                                           format.H1_start,
                                           reportName,
@@ -98,7 +97,10 @@ namespace PririRa.Gui.GT.Reports
             {
                 report += GenerateAnalysisResultReport(WellsToGenerateReportFor(), format, options);
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                report += "The report could not be generated: " + ex.Message + format.NewLine;
+            }
 
             return report;
         }

@@ -112,8 +112,8 @@ namespace PririRa.Gui.AQ.Reports
 		}
 
         /// <summary>
-        /// The heading is always returned; if building the table throws, the report holds only the
-        /// heading.
+        /// The heading is always returned; if building the table throws, the error message follows
+        /// the heading.
         /// </summary>
         protected override string GenerateReport()
         {
@@ -133,9 +133,9 @@ namespace PririRa.Gui.AQ.Reports
                 
                 
             }
-            catch 
+            catch (Exception ex)
             {
-                
+                report += "The report could not be generated: " + ex.Message + reportFormat.NewLine;
             }
 
             return report;

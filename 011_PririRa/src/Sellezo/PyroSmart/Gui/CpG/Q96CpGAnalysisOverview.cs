@@ -1050,11 +1050,11 @@ protected void SetLowerZoomLevel(BasePyrogramView upperPyrogram, BasePyroPlotVie
     CpGHistogramView lowerHistogram = lowerPlot as CpGHistogramView;
     if (linkHistogram && upperPyrogram != null && lowerHistogram != null)
     {
-        lowerHistogram.Histogram.ScrollChanged -= _pyrogram_view_ScrollChanged;
-        lowerHistogram.Histogram.ZoomChanged -= _pyrogram_view_ZoomChanged;
+        lowerHistogram.Histogram.ScrollChanged -= _aqHistogram_view_ScrollChanged;
+        lowerHistogram.Histogram.ZoomChanged -= _aqHistogram_view_ZoomChanged;
         PyrogramHistogramHelper.SyncHistogramPyrogramZoomLevels(upperPyrogram, lowerHistogram, true, pyroViewListContainer1);
-        lowerHistogram.Histogram.ZoomChanged += _pyrogram_view_ZoomChanged;
-        lowerHistogram.Histogram.ScrollChanged += _pyrogram_view_ScrollChanged;        
+        lowerHistogram.Histogram.ZoomChanged += _aqHistogram_view_ZoomChanged;
+        lowerHistogram.Histogram.ScrollChanged += _aqHistogram_view_ScrollChanged;        
     }
 }
         

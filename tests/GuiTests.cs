@@ -255,4 +255,21 @@ public class GuiTests
             Assert.Empty(Overlaps(view));
         }
     }
+
+    // The dispensation order box of the entry views (BaseEntryView) filters keys with "[ACGT]";
+    // Backspace must still get through so the user can delete what was typed.
+    [Fact]
+    public void FilteredTextBoxLetsBackspaceThroughAndRefusesOtherKeys()
+    {
+        using (var box = new PyroTextBox())
+        {
+            box.InputFilter = "[ACGT]";
+            MethodInfo onKeyPress = typeof(PyroTextBox).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+            KeyPressEventArgs Press(char c) { var e = new KeyPressEventArgs(c); onKeyPress.Invoke(box, new object[] { e }); return e; }
+
+            Assert.False(Press('\b').Handled);
+            Assert.False(Press('G').Handled);
+            Assert.True(Press('X').Handled);
+        }
+    }
 }

@@ -24,6 +24,10 @@ using PririRa.Gui.SQA.EntryGui;
 using PririRa.Gui.SQA.Analysis.BaseCalledSequencePanel;
 using Meth = PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.Analysis;
 using SQA = PririRa.BusinessLayer.Analysis.SQA.SQA_1_0.Analysis;
+using System.Drawing;
+using PririRa.Gui.UserControls.PyroChartControl;
+using PririRa.Gui.UserControls.PyroPlot;
+using PririRa.Gui.Meth.UserControls.PyroPlot;
 
 // The CpG/methylation and SQA screens (011, 012, 050, 051) under xvfb: the SQA entry screen and the
 // analysis screens the child-form factory builds. SQA runs on an ID system (on Q24 its settings are read
@@ -236,5 +240,42 @@ public class ScreensMethSqaTests
             }
             return 0;
         });
+    }
+
+    // A methylation pyrogram whose setup has reference peaks but no bisulfite controls of the
+    // dispensation length (MethPyrogramController then sets none): a click on a reference mark
+    // toggles the reference peak instead of throwing on the missing bisulfite flags.
+    [Fact]
+    public void MethPyrogramClickOnAReferenceMarkWithoutBisulfiteControlsTogglesThePeak()
+    {
+        using (var pyrogram = new MethPyrogramControl())
+        {
+            pyrogram.SetReferencePeaks(new bool[3]);
+            pyrogram.SetAllowedReferencePeaks(new[] { true, true, true });
+            bool[] changed = null;
+            pyrogram.ReferencePeaksChanged += peaks => changed = (bool[])peaks.Clone();
+
+            typeof(MethPyrogramControl).GetMethod("CheckIfReferencePeaksHasChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(pyrogram, new object[] { new ReferencePeakPlot(new ShapePlot.Diamond(8), new PointF(1.5f, 0f), 1) });
+
+            Assert.Equal(new[] { false, true, false }, changed);
+        }
+    }
+
+    // Detection ("Choose") on a run whose only built-in assay type is the CpG mode "mA" takes that
+    // mode without asking and opens the methylation analysis.
+    [Fact]
+    public void ChooseOpensTheCpGAnalysisOfARunWithOnlyCpGWells()
+    {
+        IRun run = F.CreateRunQ24(Meth.Type);
+        IWellSetup setup = F.CreateWellSetup();
+        setup.Name = "CpG assay";
+        setup.DispensationOrder = setup.MultiShotDispensationOrder = "ACGTAC";
+        setup.AssayType = "mA";
+        run.SetWellSetup(setup, 0);
+        using (AnalysisChildForm form = AnalysisChildFormBaseFactory.CreateAnalysisChildForm("Choose", run, null, false, null))
+        {
+            Assert.Single(form.Controls.OfType<MethAnalysisControl>());
+        }
     }
 }

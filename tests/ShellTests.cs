@@ -287,4 +287,17 @@ public class ShellTests
         Type check = typeof(MainForm).Assembly.GetType("Sellezo.PyroSmart.Application.LicenceCheck");
         Assert.False((bool)check.GetMethod("CheckLicenses").Invoke(null, null));
     }
+
+    // The run window logs each instrument message with the time since the start of the run as
+    // hours:minutes:seconds; 24 min 5 s is not a day.
+    [Fact]
+    public void RunLogShowsTheTimeSinceTheRunStarted()
+    {
+        using (var view = new RunView())
+        {
+            view.AddMsgToLog((24 * 60 + 5) * 1000L, "Dispensing");
+            var log = (TextBox)typeof(RunView).GetField("txtBoxLog", Private).GetValue(view);
+            Assert.Equal("0000:24:05\tDispensing\r\n", log.Text);
+        }
+    }
 }

@@ -311,7 +311,7 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
                         if (textReader.Name == "s2a") // we found the SequenceToAnalyze
                         {
                             // Only an s2a element at depth 1 is used. The inner loop reads to the
-                            // end of the document, so a later s2a element is never reached.
+                            // end of that element, and the method returns from there.
                             if (textReader.Depth == 1)
                             {
 
@@ -320,7 +320,7 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
                                 // name and note are matched at depth 2, and seq and type at depth
                                 // 4, by depth and name alone. Their parent elements are not
                                 // checked.
-                                while (textReader.Read())
+                                while (textReader.Read() && textReader.Depth > 1)
                                 {
                                     if (textReader.NodeType == XmlNodeType.Element && textReader.Depth == 2 && textReader.Name == "name")
                                     {

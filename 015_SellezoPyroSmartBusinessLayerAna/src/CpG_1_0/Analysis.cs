@@ -961,7 +961,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
 										break;
 									WellSetupBO result = new WellSetupBO ();
 									int nrSequences = 0; 
-									while (xmlNav.Read ())
+									while (xmlNav.Read () && xmlNav.Depth > 1)
 									{
 										if (xmlNav.NodeType == XmlNodeType.Element &&
 										    xmlNav.Depth == 2 &&

@@ -1236,14 +1236,14 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
                                 case "Assay":
                                     {
                                         // Only an Assay element directly under the root starts a
-                                        // setup. The rest of the file is then read in the inner
+                                        // setup. The rest of that Assay is then read in the inner
                                         // loop, and the method returns from there.
                                         if ( myXmlTextReader.Depth == 1 )
                                         {
                                             // The assay name
                                             WellSetupBO plateSetup = new WellSetupBO();
                                             int count = 0;
-                                            while ( myXmlTextReader.Read() )
+                                            while ( myXmlTextReader.Read() && myXmlTextReader.Depth > 1 )
                                             {
                                                 if ( myXmlTextReader.NodeType == XmlNodeType.Element && myXmlTextReader.Depth == 2 && myXmlTextReader.Name == "Name" )
                                                 {

@@ -70,10 +70,11 @@ namespace PririRa.Analysis.AnalysisSteps.GTAnalysis
         public override bool Equals(object obj)
         {
             GTAnalysisResult otherInstance = obj as GTAnalysisResult;
-            // Compares GenotypeResult by reference because the operator is not overloaded, while
-            // GetHashCode stays on the base, so equal instances can hash differently.
+            // Compares the genotypes of the GenotypeResults, while GetHashCode stays on the base,
+            // so equal instances can hash differently.
             return (otherInstance != null) &&
-                (otherInstance.GenotypeResult == this.GenotypeResult);
+                (otherInstance.GenotypeResult == this.GenotypeResult ||
+                (this.GenotypeResult != null && this.GenotypeResult.Equals(otherInstance.GenotypeResult)));
         }
         #endregion
 
@@ -84,9 +85,8 @@ namespace PririRa.Analysis.AnalysisSteps.GTAnalysis
         /// </summary>
         public static GTAnalysisResult Empty
         {
-            // Each read returns a new instance, so Empty results are never the same object and,
-            // given the reference comparison above, not equal unless both hold null genotype
-            // results.
+            // Each read returns a new instance, so Empty results are never the same object; they
+            // compare equal through their genotypes.
             get { return new GTAnalysisResult(); }
         }
         #endregion

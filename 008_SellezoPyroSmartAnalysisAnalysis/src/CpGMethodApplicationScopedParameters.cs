@@ -44,6 +44,10 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.CpGAnalysis
                             Monitor.Exit(_syncObject);
                         }
                     }
+                    else
+                    {
+                        Monitor.Exit(_syncObject);
+                    }
                 }
                 return _value;
             }

@@ -48,6 +48,10 @@ namespace PririRa.Analysis.AnalysisSteps
                             System.Threading.Monitor.Exit(synKey);
                         }
                     }
+                    else
+                    {
+                        System.Threading.Monitor.Exit(synKey);
+                    }
                 }
                 
                 return instance;

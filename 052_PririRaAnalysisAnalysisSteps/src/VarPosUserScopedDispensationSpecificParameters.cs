@@ -39,6 +39,10 @@ namespace PririRa.Analysis.AnalysisSteps
 							Monitor.Exit(obj);
 						}
 					}
+					else
+					{
+						Monitor.Exit(obj);
+					}
 				}
 				result = VarPosUserScopedDispensationSpecificParameters.instance;
 				return result;

@@ -26,6 +26,8 @@ namespace PririRa.DataLayer {
                         finally {
                             System.Threading.Monitor.Exit(_syncObject);
                         }
+                    } else {
+                        System.Threading.Monitor.Exit(_syncObject);
                     }
                 }
                 return _value;

@@ -18,6 +18,8 @@ namespace PririRa.Analysis.AnalysisSteps
                         } finally {
                             System.Threading.Monitor.Exit(_syncObject);
                         }
+                    } else {
+                        System.Threading.Monitor.Exit(_syncObject);
                     }
                 }
                 return _value;

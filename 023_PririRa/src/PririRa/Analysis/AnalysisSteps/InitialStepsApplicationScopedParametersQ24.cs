@@ -39,6 +39,10 @@ namespace PririRa.Analysis.AnalysisSteps
 							Monitor.Exit(syncRoot);
 						}
 					}
+					else
+					{
+						Monitor.Exit(syncRoot);
+					}
 				}
 				return instance;
 			}

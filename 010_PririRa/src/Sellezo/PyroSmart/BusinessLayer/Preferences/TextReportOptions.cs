@@ -44,6 +44,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.Preferences
                             System.Threading.Monitor.Exit(_syncObject);
                         }
                     }
+                    else
+                    {
+                        System.Threading.Monitor.Exit(_syncObject);
+                    }
                 }
                 return _value;
             }

@@ -34,6 +34,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps {
                         finally {
                             global::System.Threading.Monitor.Exit(_syncObject);
                         }
+                    } else {
+                        global::System.Threading.Monitor.Exit(_syncObject);
                     }
                 }
                 return _value;

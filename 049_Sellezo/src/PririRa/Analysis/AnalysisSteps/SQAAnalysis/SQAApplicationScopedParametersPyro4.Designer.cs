@@ -46,6 +46,10 @@ namespace PririRa.Analysis.AnalysisSteps.SQAAnalysis
                             System.Threading.Monitor.Exit(_syncObject);
                         }
                     }
+                    else
+                    {
+                        System.Threading.Monitor.Exit(_syncObject);
+                    }
                 }
 
                 return SQAApplicationScopedParametersPyro4._value;

@@ -44,10 +44,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis
                     Monitor.Enter(_syncObject);
                     if( _value == null )            // prevents problems caused by Optimizing compiler
                     {
-                        // The lock is released only on the branch that creates the instance. If
-                        // another thread filled _value between the two checks, the inner branch is
-                        // skipped and Monitor.Exit is never reached, so the lock stays held by
-                        // this thread.
+                        // The lock is released in the finally below; when another thread has already
+                        // assigned _value, the else branch releases it instead.
                         try
                         {
                             _value = new AQUserScopedAnalysisSpecificParameters();
@@ -56,6 +54,10 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis
                         {
                             Monitor.Exit(_syncObject);
                         }
+                    }
+                    else
+                    {
+                        Monitor.Exit(_syncObject);
                     }
                 }
                 return _value;

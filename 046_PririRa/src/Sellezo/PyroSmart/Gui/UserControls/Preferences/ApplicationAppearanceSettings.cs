@@ -30,6 +30,8 @@ namespace Sellezo.PyroSmart.Gui.UserControls.Preferences
                         finally {
                             global::System.Threading.Monitor.Exit(_syncObject);
                         }
+                    } else {
+                        global::System.Threading.Monitor.Exit(_syncObject);
                     }
                 }
                 return _value;

@@ -47,6 +47,10 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis
                             Monitor.Exit(_syncObject);
                         }
                     }
+                    else
+                    {
+                        Monitor.Exit(_syncObject);
+                    }
                 }
                 return _value;
             }

@@ -1272,14 +1272,14 @@ namespace PririRa.Gui.Base
         }
 
         /// <summary>
-        /// The tick stops the timer, so it acts as a one-shot after the last edit. The marker is
-        /// placed only when a caret exists; -1 means none.
+        /// The tick stops the timer before the refresh, so it acts as a one-shot after the last
+        /// edit. The marker is placed only when a caret exists; -1 means none.
         /// </summary>
         private void UpdateHistogramTimer_Tick(object sender, EventArgs e)
         {
+            UpdateHistogramTimer.Stop();
             RefreshHistogramHandler();
             UpdateAnalysisParameters();
-            UpdateHistogramTimer.Stop();
             if (_DispensationOrderUCtrl.CaretIndex >= 0)
             {
                 UpdateCaretPositionInHistogram(_DispensationOrderUCtrl.CaretIndex);

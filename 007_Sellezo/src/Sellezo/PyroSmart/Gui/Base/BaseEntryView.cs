@@ -444,6 +444,8 @@ namespace Sellezo.PyroSmart.Gui.Base
                             _DispensationOrderUCtrl.TextBox.ReadOnly = false;
                             this.btGenDispOrder.Visible = true;
                             this.tbNote.Enabled = true;
+                            this.tbNote.ReadOnly = false;
+                            this.tbNote.BackColor = System.Drawing.SystemColors.Window;
                             this.EnableSelectableDispensations = true;
                             break;
                         }

@@ -53,9 +53,8 @@ namespace PririRa.Gui.Base
                     else if ((plotPosition - pos) == 0)
                     {
                       ///Done here
+                      lastPos = pos;
                       idxMatchInMaster++;
-                      // An exact hit counts the matched moment in the index but leaves lastPos at
-                      // the moment before it.
                       break;
                     }
                     lastPos = pos;
@@ -204,6 +203,7 @@ namespace PririRa.Gui.Base
                     else if ((plotPosition - pos) == 0)
                     {
                         ///Done here
+                        lastPos = pos;
                         idxMatchInMaster++;
                         break;
                     }

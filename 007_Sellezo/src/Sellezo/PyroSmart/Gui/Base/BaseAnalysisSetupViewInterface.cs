@@ -16,12 +16,9 @@ namespace Sellezo.PyroSmart.Gui.Base
 
         }
 
-        /// <summary>
-        /// Defaults to true even though the navigator getters below return null.
-        /// </summary>
         virtual public bool HasPlateNavigator()
         {
-            return true;
+            return false;
         }
 
         /// <summary>

@@ -98,7 +98,7 @@ namespace Sellezo.PyroSmart.Gui.Base
     {
       get
       {
-        return showReferencePeaksToolStripMenuItem.Visible;
+        return showReferencePeaksToolStripMenuItem.Available;
       }
       set
       {

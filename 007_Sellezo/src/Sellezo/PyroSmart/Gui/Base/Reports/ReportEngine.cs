@@ -98,10 +98,11 @@ namespace Sellezo.PyroSmart.Gui.Base.Reports
                     return;
 
                 Cursor.Current = Cursors.WaitCursor;
+                bool pdfChosen = supportPdf && reportDocumentName.EndsWith(".pdf");
 
                 // Text formats are written as Unicode and FASTA as ASCII; a subclass supporting
                 // both runs GenerateReport twice into the same file, the later write winning.
-                if (supportCsv | supportHtml | supportTabDelimited)
+                if ((supportCsv | supportHtml | supportTabDelimited) && !pdfChosen)
                 {
                     //Generate the report
                     string report = GenerateReport();
@@ -110,7 +111,7 @@ namespace Sellezo.PyroSmart.Gui.Base.Reports
                     SaveReport(report, reportDocumentName, Encoding.Unicode);
                 }
 
-                if (supportFasta)
+                if (supportFasta && !pdfChosen)
                 {
                     //Generate the report
                     string report = GenerateReport();
@@ -119,7 +120,7 @@ namespace Sellezo.PyroSmart.Gui.Base.Reports
                     SaveReport(report, reportDocumentName, Encoding.ASCII);
                 }
                 
-                if (supportPdf)
+                if (pdfChosen)
                 {
                     //Generate the report
                     GeneratePdfReport(reportDocumentName);

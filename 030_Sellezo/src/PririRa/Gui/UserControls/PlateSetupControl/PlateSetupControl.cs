@@ -155,6 +155,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 		private bool _editMode = false;
 
         private PyroTextBox _eBoxEnterText;
+        private string _editOriginalText;
         private Selection _cellSelection;
         private System.Collections.Generic.List<ICell> _cells = null;
 
@@ -1027,8 +1028,12 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
             {
                 char c = e.KeyChar;
                 string t = "";
-                // Enter (13), Backspace (8), ';', ',' and Escape (27) start edit mode with empty
-                // text instead of inserting themselves.
+                // Enter (13) and Escape (27) do not start edit mode. Backspace (8), ';' and ','
+                // start edit mode with empty text instead of inserting themselves.
+                if (e.KeyChar == 13 || e.KeyChar == 27)
+                {
+                    return;
+                }
                 if (e.KeyChar != 13 && e.KeyChar != 08 && e.KeyChar != ';' && e.KeyChar != ',' && e.KeyChar != 27)
                 {
                     t = c.ToString();
@@ -1808,6 +1813,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
                 _shiftDown = false;
                 _ctrlDown = false;
 
+                _editOriginalText = _cellSelection.CurrentCell.GetText();
                 this._eBoxEnterText.Location = new System.Drawing.Point(rect.X, rect.Y);
                 this._eBoxEnterText.Size = new System.Drawing.Size(rect.Width, rect.Height);
                 this._eBoxEnterText.Text = text;
@@ -1815,8 +1821,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
                 this._eBoxEnterText.Visible = true;
                 this._eBoxEnterText.Focus();
 
-                // The typed text is written to the cell at once, so the character that opened edit
-                // mode is stored even if editing is later aborted.
+                // The typed text is written to the cell at once; aborting puts the earlier text back.
                 HandleEnteredText();
             }
         }
@@ -1850,11 +1855,17 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
         /// </summary>
         private void AbortEditMode()
         {
-            // Hides the box without restoring text. Because HandleEnteredText has already written
-            // each keystroke, earlier edits stay in the cell.
+            // Hides the box and puts back the text the cell held before editing, since
+            // HandleEnteredText has already written each keystroke.
             if (_eBoxEnterText.Visible)
             {
                 this._eBoxEnterText.Visible = false;
+
+                _cellSelection.CurrentCell.SetText(_editOriginalText);
+                if (_cellContentChanged != null)
+                {
+                    _cellContentChanged(_cellSelection.CurrentCell.CellNumber);
+                }
             }
         }
 

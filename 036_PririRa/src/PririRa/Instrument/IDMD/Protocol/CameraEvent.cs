@@ -68,11 +68,11 @@ namespace PririRa.Instrument.IDMD.Protocol
             int position = offset;
             position += base.Save(buffer, position);
 
-            position += Header.SaveVariable((UInt32)this._picture.Count, buffer, position);
+            position += Header.SaveVariable((UInt32)(this._picture == null ? 0 : this._picture.Count), buffer, position);
 
             // Each element is unboxed as Single, so the list must hold only Single values or the
-            // loop throws.
-            foreach (Single value in this._picture)
+            // loop throws. A null list is written as an empty one.
+            foreach (Single value in (this._picture ?? new System.Collections.ArrayList()))
             {
                 position += Header.SaveVariable(value, buffer, position);
             }

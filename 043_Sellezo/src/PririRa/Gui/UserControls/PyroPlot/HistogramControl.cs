@@ -41,6 +41,18 @@ namespace PririRa.Gui.UserControls.PyroPlot
             tbEditPeakHeight.Maximum = 100000;
             tbEditPeakHeight.Leave += new EventHandler(tbEditPeakHeight_Leave);
             Controls.Add(tbEditPeakHeight);
+            // The off-screen buffer is rebuilt to the client area on every resize.
+            Resize += new EventHandler(HistogramControl_Resize);
+        }
+
+        private void HistogramControl_Resize(object sender, EventArgs e)
+        {
+            if (_double_buffer != null)
+            {
+                _double_buffer.Dispose();
+            }
+            _double_buffer = new PririRa.Gui.Utils.DBGraphics(ClientRectangle.Width, ClientRectangle.Height);
+            Refresh();
         }
 
         private void tbEditPeakHeight_Leave(object sender, EventArgs e)

@@ -7,7 +7,15 @@ namespace PririRa.Utils
     {
         public static PolymorphismFlag ToPolymorphismFlag(this PolymorphismType type)
         {
-            return (PolymorphismFlag)(long)type;
+            // Each of the three types has a bit of its own; the type values (InDel = 3) are not
+            // bits, so they are not cast.
+            switch (type)
+            {
+                case PolymorphismType.CpG: return PolymorphismFlag.CpG;
+                case PolymorphismType.SNP: return PolymorphismFlag.SNP;
+                case PolymorphismType.InDel: return PolymorphismFlag.InDel;
+                default: return PolymorphismFlag.None;
+            }
         }
     }
 }

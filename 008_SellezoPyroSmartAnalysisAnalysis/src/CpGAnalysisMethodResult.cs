@@ -527,7 +527,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.CpGAnalysis
 				get
 				{
 					if (m_peakCharacterisationAnalysisResult != null)
-						return m_peakCharacterisationAnalysisResult.ReagentPeakHeight;
+						return m_peakCharacterisationAnalysisResult.ReagentPeakArea;
 					else
 						return double.NaN;
 				}

@@ -535,9 +535,7 @@ namespace PririRa.Analysis.AnalysisMethods.AQAnalysis
             {
                 if (m_peakCharacterisationAnalysisResult != null)
                 {
-                    // This getter returns the reagent peak height, the same value
-                    // ReagentPeakHeight returns; no separate area value is read here.
-                    return m_peakCharacterisationAnalysisResult.ReagentPeakHeight;
+                    return m_peakCharacterisationAnalysisResult.ReagentPeakArea;
                 }
                 return Double.NaN;
             }

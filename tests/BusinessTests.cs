@@ -144,9 +144,10 @@ public class BusinessTests
         Assert.Equal(Xml(analysis), Xml(back.GetWellAnalysisSetup(type, 1, 0)));
     }
 
+    // An AQ or SNP file with a second assay: only the first one is read.
     [Theory]
-    [InlineData("AQ", "<ADS><Assay><Name>A1</Name><S><W><Well>" + S2A + "</Well></W></S></Assay></ADS>")]
-    [InlineData("GT", "<ADS><s2a><name>A1</name><S><W><seq>" + S2A + "</seq></W></S></s2a></ADS>")]
+    [InlineData("AQ", "<ADS><Assay><Name>A1</Name><S><W><Well>" + S2A + "</Well></W></S></Assay><Assay><Name>A2</Name></Assay></ADS>")]
+    [InlineData("GT", "<ADS><s2a><name>A1</name><S><W><seq>" + S2A + "</seq></W></S></s2a><s2a><name>A2</name></s2a></ADS>")]
     [InlineData("Meth", "<ADS><ElementInstance><Name>A1</Name><S><W><Sequence>" + S2A + "</Sequence></W></S></ElementInstance></ADS>")]
     public void AssayDesignFileReadsIntoSetup(string type, string xml)
     {

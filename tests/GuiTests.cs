@@ -272,4 +272,18 @@ public class GuiTests
             Assert.True(Press('X').Handled);
         }
     }
+
+    // Linked zoom maps a moment of the pyrogram onto the histogram: a moment on a dispensation
+    // lands on that same dispensation, not one base further.
+    [Fact]
+    public void LinkedPlotMapsADispensationMomentOntoTheSameDispensation()
+    {
+        var master = new System.Collections.Generic.List<float> { 0f, 10f, 20f, 30f };
+        var sync = new System.Collections.Generic.List<float> { 0f, 100f, 200f, 300f };
+        var masterPlot = new PyrogramControl();
+        var syncPlot = new PyrogramControl();
+        Assert.Equal(100f, PyrogramHistogramLinker.MapPositions(10f, master, sync, 0, masterPlot, syncPlot));
+        Assert.Equal(150f, PyrogramHistogramLinker.MapPositions(15f, master, sync, 0, masterPlot, syncPlot));
+        Assert.Equal(200f, PyrogramHistogramLinker.MapPositions(20f, master, sync, 0, masterPlot, syncPlot));
+    }
 }

@@ -54,9 +54,9 @@ public class ReportsTests
 
     class Statistics : AnalysisResultStatisticsEngine
     {
-        public Statistics(AQAnalysisController c) : base(c)
+        public Statistics(AQAnalysisController c, QualitiesToIncludeInReportFlag qualities = QualitiesToIncludeInReportFlag.IncludeGoodQuality) : base(c)
         {
-            ((StatisticsReportForm)reportForm).QualitiesToincludeInReportFlag = QualitiesToIncludeInReportFlag.IncludeGoodQuality;
+            ((StatisticsReportForm)reportForm).QualitiesToincludeInReportFlag = qualities;
         }
         public string Generate(ReportFormat.Format f) { format = new ReportFormat(f); return GenerateReport(); }
     }
@@ -83,6 +83,11 @@ public class ReportsTests
             Assert.Contains("No analysis result were found.", text);
             Assert.Equal(f == ReportFormat.Format.HTML, text.StartsWith("<html>"));
         }
+
+        // Fail alone: the options form's default choice (Passed) does not stay checked.
+        string failOnly = new Statistics(Run(), QualitiesToIncludeInReportFlag.IncludeFailQuality).Generate(ReportFormat.Format.CSV);
+        Assert.Contains("The qualities included in the analysis results are: Fail", failOnly);
+        Assert.DoesNotContain("Good", failOnly);
     }
 
     [Fact]

@@ -157,5 +157,27 @@ namespace PyroSmart.Tests
                 Assert.Empty(run.GetActiveWells());
             }
         }
+
+        // A well ctrl-clicked a second time is deselected: it must leave the saved selection, so a
+        // cut clears only the wells still selected (030 PlateSetupControl.Model.Selection mend).
+        [Fact]
+        public void WellCtrlClickedTwiceIsLeftOutOfTheCut()
+        {
+            var plate = new Plate { Rows = 3, Columns = 8 };
+            plate.SetCellType(new Well());
+            for (int i = 0; i < plate.Cells.Count; i++) plate.EnableCell(i, true);
+            plate.GetCell(1).SetText("Sample 1");
+            plate.GetCell(2).SetText("Sample 2");
+            var selection = (Selection)typeof(PlateSetupControl)
+                .GetField("_cellSelection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plate);
+
+            plate.SelectCell(1);
+            selection.StartNewActiveSelection(plate.GetCell(2), false, true);   // ctrl-click: 1 and 2
+            selection.StartNewActiveSelection(plate.GetCell(2), false, true);   // ctrl-click again: 2 off
+
+            Assert.Equal(new[] { 1 }, plate.GetSelectedCells().Select(c => c.CellNumber));
+            Assert.Equal(new[] { 1 }, plate.Cut().Select(c => c.CellNumber));
+            Assert.Equal("Sample 2", plate.GetCell(2).GetText());
+        }
     }
 }

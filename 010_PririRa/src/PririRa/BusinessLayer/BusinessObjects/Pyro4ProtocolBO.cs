@@ -316,15 +316,18 @@ namespace PririRa.BusinessLayer.BusinessObjects
 
         public void Add(IPyro4ProtocolBO pyroSmartBO)
         {
-            _weakIPyro4ProtocolBOReferenceList.Add( new WeakIPyro4ProtocolBOReference(pyroSmartBO) );
-
-            // Dead entries are purged on about one Add in ten, keeping the list from growing
-            // without scanning it on every Add.
-            Random r = new Random();
-            int number = r.Next(0, 10);
-            if( number == 0 )
+            lock (_weakIPyro4ProtocolBOReferenceList)
             {
-                ClearDeadReferences();
+                _weakIPyro4ProtocolBOReferenceList.Add( new WeakIPyro4ProtocolBOReference(pyroSmartBO) );
+
+                // Dead entries are purged on about one Add in ten, keeping the list from growing
+                // without scanning it on every Add.
+                Random r = new Random();
+                int number = r.Next(0, 10);
+                if( number == 0 )
+                {
+                    ClearDeadReferences();
+                }
             }
         }
 
@@ -337,12 +340,15 @@ namespace PririRa.BusinessLayer.BusinessObjects
 
         public IPyro4ProtocolBO[] Find(string source)
         {
-            ClearDeadReferences();
+            lock (_weakIPyro4ProtocolBOReferenceList)
+            {
+                ClearDeadReferences();
 
-            // The source is kept in a field because the match predicate takes only the list
-            // element; concurrent Find calls would overwrite each other's value.
-            _matchString = source;
-            return _weakIPyro4ProtocolBOReferenceList.FindAll(FindObjectsWithMatchingSource).ConvertAll(ConvertToIPyro4ProtocolBO).ToArray();
+                // The source is kept in a field because the match predicate takes only the list
+                // element; the lock keeps concurrent Find calls from sharing this field.
+                _matchString = source;
+                return _weakIPyro4ProtocolBOReferenceList.FindAll(FindObjectsWithMatchingSource).ConvertAll(ConvertToIPyro4ProtocolBO).ToArray();
+            }
         }
 
         private bool FindObjectsWithMatchingSource(WeakIPyro4ProtocolBOReference w)

@@ -75,11 +75,10 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis
                 obj as CpGAnalysisResult;
 
             // ScaleFactor is not compared, so results that differ only in scale factor are equal.
-            // Two NaN deviations are never equal under ==, so default-constructed results are
-            // never equal.
+            // Two NaN deviations count as equal.
             if (cpgResult != null &&
                 cpgResult.MethylationLevel == this.MethylationLevel &&
-                cpgResult.PatternDeviation == PatternDeviation &&
+                cpgResult.PatternDeviation.Equals(PatternDeviation) &&
                 base.Equals(obj))
             {
                 return true;

@@ -14,8 +14,8 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis
         /// </summary>
         public BCAnalysisResult()
         {
-            // NaN marks a deviation that was never set; note NaN never equals NaN, so Equals
-            // returns false for two results that both hold NaN.
+            // NaN marks a deviation that was never set; Equals treats two NaN deviations as
+            // equal.
             _patternDeviation = double.NaN;
         }
 
@@ -88,7 +88,7 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis
             if (bcAnalysisResult != null
                 &&
                 bcAnalysisResult.ConversonRate == this.ConversonRate
-                && bcAnalysisResult.PatternDeviation == this.PatternDeviation
+                && bcAnalysisResult.PatternDeviation.Equals(this.PatternDeviation)
                 &&
                 base.Equals(obj))
             {

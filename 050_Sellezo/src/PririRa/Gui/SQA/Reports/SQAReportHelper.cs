@@ -30,7 +30,8 @@ namespace PririRa.Gui.SQA.Reports
         /// </summary>
         private static bool IsNucleotide(char currentNucleotide)
         {
-            return currentNucleotide != AnalysisUtils.DELETED_NUCLEOTIDE && currentNucleotide != AnalysisUtils.NOT_OKAY_NUCLEOTIDE;
+            return currentNucleotide != AnalysisUtils.DELETED_NUCLEOTIDE && currentNucleotide != AnalysisUtils.NOT_OKAY_NUCLEOTIDE
+                && currentNucleotide != AnalysisUtils.NOT_FOUND_CHARACTER;
         }
 
         /// <summary>
@@ -231,8 +232,7 @@ namespace PririRa.Gui.SQA.Reports
                     ++startIndex;
                 }
 
-                // exceptional situation: sequence ends with '['
-                throw new ArgumentException(null, "basecalledSequence");
+                // a marker at the end of the sequence keeps the quality of the run before it
             }
 
             // if none of the above matches the current character has the same quality

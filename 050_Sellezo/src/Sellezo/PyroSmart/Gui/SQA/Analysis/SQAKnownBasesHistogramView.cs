@@ -105,13 +105,18 @@ namespace PririRa.Gui.SQA.Analysis
                 // A missing or empty array gives a zero for every dispensation.
                 refPeaks = new int[dispOrder.Length];
             }
+            else if (refPeaks.Length < dispOrder.Length)
+            {
+                // Omitted trailing entries are filled with zeros.
+                Array.Resize(ref refPeaks, dispOrder.Length);
+            }
 
             double[] x = new double[dispOrder.Length];
             float[] ys = new float[dispOrder.Length];
             for (int i = 0; i < x.Length; i++)
             {
-                // A non-empty refPeaks needs at least dispOrder.Length entries, because every
-                // dispensation reads its own entry here.
+                // refPeaks has at least dispOrder.Length entries here, so every
+                // dispensation reads its own entry.
                 ys[i] = Convert.ToSingle(refPeaks[i]);
                 // Each bar is centred in its unit slot, so dispensation 0 sits at 0.5 and
                 // dispensation 2 at 2.5.

@@ -263,6 +263,19 @@ namespace PririRa.Gui.SQA.AnalysisGui {
                     hgv.Histogram.EnableZoom = true;
                     hgv.Histogram.ZoomChanged += new zoomDelegate(_sqaHistogram_view_ZoomChanged);
                     hgv.Histogram.ScrollChanged += new zoomDelegate(_sqaHistogram_view_ScrollChanged);
+                    if (this.sqaHistogramView1 != null)
+                    {
+                        this.sqaHistogramView1.Histogram.ZoomChanged -= new zoomDelegate(_sqaHistogram_view_ZoomChanged);
+                        this.sqaHistogramView1.Histogram.ScrollChanged -= new zoomDelegate(_sqaHistogram_view_ScrollChanged);
+                        if (baseCalledSequencePanel1 != null)
+                        {
+                            this.baseCalledSequencePanel1.BaseMarkedInBaseCalledSeqEvent -= new UserControls.PyroPlot.markingEventHandler(this.sqaHistogramView1.BaseMarkedInBaseSeqOrPyrogram);
+                        }
+                        if (sqaPyrogramView1 != null)
+                        {
+                            sqaPyrogramView1.BaseMarkedInPyrogramEvent -= new UserControls.PyroPlot.markingEventHandler(this.sqaHistogramView1.BaseMarkedInBaseSeqOrPyrogram);
+                        }
+                    }
                     this.sqaHistogramView1 = hgv;
 
                     // A new histogram object replaces sqaHistogramView1 here, so the marking links
@@ -270,9 +283,11 @@ namespace PririRa.Gui.SQA.AnalysisGui {
                     if (baseCalledSequencePanel1 != null && sqaPyrogramView1 != null
                         && sqaHistogramView1 != null)
                     {
+                        this.baseCalledSequencePanel1.BaseMarkedInBaseCalledSeqEvent -= new UserControls.PyroPlot.markingEventHandler(sqaPyrogramView1.BaseMarkedInBaseSeqOrHistogram);
                         this.baseCalledSequencePanel1.BaseMarkedInBaseCalledSeqEvent += new UserControls.PyroPlot.markingEventHandler(sqaPyrogramView1.BaseMarkedInBaseSeqOrHistogram);
                         this.baseCalledSequencePanel1.BaseMarkedInBaseCalledSeqEvent += new UserControls.PyroPlot.markingEventHandler(sqaHistogramView1.BaseMarkedInBaseSeqOrPyrogram);
                         sqaPyrogramView1.BaseMarkedInPyrogramEvent += new UserControls.PyroPlot.markingEventHandler(sqaHistogramView1.BaseMarkedInBaseSeqOrPyrogram);
+                        sqaPyrogramView1.BaseMarkedInPyrogramEvent -= new UserControls.PyroPlot.markingEventHandler(baseCalledSequencePanel1.BaseMarkedInPyrogramOrHistogram);
                         sqaPyrogramView1.BaseMarkedInPyrogramEvent += new UserControls.PyroPlot.markingEventHandler(baseCalledSequencePanel1.BaseMarkedInPyrogramOrHistogram);
                         sqaHistogramView1.BaseMarkedInHistogramEvent += new UserControls.PyroPlot.markingEventHandler(baseCalledSequencePanel1.BaseMarkedInPyrogramOrHistogram);
                         sqaHistogramView1.BaseMarkedInHistogramEvent += new UserControls.PyroPlot.markingEventHandler(sqaPyrogramView1.BaseMarkedInBaseSeqOrHistogram);
@@ -794,9 +809,8 @@ namespace PririRa.Gui.SQA.AnalysisGui {
 
             SQAPyrogramView sqaPyroView = pyroViewListContainer1.ViewComponent as SQAPyrogramView;
             
-            UpdateToolStripMenuOfPyrogram(sqaPyroView);
-
             if (sqaPyroView != null) {
+                UpdateToolStripMenuOfPyrogram(sqaPyroView);
                 // The opened lower pyrogram is locked and flagged as the lower area.
                 // HandleCloseLowerView undoes each of these settings.
                 sqaPyroView.Locked = true;

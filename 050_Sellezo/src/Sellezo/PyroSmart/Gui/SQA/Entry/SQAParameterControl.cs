@@ -118,10 +118,10 @@ namespace PririRa.Gui.SQA.Entry
                 for (int i = 0; i < dispOrder.Length; i++)
                 {
                     // copy all the values from the known bases values
-                    if (knownBases != null)
+                    if (knownBases != null && i < knownBases.Length)
                     {
                         // This branch is reached when knownBases is null or updateIndex is -1.
-                        // Here knownBases must hold at least dispOrder.Length values.
+                        // Entries past the end of knownBases are set to -1 below.
                         refPeaks[i] = knownBases[i];
                     }
                     else

@@ -62,12 +62,13 @@ namespace Sellezo.PyroSmart.Gui.SQA.Histogram
         public void LoadHistogram(HistogramControl histogram)
         { 
             SQAHistogramControl sqaHistogram = histogram as SQAHistogramControl;
+            if (WellData == null) return;
             string dispOrderWithoutES;
             string dispTimesWithoutES;
             AnalysisUtils.ConvertDispensationOrders(WellData.GetDispensationOrder(), out dispOrderWithoutES, out dispTimesWithoutES);
             int[] dispTimesInt = WellData.GetDispensationMomentsWithoutES();
-            // Without an analysis result or an SQA histogram control nothing is drawn, though
-            // WellData is still read above and must be loaded.
+            // Without loaded WellData, an analysis result or an SQA histogram control nothing
+            // is drawn.
             if (SQAWellAnalysisResult != null && sqaHistogram != null)
             {
                 double[] dispOrderList = new double[dispTimesInt.GetLength(0)];

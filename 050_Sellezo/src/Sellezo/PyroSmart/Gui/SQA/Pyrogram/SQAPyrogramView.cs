@@ -219,6 +219,8 @@ namespace Sellezo.PyroSmart.Gui.SQA.Pyrogram
 
                 SQAPyrogramController sQAPyrogramController = this.Controller as SQAPyrogramController;
 
+                _newClassificationArr = null;
+
                 if (sQAPyrogramController.SQAWellAnalysisResult != null)
                 {
                     _newClassificationArr = sQAPyrogramController.SQAWellAnalysisResult.GetCurrentClassification();

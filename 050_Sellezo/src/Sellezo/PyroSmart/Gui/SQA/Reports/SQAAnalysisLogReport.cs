@@ -225,9 +225,9 @@ namespace Sellezo.PyroSmart.Gui.SQA.Reports
 				{
 					for (int dispCount = 0; dispCount < setup.KnownDisps.Length; dispCount++)
 					{
-						// Counts only positions the current setup sets (not -1) that differ from
-						// the original; this sizes the arrays below exactly.
-						if (setup.KnownDisps[dispCount] != -1 && originalKnownDisps[dispCount] != setup.KnownDisps[dispCount])
+						// Counts the positions the current setup sets (not -1); this sizes the
+						// arrays below exactly.
+						if (setup.KnownDisps[dispCount] != -1)
 						{
 							numberOfChanged++;
 						}
@@ -239,9 +239,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Reports
 					string[] knownDispValues = new string[numberOfChanged];
 					int dispNumber = 0;
 					// Lists every set position, not only the changed ones. The count above sizes
-					// the arrays, so this loop relies on every set position also counting as
-					// changed. That holds only when the setup is unchanged, which is the case in
-					// this branch.
+					// the arrays from the same set positions.
 					for (int dispCount = 0; dispCount < setup.KnownDisps.Length; dispCount++)
 					{
 						if (setup.KnownDisps[dispCount] != -1)

@@ -147,7 +147,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.Reports
                         int positions = Math.Min(sequence.Length, setup.QualityControlWindow);
                         sequenceWithout40g = sequence.Substring(0, positions);
                     }
-                    else if (resultsForm.Passed) sequenceWithout40g = sequence.Substring(0, result.GetCurrentGoodBases());
+                    else if (resultsForm.Passed) sequenceWithout40g = sequence.Substring(0, Math.Max(0, result.GetCurrentGoodBases()));
                     else if (resultsForm.PassedChecked) sequenceWithout40g = sequence.Substring(0, result.GetCurrentGoodBases() + result.GetCurrentUncertainBases());
 
                     row.Add(sequenceWithout40g);

@@ -445,14 +445,16 @@ namespace PririRa.Gui.SQA.UserControls.PyroPlot
                     int clickedIndex = -1;
                     Rectangle selectionArea = new Rectangle(_clickedIndex, 10, 10, 10);
                     StretchF stretch = ConvertSelectionPixelToWord(ref selectionArea);
-                    // Assumes even spacing: dispMoments[i] - spacing stands for moment i-1. A hit
+                    // Assumes even spacing: dispMoments[i] - spacing stands for moment i-1, and the
+                    // last moment is taken directly. A hit
                     // means the click lies within half a bar width of it. For example, moments 10,
                     // 20, 30, width 4 and click at 19 give index 1.
                     float dispOffsetDifference = dispMoments[1] - dispMoments[0];
-                    for (int i = 1; i < dispMoments.Count; i++)
+                    for (int i = 1; i <= dispMoments.Count; i++)
                     {
-                        if ((dispMoments[i] - dispOffsetDifference + (_markedBasesHistogramPlot.Width / 2.0f)) > stretch.Start &&
-                            (dispMoments[i] - dispOffsetDifference - (_markedBasesHistogramPlot.Width / 2.0f)) < stretch.Start)
+                        float moment = i < dispMoments.Count ? dispMoments[i] - dispOffsetDifference : dispMoments[i - 1];
+                        if ((moment + (_markedBasesHistogramPlot.Width / 2.0f)) > stretch.Start &&
+                            (moment - (_markedBasesHistogramPlot.Width / 2.0f)) < stretch.Start)
                         {
                             clickedIndex = i - 1;
                             break;

@@ -231,11 +231,11 @@ namespace Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot
         {
             // Clear empties the lists from the previous call, which the caller may still hold. The
             // new lists are then kept by reference, not copied.
-            _passedBasesArr.Clear();
+            if (_passedBasesArr != null) _passedBasesArr.Clear();
             _passedBasesArr = passedBasesDispOrderIndex;
-            _uncertainBasesArr.Clear();
+            if (_uncertainBasesArr != null) _uncertainBasesArr.Clear();
             _uncertainBasesArr = uncertainBasesDispOrderIndex;
-            _failedBasesArr.Clear();
+            if (_failedBasesArr != null) _failedBasesArr.Clear();
             _failedBasesArr = failedBasesDispOrderIndex;
         }
 

@@ -389,7 +389,7 @@ namespace Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot
         /// <returns></returns>
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            // Returns true for every key, so no dialog key reaches the base class.
+            // Returns true for the Left and Right arrow keys; other keys go to the base class.
             if (keyData == Keys.Left)
             {
                 if (_markedBasesArr.Count > 0)
@@ -426,6 +426,11 @@ namespace Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot
 
                     Refresh();
                 }
+            }
+
+            if (keyData != Keys.Left && keyData != Keys.Right)
+            {
+                return base.ProcessDialogKey(keyData);
             }
 
             return true;

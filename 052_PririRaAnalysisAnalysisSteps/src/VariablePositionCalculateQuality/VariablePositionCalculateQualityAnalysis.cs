@@ -371,7 +371,7 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
                 // Each quality window peak that is not flagged as part of a missing cycle is
                 // scored, so cycles already reported as missing are not counted again as poor
                 // signal fit.
-                if (((globalIdx > dispensions.Count) || !missingPeakPositions[globalIdx]))
+                if (((globalIdx >= missingPeakPositions.Length) || !missingPeakPositions[globalIdx]))
                 {
                     double value = CalculateNormPeakDev(signalValues, disp, out scaleFactor, parameters);
                     CheckAndSetDispensationWarnings(spfLimits.Value1, spfLimits.Value2, globalIdx, value, checkSpfDispensations, failSpfDispensations, ref nrOfCheckSpfqIdxs, ref nrOfFailSpfIdxs, true);

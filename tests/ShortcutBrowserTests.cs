@@ -25,7 +25,9 @@ namespace PyroSmart.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         static readonly PyroSmartBOFactory F = PyroSmartBOFactory.Instance();
-        readonly string dir = Path.Combine(Path.GetTempPath(), "shortcuts-" + Guid.NewGuid().ToString("N"));
+        // A folder shortcut's watcher watches the folder's parent: a private parent keeps other
+        // programs' temp files from refreshing the tree during a test.
+        readonly string dir = Path.Combine(Path.GetTempPath(), "shortcuts-" + Guid.NewGuid().ToString("N"), "folder");
         readonly string[] savedShortcuts = ApplicationAppearanceSettings.Value.FolderShortcuts;
         readonly MainForm main = new MainForm();
         readonly ShortcutBrowserControl browser;
@@ -46,7 +48,7 @@ namespace PyroSmart.Tests
             ApplicationAppearanceSettings.Value.FolderShortcuts = savedShortcuts;
             ApplicationAppearanceSettings.Value.Save();
             main.Dispose();
-            Directory.Delete(dir, true);
+            Directory.Delete(Path.GetDirectoryName(dir), true);
         }
 
         object Call(string method, params object[] args) => typeof(ShortcutBrowserControl).GetMethod(method, Any).Invoke(browser, args);

@@ -121,9 +121,10 @@ namespace PririRa.Gui.SQA.Histogram
         public void LoadHistogram( HistogramControl histogram )
         {
             var sqaHistogram = histogram as SQAHistogramControl;
+            // Without loaded WellData (negative well number or no SQA controller) nothing is drawn.
+            if (WellData == null)
+                return;
             string dispensationOrder, dispensationMoments;
-            // WellData is used before any null check, so LoadHistogram needs a successful
-            // LoadWellData first.
             AnalysisUtils.ConvertDispensationOrders(WellData.GetDispensationOrder(), out dispensationOrder, out dispensationMoments);
             int[] dispensationMomentsWithoutES = WellData.GetDispensationMomentsWithoutES();
 

@@ -177,8 +177,9 @@ namespace PririRa.Gui.SQA.Pyrogram
             pyrogram.ClearMarkedBaseArr();
             
             SQAPyrogramController sqaController = this._controller as SQAPyrogramController;
-            // If the new well has no analysis result, the classification from the previous well is
-            // kept.
+            // If the new well has no analysis result, no classification is kept from the previous
+            // well.
+            _currentClassification = null;
             if (sqaController.SQAWellAnalysisResult != null)
                 _currentClassification = sqaController.SQAWellAnalysisResult.GetCurrentClassification();     
 

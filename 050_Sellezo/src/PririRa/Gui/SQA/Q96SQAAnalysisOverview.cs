@@ -928,6 +928,16 @@ namespace PririRa.Gui.SQA
                     sqaHistogramView.Histogram.ZoomChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(SqaHistogramView_Histogram_ZoomChanged);
                     sqaHistogramView.Histogram.ScrollChanged += new PririRa.Gui.UserControls.PyroPlot.zoomDelegate(SqaHistogramView_Histogram_ScrollChanged);
 
+                    // The replaced histogram's links are removed and the pyrogram and sequence links
+                    // are not added twice, as each close of the lower view comes back here.
+                    if (this.baseCalledSequence != null && this.sqaPyrogramView1 != null && this.sqaHistogramView1 != null)
+                    {
+                        this.baseCalledSequence.BaseMarkedInBaseCalledSeqEvent -= new PririRa.Gui.SQA.UserControls.PyroPlot.markingEventHandler(this.sqaPyrogramView1.BaseMarkedInBaseSeqOrHistogram);
+                        this.baseCalledSequence.BaseMarkedInBaseCalledSeqEvent -= new PririRa.Gui.SQA.UserControls.PyroPlot.markingEventHandler(this.sqaHistogramView1.BaseMarkedInBaseSeqOrPyrogram);
+                        this.sqaPyrogramView1.BaseMarkedInPyrogramEvent -= new PririRa.Gui.SQA.UserControls.PyroPlot.markingEventHandler(this.sqaHistogramView1.BaseMarkedInBaseSeqOrPyrogram);
+                        this.sqaPyrogramView1.BaseMarkedInPyrogramEvent -= new PririRa.Gui.SQA.UserControls.PyroPlot.markingEventHandler(this.baseCalledSequence.BaseMarkedInPyrogramOrHistogram);
+                    }
+
                     this.sqaHistogramView1 = sqaHistogramView;
 
                     if (this.baseCalledSequence != null && this.sqaPyrogramView1 != null && this.sqaHistogramView1 != null)

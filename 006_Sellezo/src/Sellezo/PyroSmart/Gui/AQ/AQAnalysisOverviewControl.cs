@@ -663,9 +663,9 @@ namespace Sellezo.PyroSmart.Gui.AQ
             aqPyrogramView1.LinkEnabled = true;
             base.HandleOpenSelection();
             AQPyrogramView pyroView = pyroViewListContainer1.ViewComponent as AQPyrogramView;
-            this.UpdateToolStripMenuOfPyrogram(pyroView);
             if (pyroView != null)
             {
+                this.UpdateToolStripMenuOfPyrogram(pyroView);
                 pyroView.Locked = true;
                 pyroView.Pyrogram.Locked = true;
             }

@@ -720,9 +720,9 @@ namespace Sellezo.PyroSmart.Gui.CpG
             // The lower view is read after base.HandleOpenSelection. A lower pyrogram is then
             // locked together with its plot.
             CpGPyrogramView view = pyroViewListContainer1.ViewComponent as CpGPyrogramView;
-            UpdateToolStripMenuOfPyrogram(view);
             if (view != null)
             {
+                UpdateToolStripMenuOfPyrogram(view);
                 view.Locked = true;
                 view.Pyrogram.Locked = true;
             }

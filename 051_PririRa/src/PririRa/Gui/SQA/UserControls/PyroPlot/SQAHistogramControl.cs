@@ -238,11 +238,11 @@ namespace PririRa.Gui.SQA.UserControls.PyroPlot
         }
         public void SetQualityColors(List<int> passedBasesDispOrderIndex, List<int> uncertainBasesDispOrderIndex, List<int> failedBasesDispOrderIndex)
         {
-            _passedBasesDispOrderIndex.Clear();
+            if (_passedBasesDispOrderIndex != null) _passedBasesDispOrderIndex.Clear();
             _passedBasesDispOrderIndex = passedBasesDispOrderIndex;
-            _uncertainBasesDispOrderIndex.Clear();
+            if (_uncertainBasesDispOrderIndex != null) _uncertainBasesDispOrderIndex.Clear();
             _uncertainBasesDispOrderIndex = uncertainBasesDispOrderIndex;
-            _failedBasesDispOrderIndex.Clear();
+            if (_failedBasesDispOrderIndex != null) _failedBasesDispOrderIndex.Clear();
             _failedBasesDispOrderIndex = failedBasesDispOrderIndex;
         }
         /// <summary>
@@ -508,7 +508,7 @@ namespace PririRa.Gui.SQA.UserControls.PyroPlot
         }
 
         /// <summary>
-        /// Always returns true, so every dialog key, arrows or not, is treated as handled here.
+        /// Returns true for the Left and Right arrow keys; other keys go to the base class.
         /// </summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
@@ -543,6 +543,8 @@ namespace PririRa.Gui.SQA.UserControls.PyroPlot
                     Refresh();
                 }
             }
+            if (keyData != Keys.Left && keyData != Keys.Right)
+                return base.ProcessDialogKey(keyData);
             return true;
         }
         public bool ShowPeakLevels

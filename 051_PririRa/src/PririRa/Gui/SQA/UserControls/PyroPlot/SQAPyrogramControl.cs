@@ -458,8 +458,8 @@ namespace PririRa.Gui.SQA.UserControls.PyroPlot
 
 
         /// <summary>
-        /// Every key is consumed here (always true, base never called). Left steps the first mark
-        /// and Right steps the last mark, and either way a single mark remains.
+        /// Left and Right are consumed here; other keys go to the base class. Left steps the first
+        /// mark and Right steps the last mark, and either way a single mark remains.
         /// </summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
@@ -494,6 +494,9 @@ namespace PririRa.Gui.SQA.UserControls.PyroPlot
                         Refresh();
                     }
                     break;
+
+                default:
+                    return base.ProcessDialogKey(keyData);
             }
 
             return true;

@@ -329,14 +329,16 @@ namespace Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot
                 // The bar spacing is taken from the first two moments only, so it assumes even
                 // spacing.
                 float barWidth = dispMoments[1] - dispMoments[0];
-                for (Int32 i = 1; i < dispMoments.Count; i++)
+                for (Int32 i = 1; i <= dispMoments.Count; i++)
                 {
                     // Matches the click when it falls within half a marked-bar width of
-                    // dispMoments[i] - barWidth, the moment one step back, and marks bar i - 1.
+                    // dispMoments[i] - barWidth, the moment one step back, and marks bar i - 1;
+                    // the last moment is taken directly.
                     // With moments 1, 2, 3 and width 0.5, barWidth is 1 and a click at 2.1 matches
                     // i = 2 (range 1.75 to 2.25), marking index 1.
-                    if (dispMoments[i] - barWidth + (this._markedBasesHistogramPlot.Width / 2) > sf.Start &&
-                        dispMoments[i] - barWidth - (this._markedBasesHistogramPlot.Width / 2) < sf.Start)
+                    float moment = i < dispMoments.Count ? dispMoments[i] - barWidth : dispMoments[i - 1];
+                    if (moment + (this._markedBasesHistogramPlot.Width / 2) > sf.Start &&
+                        moment - (this._markedBasesHistogramPlot.Width / 2) < sf.Start)
                     {
                         index = i - 1;
                         break;
@@ -423,8 +425,11 @@ namespace Sellezo.PyroSmart.Gui.SQA.UserControls.PyroPlot
                     this.Refresh();
                 }
             }
-            // Every dialog key is reported as handled, not only Left and Right, and none is passed
-            // to the base class.
+            // Left and Right are reported as handled; other keys go to the base class.
+            if (keyData != System.Windows.Forms.Keys.Left && keyData != System.Windows.Forms.Keys.Right)
+            {
+                return base.ProcessDialogKey(keyData);
+            }
             return (true);
         }
 

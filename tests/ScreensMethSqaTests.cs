@@ -174,7 +174,57 @@ public class ScreensMethSqaTests
             control.AnalysisOverviewControl.UpdateView();
             using (var histogram = new SQAHistogramView())
                 histogram.SetController(0, c);
+
+            // Each return to the lower histogram (a closed lower pyrogram) brings a new histogram:
+            // the sequence panel still marks in the pyrogram and the current histogram, once each.
+            object overview = control.AnalysisOverviewControl;
+            MethodInfo setLower = overview.GetType().GetMethod("SetPyroViewListContainer", BindingFlags.Instance | BindingFlags.NonPublic);
+            for (int i = 0; i < 2; i++)
+                setLower.Invoke(overview, new[] { Enum.Parse(setLower.GetParameters()[0].ParameterType, "Histogram") });
+            object panel = overview.GetType().GetField(q96 ? "baseCalledSequence" : "baseCalledSequencePanel1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(overview);
+            var links = (Delegate)typeof(BaseCalledSequencePanel).GetField("BaseMarkedInBaseCalledSeqEvent", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+            Assert.Equal(2, links.GetInvocationList().Length);
         }
+    }
+
+    // A click on the last bar of an SQA histogram (bars at 0.5, 1.5, ... as SQAHistogramController
+    // sets them) marks that dispensation.
+    [Fact]
+    public void SqaHistogramClickOnTheLastBarMarksIt()
+    {
+        using (var histogram = new SQAHistogramControl { Size = new Size(400, 200) })
+        using (var image = new Bitmap(400, 200))
+        {
+            histogram.Histogram.Width = 0.5f;
+            histogram.SetIntensities(new[] { 0.5, 1.5, 2.5, 3.5 }, "ACGT", new float[] { 1, 2, 1, 1 });
+            List<int> marked = null;
+            histogram.BaseMarkedInHistogramEvent += (s, e) => marked = new List<int>(e.MarkedBasesList);
+            histogram.DrawToBitmap(image, new Rectangle(0, 0, 400, 200));
+            Invoke(histogram, typeof(SQAHistogramControl), "SQAHistogramControl_MouseClick", histogram,
+                new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, histogram.XAxis.WorldToPixel(3.5f), 100, 0));
+            histogram.DrawToBitmap(image, new Rectangle(0, 0, 400, 200));
+            Assert.Equal(new[] { 3 }, marked);
+        }
+    }
+
+    // Enter pressed in an SQA pyrogram or histogram reaches the form's accept button; only the
+    // arrow keys are the plots' own.
+    [Fact]
+    public void SqaPlotsPassEnterToTheForm()
+    {
+        foreach (System.Windows.Forms.Control plot in new System.Windows.Forms.Control[] { new SQAPyrogramControl(), new SQAHistogramControl() })
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var ok = new System.Windows.Forms.Button();
+                int clicks = 0;
+                ok.Click += (s, e) => clicks++;
+                form.Controls.Add(ok);
+                form.Controls.Add(plot);
+                form.AcceptButton = ok;
+                form.Show();
+                typeof(System.Windows.Forms.Control).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plot, new object[] { System.Windows.Forms.Keys.Enter });
+                Assert.Equal(1, clicks);
+            }
     }
 
     [Fact]
@@ -194,6 +244,10 @@ public class ScreensMethSqaTests
             {
                 pyrogram.SetController(0, c);
                 histogram.SetController(0, c);
+                // A well without a result next: the first well's classification is not carried over.
+                pyrogram.SetController(1, c);
+                pyrogram.UpdateAnalysisStatus(true);
+                Assert.Null(pyrogram.PyroPlot.BaseCalledSequencePlot.PeakClassification);
             }
             object results = Report("PririRa.Gui.SQA.Reports.SQAAnalysisResultEngine", c);
             object form = typeof(ReportEngine).GetField("reportForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(results);
@@ -202,6 +256,8 @@ public class ScreensMethSqaTests
             foreach (ReportFormat.Format f in Enum.GetValues(typeof(ReportFormat.Format)))
                 Assert.Contains("GCCTCGA", Text(results, f));
             Assert.Contains("GCCTCGA", Text(Report("PririRa.Gui.SQA.Reports.SQAAnalysisLogReport", c, 0), ReportFormat.Format.HTML));
+            // A deleted base shows as '[' and takes no place among a group's ten bases.
+            Assert.Equal("ACGTA[CGTAC GT", PririRa.Gui.SQA.Reports.SQAReportHelper.GetBaseCalledSequenceInGroupsOf10("ACGTA-CGTACGT"));
             string fasta = Text(Report("PririRa.Gui.SQA.Reports.FastaReport", c), ReportFormat.Format.HTML);
             Assert.StartsWith(">A1 ", fasta);
             Assert.Contains(Environment.NewLine + "GCCTCGA", fasta);

@@ -88,6 +88,8 @@ public class AnalysisTests
         new AQAnalysisMethod().Run(inData, new AQAnalysisParameters(new AQDefaultParametersPyro4()), result);
 
         Assert.InRange((double)result.GetSiteFrequencyResult(0)["C"], 0.27, 0.33);
+        // Eight dispensations leave too few reference peaks around the site, so its quality fails.
+        Assert.Equal(Quality.Failed, result.GetSiteResult(0).Quality.Quality);
     }
 
     [Fact]
@@ -133,6 +135,20 @@ public class AnalysisTests
         Assert.Equal("GCCTCGA", result.BasecalledSequence);
         Assert.NotNull(result.AnalysisMethodName);
         Assert.Equal(heights.Skip(2), characteristics.SignalValues.Select(v => Math.Round(v)));
+    }
+
+    // RLU cut-off limits above the signal (a well's setup sets them): every base call fails.
+    [Fact]
+    public void BaseCallsFailBelowTheRluCutOff()
+    {
+        const string order = "ESGTCAGTCAGTCA";
+        double[] heights = { 0, 50, 100, 0, 200, 0, 0, 100, 100, 0, 100, 0, 0, 100 };
+        var parameters = new SQAAnalysisParameters(new SQADefaultParametersID()) { RluCutoffLimits = new ValuePair<double, double>(1e9, 1e8) };
+        var result = new SQAAnalysisMethodResult();
+
+        new SQAAnalysisMethod().Run(Pyrogram(order, heights, (i, t, m) => new SQAAnalysisInData(i, t, m, order)), parameters, result);
+
+        Assert.Equal("FFFFFFF", string.Concat(result.QualityOfBaseCalledSequence));
     }
 
     [Fact]

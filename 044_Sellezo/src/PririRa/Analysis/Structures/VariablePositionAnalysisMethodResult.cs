@@ -43,9 +43,7 @@ namespace PririRa.Analysis.Structures
 					case Quality.Checked:
 						nrChecked++;
 						break;
-					case Quality.Failed:
-					// Likelyfailed counts as Failed here.
-					case Quality.Likelyfailed:
+					case Quality.Failed: // Likelyfailed too
 						nrFailed++;
 						break;
 					case Quality.Na:

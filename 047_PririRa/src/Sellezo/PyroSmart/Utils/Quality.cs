@@ -49,20 +49,26 @@ namespace PririRa.Utils
         /// </summary>
         Exception,
         // Further names PririRa callers use.
-        Acceptable, Acceptable_Border, Accepted, AcceptedQuestionable, AnalysisException,
-        AnalysisFailed, AnalysisNotSupported, BAD, Bad, Blocked, BorderLineBad, BorderLineGood,
-        CHECKEDQUALITY, CORRECTED, CheckRecommended, Checked, Completely, ConfirmedCheckOrFailed,
-        ConfirmedFailed, ConfirmedPassed, Default, Disabled, EDITED, EDIT_CORRECTED, Error,
-        Excellent, ExcellentAllele1, ExcellentAllele1AndAllele2, ExcellentAllele2, Excluded, FAIL,
-        FAILEDQUALITY, FIRST_OR_REPEAT, Fail, Faulty, GOOD, Good, High, Info, InformationMissing,
-        InsufficientData, Invalid, LMNUpper, Likelyfailed, Low, Lower, ManuallyChecked,
-        ManuallyFailed, ManuallyPassed, Medium, Mutation, NA, NA_insufficientdata, NA_notanalyzed,
-        NA_notsupported, Na, NoQuality, NoResult, NotAnalyzed, NotEvaluable, Ok, Optimal,
-        OptimalToCheck, PASSEDQUALITY, Pass, Poly_Results, Questionable, Rejected, Test, ToCheck,
-        UNDEFINED, UnAnalyzed, UnableToCalculate, Unbrief, Uncertain, Undefined, Unknown, Unusable,
-        Upper, Useable, WARNING, Warning, failed, noneDefined, passed, uncertain,
-        // Further names PririRa callers use.
-        OverridingNone
+        Acceptable_Border, AcceptedQuestionable, AnalysisFailed, Blocked, BorderLineBad,
+        BorderLineGood, CORRECTED, CheckRecommended, Completely, ConfirmedCheckOrFailed,
+        ConfirmedFailed, ConfirmedPassed, Disabled, EDITED, EDIT_CORRECTED, Error, ExcellentAllele1,
+        ExcellentAllele1AndAllele2, ExcellentAllele2, Excluded, FIRST_OR_REPEAT, High, Info,
+        InformationMissing, LMNUpper, Low, Lower, ManuallyChecked, ManuallyFailed, ManuallyPassed,
+        Medium, Mutation, NA_insufficientdata, NA_notanalyzed, NA_notsupported, NoResult,
+        NotAnalyzed, NotEvaluable, Poly_Results, Questionable, Test, Unusable, Upper, Useable,
+        noneDefined,
+        // Further names for the levels above; they must follow every member numbered in turn.
+        Excellent = Passed, Good = Passed, GOOD = Passed, Pass = Passed, passed = Passed,
+        PASSEDQUALITY = Passed, Ok = Passed, Optimal = Passed, OptimalToCheck = Passed,
+        Accepted = Passed, Checked = Check, Uncertain = Check, uncertain = Check,
+        CHECKEDQUALITY = Check, WARNING = Check, Warning = Check, ToCheck = Check,
+        Acceptable = Check, Unbrief = Check, Fail = Failed, FAIL = Failed, BAD = Failed,
+        Bad = Failed, failed = Failed, FAILEDQUALITY = Failed, Invalid = Failed,
+        Likelyfailed = Failed, Rejected = Failed, NA = None, Na = None, UNDEFINED = None,
+        Undefined = None, OverridingNone = None, UnableToCalculate = None, Unknown = None,
+        NoQuality = None, UnAnalyzed = Unanalyzed, Default = Unanalyzed, Faulty = Unanalyzed,
+        AnalysisNotSupported = NotSupported, InsufficientData = InsufficentDataForAnalysis,
+        AnalysisException = Exception
     }
     #endregion Enums
 }

@@ -83,21 +83,21 @@ namespace PririRa.Utils
 
         static private int TwelveByEightWellNameToWellNr(string wellName)
         {
-            int nrOfRows = 12;
+            int nrOfColumns = 12;
             // The char converts to its character code, so 'A' gives row 0 and 'C' gives row 2.
             int row = Convert.ToInt32(wellName[0]) - Convert.ToInt32('A');
             int x = Convert.ToInt32(wellName.Substring(1));
             // Minus one because it starts at 1 and not 0
-            return row * nrOfRows + (x - 1); 
+            return row * nrOfColumns + (x - 1); 
         }
 
         static private int EightByThreeWellNameToWellNr(string wellName)
         {
-            int nrOfRows = 8;
+            int nrOfColumns = 8;
             int row = Convert.ToInt32(wellName[0]) - Convert.ToInt32('A');
             int x = Convert.ToInt32(wellName.Substring(1));
             // Minus one because it starts at 1 and not 0
-            return row * nrOfRows + (x - 1);
+            return row * nrOfColumns + (x - 1);
         }
 
         static private string TwelveByEightWellNrToWellName(int wellNr)
@@ -106,9 +106,9 @@ namespace PririRa.Utils
             { 
                 throw new PyroSmartException(ExceptionMessages.UnallowedWellNumber0to95);
             }
-            int nrOfRows = 12;
-            int row = wellNr / nrOfRows;
-            int x = (wellNr % nrOfRows) + 1; //Add one because it starts at 1 and not at 0
+            int nrOfColumns = 12;
+            int row = wellNr / nrOfColumns;
+            int x = (wellNr % nrOfColumns) + 1; //Add one because it starts at 1 and not at 0
             // 65 is the code of 'A', so row 0 becomes 'A'.
             string rowChar = ((char)(row + 65)).ToString(); //This works because char can be casted to int and back
             string wellColumn = x.ToString();
@@ -122,9 +122,9 @@ namespace PririRa.Utils
             { 
                 throw new PyroSmartException(ExceptionMessages.UnallowedWellNumber0to23);
             }
-            int nrOfRows = 8;
-            int row = wellNr / nrOfRows;
-            int x = (wellNr % nrOfRows) + 1; //Add one because it starts at 1 and not at 0
+            int nrOfColumns = 8;
+            int row = wellNr / nrOfColumns;
+            int x = (wellNr % nrOfColumns) + 1; //Add one because it starts at 1 and not at 0
             string rowChar = ((char)(row + 65)).ToString(); //This works because char can be casted to int and back
             string wellColumn = x.ToString();
             // Example: 23 gives row 2 and column 8, so "C8".

@@ -26,7 +26,7 @@ namespace PririRa.IDMD.Protocol
         public int Load(byte[] buffer, int offset)
         {
             int ptr = offset;
-            _TransactionNumber = (uint)BitConverter.ToUInt32(buffer, ptr);
+            _TransactionNumber = BitConverter.ToUInt32(buffer, ptr);
             ptr += sizeof(uint);
             ptr += _Message.Load(buffer, ptr);
             return ptr - offset;

@@ -405,7 +405,7 @@ namespace Sellezo.PyroSmart.Instrument.PyroMark.Protocol
             StringBuilder builder;
 
             newoffset = offset;
-            strlen = (int)BitConverter.ToInt32(buffer, newoffset);
+            strlen = BitConverter.ToInt32(buffer, newoffset);
             newoffset += 4;
 
             // Rejects a negative length or one that would run past the end of the buffer before

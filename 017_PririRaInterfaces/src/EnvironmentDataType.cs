@@ -38,7 +38,6 @@ namespace PririRa.Interfaces
         CoolerTemperature = 6,
         // Further names PririRa callers use.
         WellCurrent, SourcePressure, PlateVoltage, PlateTemperature, AmbientTemperature,
-        // Further names PririRa callers use.
         AmbientHumidity, BarometricPressure, SourceCurrent, AttenuatorCount, PlateHeight
     }
 }

@@ -10,7 +10,6 @@ namespace PririRa.Interfaces
         Automatic,
         // Further names PririRa callers use.
         Batch,
-        // Further names PririRa callers use.
         NotSpecified
     }
 }

@@ -31,7 +31,6 @@ namespace PririRa.Utils
         Alert, ERROR, Error, Event, Harmless, INFO, Ignore, Info, Informative, Manual, Medium,
         NoWarning, None, OnApprove, OnSubmit, Online, Service, Severe, ShortInformation, Warning,
         mildWarning,
-        // Further names PririRa callers use.
         DataAboveTreshold
     }
 
@@ -84,9 +83,7 @@ namespace PririRa.Utils
         Quality, ReagentLevel, RecommendedRepeatSample, Result, SA, SIGNAL, SQA_1_0, SignalChange,
         Softstop, Technical, TrashRecommended, Urgent, Usage, UserMessage, VariablePosition,
         WarningRun, overall_analysis,
-        // Further names PririRa callers use.
         DispensationPartake,
-        // Further names PririRa callers use.
         PolymorphismInformation, SignalProblem
     }
     #endregion Enums

@@ -273,8 +273,8 @@ public class ScreensMethSqaTests
         }
     }
 
-    // The setup tab (which stopped on the entry form's size name before): the selected well's setup
-    // shows, a changed parameter and the revert button's return to the defaults. Applying it asks
+    // The setup tab: the selected well's setup shows, a changed parameter and the revert button's
+    // return to the defaults. Applying it asks
     // which wells to reanalyze in a dialog and the reanalysis stops on ArrayAsString (see README).
     [Fact]
     public void SqaAnalysisSetupTabChangesAndRevertsTheWellsSetup()

@@ -16,7 +16,7 @@ namespace PyroMarkLauncher
         /// </summary>
         public string GetStartApplication(ref string appName, ref PyroFileVersion fileVersion)
         {
-            string qCpGPath = "";
+            string startPath = "";
             ApplicationType fileType = ApplicationType.Unknown;
             
 
@@ -34,13 +34,13 @@ namespace PyroMarkLauncher
                 appName = "PyroMark Q96";
 
                 //always try to open with q96 first
-                qCpGPath = Applications.GetPyroMarkQ96ApplicationPath();
+                startPath = Applications.GetPyroMarkQ96ApplicationPath();
                 //if PyroMark is not installed, use QCpG to start 
-                if (qCpGPath == null)
+                if (startPath == null)
                 {
                     fileType = ApplicationType.PyroMarkCpG;
                     appName = "PyroMark Q-CpG";
-                    qCpGPath = Applications.GetQCpGApplicationPath();
+                    startPath = Applications.GetQCpGApplicationPath();
                 }
             }
             else
@@ -54,11 +54,11 @@ namespace PyroMarkLauncher
                 if(pyroMarkQ96Path == null && pyroMarkQ24Path == null)
                 {
                     appName = "PyroMark Q96 and PyroMark Q24";
-                    return qCpGPath;
+                    return startPath;
                 }
 
 
-                // An Unknown version falls through to the final return with qCpGPath still "". The
+                // An Unknown version falls through to the final return with startPath still "". The
                 // caller then shows "Unknown file type".
                 if (fileVersion == PyroFileVersion.OneDotOne)
                 {
@@ -74,32 +74,32 @@ namespace PyroMarkLauncher
                         if (fileType == ApplicationType.PyroMarkQ96)
                         {
                             appName = "PyroMark Q96";
-                            qCpGPath = pyroMarkQ96Path;
+                            startPath = pyroMarkQ96Path;
                         }
 
                         //open with pyro Mark Q24 if application is installed
                        if (fileType == ApplicationType.PyroMarkQ24)
                        {
                            appName = "PyroMark Q24";
-                           qCpGPath = pyroMarkQ24Path;
+                           startPath = pyroMarkQ24Path;
                        }
                     }
                     else
                     {
                         //start generic PyroMark software
                         appName = "PyroMark Q96";
-                        qCpGPath = pyroMarkQ96Path;
+                        startPath = pyroMarkQ96Path;
                         //use Q24
-                        if(qCpGPath == null)
+                        if(startPath == null)
                         {
                             appName = "PyroMark Q24";
-                            qCpGPath = pyroMarkQ24Path;
+                            startPath = pyroMarkQ24Path;
                         }
                         
                     }
                 }
             }
-            return qCpGPath;
+            return startPath;
 
         }
     }

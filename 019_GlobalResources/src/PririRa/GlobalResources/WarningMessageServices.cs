@@ -425,17 +425,17 @@ namespace PririRa.GlobalResources
 
             // Wrapping happens at the blank spaces between words. A single word longer than 95
             // characters stays long. Empty pieces are dropped.
-            string[] recLines = recommendations.Split(
+            string[] pieces = recommendations.Split(
                 new[] { " " },
                 StringSplitOptions.RemoveEmptyEntries);
-            foreach (var line in recLines)
+            foreach (var piece in pieces)
             {
                 // The length includes the trailing space added after each piece. Example: after a
                 // 60-character piece the builder holds 61 characters, and a following 40-character
                 // piece gives 101, which is over 95, so the first line is flushed and the
                 // 40-character piece starts a new line. A 30-character piece would give 91 and
                 // join the same line, separated by a space.
-                if ((lineBuilder.Length + line.Length) > metriclength)
+                if ((lineBuilder.Length + piece.Length) > metriclength)
                 {
                     // The prefix is written at the start of every output line, not only the first,
                     // so each wrapped line of a solution stays indented.
@@ -445,12 +445,12 @@ namespace PririRa.GlobalResources
                     result.Append(lineBuilder.ToString().TrimEnd(' '));
                     result.Append(Environment.NewLine);
                     lineBuilder.Clear();
-                    lineBuilder.Append(line);
+                    lineBuilder.Append(piece);
                     lineBuilder.Append(" ");
                 }
                 else
                 {
-                    lineBuilder.Append(line);
+                    lineBuilder.Append(piece);
                     lineBuilder.Append(" ");
                 }
             }

@@ -62,58 +62,58 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
                 // null is returned.
                 if (((analysisMethodInData.DispMoments.Length > 0) && (analysisMethodInData.DispensationOrder.Length > 0)) && ((analysisMethodInData.Intensities.Length > 0) && (analysisMethodInData.TimeStamps.Length > 0)))
                 {
-                    PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData inData = new PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData(dataProvider);
-                    result.ParseSequenceAnalysisResult = PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceAnalysis.Calculate(inData, parameters.ParseSequenceParameters);
+                    PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData parseSequenceInData = new PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceInData(dataProvider);
+                    result.ParseSequenceAnalysisResult = PririRa.Analysis.AnalysisSteps.ParseSequence.ParseSequenceAnalysis.Calculate(parseSequenceInData, parameters.ParseSequenceParameters);
                     if (result.ParseSequenceAnalysisResult != null)
                     {
                         // The theoretical histogram is built only from a successfully parsed
                         // sequence.
-                        PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData inData1 = new PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData(analysisMethodInData, result.ParseSequenceAnalysisResult.ParsedS2A);
-                        result.CreateTheoreticalHistogramResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CreateTheoreticalHistogram.MethCreateTheoreticalHistogramAnalysis.Calculate(inData1, parameters.CreateTheoreticalHistogramParameters);
+                        PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData createTheoreticalHistogramInData = new PririRa.Analysis.AnalysisSteps.CreateTheoreticalHistogram.CreateTheoreticalHistogramInData(analysisMethodInData, result.ParseSequenceAnalysisResult.ParsedS2A);
+                        result.CreateTheoreticalHistogramResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CreateTheoreticalHistogram.MethCreateTheoreticalHistogramAnalysis.Calculate(createTheoreticalHistogramInData, parameters.CreateTheoreticalHistogramParameters);
                     }
                     // Baseline measurement does not depend on the sequence parse, so it runs even
                     // when parsing produced no result.
-                    PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData inData2 = new PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData(analysisMethodInData);
-                    result.MeasureBaseLineAnalysisResult = PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineAnalysis.Calculate(inData2, parameters.MeasureBaseLineParameters);
+                    PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData measureBaseLineInData = new PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineInData(analysisMethodInData);
+                    result.MeasureBaseLineAnalysisResult = PririRa.Analysis.AnalysisSteps.MeasureBaseLine.MeasureBaseLineAnalysis.Calculate(measureBaseLineInData, parameters.MeasureBaseLineParameters);
                     if (result.MeasureBaseLineAnalysisResult != null)
                     {
-                        PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData inData3 = new PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData(analysisMethodInData, result.MeasureBaseLineAnalysisResult);
-                        result.PeakCharacterisationAnalysisResult = PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationAnalysis.Calculate(inData3, parameters.PeakCharacterisationParameters);
+                        PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData peakCharacterisationInData = new PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationInData(analysisMethodInData, result.MeasureBaseLineAnalysisResult);
+                        result.PeakCharacterisationAnalysisResult = PririRa.Analysis.AnalysisSteps.PeakCharacterisation.PeakCharacterisationAnalysis.Calculate(peakCharacterisationInData, parameters.PeakCharacterisationParameters);
                     }
                     // Peak usage needs both the expected histogram and the measured peaks, so both
                     // step results must be present.
                     if ((result.CreateTheoreticalHistogramResult != null) && (result.PeakCharacterisationAnalysisResult != null))
                     {
-                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksInData inData4 = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, dataProvider.SequenceToAnalyze, ((IMethTheoreticalDataProvider) dataProvider).SequenceBeforeBisulfiteTreatment, ((IDispensationOrderProvider) analysisMethodInData).MultiShotDispensationOrder, result.PeakCharacterisationAnalysisResult);
-                        result.DetermineUseOfPeaksResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksAnalysis.Calculate(inData4, parameters.DetermineUseOfPeaksParameters);
+                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksInData determineUseOfPeaksInData = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, dataProvider.SequenceToAnalyze, ((IMethTheoreticalDataProvider) dataProvider).SequenceBeforeBisulfiteTreatment, ((IDispensationOrderProvider) analysisMethodInData).MultiShotDispensationOrder, result.PeakCharacterisationAnalysisResult);
+                        result.DetermineUseOfPeaksResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DetermineUseOfPeaks.MethDetermineUseOfPeaksAnalysis.Calculate(determineUseOfPeaksInData, parameters.DetermineUseOfPeaksParameters);
                     }
                     if (result.CreateTheoreticalHistogramResult != null)
                     {
                         // Compensation works on the uncompensated theoretical histogram from the
                         // creation step. Later steps use the compensated histogram instead.
-                        PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData inData5 = new PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, ((IDispensationOrderProvider) analysisMethodInData).MultiShotDispensationOrder);
-                        result.CompensateTheoreticalHistogramResult = PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramAnalysis.Calculate(inData5, parameters.CompensateTheoreticalHistogramParameters);
+                        PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData compensateTheoreticalHistogramInData = new PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, ((IDispensationOrderProvider) analysisMethodInData).MultiShotDispensationOrder);
+                        result.CompensateTheoreticalHistogramResult = PririRa.Analysis.AnalysisSteps.CompensateTheoreticalHistogram.CompensateTheoreticalHistogramAnalysis.Calculate(compensateTheoreticalHistogramInData, parameters.CompensateTheoreticalHistogramParameters);
                     }
                     if (((result.CompensateTheoreticalHistogramResult != null) && (result.PeakCharacterisationAnalysisResult != null)) && (result.DetermineUseOfPeaksResult != null))
                     {
                         // Scaling uses only the peaks chosen as scale peaks by the peak-usage
                         // step, so that step must have produced a result.
-                        PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData inData6 = new PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData(result.CompensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult, result.DetermineUseOfPeaksResult.ScalePeaks);
-                        result.ComputeScaleAndDropOffResult = PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffAnalysis.Calculate(inData6, parameters.ComputeScaleAndDropOffParameters);
+                        PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData computeScaleAndDropOffInData = new PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffInData(result.CompensateTheoreticalHistogramResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult, result.DetermineUseOfPeaksResult.ScalePeaks);
+                        result.ComputeScaleAndDropOffResult = PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff.ComputeScaleAndDropOffAnalysis.Calculate(computeScaleAndDropOffInData, parameters.ComputeScaleAndDropOffParameters);
                     }
                     if ((result.ComputeScaleAndDropOffResult != null) && (result.PeakCharacterisationAnalysisResult != null))
                     {
                         // Methylation uses the histogram as returned by the scale step, not the
                         // one from the compensation step.
-                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationInData inData7 = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationInData(result.ComputeScaleAndDropOffResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult);
-                        result.MethylationCalculationResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationAnalysis.Calculate(inData7, parameters.MethylationCalculationParameters);
+                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationInData methylationCalculationInData = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationInData(result.ComputeScaleAndDropOffResult.CompensatedTheoreticalHistogram, result.PeakCharacterisationAnalysisResult);
+                        result.MethylationCalculationResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.MethylationCalculation.MethylationCalculationAnalysis.Calculate(methylationCalculationInData, parameters.MethylationCalculationParameters);
                     }
                     // Quality rating needs every earlier measured result. If any one is null, no
                     // quality result is produced.
                     if (((result.MethylationCalculationResult != null) && (result.MeasureBaseLineAnalysisResult != null)) && ((result.PeakCharacterisationAnalysisResult != null) && (result.ComputeScaleAndDropOffResult != null)) && (result.DetermineUseOfPeaksResult != null))
                     {
-                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData inData8 = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData(analysisMethodInData, result.MethylationCalculationResult.TheoreticalHistogram, result.DetermineUseOfPeaksResult.TheoreticalHistogram, result.MeasureBaseLineAnalysisResult, result.PeakCharacterisationAnalysisResult, result.ComputeScaleAndDropOffResult, result.DetermineUseOfPeaksResult);
-                        result.CalculateQualityResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityAnalysis.Calculate(inData8, parameters.CalculateQualityParameters);
+                        PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData calculateQualityInData = new PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityInData(analysisMethodInData, result.MethylationCalculationResult.TheoreticalHistogram, result.DetermineUseOfPeaksResult.TheoreticalHistogram, result.MeasureBaseLineAnalysisResult, result.PeakCharacterisationAnalysisResult, result.ComputeScaleAndDropOffResult, result.DetermineUseOfPeaksResult);
+                        result.CalculateQualityResult = PririRa.Analysis.AnalysisSteps.MethylationAnalysis.CalculateQuality.MethCalculateQualityAnalysis.Calculate(calculateQualityInData, parameters.CalculateQualityParameters);
                     }
                     // Peak statistics are optional and are controlled by the PeakStatistics
                     // parameter. Their output is not stored on the result.
@@ -121,8 +121,8 @@ namespace PririRa.Analysis.AnalysisMethods.MethylationAnalysis
                     {
                         // The total quality is taken with both limits set to 0. It may be called
                         // before any quality result exists, if quality rating was skipped.
-                        PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsInData inData9 = new PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, result.GetTotalQuality(0, 0), result.PeakCharacterisationAnalysisResult);
-                        PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsAnalysis.Calculate(inData9, new PririRa.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsParameters(parameters.RunName, parameters.WellNr, parameters.CompensateTheoreticalHistogramParameters.APeakAdjustmentFactor));
+                        PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsInData peakStatisticsInData = new PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsInData(result.CreateTheoreticalHistogramResult.TheoreticalHistogram, result.GetTotalQuality(0, 0), result.PeakCharacterisationAnalysisResult);
+                        PririRa.Analysis.AnalysisSteps.PeakStatistics.VarPosPeakStatisticsAnalysis.Calculate(peakStatisticsInData, new PririRa.Analysis.AnalysisSteps.PeakStatistics.PeakStatisticsParameters(parameters.RunName, parameters.WellNr, parameters.CompensateTheoreticalHistogramParameters.APeakAdjustmentFactor));
                     }
                 }
                 else

@@ -296,7 +296,7 @@ namespace PririRa.Analysis.AnalysisMethods.AQAnalysis
                 {
                     // Only the first Length entries are filled from the best alternative; any
                     // remaining slots up to sr.Length stay at zero.
-                    for (int i = 0; i < (int)bestTheoRegionResult.Length; i++)
+                    for (int i = 0; i < bestTheoRegionResult.Length; i++)
                     {
                         compTheoIntensities[i] = (Decimal)bestTheoRegionResult.GetIntensity(i);
                     }

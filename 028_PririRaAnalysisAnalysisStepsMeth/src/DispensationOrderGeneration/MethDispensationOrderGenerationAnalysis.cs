@@ -188,13 +188,11 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DispensationOrderGe
             switch (directionSequence)
             {
                 case SequenceDirection.Forward:
-                    var bp = parameters.ForwardBisulfiteControl;
-                    bisulfiteControl = bp.ToString();
+                    bisulfiteControl = parameters.ForwardBisulfiteControl.ToString();
                     convertedNucleotide = "A";
                     break;
                 case SequenceDirection.Reverse:
-                    var bp2 = parameters.ReverseBisulfiteControl;
-                    bisulfiteControl = bp2.ToString();
+                    bisulfiteControl = parameters.ReverseBisulfiteControl.ToString();
                     convertedNucleotide = "T";
                     break;
                 default:
@@ -233,13 +231,11 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.DispensationOrderGe
             switch (directionSequence)
             {
                 case SequenceDirection.Forward:
-                    var bp = parameters.ForwardBisulfiteControl;
-                    bisulfiteControl = bp.ToString();
+                    bisulfiteControl = parameters.ForwardBisulfiteControl.ToString();
                     convertedNucleotide = "A";
                     break;
                 case SequenceDirection.Reverse:
-                    var bp2 = parameters.ReverseBisulfiteControl;
-                    bisulfiteControl = bp2.ToString();
+                    bisulfiteControl = parameters.ReverseBisulfiteControl.ToString();
                     convertedNucleotide = "T";
                     break;
                 default:

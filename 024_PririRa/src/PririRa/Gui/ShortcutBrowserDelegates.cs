@@ -1,6 +1,6 @@
 namespace PririRa.Gui
 {
-    // Handlers of the shortcut browser's events (ShortcutBrowserControl.2.cs).
+    // Handlers of the shortcut browser's events (ShortcutBrowserControl.EventsAndFileNodes.cs).
 
     /// <summary>A file chosen to open (or to base a new assay setup on), with its assay type, description and component type.</summary>
     public delegate void fileOpenSelectedTypeHandler(string fileName, string assayType, string assayDescription, string type);

@@ -57,7 +57,7 @@ namespace PyroSmart.Tests
 
         // Replaces the main window's handler of one browser event (its dialog would open) by a recorder.
         void Record(string field) => typeof(ShortcutBrowserControl).GetField(field, Any).SetValue(browser,
-            field == "fileOpenHandler" ? (Delegate)new fileOpenSelectedTypeHandler((f, a, d, t) => opened.Add(f + "|" + a + "|" + t))
+            field == "fileOpenSelected" ? (Delegate)new fileOpenSelectedTypeHandler((f, a, d, t) => opened.Add(f + "|" + a + "|" + t))
                                        : new fileOpenSelectedHandler(f => opened.Add(f)));
 
         string SaveRun(string name, bool q96)
@@ -103,7 +103,7 @@ namespace PyroSmart.Tests
         {
             string path = SaveRun("plate.psq", false);
             TreeNode node = SelectFile(path);
-            Record("fileOpenHandler");
+            Record("fileOpenSelected");
 
             Call("treeViewShortcuts_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
             Call("aQToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -115,7 +115,7 @@ namespace PyroSmart.Tests
         {
             string path = SaveRun("plate.psq", false);
             SelectFile(path);
-            Record("fileOpenCallback");
+            Record("copyAndReRun");
             Call("copyAndRerunToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { path }, opened);
 
@@ -129,7 +129,7 @@ namespace PyroSmart.Tests
         {
             string path = SaveRun("plate.psq", true);
             SelectFile(path);
-            Record("fileOpenSelectedCallback");
+            Record("convertFromQCpGtoPyret");
             Call("convertQCpGToPyretToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { path }, opened);
 
@@ -144,7 +144,7 @@ namespace PyroSmart.Tests
         {
             string path = SaveRun("plate.psq", true);
             SelectFile(path);
-            Record("fileOpenSelectedHandlerCallback");
+            Record("convertFromQCpGtoQ96");
             Call("convertQCpGToQ96ToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { path }, opened);
         }

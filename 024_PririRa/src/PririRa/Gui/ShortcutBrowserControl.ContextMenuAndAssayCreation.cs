@@ -403,11 +403,11 @@ namespace PririRa.Gui
                         return;
                     }
 
-                    if (fileOpenCallback != null)
+                    if (copyAndReRun != null)
                     {
                         // The callback receives the run's path. Without a registered callback the
                         // click does nothing.
-                        fileOpenCallback(path);
+                        copyAndReRun(path);
                     }
                 }
             }
@@ -453,7 +453,7 @@ namespace PririRa.Gui
 
         private void propertiesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (fileOpenCallback != null)
+            if (copyAndReRun != null)
             {
                 TreeNode selectedNode = shortcutTree.SelectedNode;
 

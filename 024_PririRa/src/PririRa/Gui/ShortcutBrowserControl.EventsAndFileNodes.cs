@@ -22,38 +22,38 @@ namespace PririRa.Gui
 
         public event fileOpenSelectedTypeHandler FileOpenSelected
         {
-            add { fileOpenHandler += value; }
-            remove { fileOpenHandler -= value; }
+            add { fileOpenSelected += value; }
+            remove { fileOpenSelected -= value; }
         }
 
         public event fileOpenSelectedHandler OnCopyAndReRun
         {
-            add { fileOpenCallback += value; }
-            remove { fileOpenCallback -= value; }
+            add { copyAndReRun += value; }
+            remove { copyAndReRun -= value; }
         }
 
         public event fileOpenSelectedTypeHandler OnNewAssaySetup
         {
-            add { fileOpenSelectedTypeCallback += value; }
-            remove { fileOpenSelectedTypeCallback -= value; }
+            add { newAssaySetup += value; }
+            remove { newAssaySetup -= value; }
         }
 
         public event plugInFileOpenSelectedHandler OnNewRunSetup
         {
-            add { newRunSetupHandler += value; }
-            remove { newRunSetupHandler -= value; }
+            add { newRunSetup += value; }
+            remove { newRunSetup -= value; }
         }
 
         public event fileOpenSelectedHandler OnConvertFromQCpGtoPyret
         {
-            add { fileOpenSelectedCallback += value; }
-            remove { fileOpenSelectedCallback -= value; }
+            add { convertFromQCpGtoPyret += value; }
+            remove { convertFromQCpGtoPyret -= value; }
         }
 
         public event fileOpenSelectedHandler OnConvertFromQCpGtoQ96
         {
-            add { fileOpenSelectedHandlerCallback += value; }
-            remove { fileOpenSelectedHandlerCallback -= value; }
+            add { convertFromQCpGtoQ96 += value; }
+            remove { convertFromQCpGtoQ96 -= value; }
         }
 
         #endregion

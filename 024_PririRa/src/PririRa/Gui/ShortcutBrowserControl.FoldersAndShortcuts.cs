@@ -703,9 +703,9 @@ namespace PririRa.Gui
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                if (fileOpenHandler != null)
+                if (fileOpenSelected != null)
                 {
-                    fileOpenHandler(file, string.Empty, string.Empty, ComponentInfo.ComponentType.NotSet.ToString());
+                    fileOpenSelected(file, string.Empty, string.Empty, ComponentInfo.ComponentType.NotSet.ToString());
                 }
             }
             catch (Exception)
@@ -729,9 +729,9 @@ namespace PririRa.Gui
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                if (fileOpenHandler != null)
+                if (fileOpenSelected != null)
                 {
-                    fileOpenHandler(file, assayType, assayDescription, type);
+                    fileOpenSelected(file, assayType, assayDescription, type);
                 }
             }
             catch (Exception ex)
@@ -751,9 +751,9 @@ namespace PririRa.Gui
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                if (fileOpenSelectedCallback != null)
+                if (convertFromQCpGtoPyret != null)
                 {
-                    fileOpenSelectedCallback(file);
+                    convertFromQCpGtoPyret(file);
                 }
             }
             catch (Exception ex)
@@ -771,9 +771,9 @@ namespace PririRa.Gui
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                if (fileOpenSelectedHandlerCallback != null)
+                if (convertFromQCpGtoQ96 != null)
                 {
-                    fileOpenSelectedHandlerCallback(file);
+                    convertFromQCpGtoQ96(file);
                 }
             }
             catch (Exception ex)

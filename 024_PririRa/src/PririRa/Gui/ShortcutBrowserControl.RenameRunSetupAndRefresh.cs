@@ -77,9 +77,9 @@ namespace PririRa.Gui
 
         private void RaiseNewAssaySetupEvent(string file_name, string assaytype, string type)
         {
-            if (fileOpenSelectedTypeCallback != null)
+            if (newAssaySetup != null)
             {
-                fileOpenSelectedTypeCallback(file_name, assaytype, string.Empty, type);
+                newAssaySetup(file_name, assaytype, string.Empty, type);
             }
         }
 
@@ -278,14 +278,14 @@ namespace PririRa.Gui
                 e.Node.Text = name;
                 e.Node.Tag = info;
 
-                if (fileOpenHandler != null)
+                if (fileOpenSelected != null)
                 {
                     if (info.PlugIn == null)
                     {
                         // we only need to send the request if it is not a
                         // generic plugin; if it is generic then the subscribers will
                         // know the path and filename directly from the plug-ins (using IRun)
-                        fileOpenHandler(fullName, info.ApplicationType, string.Empty, info.Type);
+                        fileOpenSelected(fullName, info.ApplicationType, string.Empty, info.Type);
                     }
                 }
 
@@ -451,9 +451,9 @@ namespace PririRa.Gui
 
         private void RaiseNewRunSetupEvent(string full_name, string type, string runType)
         {
-            if (newRunSetupHandler != null)
+            if (newRunSetup != null)
             {
-                newRunSetupHandler(full_name, type, runType);
+                newRunSetup(full_name, type, runType);
             }
         }
 

@@ -52,12 +52,12 @@ namespace PririRa.Gui
         private Dictionary<string, FileSystemWatcher> fileWatchers;
 
         #region Event Handlers
-        private fileOpenSelectedTypeHandler fileOpenHandler;
-        private fileOpenSelectedHandler fileOpenCallback;
-        private fileOpenSelectedTypeHandler fileOpenSelectedTypeCallback;
-        private plugInFileOpenSelectedHandler newRunSetupHandler;
-        private fileOpenSelectedHandler fileOpenSelectedCallback;
-        private fileOpenSelectedHandler fileOpenSelectedHandlerCallback;
+        private fileOpenSelectedTypeHandler fileOpenSelected;
+        private fileOpenSelectedHandler copyAndReRun;
+        private fileOpenSelectedTypeHandler newAssaySetup;
+        private plugInFileOpenSelectedHandler newRunSetup;
+        private fileOpenSelectedHandler convertFromQCpGtoPyret;
+        private fileOpenSelectedHandler convertFromQCpGtoQ96;
         #endregion
 
         private System.Drawing.Point lastMouseLocation;
@@ -102,12 +102,12 @@ namespace PririRa.Gui
                 }
                 // Dropping the callbacks releases the objects that registered them, so the host is
                 // not kept alive by this control, and any late call finds no handler.
-                fileOpenHandler = null;
-                fileOpenCallback = null;
-                fileOpenSelectedTypeCallback = null;
-                newRunSetupHandler = null;
-                fileOpenSelectedCallback = null;
-                fileOpenSelectedHandlerCallback = null;
+                fileOpenSelected = null;
+                copyAndReRun = null;
+                newAssaySetup = null;
+                newRunSetup = null;
+                convertFromQCpGtoPyret = null;
+                convertFromQCpGtoQ96 = null;
                 #region Dispose File Watcher
                 if (fileWatchers != null)
                 {

@@ -701,7 +701,7 @@ namespace PririRa.Gui
             bool editStarted = false;
             try
             {
-                this.isCreatingAssay = true;
+                this.isTreeLocked = true;
                 TreeNode selectedNode = shortcutTree.SelectedNode;
 
                 if (selectedNode != null && selectedNode.Tag != null)
@@ -774,7 +774,7 @@ namespace PririRa.Gui
                         shortcutTree.LabelEdit = true;
                         // The flag is cleared here, before BeginEdit, so that the label edit that
                         // follows is handled as a normal edit.
-                        this.isCreatingAssay = false;
+                        this.isTreeLocked = false;
                         this.shortcutTree.SelectedNode.FirstNode.BeginEdit();
                         this.shortcutTree.BeforeExpand += new TreeViewCancelEventHandler(this.treeView1_BeforeExpand);
                     }
@@ -800,7 +800,7 @@ namespace PririRa.Gui
             {
                 if (!editStarted)
                 {
-                    this.isCreatingAssay = false;
+                    this.isTreeLocked = false;
                 }
             }
         }

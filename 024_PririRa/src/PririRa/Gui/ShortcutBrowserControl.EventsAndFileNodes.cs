@@ -119,18 +119,18 @@ namespace PririRa.Gui
         [Description("Only display files with these patterns")]
         public string[] FilePatterns
         {
-            // The FilePatterns property reads and writes the rootFolderPaths field and
-            // DisplayFiles reads and writes isLoading, so any change to either field affects both.
-            get { return rootFolderPaths; }
-            set { rootFolderPaths = value; }
+            // The FilePatterns property reads and writes the filePatterns field and
+            // DisplayFiles reads and writes displayFiles, so any change to either field affects both.
+            get { return filePatterns; }
+            set { filePatterns = value; }
         }
 
         [Category("Browser filter")]
         [Description("No files are displayed in the control if true")]
         public bool DisplayFiles
         {
-            get { return isLoading; }
-            set { isLoading = value; }
+            get { return displayFiles; }
+            set { displayFiles = value; }
         }
         #endregion // Public
 

@@ -190,15 +190,15 @@ namespace PririRa.Gui
         public void RefreshTreeView()
         {
             // This skips the request when a refresh or assay creation is already running.
-            // isCreatingAssay is set under refreshLock, but the check is made outside it, so two
+            // isTreeLocked is set under refreshLock, but the check is made outside it, so two
             // callers can both pass it.
-            if (!isCreatingAssay)
+            if (!isTreeLocked)
             { 
                 lock (refreshLock)
                 {
-                    isCreatingAssay = true;
+                    isTreeLocked = true;
                 }
-                isUpdatingTree = true;
+                isExternalChange = true;
                 
                 HandleRefresh(); 
 

@@ -85,7 +85,7 @@ namespace PririRa.Gui
 
         /// <summary>
         /// Commits an in-place rename of a run or assay node. Every exit either cancels the edit or
-        /// restarts it with BeginEdit. The finally block always clears isCreatingAssay and restarts
+        /// restarts it with BeginEdit. The finally block always clears isTreeLocked and restarts
         /// blockEventTimer, so edits arriving while that timer runs are sent back into edit mode.
         /// </summary>
         private void treeViewShortcuts_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
@@ -110,9 +110,9 @@ namespace PririRa.Gui
 
             try
             {
-                // While this flag is set, the watcher and refresh handlers only set isSorted
+                // While this flag is set, the watcher and refresh handlers only set isRefreshPending
                 // instead of rebuilding the tree under the open edit.
-                isCreatingAssay = true;
+                isTreeLocked = true;
                 if (e.Node == null || e.Node.Tag == null)
                 {
                     e.CancelEdit = true;
@@ -248,13 +248,13 @@ namespace PririRa.Gui
                         // The flag is cleared around RefreshTreeView so the refresh is not
                         // deferred, and it is restored afterwards so the finally block stays the
                         // only place that ends the operation.
-                        bool tempCancelEnumerations = isCreatingAssay;
-                        isCreatingAssay = false;
+                        bool tempCancelEnumerations = isTreeLocked;
+                        isTreeLocked = false;
                         // renaming may have casued refresh trigger, but was canceled because
                         // filename is taken (and a cancel event on renaming does not cause
                         // the filewatcher to detect a change)
                         RefreshTreeView();
-                        isCreatingAssay = tempCancelEnumerations;
+                        isTreeLocked = tempCancelEnumerations;
                         return;
                     }
                 }
@@ -289,16 +289,16 @@ namespace PririRa.Gui
                     }
                 }
 
-                // isSorted is set when a watcher or refresh event was deferred during the edit.
+                // isRefreshPending is set when a watcher or refresh event was deferred during the edit.
                 // The skipped refresh is replayed now.
-                if (isSorted == true)
+                if (isRefreshPending == true)
                 {
-                    bool tempCancelEnumerations = isCreatingAssay;
-                    isCreatingAssay = false;
+                    bool tempCancelEnumerations = isTreeLocked;
+                    isTreeLocked = false;
                     // the folder may have changed but the enumerations would have skipped the
-                    // update since isCreatingAssay was true...
+                    // update since isTreeLocked was true...
                     RefreshTreeView();
-                    isCreatingAssay = tempCancelEnumerations;
+                    isTreeLocked = tempCancelEnumerations;
                 }
 
                 // The edit is cancelled even on success because the node text was already set
@@ -308,7 +308,7 @@ namespace PririRa.Gui
             }
             finally
             {
-                isCreatingAssay = false;
+                isTreeLocked = false;
                 blockEventTimer.Start();
             }
         }
@@ -355,7 +355,7 @@ namespace PririRa.Gui
             bool editStarted = false;
             try
             {
-                isCreatingAssay = true;
+                isTreeLocked = true;
 
                 TreeNode node = shortcutTree.SelectedNode;
                 if (node != null && node.Tag != null)
@@ -419,7 +419,7 @@ namespace PririRa.Gui
                         shortcutTree.LabelEdit = true;
                         // The flag is cleared before BeginEdit here, unlike the other branch,
                         // where it stays set until the label edit ends.
-                        isCreatingAssay = false;
+                        isTreeLocked = false;
                         shortcutTree.SelectedNode.FirstNode.BeginEdit();
                         shortcutTree.BeforeExpand += new TreeViewCancelEventHandler(treeView1_BeforeExpand);
                     }
@@ -444,7 +444,7 @@ namespace PririRa.Gui
             {
                 if (!editStarted)
                 {
-                    isCreatingAssay = false;
+                    isTreeLocked = false;
                 }
             }
         }
@@ -718,84 +718,84 @@ namespace PririRa.Gui
         // menu item
         private void refreshToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The manual refresh sets isUpdatingTree to false, so HandleRefresh will not re-add
+            // The manual refresh sets isExternalChange to false, so HandleRefresh will not re-add
             // vanished nodes as missing markers. Watcher events set it to true.
-            if (isCreatingAssay == false)
+            if (isTreeLocked == false)
             {
                 lock (refreshLock)
                 {
-                    isCreatingAssay = true;
+                    isTreeLocked = true;
                 }
-                isUpdatingTree = false; // assume UI refresh updated folder view
+                isExternalChange = false; // assume UI refresh updated folder view
                 HandleRefresh();
             }
             else
             {
-                // The refresh is deferred: AfterLabelEdit replays it when isSorted is set.
-                isSorted = true; // delay the update until we get unlocked again
+                // The refresh is deferred: AfterLabelEdit replays it when isRefreshPending is set.
+                isRefreshPending = true; // delay the update until we get unlocked again
             }
         }
 
         // watch folder event
         private void OnFileSystemChanged(Object source, FileSystemEventArgs e)
         {
-            if (isCreatingAssay == false)
+            if (isTreeLocked == false)
             {
                 lock (refreshLock)
                 {
-                    isCreatingAssay = true;
+                    isTreeLocked = true;
                 }
-                isUpdatingTree = true; // external modifiaction
+                isExternalChange = true; // external modifiaction
                 HandleRefresh();
             }
             else
             {
-                isSorted = true; // delay the update until we get unlocked again
+                isRefreshPending = true; // delay the update until we get unlocked again
             }
         }
 
         private void OnFileSystemRenamed(Object source, RenamedEventArgs e)
         {
-            if (isCreatingAssay == false)
+            if (isTreeLocked == false)
             {
                 lock (refreshLock)
                 {
-                    isCreatingAssay = true;
+                    isTreeLocked = true;
                 }
-                isUpdatingTree = true; // external modifiaction
+                isExternalChange = true; // external modifiaction
                 HandleRefresh();
             }
             else
             {
-                isSorted = true; // delay the update until we get unlocked again
+                isRefreshPending = true; // delay the update until we get unlocked again
             }
         }
 
         /// <summary>
         /// Rebuilds the tree from disk while keeping expansion, selection and editing.
-        /// isCreatingAssay is held true for the whole rebuild and cleared at the end, including
+        /// isTreeLocked is held true for the whole rebuild and cleared at the end, including
         /// when an exception is caught.
         /// </summary>
         private void HandleRefresh()
         {
             if (!this.DesignMode)
             {
-                if (isCreatingAssay == false)
+                if (isTreeLocked == false)
                 {
                     lock (refreshLock)
                     {
-                        isCreatingAssay = true;
+                        isTreeLocked = true;
                     }
                 }
 
                 if (this.InvokeRequired == true)
                 {
-                    // The posted call enters again with isCreatingAssay already true, so it goes
+                    // The posted call enters again with isTreeLocked already true, so it goes
                     // straight on to the rebuild.
                     this.BeginInvoke((MethodInvoker)delegate { HandleRefresh(); });
                     return;
                 }
-                isSorted = false;
+                isRefreshPending = false;
 
                 shortcutTree.BeginUpdate();
 
@@ -863,7 +863,7 @@ namespace PririRa.Gui
                             {
                                 TreeNode parentNode = findCorrespondingNode(oldNode.Parent, newNodes);
                                 if (parentNode != null && parentNode.ImageIndex != 5
-                                    && isUpdatingTree == true)
+                                    && isExternalChange == true)
                                 {
                                     // build a temporary node
                                     TreeNodeInfo info = oldNode.Tag as TreeNodeInfo;
@@ -904,7 +904,7 @@ namespace PririRa.Gui
 
                 // This line is also reached after a swallowed exception, and the catch above
                 // balances BeginUpdate before the flag is cleared.
-                isCreatingAssay = false;
+                isTreeLocked = false;
             }
         }
     }

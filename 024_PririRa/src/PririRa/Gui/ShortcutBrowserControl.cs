@@ -43,12 +43,12 @@ namespace PririRa.Gui
         #endregion
 
         #region Private Variables
-        private string[] rootFolderPaths;
-        private bool isLoading;
+        private string[] filePatterns;
+        private bool displayFiles;
         private bool isDragging;
-        private bool isCreatingAssay;
-        private bool isSorted;
-        private bool isUpdatingTree;
+        private bool isTreeLocked;
+        private bool isRefreshPending;
+        private bool isExternalChange;
         private Dictionary<string, FileSystemWatcher> fileWatchers;
 
         #region Event Handlers

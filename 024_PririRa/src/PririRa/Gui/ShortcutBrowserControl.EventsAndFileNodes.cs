@@ -199,7 +199,7 @@ namespace PririRa.Gui
                 {
                     // Image index 5 marks a missing file or folder; if the file has reappeared,
                     // the icon is restored before opening.
-                    if (e.Node.ImageIndex == 5)
+                    if (e.Node.ImageIndex == MissingFileImageIndex)
                     {
                         UpdateFileIcon(e.Node);
                     }
@@ -210,8 +210,8 @@ namespace PririRa.Gui
                 {
                     // When the file is not there, the node is flagged missing rather than removed,
                     // so the shortcut stays in the tree.
-                    e.Node.ImageIndex = 5;
-                    e.Node.SelectedImageIndex = 5;
+                    e.Node.ImageIndex = MissingFileImageIndex;
+                    e.Node.SelectedImageIndex = MissingFileImageIndex;
                     e.Node.ToolTipText = FormattedMessages.SCB_CouldNotFindFile(file);
                 }
             }
@@ -352,8 +352,8 @@ namespace PririRa.Gui
         private static void SetFileMissingInfo(TreeNode node)
         {
             Utils.TreeNodeInfo info = (Utils.TreeNodeInfo)node.Tag;
-            node.ImageIndex = 5;
-            node.SelectedImageIndex = 5;
+            node.ImageIndex = MissingFileImageIndex;
+            node.SelectedImageIndex = MissingFileImageIndex;
             node.ToolTipText = FormattedMessages.SCB_CouldNotFindFile(info.Source);
         }
 
@@ -403,8 +403,8 @@ namespace PririRa.Gui
                         }
                         else
                         {
-                            node.SelectedImageIndex = 5;
-                            node.ImageIndex = 5;
+                            node.SelectedImageIndex = MissingFileImageIndex;
+                            node.ImageIndex = MissingFileImageIndex;
                             node.ToolTipText = LocalizedUserMessages.FileBrowserFolderOrFileNotExisting;
                             // This return skips the open-folder icon so the missing-folder icon
                             // stays, and the finally block still resets the cursor.
@@ -426,7 +426,7 @@ namespace PririRa.Gui
                                     = (Utils.TreeNodeInfo)sub.Tag;
                                 // A child that was marked missing (index 5) but now exists is
                                 // reset to index 3 and its tooltip is cleared.
-                                if (sub.ImageIndex == 5)
+                                if (sub.ImageIndex == MissingFileImageIndex)
                                 {
                                     if (CheckIfFolderExist(subinfo) || CheckIfFileExist(subinfo))
                                     {
@@ -594,8 +594,8 @@ namespace PririRa.Gui
                 myInfo = new Utils.TreeNodeInfo(Utils.TreeNodeInfo.TreeNodeInfoType.RunFile,
                   filePathName, name, 5, Util.RunType.UNKNOWN.ToString());
                 mySub.Tag = myInfo;
-                mySub.ImageIndex = 5;
-                mySub.SelectedImageIndex = 5;
+                mySub.ImageIndex = MissingFileImageIndex;
+                mySub.SelectedImageIndex = MissingFileImageIndex;
                 mySub.ToolTipText = LocalizedUserMessages.FilePathLengthTooLongCouldNotOpen;
 
                 root.Nodes.Add(mySub);

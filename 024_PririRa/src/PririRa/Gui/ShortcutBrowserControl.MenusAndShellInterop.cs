@@ -172,8 +172,8 @@ namespace PririRa.Gui
             }
             else if (!Directory.Exists(filePath) && selectedNode.Parent != null)
             {
-              selectedNode.ImageIndex = 5;
-              selectedNode.SelectedImageIndex = 5;
+              selectedNode.ImageIndex = MissingFileImageIndex;
+              selectedNode.SelectedImageIndex = MissingFileImageIndex;
               selectedNode.ToolTipText = LocalizedUserMessages.SCB_CouldNotFindFile;
               PyroSmartMessageBox.Show(this, FormattedMessages.SCB_CouldNotFindFile(filePath), ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -387,8 +387,8 @@ namespace PririRa.Gui
                     // no node is added.
                     if (CheckIfFolderExist(info) == false)
                     {
-                        node.SelectedImageIndex = 5;
-                        node.ImageIndex = 5; // this might be on a removeable drive that has been removed
+                        node.SelectedImageIndex = MissingFileImageIndex;
+                        node.ImageIndex = MissingFileImageIndex; // this might be on a removeable drive that has been removed
                         node.ToolTipText = LocalizedUserMessages.SCB_CouldNotFindFolder;
                         return;
                     }
@@ -503,9 +503,9 @@ namespace PririRa.Gui
                         {
                             // The image index is also stored in TreeNodeInfo, so the run keeps
                             // this image when the node is rebuilt from its info.
-                            foundNode.ImageIndex = 27;
-                            foundNode.SelectedImageIndex = 27;
-                            info.ImageIndex = 27;
+                            foundNode.ImageIndex = FoundNodeImageIndex;
+                            foundNode.SelectedImageIndex = FoundNodeImageIndex;
+                            info.ImageIndex = FoundNodeImageIndex;
                         }
                     }
                 }
@@ -542,8 +542,8 @@ namespace PririRa.Gui
                             {
                                 if (node.Parent != null)
                                 {
-                                    node.ImageIndex = 5;
-                                    node.SelectedImageIndex = 5;
+                                    node.ImageIndex = MissingFileImageIndex;
+                                    node.SelectedImageIndex = MissingFileImageIndex;
                                     node.ToolTipText = LocalizedUserMessages.SCB_CouldNotFindFile;
 
                                     PyroSmartMessageBox.Show(this, FormattedMessages.SCB_CouldNotFindFile(src), ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -617,8 +617,8 @@ namespace PririRa.Gui
                             {
                                 if (node.Parent != null)
                                 {
-                                    node.ImageIndex = 5;
-                                    node.SelectedImageIndex = 5;
+                                    node.ImageIndex = MissingFileImageIndex;
+                                    node.SelectedImageIndex = MissingFileImageIndex;
                                     node.ToolTipText = LocalizedUserMessages.SCB_CouldNotFindFile;
 
                                     PyroSmartMessageBox.Show(this, FormattedMessages.SCB_CouldNotFindFile(source), ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -825,7 +825,7 @@ namespace PririRa.Gui
                             TreeNode newNode = findCorrespondingNode(oldNode, newNodes);
 
                             if (newNode != null && oldNode.IsExpanded == true && newNode.IsExpanded == false
-                                && newNode.Nodes.Count > 0 && newNode.ImageIndex != 5)
+                                && newNode.Nodes.Count > 0 && newNode.ImageIndex != MissingFileImageIndex)
                             {
                                 newNode.Expand();
                                 changedExpansionState = true;
@@ -862,15 +862,15 @@ namespace PririRa.Gui
                             if (newNode == null && oldNode.Parent != null && oldNode.Parent.IsExpanded == true)
                             {
                                 TreeNode parentNode = findCorrespondingNode(oldNode.Parent, newNodes);
-                                if (parentNode != null && parentNode.ImageIndex != 5
+                                if (parentNode != null && parentNode.ImageIndex != MissingFileImageIndex
                                     && isExternalChange == true)
                                 {
                                     // build a temporary node
                                     TreeNodeInfo info = oldNode.Tag as TreeNodeInfo;
                                     if (info != null)
                                     {
-                                        oldNode.ImageIndex = 5;
-                                        oldNode.SelectedImageIndex = 5;
+                                        oldNode.ImageIndex = MissingFileImageIndex;
+                                        oldNode.SelectedImageIndex = MissingFileImageIndex;
                                         if (info.NodeType == TreeNodeInfo.TreeNodeInfoType.Folder)
                                         {
                                             oldNode.ToolTipText = FormattedMessages.SCB_CouldNotFindFolder(info.Source);

@@ -15,11 +15,9 @@ namespace PririRa.Gui
         /// null.
         /// </summary>
         private const int MaxPathLength = 260;
-        private const int FlagNone = 0;
         /// <summary>
         /// Image indexes refer to positions in fileImageList and must stay in step with the order
-        /// of its images. Several constants share the values 5 and 12, so those nodes show the same
-        /// image.
+        /// of its images.
         /// </summary>
         private const int ImageIndexAnalysisResult = 28;
         private const int ImageIndexAssaySetupFile = 23;
@@ -27,19 +25,9 @@ namespace PririRa.Gui
         private const int ImageIndexAqaAssay = 19;
         private const int ImageIndexSqaAssay = 22;
         private const int ImageIndexGtAssay = 20;
-        private const int ImageIndexThree = 3;
-        private const int ImageIndexFour = 4;
-        private const int ImageIndexFive = 5;
         private const int FoundNodeImageIndex = 27;
-        private const int ImageIndexSeven = 7;
-        private const int ImageIndexEight = 8;
-        private const int ImageIndexNine = 9;
-        private const int ImageIndexTwelve = 12;
-        private const int ImageIndexTwelveAlt = 12;
         private const int ImageIndexLegacyRunFile = 25;
         private const int ImageIndexLegacyRunFileAlt = 26;
-        private const int ImageIndexFiveAlt = 5;
-        private const int ImageIndexTwelveSecond = 12;
         #endregion
 
         #region Private Variables

@@ -297,7 +297,7 @@ namespace PririRa.Gui.RunSetup
       this.helpProvider1.SetHelpKeyword((Control) this.tbRunNotes, StringLookup.GetString(39718));
       this.helpProvider1.SetHelpNavigator((Control) this.tbRunNotes, HelpNavigator.Topic);
       this.helpProvider1.SetHelpString((Control) this.tbRunNotes, StringLookup.GetString(39780));
-      this.tbRunNotes.InputFilter = (string) null;
+      this.tbRunNotes.InputFilter = null;
       this.tbRunNotes.Location = new System.Drawing.Point(7, 20);
       this.tbRunNotes.Name = StringLookup.GetString(39826);
       this.tbRunNotes.NoReturn = false;
@@ -560,7 +560,7 @@ namespace PririRa.Gui.RunSetup
     {
       if (count.TotalSeconds != 0.0)
       {
-        this.lblEstimatedTimeField.Text = (object) count.Hours + StringLookup.GetString(43350) + (object) count.Minutes + StringLookup.GetString(43360);
+        this.lblEstimatedTimeField.Text = count.Hours + StringLookup.GetString(43350) + count.Minutes + StringLookup.GetString(43360);
       }
       else
       {
@@ -662,7 +662,7 @@ namespace PririRa.Gui.RunSetup
 
     public void ImportSampleLayout(string file_name)
     {
-      int num = 0;
+      int lineNumber = 0;
       FileStream fileStream = new FileStream(file_name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
       StreamReader streamReader = new StreamReader((Stream) fileStream);
       try
@@ -671,45 +671,45 @@ namespace PririRa.Gui.RunSetup
         {
           // A file with no lines makes ReadLine return null, and the Contains call that follows
           // then throws a NullReferenceException rather than a format error.
-          string str1 = streamReader.ReadLine();
-          ++num;
+          string headerLine = streamReader.ReadLine();
+          ++lineNumber;
           string seperator = "";
           // The header line picks the field separator; each later test overrides the earlier one,
           // so when several conditions match, the last matching one wins. If none match, the
           // separator stays empty and Split returns the whole line as one field, which fails the
           // length check below.
-          if (str1.Contains(StringLookup.GetString(43406)) && (!str1.Contains(StringLookup.GetString(43412)) || str1.Contains(StringLookup.GetString(43418))))
+          if (headerLine.Contains(StringLookup.GetString(43406)) && (!headerLine.Contains(StringLookup.GetString(43412)) || headerLine.Contains(StringLookup.GetString(43418))))
             seperator = StringLookup.GetString(43424);
-          if (str1.Contains(StringLookup.GetString(43430)) && (!str1.Contains(StringLookup.GetString(43436)) || str1.Contains(StringLookup.GetString(43442))))
+          if (headerLine.Contains(StringLookup.GetString(43430)) && (!headerLine.Contains(StringLookup.GetString(43436)) || headerLine.Contains(StringLookup.GetString(43442))))
             seperator = StringLookup.GetString(43448);
-          if (str1.Contains(StringLookup.GetString(43454)) && (!str1.Contains(StringLookup.GetString(43460)) || str1.Contains(StringLookup.GetString(43466))))
+          if (headerLine.Contains(StringLookup.GetString(43454)) && (!headerLine.Contains(StringLookup.GetString(43460)) || headerLine.Contains(StringLookup.GetString(43466))))
             seperator = StringLookup.GetString(43472);
           // The header must split into exactly two or three fields; any other count is reported as
           // an invalid file format before any well is touched.
-          string[] strArray1 = str1.Split(seperator.ToCharArray());
-          if (strArray1.Length != 2 && strArray1.Length != 3)
+          string[] headerFields = headerLine.Split(seperator.ToCharArray());
+          if (headerFields.Length != 2 && headerFields.Length != 3)
             throw new FileOperationException(LocalizedUserMessages.InvalidFileFormat);
           // Wells are numbered 0 to Rows * Columns - 1, so a well number at or beyond this bound
           // is skipped without an error.
-          int num2 = this._plate_setup.Rows * this._plate_setup.Columns;
+          int wellCount = this._plate_setup.Rows * this._plate_setup.Columns;
           while (!streamReader.EndOfStream)
           {
-            string str2 = streamReader.ReadLine();
-            ++num;
-            string[] strArray2 = str2.Split(seperator.ToCharArray());
+            string dataLine = streamReader.ReadLine();
+            ++lineNumber;
+            string[] lineFields = dataLine.Split(seperator.ToCharArray());
             // A data line with fewer than two fields aborts the import; wells already written by
             // earlier lines keep their new values.
-            if (strArray2.Length >= 2)
+            if (lineFields.Length >= 2)
             {
-              string name = strArray2[0];
-              string sample = strArray2[1];
+              string name = lineFields[0];
+              string sample = lineFields[1];
               string note = "";
               // The third field, when present, is the note; a line with more than three fields
               // still uses only the first two and leaves the note empty.
-              if (strArray2.Length == 3)
-                note = strArray2[2];
+              if (lineFields.Length == 3)
+                note = lineFields[2];
               int wellNumber = PlateFormat.WellNumber(this._plateFormat, name.ToUpper());
-              if (wellNumber < num2)
+              if (wellNumber < wellCount)
               {
                 ICell cell = this._plate_setup.GetCell(wellNumber);
                 if (cell is PlateSetupControl.Well)
@@ -730,7 +730,7 @@ namespace PririRa.Gui.RunSetup
         {
           // The line counter counts the header too, so the message reports the one-based line
           // number in the file; for example, a failure on the first data line reports 2.
-          throw new FormatException(StringLookup.GetString(43478) + (object) num + StringLookup.GetString(43492) + file_name + StringLookup.GetString(43522));
+          throw new FormatException(StringLookup.GetString(43478) + lineNumber + StringLookup.GetString(43492) + file_name + StringLookup.GetString(43522));
         }
       }
       finally
@@ -755,15 +755,15 @@ namespace PririRa.Gui.RunSetup
       }
       catch (FileOperationException ex)
       {
-        int num = (int) PyroSmartMessageBox.Show((IWin32Window) this, ((Exception) ex).Message, ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        PyroSmartMessageBox.Show(this, ex.Message, ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch (FormatException ex)
       {
-        int num = (int) PyroSmartMessageBox.Show((IWin32Window) this, ex.Message, ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        PyroSmartMessageBox.Show(this, ex.Message, ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch (IndexOutOfRangeException ex)
       {
-        int num = (int) PyroSmartMessageBox.Show((IWin32Window) this, LocalizedUserMessages.RunSetupView_ImportSampleLayout_Invalid_File_Format, ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        PyroSmartMessageBox.Show(this, LocalizedUserMessages.RunSetupView_ImportSampleLayout_Invalid_File_Format, ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch (Exception ex)
       {
@@ -817,7 +817,7 @@ namespace PririRa.Gui.RunSetup
       }
       catch (MissingMultiShotDispensationOrderException ex)
       {
-        int num = (int) PyroSmartMessageBox.Show((IWin32Window) null, string.Format(LocalizedUserMessages.RunSetupView_Could_Not_Change_Instrument_Parameters_Missing_Multishot_DispensationOrder, (object) ex.Well), LocalizedUserMessages.RunSetupView_Change_Instrument_Parameters, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        PyroSmartMessageBox.Show((IWin32Window) null, string.Format(LocalizedUserMessages.RunSetupView_Could_Not_Change_Instrument_Parameters_Missing_Multishot_DispensationOrder, ex.Well), LocalizedUserMessages.RunSetupView_Change_Instrument_Parameters, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch (Exception ex)
       {
@@ -845,14 +845,14 @@ namespace PririRa.Gui.RunSetup
         }
         else
         {
-          int num = this.cbInstrumentParameters.Items.IndexOf((object) this.Controller.InstrumentParameterName);
-          if (num > -1)
+          int methodIndex = this.cbInstrumentParameters.Items.IndexOf(this.Controller.InstrumentParameterName);
+          if (methodIndex > -1)
           {
-            this.cbInstrumentParameters.SelectedIndex = num;
+            this.cbInstrumentParameters.SelectedIndex = methodIndex;
           }
           else
           {
-            int num1 = (int) PyroSmartMessageBox.Show((IWin32Window) this, string.Format(LocalizedUserMessages.RunSetupView_InstrumentMethodNotFound, (object) this.Controller.InstrumentParameterName), ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            PyroSmartMessageBox.Show(this, string.Format(LocalizedUserMessages.RunSetupView_InstrumentMethodNotFound, this.Controller.InstrumentParameterName), ApplicationInfo.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             IRun run = this.Controller.Document as IRun;
             if (run == null)
               return;
@@ -1115,27 +1115,27 @@ namespace PririRa.Gui.RunSetup
       IDataObject dataObject = Clipboard.GetDataObject();
       if (!dataObject.GetDataPresent(DataFormats.Text))
         return;
-      string str1 = (string) dataObject.GetData(DataFormats.Text);
-      if (!str1.Contains(StringLookup.GetString(43604)))
+      string clipboardText = (string) dataObject.GetData(DataFormats.Text);
+      if (!clipboardText.Contains(StringLookup.GetString(43604)))
         return;
-      string[] strArray1 = new string[1]
+      string[] rowDelimiter = new string[1]
       {
         StringLookup.GetString(43610)
       };
       // A trailing row delimiter (as spreadsheets copy it) makes no empty last row.
-      if (str1.EndsWith(strArray1[0]))
-        str1 = str1.Substring(0, str1.Length - strArray1[0].Length);
-      int index1 = 0;
-      foreach (string str2 in str1.Split(strArray1, StringSplitOptions.None))
+      if (clipboardText.EndsWith(rowDelimiter[0]))
+        clipboardText = clipboardText.Substring(0, clipboardText.Length - rowDelimiter[0].Length);
+      int rowIndex = 0;
+      foreach (string rowText in clipboardText.Split(rowDelimiter, StringSplitOptions.None))
       {
         string seperator = StringLookup.GetString(43618);
-        string[] strArray2 = str2.Split(seperator.ToCharArray());
+        string[] cellTexts = rowText.Split(seperator.ToCharArray());
         int column = 0;
-        foreach (string sample in strArray2)
+        foreach (string sample in cellTexts)
         {
           // Positions that are not wells, including those outside the grid if GetCell returns a
           // non-Well for them, are skipped, while the column counter still advances.
-          ICell cell = this._plate_setup.GetCell(index1, column);
+          ICell cell = this._plate_setup.GetCell(rowIndex, column);
           if (cell is PlateSetupControl.Well)
           {
             PlateSetupControl.Well well = (PlateSetupControl.Well) cell;
@@ -1144,7 +1144,7 @@ namespace PririRa.Gui.RunSetup
           }
           ++column;
         }
-        ++index1;
+        ++rowIndex;
       }
       this._plate_setup.Refresh();
     }
@@ -1204,7 +1204,7 @@ namespace PririRa.Gui.RunSetup
         {
           // InvalidPrinterException is handled separately so that a missing printer gets a
           // specific message instead of the generic error.
-          int num = (int) printPreviewDialog.ShowDialog((IWin32Window) this);
+          printPreviewDialog.ShowDialog(this);
         }
         catch (InvalidPrinterException ex)
         {
@@ -1307,10 +1307,10 @@ namespace PririRa.Gui.RunSetup
     {
       string str;
       if (err.InnerException == null)
-        str = string.Format(LocalizedUserMessages.RunSetupView_LoadEntryToolStripMenuItem_Click_Error_Loading_Assay, (object) (Environment.NewLine + err.Message));
+        str = string.Format(LocalizedUserMessages.RunSetupView_LoadEntryToolStripMenuItem_Click_Error_Loading_Assay, Environment.NewLine + err.Message);
       else
-        str = string.Format(LocalizedUserMessages.RunSetupView_LoadEntryToolStripMenuItem_Click_Error_Loading_Assay, (object) (Environment.NewLine + err.Message + Environment.NewLine + err.InnerException.Message));
-      int num = (int) PyroSmartMessageBox.Show((IWin32Window) null, str, LocalizedUserMessages.RunSetupController_LoadEntry_Load_Assay, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        str = string.Format(LocalizedUserMessages.RunSetupView_LoadEntryToolStripMenuItem_Click_Error_Loading_Assay, Environment.NewLine + err.Message + Environment.NewLine + err.InnerException.Message);
+      PyroSmartMessageBox.Show((IWin32Window) null, str, LocalizedUserMessages.RunSetupController_LoadEntry_Load_Assay, MessageBoxButtons.OK, MessageBoxIcon.Hand);
     }
     #endregion
   }

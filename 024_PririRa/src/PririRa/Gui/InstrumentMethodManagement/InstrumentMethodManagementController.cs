@@ -59,7 +59,7 @@ namespace PririRa.Gui.InstrumentMethodManagement
             var instrumentParametersBoFactory = PyroSmartBOFactory.Instance();
             // The found path is handed to the factory as is; an empty path means the name was not
             // found in either folder.
-            var loadedfile = (IInstrumentSetup)(object)instrumentParametersBoFactory.Copy(documentfileName);
+            var loadedfile = (IInstrumentSetup)instrumentParametersBoFactory.Copy(documentfileName);
 
             _pyroMarkIVInstrumentParameters = loadedfile;
             // Cleared whether or not the load succeeded.
@@ -81,7 +81,7 @@ namespace PririRa.Gui.InstrumentMethodManagement
         {
             var success = false;
             var instrumentParametersBoFactory = PyroSmartBOFactory.Instance();
-            var loadedfile = (IInstrumentSetup)(object)instrumentParametersBoFactory.Copy(path);
+            var loadedfile = (IInstrumentSetup)instrumentParametersBoFactory.Copy(path);
 
             _pyroMarkIVInstrumentParameters = loadedfile;
 
@@ -344,7 +344,7 @@ namespace PririRa.Gui.InstrumentMethodManagement
             }
 
             var instrumentParametersBoFactory = PyroSmartBOFactory.Instance();
-            var loadedfile = (IInstrumentSetup)(object)instrumentParametersBoFactory.Copy(documentfileName);
+            var loadedfile = (IInstrumentSetup)instrumentParametersBoFactory.Copy(documentfileName);
 
             if (loadedfile == null)
             {

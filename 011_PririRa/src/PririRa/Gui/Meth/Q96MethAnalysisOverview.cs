@@ -497,9 +497,9 @@ namespace PririRa.Gui.Meth
                 this.UpdateCellStatus(num);
             }
             usedWells = this.analysisController.GetActiveWellsWithAnalysisSetup();
-            foreach (int num2 in usedWells)
+            foreach (int num in usedWells)
             {
-                ICell cell3 = this.plateSetupControl.GetCell(num2);
+                ICell cell3 = this.plateSetupControl.GetCell(num);
                 if (cell3 is AnalyzedWell)
                 {
                     AnalyzedMethWell well3 = (AnalyzedMethWell) cell3;
@@ -510,16 +510,16 @@ namespace PririRa.Gui.Meth
                     well3.ShowMetylationBar = false;
                     well3.ShowQualityBar = false;
                 }
-                string str5 = this.analysisController.GetEntryID(num2);
-                string str6 = this.analysisController.GetSampleID(num2);
-                string str7 = this.analysisController.GetWellNote(num2);
-                this.SetWellContents(num2, str5, str6, str7, new decimal(0), null, null);
+                string entry_id = this.analysisController.GetEntryID(num);
+                string sample_id = this.analysisController.GetSampleID(num);
+                string wellNote = this.analysisController.GetWellNote(num);
+                this.SetWellContents(num, entry_id, sample_id, wellNote, new decimal(0), null, null);
                 cell3.Enabled = true;
             }
             usedWells = this.analysisController.GetActiveWellsWithAnalysisResult();
-            foreach (int num3 in usedWells)
+            foreach (int num in usedWells)
             {
-                ICell cell4 = this.plateSetupControl.GetCell(num3);
+                ICell cell4 = this.plateSetupControl.GetCell(num);
                 if (cell4 is AnalyzedWell)
                 {
                     AnalyzedMethWell well4 = (AnalyzedMethWell) cell4;
@@ -530,12 +530,12 @@ namespace PririRa.Gui.Meth
                     well4.ShowMetylationBar = false;
                     well4.ShowQualityBar = true;
                 }
-                string str8 = this.analysisController.GetEntryID(num3);
-                string str9 = this.analysisController.GetSampleID(num3);
-                string str10 = this.analysisController.GetWellNote(num3);
-                this.SetWellContents(num3, str8, str9, str10, new decimal(0), null, null);
+                string entry_id = this.analysisController.GetEntryID(num);
+                string sample_id = this.analysisController.GetSampleID(num);
+                string wellNote = this.analysisController.GetWellNote(num);
+                this.SetWellContents(num, entry_id, sample_id, wellNote, new decimal(0), null, null);
                 cell4.Enabled = true;
-                this.UpdateCellStatus(num3);
+                this.UpdateCellStatus(num);
             }
             // Replays the current drop-down choices onto the freshly initialised cells, third,
             // second and then first. Each call refreshes the plate.

@@ -123,8 +123,8 @@ namespace PririRa.Gui.AnalysisGui
 				IList<string> runAssaySetups = AnalysisChildFormBaseFactory.GetRunAssaySetups(runDoc);
 				IInstrumentSetup instrumentSetup = runDoc.GetInstrumentSetup();
 				SystemType systemType = (instrumentSetup != null) ? instrumentSetup.InstrumentType : default(SystemType);
-				IList<Button> list = AnalysisChildFormBaseFactory.CreateAnalysisPluginButtons(runAssaySetups, systemType);
-				List<string> list2 = new List<string>(new string[]
+				IList<Button> plugInButtons = AnalysisChildFormBaseFactory.CreateAnalysisPluginButtons(runAssaySetups, systemType);
+				List<string> builtInAssayTypes = new List<string>(new string[]
 				{
 					"mA",
 					"aq",
@@ -134,27 +134,27 @@ namespace PririRa.Gui.AnalysisGui
 				// Only built-in types the run actually uses survive the intersection. A run whose
 				// active wells use "aq" and "gt" yields two entries, which forces the dialog. The
 				// names match those CreateAnalysisControl handles.
-				IList<string> list3 = runAssaySetups.Intersect(list2).ToList<string>();
+				IList<string> usedBuiltInAssayTypes = runAssaySetups.Intersect(builtInAssayTypes).ToList<string>();
 				// No built-in type and no plug-in button means nothing can analyse the run, so
 				// this fails instead of showing an empty dialog.
-				if (list3.Count + list.Count == 0)
+				if (usedBuiltInAssayTypes.Count + plugInButtons.Count == 0)
 				{
 					throw new PyroSmartException(LocalizedUserMessages.NoAssayTypeChoosen);
 				}
 				// Exactly one candidate in total is taken without asking the user.
-				if (list3.Count == 1 && list.Count == 0)
+				if (usedBuiltInAssayTypes.Count == 1 && plugInButtons.Count == 0)
 				{
 					plugIn = null;
-					return list3.First<string>();
+					return usedBuiltInAssayTypes.First<string>();
 				}
-				if (list3.Count == 0 && list.Count == 1)
+				if (usedBuiltInAssayTypes.Count == 0 && plugInButtons.Count == 1)
 				{
 					// Each plug-in choose button carries its factory in Tag; the cast assumes
 					// CreateChooseAnalysisButton always sets it that way.
-					plugIn = (IPlugInAnalysisFactory)list.First<Button>().Tag;
+					plugIn = (IPlugInAnalysisFactory)plugInButtons.First<Button>().Tag;
 					return plugIn.PlugInAssayType;
 				}
-				ChooseAnalysisForm chooseAnalysisForm = new ChooseAnalysisForm(list, list3);
+				ChooseAnalysisForm chooseAnalysisForm = new ChooseAnalysisForm(plugInButtons, usedBuiltInAssayTypes);
 				DialogResult dialogResult = chooseAnalysisForm.ShowDialog();
 				// Cancel raises the same exception as having no candidate, so callers never
 				// receive a form without a chosen type.

@@ -200,11 +200,11 @@ namespace PririRa.Gui.Meth.Reports
                     // in trailing spaces when any warning exists; they are only written when the
                     // warning column is enabled.
                     IRegionWarning[] warnings = analysisResult.GetPolymorphismWarnings(i);
-                    String text2 = "";
+                    String warningText = "";
                     foreach (IRegionWarning warning in warnings)
-                        text2 += warning.Message + "   ";
+                        warningText += warning.Message + "   ";
                     if (options.IncludeWarningColumns)
-                        analysisResultLine.Add(text2);
+                        analysisResultLine.Add(warningText);
                 }
 
                 // Empty columns to make all lines have the same number of columns in a delimited text file.

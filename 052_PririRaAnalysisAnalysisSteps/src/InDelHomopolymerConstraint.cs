@@ -135,24 +135,24 @@ namespace PririRa.Analysis.AnalysisSteps {
                     if (isHomopolymer) {
                         // Flanking sequences that are not conserved sequences are ignored and add
                         // nothing to the count.
-                        ConservedSequence conseq = inDel.Previous as ConservedSequence;
-                        ConservedSequence conseq1 = inDel.Next as ConservedSequence;
-                        if (conseq != null) {
+                        ConservedSequence previousConseq = inDel.Previous as ConservedSequence;
+                        ConservedSequence nextConseq = inDel.Next as ConservedSequence;
+                        if (previousConseq != null) {
                             // Walks backwards from the end of the preceding sequence and stops at
                             // the first base that differs.
-                            for (int i = conseq.Length - 1; i >= 0; i--) {
-                                if (conseq[i] == s) {
+                            for (int i = previousConseq.Length - 1; i >= 0; i--) {
+                                if (previousConseq[i] == s) {
                                     firstCount++;
                                 } else {
                                     break;
                                 }
                             }
                         }
-                        if (conseq1 != null) {
+                        if (nextConseq != null) {
                             // Walks forwards from the start of the following sequence and stops at
                             // the first base that differs.
-                            for (int i = 0; i < conseq1.Length; i++) {
-                                if (conseq1[i] == s) {
+                            for (int i = 0; i < nextConseq.Length; i++) {
+                                if (nextConseq[i] == s) {
                                     firstCount++;
                                 } else {
                                     break;

@@ -17,7 +17,7 @@ namespace PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks {
 		public static DetermineUseOfPeaksResult Calculate( DetermineUseOfPeaksInData inData, DetermineUseOfPeaksParameters parameters ) {
 			bool[] scalePeaks;
 			bool[] qualityPeaks;
-			bool[] qualityPeaks2;
+			bool[] allPeaksWithinAndBetweenQWins;
 			DetermineUseOfPeaksResult returnValue;
 
 			if( inData == null ) {
@@ -29,8 +29,8 @@ namespace PririRa.Analysis.AnalysisSteps.DetermineUseOfPeaks {
 			// Scale peaks tolerate a null histogram, but quality peaks dereference it, so a null
 			// histogram still throws in the next call.
 			scalePeaks = GetScalePeaks( inData.TheoreticalHistogram, inData.RealPeaks, parameters );
-			GetAllQualityPeaks( inData.TheoreticalHistogram, parameters, out qualityPeaks, out qualityPeaks2 );
-			returnValue = new DetermineUseOfPeaksResult( scalePeaks, qualityPeaks, qualityPeaks2 );
+			GetAllQualityPeaks( inData.TheoreticalHistogram, parameters, out qualityPeaks, out allPeaksWithinAndBetweenQWins );
+			returnValue = new DetermineUseOfPeaksResult( scalePeaks, qualityPeaks, allPeaksWithinAndBetweenQWins );
 			return returnValue;
 		}
 

@@ -423,10 +423,8 @@ namespace PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration
         {
             bool heightIsToHigh;
 
-            // The variable name is inverted: it holds true when the alleles are in phase. The
-            // in-phase branch is the else branch.
-            bool alreadyOutOfPhase = alleleCombinations.IsInPhase;
-            if (!alreadyOutOfPhase)
+            bool isInPhase = alleleCombinations.IsInPhase;
+            if (!isInPhase)
             {
                 heightIsToHigh = GetNextDispensationWhenNotInPhase(alleleCombinations, nrOfIncorporatedBases, parameters, ref nextDispensation);
             } 
@@ -718,9 +716,9 @@ namespace PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration
                         if (sequenceToanalyze.SubSequences.Count > 0 && sequenceToanalyze.SubSequences[0] is Polymorphism)
                         {
                             Polymorphism pol = (Polymorphism)sequenceToanalyze.SubSequences[0];
-                            char[] next = new char[0];
-                            char[] strings = sequenceToanalyze.GetNextNucleotidesInAllAlleles(new SequencePosition(-1, -1));
-                            char blank = GenerateBlankDispensation(next, strings, previousBases, ref preferredBlanks);
+                            char[] noPreviousBases = new char[0];
+                            char[] nextBases = sequenceToanalyze.GetNextNucleotidesInAllAlleles(new SequencePosition(-1, -1));
+                            char blank = GenerateBlankDispensation(noPreviousBases, nextBases, previousBases, ref preferredBlanks);
                             if (blank != char.MinValue)
                             {
                                 ////Insert as very fist
@@ -729,11 +727,11 @@ namespace PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration
                         }
                         else
                         {
-                            char[] next = new char[0];
+                            char[] noPreviousBases = new char[0];
                             // This assumes the built order is not empty. The histogram regions
                             // must have produced at least one dispensation.
-                            char[] strings = new char[] { newDispensationOrder[0] };
-                            char firstBlank = GenerateBlankDispensation(next, strings, previousBases, ref preferredBlanks);
+                            char[] nextBases = new char[] { newDispensationOrder[0] };
+                            char firstBlank = GenerateBlankDispensation(noPreviousBases, nextBases, previousBases, ref preferredBlanks);
                             if (firstBlank != char.MinValue)
                             {
                                 newDispensationOrder.Insert(0, firstBlank);

@@ -341,7 +341,7 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
             // All quality peaks before and in the region are collected, while the scored peaks
             // come from the narrower quality window list.
             List<SequenceDispensation> dispensions = snpRegion.GetAllQualityPeaksBeforeAndInRegion(inData.QualityPeaks, parameters.MaxPeakHeightForQualityPeaks);
-            double scaleFactor;
+            double normalizedDiff;
             double difference = 0;
             int spfCounter = 0; //counts peaks surrounding SNP
             double totalDifference = 0;
@@ -373,13 +373,13 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
                 // signal fit.
                 if (((globalIdx >= missingPeakPositions.Length) || !missingPeakPositions[globalIdx]))
                 {
-                    double value = CalculateNormPeakDev(signalValues, disp, out scaleFactor, parameters);
+                    double value = CalculateNormPeakDev(signalValues, disp, out normalizedDiff, parameters);
                     CheckAndSetDispensationWarnings(spfLimits.Value1, spfLimits.Value2, globalIdx, value, checkSpfDispensations, failSpfDispensations, ref nrOfCheckSpfqIdxs, ref nrOfFailSpfIdxs, true);
                     // The squared deviation is taken relative to the ideal height, with heights
                     // below 1 treated as 1 so a zero-height peak does not divide by zero. For
                     // example, a normalized deviation of 0.3 gives 0.09 at ideal height 0 or 1,
                     // and 0.0225 at ideal height 2.
-                    difference = Math.Pow(scaleFactor / Math.Max(1, disp.GetIdealIntensity()), 2);
+                    difference = Math.Pow(normalizedDiff / Math.Max(1, disp.GetIdealIntensity()), 2);
                     // Peaks that pass the lower limit and have an ideal height of 0 are left out
                     // of both averages, so empty cycles do not dilute the pattern score.
                     if (!((value < spfLimits.Value1) && (disp.GetIdealIntensity() == 0)))
@@ -492,8 +492,8 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
             int nrOfFailCycleIdxs = 0;
             int nrOfCheckDispErrorIdxs = 0;
             int nrOfCheckCycleIdxs = 0;
-            int idx1 = -1;
-            int idx2 = -1;
+            int spanStart = -1;
+            int spanEnd = -1;
             foreach (SequenceDispensation disp in dispensions)
             {
                 int globalIdx = disp.GlobalPosition;
@@ -512,7 +512,7 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
                         // that consecutive run.
                         if (globalIdx == 0 || ((globalIdx > 0) && !missingPeakPositions[globalIdx - 1]))
                         {
-                            idx1 = globalIdx;
+                            spanStart = globalIdx;
                             for (int i = globalIdx + 1; i < missingPeakPositions.Length; i++)
                             {
                                 // The run ends at the last array element or just before the next
@@ -520,16 +520,16 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
                                 // reported, because the inner loop does not run.
                                 if (i == missingPeakPositions.Length - 1 || ((i < missingPeakPositions.Length - 1) && !missingPeakPositions[i + 1]))
                                 {
-                                    idx2 = i;
+                                    spanEnd = i;
                                 }
-                                if (idx1 >= 0 && idx2 >= 0)
+                                if (spanStart >= 0 && spanEnd >= 0)
                                 {
                                     // The value 1 is compared against the missing cycle limits.
                                     // Whether that value gives a check, a fail or no warning
                                     // therefore depends only on those limits.
-                                    CheckAndSetDispensationSpanWarnings(parameters.MissingPeaksInCycleLimits.Value1, parameters.MissingPeaksInCycleLimits.Value2, idx1, idx2, 1, checkMissingCycleDispensations, failMissingCycleDispensations, ref nrOfCheckCycleIdxs, ref nrOfFailCycleIdxs, true);
-                                    idx1 = -1;
-                                    idx2 = -1;
+                                    CheckAndSetDispensationSpanWarnings(parameters.MissingPeaksInCycleLimits.Value1, parameters.MissingPeaksInCycleLimits.Value2, spanStart, spanEnd, 1, checkMissingCycleDispensations, failMissingCycleDispensations, ref nrOfCheckCycleIdxs, ref nrOfFailCycleIdxs, true);
+                                    spanStart = -1;
+                                    spanEnd = -1;
                                     break;
                                 }
                             }
@@ -677,12 +677,12 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
                     // 1.3, a tolerance of 0.2 at height 1 and 0.4 at height 2 give 0.2 + 0.3 *
                     // (0.4 - 0.2) = 0.26.
                     double lowerTolerance = floorTolerance + ((endResult - Math.Floor(endResult)) * (ceilTolerance - floorTolerance));
-                    double floorTolerance2 = parameters.GetHigherPeakErrorTolerance(Math.Floor(endResult));
-                    double ceilTolerance2 = parameters.GetHigherPeakErrorTolerance(Math.Ceiling(endResult));
+                    double higherFloorTolerance = parameters.GetHigherPeakErrorTolerance(Math.Floor(endResult));
+                    double higherCeilTolerance = parameters.GetHigherPeakErrorTolerance(Math.Ceiling(endResult));
                     // The same interpolation is done for the upper tolerance. When endResult is a
                     // whole number, floor and ceiling are equal and the tolerance at that height
                     // is used as is.
-                    double higherTolerance = floorTolerance2 + ((endResult - Math.Floor(endResult)) * (ceilTolerance2 - floorTolerance2));
+                    double higherTolerance = higherFloorTolerance + ((endResult - Math.Floor(endResult)) * (higherCeilTolerance - higherFloorTolerance));
                     // A positive normalizedDiff means the expected value is above the measured
                     // signal, so it is scaled by the lower tolerance; otherwise the upper
                     // tolerance is used. If the chosen tolerance is not positive,

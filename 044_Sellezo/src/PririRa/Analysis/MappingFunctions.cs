@@ -46,21 +46,21 @@ namespace PririRa.Analysis {
                             int repCounter = 0;
                             string repr = reg.Representation;
                             string regDispOrder = reg.DispensationOrder;
-                            int i2 = (start - currentPosInSeq);
+                            int offsetInRegion = (start - currentPosInSeq);
                             // Walks dispensations up to and including the start; each dispensation
                             // that matches the next base consumes that base and any homopolymer
                             // repeats of it, which gives the offset of the start within the
                             // region's representation.
-                            for (int i = 0; i <= i2; i++) {
+                            for (int i = 0; i <= offsetInRegion; i++) {
                                 if (repCounter < repr.Length) {
                                     if (regDispOrder[i] == repr[repCounter]) {
-                                        if (i != i2) {
+                                        if (i != offsetInRegion) {
                                             repCounter++;
                                             if (repCounter >= repr.Length) {
                                                 break;
                                             }
                                             while (regDispOrder[i] == repr[repCounter]) {
-                                                if (i == i2) {
+                                                if (i == offsetInRegion) {
                                                     break;
                                                 }
                                                 repCounter++;
@@ -93,8 +93,8 @@ namespace PririRa.Analysis {
                             int repCounter = 0;
                             string repr = reg.Representation;
                             string regDispOrder = reg.DispensationOrder;
-                            int i2 = (end - currentPosInSeq);
-                            for (int i = 0; i < i2; i++) {
+                            int offsetInRegion = (end - currentPosInSeq);
+                            for (int i = 0; i < offsetInRegion; i++) {
                                 if (repCounter < repr.Length) {
                                     if (regDispOrder[i] == repr[repCounter]) {
                                         repCounter++;
@@ -276,13 +276,13 @@ namespace PririRa.Analysis {
                             }
                         }
                         else { // "position" has NOT ended in this subSeq, continue to work with the whole seq
-                            int length2 = curSubSeq.Length;
-                            subSeqOffset += length2;
+                            int subSeqLength = curSubSeq.Length;
+                            subSeqOffset += subSeqLength;
                             if (IsSubSeqReduceableSNP(curSubSeq, sbbtDirection)) {
-                                s2aSeqPosSelLen += (length2 - 2);
+                                s2aSeqPosSelLen += (subSeqLength - 2);
                             }
                             else {
-                                s2aSeqPosSelLen += length2;
+                                s2aSeqPosSelLen += subSeqLength;
                             }
                         }
                     }

@@ -120,26 +120,26 @@ namespace PririRa.Analysis.AnalysisSteps.PeakCharacterisation
                     Histogram dispMaxWithES = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(dispIntervalMaxValuesInclES), orderWithoutES);
                     Histogram dispMax = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(dispIntervalMaxValues), orderWithES);
                     
-                    Histogram peakWidthsCvWithES = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(peakWidthsInclES), orderWithoutES);
-                    Histogram peakWidthsWithES = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(peakWidths), orderWithES);
+                    Histogram peakWidthsInclESValues = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(peakWidthsInclES), orderWithoutES);
+                    Histogram peakWidthsValues = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(peakWidths), orderWithES);
                                         
-                    Histogram areaUnderPeaksCvWithES = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(peakAreasInclES), orderWithoutES);
-                    Histogram areaUnderPeaksWithES = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(peakAreas), orderWithES);
+                    Histogram peakAreasInclESValues = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(peakAreasInclES), orderWithoutES);
+                    Histogram peakAreasValues = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(peakAreas), orderWithES);
 
                     Histogram signalNoiseRatioWithES = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(signalNoiseValuesInclES), orderWithoutES);
                     Histogram signalNoiseRatio = new Histogram(CMatlabWrapper.MxVectorToDoubleArray(signalNoiseValues), orderWithES);                    
 
                     // Real peak flags come back as integer vectors and are passed on as raw
                     // arrays, not histograms.
-                    int[] realPeaksWithESabc = CMatlabWrapper.MxVectorToIntegerArray(realPeaksInclES);
-                    int[] realPeaksabc = CMatlabWrapper.MxVectorToIntegerArray(realPeaks);
+                    int[] realPeaksInclESValues = CMatlabWrapper.MxVectorToIntegerArray(realPeaksInclES);
+                    int[] realPeaksValues = CMatlabWrapper.MxVectorToIntegerArray(realPeaks);
                     double reagentPeakHeightValue = CMatlabWrapper.MxScalarToDouble(reagentPeakHeight);                    
                     double realPeakLevelValue = CMatlabWrapper.MxScalarToDouble(realPeakLevel);                    
 
                     // Every native vector has already been copied into managed arrays at this
                     // point, so destroying the handles in finally does not affect the returned
                     // result.
-                    return new PeakCharacterisationResult(peakModifiedSignalValues, peakSignalValues, peakSignalValuesWithES, dispMaxWithES, dispMax, peakWidthsCvWithES, peakWidthsWithES, areaUnderPeaksCvWithES, areaUnderPeaksWithES, signalNoiseRatioWithES, signalNoiseRatio, realPeaksWithESabc, realPeaksabc, reagentPeakHeightValue, realPeakLevelValue);
+                    return new PeakCharacterisationResult(peakModifiedSignalValues, peakSignalValues, peakSignalValuesWithES, dispMaxWithES, dispMax, peakWidthsInclESValues, peakWidthsValues, peakAreasInclESValues, peakAreasValues, signalNoiseRatioWithES, signalNoiseRatio, realPeaksInclESValues, realPeaksValues, reagentPeakHeightValue, realPeakLevelValue);
                 }
                 catch (AnalysisException e)
                 {

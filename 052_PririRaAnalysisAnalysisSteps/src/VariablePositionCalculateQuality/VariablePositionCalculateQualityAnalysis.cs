@@ -76,7 +76,7 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
                 {
                     if (regionRes is VariablePositionRegionResult)
                     {
-                        quality = CalculatePolymorphismSpf(polyOfTheRegion, polyOfTheRegion.AnalysisResult, (OutOfPhaseRegion)region, regionRes.ResultCombination, regionRes.NormalizedResultCombination, signalValues, ref bestNotAllowedQuality, parameters);
+                        quality = CalculatePolymorphismSpf(polyOfTheRegion, polyOfTheRegion.AnalysisResult, region, regionRes.ResultCombination, regionRes.NormalizedResultCombination, signalValues, ref bestNotAllowedQuality, parameters);
                     }
                 }
             }
@@ -612,11 +612,11 @@ namespace PririRa.Analysis.AnalysisSteps.VariablePositionCalculateQuality
             // APeakReductionFactor before it is compared.
             if ((originalSignalValue == 0) && (qualityPeak.Dispensation == 'A'))
             {
-                difference = qualityPeak.GetCompensatedIntensity() - ((double)signalValues[qualityPeak.GlobalPosition]) * parameters.APeakReductionFactor;
+                difference = qualityPeak.GetCompensatedIntensity() - signalValues[qualityPeak.GlobalPosition] * parameters.APeakReductionFactor;
             }
             else
             {
-                difference = qualityPeak.GetCompensatedIntensity() - ((double)signalValues[qualityPeak.GlobalPosition]);
+                difference = qualityPeak.GetCompensatedIntensity() - signalValues[qualityPeak.GlobalPosition];
             }
             // The absolute deviation is divided by the peak's scale factor, so it is in units of a
             // single peak height. It is returned through normalizedDiff in addition to the

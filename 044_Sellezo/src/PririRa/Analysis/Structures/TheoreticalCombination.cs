@@ -126,9 +126,8 @@ namespace PririRa.Analysis.Structures
         private static void VerifySum(double[] percentages)
         {
             double percentSum = 0;
-            foreach (double val in percentages)
+            foreach (double percentage in percentages)
             {
-                double percentage = (double)val;
                 percentSum = percentSum + percentage;
             }
 

@@ -233,10 +233,9 @@ namespace PririRa.Analysis.MatlabWrapper
             if (mxGetM(data) != 1 || mxGetN(data) != 1)
                 throw (new ApplicationException("Wrong size of data. Should be a scalar"));
 
-            double* data1 = (double*)mxGetData(data).ToPointer();
-            double data2 = *data1;
+            double* dbldata = (double*)mxGetData(data).ToPointer();
 
-            return data2;
+            return *dbldata;
         }
 
         public static unsafe int[] MxVectorToIntegerArray(IntPtr data)

@@ -103,7 +103,7 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
             {
                 // The array properties return null while peak characterisation has no result, or,
                 // for the offsets, while baseline measurement has none.
-                return PeakCharacterisationAnalysisResult != null ? PeakCharacterisationAnalysisResult.UnModifiedSignalValues.GetIntensities() : (double[]) null;
+                return PeakCharacterisationAnalysisResult != null ? PeakCharacterisationAnalysisResult.UnModifiedSignalValues.GetIntensities() : null;
             }
         }
 
@@ -114,7 +114,7 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
         {
             get
             {
-                return PeakCharacterisationAnalysisResult != null ? PeakCharacterisationAnalysisResult.PeakAreas.GetIntensities() : (double[]) null;
+                return PeakCharacterisationAnalysisResult != null ? PeakCharacterisationAnalysisResult.PeakAreas.GetIntensities() : null;
             }
         }
 
@@ -125,7 +125,7 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
         {
             get
             {
-                return PeakCharacterisationAnalysisResult != null ? PeakCharacterisationAnalysisResult.PeakWidths.GetIntensities() : (double[]) null;
+                return PeakCharacterisationAnalysisResult != null ? PeakCharacterisationAnalysisResult.PeakWidths.GetIntensities() : null;
             }
         }
 
@@ -136,7 +136,7 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
         {
             get
             {
-                return PeakCharacterisationAnalysisResult != null ? PeakCharacterisationAnalysisResult.SignalToNoiseValues.GetIntensities() : (double[]) null;
+                return PeakCharacterisationAnalysisResult != null ? PeakCharacterisationAnalysisResult.SignalToNoiseValues.GetIntensities() : null;
             }
         }
 
@@ -147,7 +147,7 @@ namespace PririRa.Analysis.AnalysisMethods.SQAAnalysis
         {
             get
             {
-                return MeasureBaseLineAnalysisResult != null ? MeasureBaseLineAnalysisResult.OffsetValues.GetIntensities() : (double[]) null;
+                return MeasureBaseLineAnalysisResult != null ? MeasureBaseLineAnalysisResult.OffsetValues.GetIntensities() : null;
             }
         }
 

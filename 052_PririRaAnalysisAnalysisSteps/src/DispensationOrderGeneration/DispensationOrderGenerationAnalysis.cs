@@ -46,7 +46,7 @@ namespace PririRa.Analysis.AnalysisSteps.DispensationOrderGeneration
                     int offSet = 0;
                     foreach (SequenceDispensation item in updatedHistogram)
                     {
-                        if (item.Dispensation == 'A')
+                        if (item.Dispensation == ADispensation)
                         {
                             // An "A" stays a single shot only when its ideal intensity is zero and
                             // its region is defined, meaning it is known to incorporate nothing.

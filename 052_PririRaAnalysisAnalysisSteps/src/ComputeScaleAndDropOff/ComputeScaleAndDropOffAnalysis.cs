@@ -56,9 +56,9 @@ namespace PririRa.Analysis.AnalysisSteps.ComputeScaleAndDropOff
                         double peakSum = subSequence.GetPeakSum();
                         if (peakSum <= parameters.MaxPeakHeight)
                         {
-                            peakSumIndexesList.Add(subSequence.GetDispensationStartPosition() + ((SubSequence)subSequence).Length * 0.5 + 0.5);
+                            peakSumIndexesList.Add(subSequence.GetDispensationStartPosition() + subSequence.Length * 0.5 + 0.5);
                             theoreticalPeakSumsFirstList.Add(peakSum);
-                            theoreticalPeakSumsList.Add(inData.MeasuredIntensities.GetRange(subSequence.GetDispensationStartPosition(), ((SubSequence)subSequence).Length).GetPeakSum());
+                            theoreticalPeakSumsList.Add(inData.MeasuredIntensities.GetRange(subSequence.GetDispensationStartPosition(), subSequence.Length).GetPeakSum());
                         }
                     }
                 }

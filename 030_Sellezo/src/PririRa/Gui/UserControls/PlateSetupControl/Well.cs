@@ -236,16 +236,16 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 		{
 			if (this.imageList != null)
 			{
-				int num = 1;
+				int iconNumber = 1;
 				foreach (WellPicture wellPicture in this.imageList)
 				{
 					Rectangle clientRect = base.ClientRect;
-					Rectangle rectangle = new Rectangle(clientRect.Right - 12 * num - 3 * num, base.ClientRect.Top + 3, 12, 12);
+					Rectangle rectangle = new Rectangle(clientRect.Right - 12 * iconNumber - 3 * iconNumber, base.ClientRect.Top + 3, 12, 12);
 					if (rectangle.Contains(xPos, yPos))
 					{
 						return wellPicture.WellToolTip;
 					}
-					num++;
+					iconNumber++;
 				}
 			}
 			return "";
@@ -318,16 +318,16 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 			{
 				ImageAttributes imageAttributes = new ImageAttributes();
 				imageAttributes.SetColorKey(Color.Magenta, Color.Magenta);
-				int num = 1;
+				int iconNumber = 1;
 				using (List<WellPicture>.Enumerator enumerator = this.imageList.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
 						WellPicture wellPicture = enumerator.Current;
 						Rectangle clientRect = base.ClientRect;
-						Rectangle destRect = new Rectangle(clientRect.Right - 12 * num - 3 * num, base.ClientRect.Top + 3, 12, 12);
+						Rectangle destRect = new Rectangle(clientRect.Right - 12 * iconNumber - 3 * iconNumber, base.ClientRect.Top + 3, 12, 12);
 						g.DrawImage(wellPicture.WellImage, destRect, 0, 0, wellPicture.WellImage.Width, wellPicture.WellImage.Height, GraphicsUnit.Pixel, imageAttributes);
-						num++;
+						iconNumber++;
 						rectangle.Width -= 12;
 					}
 				}
@@ -466,54 +466,54 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 
 		protected Rectangle GetEntryRect()
 		{
-			int num = 0;
+			int entryHeight = 0;
 			if (this.numberOfVisibleParts > 0)
 			{
 				// Each part gets an equal share of the height less a 2-pixel margin top and
 				// bottom. For a client height of 64 and 3 parts, each is 20 high.
-				num = (base.ClientRect.Height - 4) / this.numberOfVisibleParts;
+				entryHeight = (base.ClientRect.Height - 4) / this.numberOfVisibleParts;
 			}
-			return new Rectangle(base.ClientRect.Left + 2, base.ClientRect.Top + 2, base.ClientRect.Width - 4, num);
+			return new Rectangle(base.ClientRect.Left + 2, base.ClientRect.Top + 2, base.ClientRect.Width - 4, entryHeight);
 		}
 
 		protected Rectangle GetSampleRect()
 		{
-			int num = 0;
+			int sampleHeight = 0;
 			if (this.numberOfVisibleParts > 0)
 			{
-				num = (base.ClientRect.Height - 4) / this.numberOfVisibleParts;
+				sampleHeight = (base.ClientRect.Height - 4) / this.numberOfVisibleParts;
 			}
-			int num2 = base.ClientRect.Top + 2;
+			int sampleTop = base.ClientRect.Top + 2;
 			if (this.ShowEntry)
 			{
-				num2 += num;
+				sampleTop += sampleHeight;
 			}
-			return new Rectangle(base.ClientRect.Left + 2, num2, base.ClientRect.Width - 4, num);
+			return new Rectangle(base.ClientRect.Left + 2, sampleTop, base.ClientRect.Width - 4, sampleHeight);
 		}
 
 		protected Rectangle GetNoteRect()
 		{
-			int num = 0;
+			int noteHeight = 0;
 			if (this.numberOfVisibleParts > 0)
 			{
-				num = (base.ClientRect.Height - 4) / this.numberOfVisibleParts;
+				noteHeight = (base.ClientRect.Height - 4) / this.numberOfVisibleParts;
 			}
 			// The note always takes the last slot, whatever ShowEntry and ShowSample are set to.
-			int num2 = base.ClientRect.Top + 2 + (this.numberOfVisibleParts - 1) * num;
-			return new Rectangle(base.ClientRect.Left + 2, num2, base.ClientRect.Width - 4, num);
+			int noteTop = base.ClientRect.Top + 2 + (this.numberOfVisibleParts - 1) * noteHeight;
+			return new Rectangle(base.ClientRect.Left + 2, noteTop, base.ClientRect.Width - 4, noteHeight);
 		}
 
 		protected Rectangle GetIconRect()
 		{
-			int num = 0;
+			int iconCount = 0;
 			if (this.imageList != null)
 			{
-				num = this.imageList.Count;
+				iconCount = this.imageList.Count;
 			}
-			int num2 = 3;
+			int iconMargin = 3;
 			// Width grows with the icon count and is zero with no icons, so Contains never
 			// matches.
-			return new Rectangle(base.ClientRect.Right - 12 * num - num2 * num, base.ClientRect.Top + num2, 12 * num, 12);
+			return new Rectangle(base.ClientRect.Right - 12 * iconCount - iconMargin * iconCount, base.ClientRect.Top + iconMargin, 12 * iconCount, 12);
 		}
 
 		public override void SetText(string text)
@@ -591,40 +591,40 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 			}
 			try
 			{
-				bool flag = false;
+				bool done = false;
 				string text = this.GetText();
 				// The trailing run counts only when the last char matching the set from Validator
 				// is the final char of the text. The loop then walks back over ASCII digits.
-				char[] array = Checks.Validator.GetString(0).ToCharArray();
-				int num = text.LastIndexOfAny(array);
-				int num2 = num;
-				if (num != -1 && num == text.Length - 1)
+				char[] validatorChars = Checks.Validator.GetString(0).ToCharArray();
+				int index = text.LastIndexOfAny(validatorChars);
+				int startIndex = index;
+				if (index != -1 && index == text.Length - 1)
 				{
-					while (!flag)
+					while (!done)
 					{
-						if (num2 == 0)
+						if (startIndex == 0)
 						{
-							flag = true;
+							done = true;
 						}
 						else
 						{
-							char c2 = text[num2 - 1];
-							if (c2 >= '0' && c2 <= '9')
+							char previous = text[startIndex - 1];
+							if (previous >= '0' && previous <= '9')
 							{
-								num2--;
+								startIndex--;
 							}
 							else
 							{
-								flag = true;
+								done = true;
 							}
 						}
 					}
 					// "Sample09" becomes "Sample10". Leading zeros are lost, so "S009" becomes
 					// "S10". If parsing fails, for example on overflow, the catch copies the text
 					// unchanged.
-					int num3 = Convert.ToInt32(text.Substring(num2, num - num2 + 1));
-					num3++;
-					c.SetText(text.Substring(0, num2) + num3.ToString());
+					int number = Convert.ToInt32(text.Substring(startIndex, index - startIndex + 1));
+					number++;
+					c.SetText(text.Substring(0, startIndex) + number.ToString());
 				}
 				else
 				{

@@ -290,28 +290,28 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 		///<returns>Start position of the column.</returns>
 		private int GetStartColumn()
 		{
-			return ((int)Math.Min(mSelectedCell.Column, mCurrentCell.Column));
+			return Math.Min(mSelectedCell.Column, mCurrentCell.Column);
 		}
 
 		///<summary><para>Gets end position of the column.</para></summary>
 		///<returns>End position of the column.</returns>
 		private int GetEndColumn()
 		{
-			return ((int)Math.Max(mSelectedCell.Column, mCurrentCell.Column));
+			return Math.Max(mSelectedCell.Column, mCurrentCell.Column);
 		}
 
 		///<summary><para>Gets start position of the row.</para></summary>
 		///<returns>Start position of the row.</returns>
 		private int GetStartRow()
 		{
-			return ((int)Math.Min(mSelectedCell.Row, mCurrentCell.Row));
+			return Math.Min(mSelectedCell.Row, mCurrentCell.Row);
 		}
 
 		///<summary><para>Gets end position of the row.</para></summary>
 		///<returns>End position of the row.</returns>
 		private int GetEndRow()
 		{
-			return ((int)Math.Max(mSelectedCell.Row, mCurrentCell.Row));
+			return Math.Max(mSelectedCell.Row, mCurrentCell.Row);
 		}
 
 		///<summary><para>Ends the selection.</para></summary>

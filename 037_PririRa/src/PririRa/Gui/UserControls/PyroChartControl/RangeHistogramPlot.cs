@@ -206,9 +206,9 @@ namespace PririRa.Gui.UserControls.PyroChartControl
             // the bar edges. For example, middle 50, width 10, bar 47..60 gives x1 = 48 and x2 =
             // 55.
             int x1 = (int)Math.Round(
-                    Math.Max((double)((double)upperMiddle.X - (double)(_rangleIndicatorWidth * 0.5)), (double)(lowerTopLeft.X + 1)));
+                    Math.Max((double)upperMiddle.X - (double)(_rangleIndicatorWidth * 0.5), (double)(lowerTopLeft.X + 1)));
             int x2 = (int)Math.Round(
-                    Math.Min((double)(upperMiddle.X + (_rangleIndicatorWidth * 0.5)), (double)(lowerBottomRight.X - 1)));
+                    Math.Min(upperMiddle.X + (_rangleIndicatorWidth * 0.5), (double)(lowerBottomRight.X - 1)));
             // The head height is at most half the gap between the two values, so the upper and
             // lower heads never overlap. For example, a gap of 6 pixels with a height of 5 gives
             // ys = 3.

@@ -1076,10 +1076,10 @@ namespace PririRa.Gui.UserControls.PyroPlot
                     {
                         int pixelPosX = axises.Value1.WorldToPixel(_peakPositions[i].X);
                         int pixelPosY = axises.Value2.WorldToPixel(_peakPositions[i].Y);
-                        peakHeightsProvider.AddPeakHeight(new PeakHeight((int)pixelPosX - _peakHeightsDisplaySize, //left,
-                                                                            (int)pixelPosY - _peakHeightsDisplaySize, //top
-                                                                            (int)_peakHeightsDisplaySize * 2, //width
-                                                                            (int)_peakHeightsDisplaySize * 2, //height
+                        peakHeightsProvider.AddPeakHeight(new PeakHeight(pixelPosX - _peakHeightsDisplaySize, //left,
+                                                                            pixelPosY - _peakHeightsDisplaySize, //top
+                                                                            _peakHeightsDisplaySize * 2, //width
+                                                                            _peakHeightsDisplaySize * 2, //height
                                                                             _peakHeights[i])); //peak height
                     }
                 }

@@ -336,38 +336,38 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 			{
 			case WellOptions.WellParamters.Entry:
 			{
-				Rectangle rectangle2 = cellRect;
-				SizeF sizeF = g.MeasureString(this.entry, this.ParentControl.Font);
+				Rectangle textRect = cellRect;
+				SizeF textSize = g.MeasureString(this.entry, this.ParentControl.Font);
 				// When the text is too wide to fit on one line but a line fits, the height is cut
 				// to whole lines. For a height of 25 and a line height of 12 it becomes 24, so no
 				// half-cut line shows.
-				if (sizeF.Width > (float)rectangle2.Width && sizeF.Height < (float)rectangle2.Height)
+				if (textSize.Width > (float)textRect.Width && textSize.Height < (float)textRect.Height)
 				{
-					rectangle2.Height = rectangle2.Height / (int)sizeF.Height * (int)sizeF.Height;
+					textRect.Height = textRect.Height / (int)textSize.Height * (int)textSize.Height;
 				}
-				g.DrawString(this.entry, this.ParentControl.Font, fntbrush, rectangle2);
+				g.DrawString(this.entry, this.ParentControl.Font, fntbrush, textRect);
 				break;
 			}
 			case WellOptions.WellParamters.Sample:
 			{
-				Rectangle rectangle2 = cellRect;
-				SizeF sizeF = g.MeasureString(this.sample, this.ParentControl.Font);
-				if (sizeF.Width > (float)rectangle2.Width && sizeF.Height < (float)rectangle2.Height)
+				Rectangle textRect = cellRect;
+				SizeF textSize = g.MeasureString(this.sample, this.ParentControl.Font);
+				if (textSize.Width > (float)textRect.Width && textSize.Height < (float)textRect.Height)
 				{
-					rectangle2.Height = rectangle2.Height / (int)sizeF.Height * (int)sizeF.Height;
+					textRect.Height = textRect.Height / (int)textSize.Height * (int)textSize.Height;
 				}
-				g.DrawString(this.sample, this.ParentControl.Font, fntbrush, rectangle2);
+				g.DrawString(this.sample, this.ParentControl.Font, fntbrush, textRect);
 				break;
 			}
 			case WellOptions.WellParamters.Note:
 			{
-				Rectangle rectangle2 = cellRect;
-				SizeF sizeF = g.MeasureString(this.note, this.ParentControl.Font);
-				if (sizeF.Width > (float)rectangle2.Width && sizeF.Height < (float)rectangle2.Height)
+				Rectangle textRect = cellRect;
+				SizeF textSize = g.MeasureString(this.note, this.ParentControl.Font);
+				if (textSize.Width > (float)textRect.Width && textSize.Height < (float)textRect.Height)
 				{
-					rectangle2.Height = rectangle2.Height / (int)sizeF.Height * (int)sizeF.Height;
+					textRect.Height = textRect.Height / (int)textSize.Height * (int)textSize.Height;
 				}
-				g.DrawString(this.note, this.ParentControl.Font, fntbrush, rectangle2);
+				g.DrawString(this.note, this.ParentControl.Font, fntbrush, textRect);
 				break;
 			}
 			}

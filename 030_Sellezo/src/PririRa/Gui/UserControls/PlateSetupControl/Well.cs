@@ -341,7 +341,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 				// When the text is too wide to fit on one line but a line fits, the height is cut
 				// to whole lines. For a height of 25 and a line height of 12 it becomes 24, so no
 				// half-cut line shows.
-				if (textSize.Width > (float)textRect.Width && textSize.Height < (float)textRect.Height)
+				if (textSize.Width > textRect.Width && textSize.Height < textRect.Height)
 				{
 					textRect.Height = textRect.Height / (int)textSize.Height * (int)textSize.Height;
 				}
@@ -352,7 +352,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 			{
 				Rectangle textRect = cellRect;
 				SizeF textSize = g.MeasureString(this.sample, this.ParentControl.Font);
-				if (textSize.Width > (float)textRect.Width && textSize.Height < (float)textRect.Height)
+				if (textSize.Width > textRect.Width && textSize.Height < textRect.Height)
 				{
 					textRect.Height = textRect.Height / (int)textSize.Height * (int)textSize.Height;
 				}
@@ -363,7 +363,7 @@ namespace PririRa.Gui.UserControls.PlateSetupControl
 			{
 				Rectangle textRect = cellRect;
 				SizeF textSize = g.MeasureString(this.note, this.ParentControl.Font);
-				if (textSize.Width > (float)textRect.Width && textSize.Height < (float)textRect.Height)
+				if (textSize.Width > textRect.Width && textSize.Height < textRect.Height)
 				{
 					textRect.Height = textRect.Height / (int)textSize.Height * (int)textSize.Height;
 				}

@@ -404,7 +404,7 @@ namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2 {
 	}
 	#endregion
 
-#if DATALAYER_DUPLICATE_COPY // one copy built: CRunInfo and WellInfos stand in 013 PyroSmartDO_1_2/PyroSmartDO_1.2.2.cs
+#if DATALAYER_DUPLICATE_COPY // one copy built: CRunInfo and WellInfos stand in 013 PyroSmartDO_1_2/PyroSmartDO_1.2.RootAndRunInfo.cs
 	#region CRunInfo
 
 	/// <summary>

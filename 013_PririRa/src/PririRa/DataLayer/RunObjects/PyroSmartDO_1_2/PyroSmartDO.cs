@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Collections;
 namespace PririRa.DataLayer.RunObjects.PyroSmartDO_1_2
 {
-#if DATALAYER_DUPLICATE_COPY // one copy built: the fuller CRunData (with RawData) stands in 014 PyroSmartDO_1_2/PyroSmartDO_1_2.2.cs
+#if DATALAYER_DUPLICATE_COPY // one copy built: the fuller CRunData (with RawData) stands in 014 PyroSmartDO_1_2/PyroSmartDO_1_2.RunDataAndWellInfo.cs
 		/// <summary>
 		/// Root object of a run file. Its XML type lives in the "PyroSmartDO_1_2.xsd" namespace,
 		/// and every child element is namespace-qualified with the same string. Changing either

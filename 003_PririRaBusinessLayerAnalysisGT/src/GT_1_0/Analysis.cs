@@ -460,9 +460,9 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
 
         public static IGTWellAnalysisSetup GetWellAnalysisSetup(IRun run, int wellNr)
         {
-            string dispensationOrder = string.Empty;
+            string note = string.Empty;
             PririRa.Interfaces.IWellAnalysisSetup wellAnalysisSetup = 
-                run.GetWellAnalysisSetup(wellNr, Type, MajorVersion, MinorVersion, ref dispensationOrder);
+                run.GetWellAnalysisSetup(wellNr, Type, MajorVersion, MinorVersion, ref note);
             if (wellAnalysisSetup == null)
             {
                 return null;
@@ -473,9 +473,9 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
 
         public static IGTWellAnalysisSetup GetWellAnalysisSetupFromWellSetup(IRun run, int wellNr)
         {
-            string dispensationOrder = string.Empty;
+            string note = string.Empty;
             PririRa.Interfaces.IWellAnalysisSetup wellAnalysisSetup = 
-                run.GetWellAnalysisSetupFromWellSetup(wellNr, Type, MajorVersion, MinorVersion, ref dispensationOrder);
+                run.GetWellAnalysisSetupFromWellSetup(wellNr, Type, MajorVersion, MinorVersion, ref note);
             if (wellAnalysisSetup == null)
             {
                 return null;

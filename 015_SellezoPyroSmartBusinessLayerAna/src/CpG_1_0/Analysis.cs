@@ -1095,9 +1095,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
 		
 		public static ICpGWellAnalysisSetup GetWellAnalysisSetup (IRun run, int wellNr)
 		{
-			string dataString = String.Empty;
+			string note = String.Empty;
 			
-			IWellAnalysisSetup wellAnalysisSetup = run.GetWellAnalysisSetup (wellNr, _type, MajorVersion, MinorVersion, ref dataString);
+			IWellAnalysisSetup wellAnalysisSetup = run.GetWellAnalysisSetup (wellNr, _type, MajorVersion, MinorVersion, ref note);
 
 			if (wellAnalysisSetup == null)
 				return null;
@@ -1108,9 +1108,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
 		
 		public static ICpGWellAnalysisSetup GetWellAnalysisSetupFromWellSetup (IRun run, int wellNr) 
 		{
-			string dataString = String.Empty;
+			string note = String.Empty;
 			
-			IWellAnalysisSetup wellAnalysisSetup = run.GetWellAnalysisSetupFromWellSetup (wellNr, _type, MajorVersion, MinorVersion, ref dataString);
+			IWellAnalysisSetup wellAnalysisSetup = run.GetWellAnalysisSetupFromWellSetup (wellNr, _type, MajorVersion, MinorVersion, ref note);
 
 			if (wellAnalysisSetup == null)
 				return null;

@@ -1600,10 +1600,10 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// </returns>
         public static IMethylationWellAnalysisSetup GetWellAnalysisSetup(IRun run, Int32 wellNr)
         {
-            var val = String.Empty;
+            var note = String.Empty;
             // The Meth analysis type is not used for the lookup; setups are stored and found under
             // the CpG analysis type and the minimum version.
-            var wasbase = run.GetWellAnalysisSetup(wellNr, CpG_1_0.CpGAnalysis.Type, MinimumMajorVersion, MinimumMinorVersion, ref val);
+            var wasbase = run.GetWellAnalysisSetup(wellNr, CpG_1_0.CpGAnalysis.Type, MinimumMajorVersion, MinimumMinorVersion, ref note);
             if (wasbase == null)
             {
                 return null;
@@ -1622,8 +1622,8 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// <returns>The wellanalysissetupelement in the well.</returns>
         public static IMethylationWellAnalysisSetup GetWellAnalysisSetupFromWellSetup(IRun run, Int32 wellNr)
         {
-            var val = String.Empty;
-            var wasbase = run.GetWellAnalysisSetupFromWellSetup(wellNr, CpG_1_0.CpGAnalysis.Type, MinimumMajorVersion, MinimumMinorVersion, ref val);
+            var note = String.Empty;
+            var wasbase = run.GetWellAnalysisSetupFromWellSetup(wellNr, CpG_1_0.CpGAnalysis.Type, MinimumMajorVersion, MinimumMinorVersion, ref note);
             if (wasbase == null)
             {
                 return null;

@@ -271,11 +271,11 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
         /// <returns>the SQA setup</returns>
         public static ISQAWellAnalysisSetup GetWellAnalysisSetupFromWellSetup(IRun run, int wellNr)
         {
-            string errorMessage = string.Empty;
+            string note = string.Empty;
 
             // This reads the setup kept in the well setup, while GetWellAnalysisSetup(run, wellNr)
             // reads the run's current setup. HasTheWellAnalysisSetupChanged compares the two.
-            IWellAnalysisSetup wellAnalysisSetup = run.GetWellAnalysisSetupFromWellSetup(wellNr, ANALYSIS_APPLICATION_NAME, ANALYSIS_APPLICATION_MAJOR_VERSION, ANALYSIS_APPLICATION_MINOR_VERSION, ref errorMessage);
+            IWellAnalysisSetup wellAnalysisSetup = run.GetWellAnalysisSetupFromWellSetup(wellNr, ANALYSIS_APPLICATION_NAME, ANALYSIS_APPLICATION_MAJOR_VERSION, ANALYSIS_APPLICATION_MINOR_VERSION, ref note);
             if (wellAnalysisSetup == null)
                 return null;
 
@@ -341,9 +341,9 @@ namespace PririRa.BusinessLayer.Analysis.SQA.SQA_1_0
         /// <returns>the SQA setup</returns>
         public static ISQAWellAnalysisSetup GetWellAnalysisSetup(IRun run, int wellNr)
         {
-            string errorMessage = string.Empty;
+            string note = string.Empty;
 
-            IWellAnalysisSetup wellAnalysisSetup = run.GetWellAnalysisSetup(wellNr, ANALYSIS_APPLICATION_NAME, ANALYSIS_APPLICATION_MAJOR_VERSION, ANALYSIS_APPLICATION_MINOR_VERSION, ref errorMessage);
+            IWellAnalysisSetup wellAnalysisSetup = run.GetWellAnalysisSetup(wellNr, ANALYSIS_APPLICATION_NAME, ANALYSIS_APPLICATION_MAJOR_VERSION, ANALYSIS_APPLICATION_MINOR_VERSION, ref note);
             if (wellAnalysisSetup == null)
                 return null;
 

@@ -1487,8 +1487,8 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
         /// analysis don't perform any AQ analysis.</returns>
         public static IAQWellAnalysisSetup GetWellAnalysisSetup( IRun run, int wellNr )
         {
-            string author = String.Empty;
-            IWellAnalysisSetup tmp = run.GetWellAnalysisSetup( wellNr, ANALYTICAL_METHOD_SHORT_NAME, ANALYTICAL_METHOD_MAJOR_VERSION, ANALYTICAL_METHOD_MINOR_VERSION, ref author );
+            string note = String.Empty;
+            IWellAnalysisSetup tmp = run.GetWellAnalysisSetup( wellNr, ANALYTICAL_METHOD_SHORT_NAME, ANALYTICAL_METHOD_MAJOR_VERSION, ANALYTICAL_METHOD_MINOR_VERSION, ref note );
             if ( tmp == null )
             {
                 return null;
@@ -1507,8 +1507,8 @@ namespace PririRa.BusinessLayer.Analysis.AQ.AQ_1_0
         /// analysis don't perform any AQ analysis.</returns>
         public static IAQWellAnalysisSetup GetWellAnalysisSetupFromWellSetup( IRun run, int wellNr )
         {
-            string author = String.Empty;
-            IWellAnalysisSetup tmp = run.GetWellAnalysisSetupFromWellSetup( wellNr, ANALYTICAL_METHOD_SHORT_NAME, ANALYTICAL_METHOD_MAJOR_VERSION, ANALYTICAL_METHOD_MINOR_VERSION, ref author );
+            string note = String.Empty;
+            IWellAnalysisSetup tmp = run.GetWellAnalysisSetupFromWellSetup( wellNr, ANALYTICAL_METHOD_SHORT_NAME, ANALYTICAL_METHOD_MAJOR_VERSION, ANALYTICAL_METHOD_MINOR_VERSION, ref note );
             if ( tmp == null )
             {
                 return null;

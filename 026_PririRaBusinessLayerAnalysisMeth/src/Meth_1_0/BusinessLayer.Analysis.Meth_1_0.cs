@@ -1117,10 +1117,10 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0
         /// <param name="run">The run holding the well data.</param>
         public static void AnalyzeAllWellsInThePlateWithDefaultSetup(IRun run)
         {
-            var array = run.GetActiveWells();
+            var activeWells = run.GetActiveWells();
             // A failure in one well is swallowed so the remaining wells are still analyzed, and
             // nothing reports which wells failed.
-            foreach (var wellnr in array)
+            foreach (var wellnr in activeWells)
             {
                 try
                 {

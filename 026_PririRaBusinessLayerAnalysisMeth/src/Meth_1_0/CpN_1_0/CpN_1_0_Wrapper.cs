@@ -643,7 +643,6 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
         {
             CPolymorphismResult pol = this.GetPolymorphismResult(polymorphismIdx);
             Quality q = this.GetPolymorphismQuality(polymorphismIdx);
-            decimal? result;
             if (q != Quality.Checked &&
                 q != Quality.AcceptedQuestionable &&
                 q != Quality.Accepted)
@@ -651,16 +650,15 @@ namespace PririRa.BusinessLayer.Analysis.Meth.Meth_1_0.CpN_1_0
             if (pol.Type == STPolymorphismType.cpn && pol.Quality != STResultQuality.noQuality &&
                 pol.Quality != STResultQuality.rejected)
             {
-                foreach (CAlleleResult result2 in pol.AlleleCollection)
+                foreach (CAlleleResult allele in pol.AlleleCollection)
                 {
                     // Methylation is read from the [C/G] or [G/C] allele, whichever comes first.
                     // Null is returned if its frequency was never set.
-                    if (result2.Pattern == "[C/G]" || result2.Pattern == "[G/C]")
+                    if (allele.Pattern == "[C/G]" || allele.Pattern == "[G/C]")
                     {
-                        if (result2.__FrequencySpecified)
+                        if (allele.__FrequencySpecified)
                         {
-                            result = result2.Frequency;
-                            return result;
+                            return allele.Frequency;
                         }
                         return null;
                     }

@@ -39,18 +39,16 @@ namespace PririRa.DataLayer.Services
         /// </summary>
         public static bool HasTheWellSetupAWellAnalysisSetup(CWellSetup wellSetup, string type, int majorVersion, int minorVersion)
         {
-            bool temp = false;
             for (int i = 0; i < wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection.Count; i++)
             {
                 if (wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].Major == majorVersion &&
                     wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].Minor == minorVersion &&
                     wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].AssayType == type)
                 {
-                    temp = true; 
-                    return temp;
+                    return true;
                 }
             }
-            return temp;
+            return false;
         }
 
         /// <summary>
@@ -58,16 +56,14 @@ namespace PririRa.DataLayer.Services
         /// </summary>
         public static bool HasTheWellSetupAWellAnalysisSetup(CWellSetup wellSetup, string type)
         {
-            bool temp = false;
             for (int i = 0; i < wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection.Count; i++)
             {
                 if (wellSetup.WellAnalysisSetups.WellAnalysisSetupCollection[i].AssayType == type)
                 {
-                    temp = true;
-                    return temp;
+                    return true;
                 }
             }
-            return temp;
+            return false;
         }
     }
 }

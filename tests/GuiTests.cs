@@ -24,7 +24,7 @@ using PririRa.Gui.AQ.UserControls.PyroPlot;
 using PririRa.Gui.Meth;
 using PririRa.Gui.Utils;
 
-// The screens' foundation (045, 046, 037, 043, 030, 007): preferences, reports, the plate and the
+// The screens' foundation: preferences, reports, the plate and the
 // pyrogram view, created as real controls (under xvfb) and driven through their own members.
 public class GuiTests
 {

@@ -5,7 +5,7 @@ using Microsoft.Win32;
 using PyroMarkLauncher;
 using Xunit;
 
-// The launcher (040): DecisionLogic and FileReader on files made here, Applications on Windows Installer
+// The launcher: DecisionLogic and FileReader on files made here, Applications on Windows Installer
 // component keys written to mono's registry (removed again after each test).
 public class LauncherTests : IDisposable
 {

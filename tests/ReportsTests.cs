@@ -23,9 +23,9 @@ using PririRa.Gui.GT.AnalysisGui;
 using PririRa.Gui.Base.Reports.PlugInReports;
 using GT = PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis;
 
-// The report engine (007, 006): the AQ statistics report, the raw data export and the full PDF
+// The report engine: the AQ statistics report, the raw data export and the full PDF
 // report, generated through the engines' own members (the save dialog is left out) under xvfb;
-// a report plug-in loaded by PlugInManager (031) in an analysis screen's add-on report menu.
+// a report plug-in loaded by PlugInManager in an analysis screen's add-on report menu.
 public class ReportsTests
 {
     static AQAnalysisController Run() => new AQAnalysisController(new BaseAnalysisController(NewRun(false, "AQ"), null));

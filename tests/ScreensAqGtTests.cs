@@ -24,8 +24,8 @@ using PririRa.Gui.GT.Reports;
 using PririRa.Gui.UserControls.PyroPlot;
 using GT = PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis;
 
-// The AQ and SNP (GT) screens (006, 022) and the plug-in report engine (033) under xvfb: the
-// analysis screens built as the child-form factory (024) builds them, and their reports on a run
+// The AQ and SNP (GT) screens and the plug-in report engine under xvfb: the
+// analysis screens built as the child-form factory builds them, and their reports on a run
 // whose wells are not analyzed (storing a result stops on a hidden string, see the README).
 public class ScreensAqGtTests
 {

@@ -29,7 +29,7 @@ using PririRa.Gui.UserControls.PyroChartControl;
 using PririRa.Gui.UserControls.PyroPlot;
 using PririRa.Gui.Meth.UserControls.PyroPlot;
 
-// The CpG/methylation and SQA screens (011, 012, 050, 051) under xvfb: the SQA entry screen and the
+// The CpG/methylation and SQA screens under xvfb: the SQA entry screen and the
 // analysis screens the child-form factory builds. SQA runs on an ID system (on Q24 its settings are read
 // through hidden names); storing an analysis result stops on ArrayAsString (see README), so the result is
 // built here from the analysis method's output as SQA_1_0.Analysis.TransferAnalysisResult builds it, without

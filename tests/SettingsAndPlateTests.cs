@@ -159,7 +159,7 @@ namespace PyroSmart.Tests
         }
 
         // A well ctrl-clicked a second time is deselected: it must leave the saved selection, so a
-        // cut clears only the wells still selected (030 PlateSetupControl.Model.Selection).
+        // cut clears only the wells still selected (PlateSetupControl.Model.Selection).
         [Fact]
         public void WellCtrlClickedTwiceIsLeftOutOfTheCut()
         {

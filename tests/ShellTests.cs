@@ -20,7 +20,7 @@ using PririRa.Utils;
 using PririRa.Utils.Instrument;
 using Xunit;
 
-// The start (039) and the main window (024) with its plug-in manager (031), under xvfb. Opening files
+// The start and the main window with its plug-in manager, under xvfb. Opening files
 // from the menu stops on the hidden version string (MainForm.IsFileSupported), so the windows are
 // opened the way MainForm.OpenFileInPyroMark does it; the instrument jobs run against the stand-in on
 // 127.0.0.1:1103 on an ID system (a 24-well system hides the Instrument menu).

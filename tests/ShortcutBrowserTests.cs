@@ -16,7 +16,7 @@ using Xunit;
 
 namespace PyroSmart.Tests
 {
-    // The shortcut browser (024 ShortcutBrowserControl) as the main window creates it, under xvfb.
+    // The shortcut browser (ShortcutBrowserControl) as the main window creates it, under xvfb.
     // Jobs whose dialogs would open modally are driven up to the dialog; the main window's method
     // behind it is called directly. Files are made with the business layer in a temp folder.
     // Past these steps the main window stops on hidden strings and the FileExtensions key check

@@ -2,7 +2,7 @@
 """Stand-in for the pyrosequencing instrument (PyroMark ID) that PririRa.Instrument.IDMD.Client talks to.
 
 The real instrument is a device on the network; this program plays its part on TCP 127.0.0.1:1103
-with the frames of 036's encoders: uint32 transaction number, then the Header (uint16 version,
+with the frames of the instrument protocol's encoders: uint32 transaction number, then the Header (uint16 version,
 int32 message type, uint32 payload size, uint32 timestamp, 40-byte run id), then the payload,
 all little-endian. It acks commands (open/close cover, pause, resume, stop, shutdown), answers
 status queries, plays a test dispensation (dispense events, then its end event; an error event when

@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabAdjustPeaks.dll (mlfAdjustPeaks), called by
- * AdjustPeaksAnalysis (023) in the SQA method: the peaks of the given base (A, whose analogue gives
+ * AdjustPeaksAnalysis in the SQA method: the peaks of the given base (A, whose analogue gives
  * higher light) are multiplied by the factor; a compensation level of 0 leaves every peak as it is. */
 #include "mx.h"
 

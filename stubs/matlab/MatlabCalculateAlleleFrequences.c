@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabCalculateAlleleFrequences.dll
- * (mlfCalculateAlleleFrequences), called by FrequencyCalculationAnalysis (005): non-negative least
+ * (mlfCalculateAlleleFrequences), called by FrequencyCalculationAnalysis: non-negative least
  * squares fit of the (normalised) theoretical alternatives to the measured values, see nnls.h. */
 #include "nnls.h"
 

@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabCalculateInDelFrequences.dll
- * (mlfCalculateInDelFrequences), called by FrequencyCalculationAnalysis (005): non-negative least
+ * (mlfCalculateInDelFrequences), called by FrequencyCalculationAnalysis: non-negative least
  * squares fit of the scaled theoretical alternatives to the measured values; the per-position scale
  * factors bring each position to nucleotide units for the pattern deviation, see nnls.h. */
 #include "nnls.h"

@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabCalculateMatrixRank.dll (mlfCalculateMatrixRank),
- * called by FrequencyCalculationAnalysis (005): rank of the alternatives x positions matrix by
+ * called by FrequencyCalculationAnalysis: rank of the alternatives x positions matrix by
  * Gaussian elimination with full pivoting; the returned array is the rank itself. */
 #include "mx.h"
 

@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabCheckPyrogramQuality.dll
- * (mlfCheckPyrogramQuality), called by CalculateQualityAnalysis (018) for AQ, GT, Meth and SQA.
+ * (mlfCheckPyrogramQuality), called by CalculateQualityAnalysis for AQ, GT, Meth and SQA.
  * Per dispensation (order without E and S) it returns two 0/1 flags over the baseline-filtered trace
  * (smoothed over half the IntegrationInterval), with threshold T = max(MinNoiseFactorType2 x noise, NormAmp /
  * MinHeightFactor):

@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabComputeScaleAndDropOff.dll
- * (mlfCalcScaleAndDropOff), called by ComputeScaleAndDropOffAnalysis (052). Least-squares fit of
+ * (mlfCalcScaleAndDropOff), called by ComputeScaleAndDropOffAnalysis. Least-squares fit of
  * measured = scale x (1 - dropOff x i) x theoretical over the scale peaks (i = their dispensation
  * index, from the 0/1 mask) and the constant-sum peak sums (i = centre index - 1); peaks below the
  * real peak level are left out while others remain. Outputs: scale; quality of regression =

@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabMeasureBaseLine.dll (mlfMeasureBaseLine), called
- * by MeasureBaseLineAnalysis (023). The baseline before each dispensation is the mean of the last
+ * by MeasureBaseLineAnalysis. The baseline before each dispensation is the mean of the last
  * BaselineDriftInterpolationRange points before it (not before StartMoment points, or half the
  * interval, after the previous dispensation); it is interpolated linearly between the centres of
  * those windows and subtracted. The noise is the pooled standard deviation of the filtered trace

@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabPeakCharacterisation.dll
- * (mlfPeakCharacterisation), called by PeakCharacterisationAnalysis (023). For each dispensation
+ * (mlfPeakCharacterisation), called by PeakCharacterisationAnalysis. For each dispensation
  * interval of the baseline-filtered trace: the interval maximum; the signal value (peak height) =
  * mean over IntegrationInterval points centred on the maximum; the peak width = points around the
  * maximum above EndFactor x maximum, and the area under them; signal-to-noise = height / noise; a

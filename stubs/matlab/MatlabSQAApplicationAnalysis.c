@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabSQAApplicationAnalysis.dll
- * (mlfSQAApplicationAnalysis), called by SQACompensateAndClassifyAnalysis (049): base calling from
+ * (mlfSQAApplicationAnalysis), called by SQACompensateAndClassifyAnalysis: base calling from
  * normalised peak heights. The normalisation amplitude (one-base peak height) starts as the median
  * of the real peaks among the first NrOfDispsFirstInterval dispensations; then, a few times over,
  * every peak is classified and amplitude and a linear drop-off are fitted by least squares to the

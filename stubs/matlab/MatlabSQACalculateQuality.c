@@ -1,5 +1,5 @@
 /* Stand-in for the compiled MATLAB function MatlabSQACalculateQuality.dll (mlfSQACalculateQuality),
- * called by SQACalculateQualityAnalysis (049). Per dispensation it returns a warning level (0-3,
+ * called by SQACalculateQualityAnalysis. Per dispensation it returns a warning level (0-3,
  * never falling: a check warning adds 1 and a severe one 3 from its dispensation on) and three
  * bit words read by ParseWarningArray (word 1 bits: 2 missing peaks in first cycle, 5 base calls
  * against known bases, 6/7 (very) large peak height variation; word 2: 4/5 (very) low

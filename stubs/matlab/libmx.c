@@ -1,4 +1,4 @@
-/* Stand-in for libmx.dll of the MATLAB runtime: the mx* array calls CMatlabWrapper (025) makes.
+/* Stand-in for libmx.dll of the MATLAB runtime: the mx* array calls CMatlabWrapper makes.
  * Built as libmx.dll next to the program. */
 #include "mx.h"
 

@@ -1,4 +1,4 @@
-/* Stand-in for msi.dll, the Windows Installer API that PyroSmart_MSI_Installation_Info (047) calls.
+/* Stand-in for msi.dll, the Windows Installer API that PyroSmart_MSI_Installation_Info calls.
  * There is no installer database here: every query answers "no products" (the Windows Installer
  * codes ERROR_NO_MORE_ITEMS, ERROR_UNKNOWN_PRODUCT, INSTALLSTATE_UNKNOWN) and leaves the buffers
  * empty. Built as "msi" (the DllImport name) next to the program. */

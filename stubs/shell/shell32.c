@@ -1,4 +1,4 @@
-/* Stand-in for shell32.dll, the Windows shell: ExtractIcon, which DirPropertyForm (046) calls for the
+/* Stand-in for shell32.dll, the Windows shell: ExtractIcon, which DirPropertyForm calls for the
  * folder picture of a folder's properties. There is no Windows shell here: it answers with a blank
  * 32x32 icon. Under mono an icon handle is a GDI+ image, so the icon is a blank ARGB bitmap made by
  * libgdiplus (the library mono's System.Drawing draws with); user32.c's DestroyIcon frees it.

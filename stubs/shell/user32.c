@@ -1,4 +1,4 @@
-/* Stand-in for user32.dll: DestroyIcon, which DirPropertyForm (046) calls on the icon from shell32.c's
+/* Stand-in for user32.dll: DestroyIcon, which DirPropertyForm calls on the icon from shell32.c's
  * ExtractIcon (a GDI+ image under mono): it disposes the image through libgdiplus and answers success.
  * Built as "user32.dll" (the DllImport name) next to the program. */
 #include <dlfcn.h>

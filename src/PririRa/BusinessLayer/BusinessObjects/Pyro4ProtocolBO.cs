@@ -1,368 +1,461 @@
 using System;
 using System.Collections.Generic;
-
-using System.IO;
-using System.Threading;
-using System.Xml.Serialization;
-
-using PririRa.BusinessLayer.Properties;
+using System.Linq;
 using PririRa.DataLayer.FileAccessor;
-using PririRa.Exceptions;
+using PririRa.DataLayer.RunObjects;
+using PyroSmartDO_1_2 = PririRa.DataLayer.RunObjects.PyroSmartDO_1_2;
 using PririRa.Interfaces;
 
 namespace PririRa.BusinessLayer.BusinessObjects
 {
-    internal class Dispensation : IDispensation
+    public class Pyro4ProtocolBO : IPyro4ProtocolBO, IDisposable, IPyro4Protocol
     {
-        private char _substance = ' ';
-
-
-        public Dispensation(char substance, double volume)
-        {
-            _substance = substance;
-            _volume = volume;
-        }
-
-        public char Nucleotide
-        {
-            get { return _substance; }
-
-        }
-
-        private Double _volume;
-
-        public Double VolumeFactor
-        {
-            get { return _volume; }
-
-        }
-    }
-}
-
-//---
-namespace PririRa.BusinessLayer.BusinessObjects
-{  
-    public class Pyro4ProtocolBOFactory
-    {
-        private static Pyro4ProtocolBOFactory _instance = null;
-        private static Mutex _mutex = new Mutex();
-
-        private Pyro4ProtocolBOFactory()
-        {
-        }
-
-        public static Pyro4ProtocolBOFactory Instance()
-        {
-            try
-            {
-                _mutex.WaitOne();
-                if (_instance == null)
-                {
-                    _instance = new Pyro4ProtocolBOFactory();
-                }
-                _mutex.ReleaseMutex();
-            }
-            catch (Exception)
-            {
-                _mutex.ReleaseMutex();
-            }
-            return _instance;
-        }
-
-        public IPyro4ProtocolBO XMLDeserialize(string pyro4ProtocolXML)
-        {
-            // deserialization returns only data layer object, then it must create a new business object to wrap it
-            IPyro4ProtocolBO retVal = null;
-            Pyro4ProtocolFA deserializedFA = new Pyro4ProtocolFA();
-            deserializedFA.XMLDeserialize(pyro4ProtocolXML); // when it fails it throws exception
-            retVal = CreatePyro4Protocol(deserializedFA);
-            return retVal;
-        }
-
-        public string XMLSerialize(IPyro4ProtocolBO obj) // when it fails it throws exception
-        {
-            if (obj is Pyro4ProtocolBO)
-            {
-                Pyro4ProtocolBO myObj = (Pyro4ProtocolBO)obj;
-                return myObj.XMLSerialize();
-            }
-            return null;
-        }
-
-        public IPyro4ProtocolBO Copy(string path)
-        {
-            // The pool holds only weak references, so a document that is no longer referenced is
-            // not found here and is reloaded from disk instead.
-            IPyro4ProtocolBO[] pyroSmartBOList = Pyro4ProtocolBoPool.Instance().Find(path);
-            // A file may be open in at most one business object; two live instances for the same
-            // path is treated as an error state.
-            if(pyroSmartBOList.Length > 1)
-            {
-                throw new PririRa.Exceptions.UnsupportedStateException(ExceptionMessages.MaximunOfOneInstanceFromEachFile);
-            }
-            if( pyroSmartBOList.Length == 0 )
-            {
-                // Not open anywhere, so the copy comes from disk; Load returns null when the file
-                // does not exist, and the result is closed right away as it is only a detached
-                // copy.
-                IPyro4ProtocolBO pyro4ProtocolBO = Load(path);
-                if(pyro4ProtocolBO != null)
-                {
-                    pyro4ProtocolBO.Close();
-                }
-                return pyro4ProtocolBO;
-            }
-            else
-            {
-                // Copying the open instance picks up its unsaved in-memory state rather than what
-                // is on disk.
-                return Copy(pyroSmartBOList[0]);
-            }
-        }
-
+        private Dictionary<string, IReagentUsage> _reagentUsageMap;
+        private List<IInjectorContents> _injectorContents;
         /// <summary>
-        /// Round-tripping through XML gives a fully independent object; if the argument is not a
-        /// Pyro4ProtocolBO, XMLSerialize returns null and XMLDeserialize receives null.
+        /// Once Dispose has cleared _fa, reading this throws, and so does every member that goes
+        /// through it.
         /// </summary>
-        public IPyro4ProtocolBO Copy(IPyro4ProtocolBO Pyro4ProtocolBO)
+        internal PyroSmartDO_1_2.CPyro4Protocol Protocol { get { return FA.Protocol; } }
+        public string Name
         {
-            // serialization returns a string object, then it must create a XML to wrap some information to approatied this object
-            
-            return XMLDeserialize(XMLSerialize(Pyro4ProtocolBO));
+            get { return Protocol.Name; }
+            set { Protocol.Name = value; }
+        }
+        public IDictionary<string, IReagentUsage> ReagentUsageMap
+        {
+            get { return _reagentUsageMap; }
+        }
+        public IList<IInjectorContents> InjectorContents
+        {
+            get { return _injectorContents; }
+        }
+        /// <summary>
+        /// Unlike the settings below, this does not check for a missing PrimerAnnealing section.
+        /// </summary>
+        public int PrimerLoadShotCount
+        {
+            get { return FA.Protocol.PrimerAnnealing.AutoLoadingShots; }
         }
 
-        public IPyro4ProtocolBO Load(string path)
-        {
-            // load returns only data layer object, then it must create a new business object to wrap it
-            IPyro4ProtocolBO retVal = null;
-            if (!File.Exists(path))
+        public PrimerLoadingMethod PrimerLoadingMethod 
+        { 
+            // If the protocol or its annealing section is missing, or the stored value is
+            // unrecognised, this reports Manual.
+            get
             {
-                return retVal;
-            }
-            Pyro4ProtocolFA loadedFA = new Pyro4ProtocolFA();
-            loadedFA.Load(path); // when it fails it throws exception
-            retVal = CreatePyro4Protocol(loadedFA);            
-            return retVal;
-        }
-
-        public IPyro4ProtocolBO LoadReadOnly(string path)
-        {
-            // load returns only data layer object, then it must create a new business object to wrap it
-            IPyro4ProtocolBO retVal = null;
-            if (!File.Exists(path))
-            {
-                return retVal;
-            }
-            Pyro4ProtocolFA loadedFA = new Pyro4ProtocolFA();
-            loadedFA.LoadReadOnly(path); // when it fails it throws exception
-            retVal = CreatePyro4Protocol(loadedFA);
-
-            return retVal;
-        }
-
-        private static IPyro4ProtocolBO CreatePyro4Protocol(Pyro4ProtocolFA fa)
-        {
-            IPyro4ProtocolBO retVal= new Pyro4ProtocolBO(fa);
-            // A protocol without a name takes its file name without extension, e.g. a Source of
-            // "C:\p\assay1.xml" gives "assay1".
-            if (retVal != null && string.IsNullOrEmpty(retVal.Name) && !string.IsNullOrEmpty(retVal.Source))
-            {
-                retVal.Name = Path.GetFileNameWithoutExtension(retVal.Source);
-            }
-            return retVal;
-
-        }
-
-        public void Save(IPyro4ProtocolBO obj)
-        {
-            // This overload refuses documents opened read-only; the path overloads do not check
-            // IsReadOnly and only look at the file's attribute.
-            if (obj.IsReadOnly)
-            {
-                throw new FileOperationException(ExceptionMessages.FailedToSaveDocumentReadOnly);
-            }
-            Save(obj, obj.Source);
-        }
-
-        public void Save(IPyro4ProtocolBO obj, string path)
-        {
-            Save(obj, path, false);
-
-        }
-
-
-        public void Save(IPyro4ProtocolBO obj, string path, bool bOverride)
-        {
-            
-            Pyro4ProtocolBO pyroSmartBO = obj as Pyro4ProtocolBO;
-            
-            if (pyroSmartBO != null)
-            {
-                FileInfo pyrosmartFile = new FileInfo(path);
-                if (pyrosmartFile.Exists && pyrosmartFile.IsReadOnly)
+                if (Protocol != null && Protocol.PrimerAnnealing != null)
                 {
-                    if (bOverride)
+                    switch(Protocol.PrimerAnnealing.PrimerLoadingMethod)
                     {
-                        // XOR toggles the attribute; it is set here, so this clears it and lets
-                        // the write go ahead.
-                        pyrosmartFile.Attributes ^= FileAttributes.ReadOnly;
-                    }
-                    else
-                    {
-                        throw new FileOperationException(FormattedMessages.CannotSaveFileIsReadOnly(path));
+                        case PyroSmartDO_1_2.PrimerLoadingMethodST.Manual:
+                            return PrimerLoadingMethod.Manual;
+                        case PyroSmartDO_1_2.PrimerLoadingMethodST.Automatic:
+                            return PrimerLoadingMethod.Automatic;
+                        case PyroSmartDO_1_2.PrimerLoadingMethodST.BatchLoad:
+                            return PrimerLoadingMethod.Batch;
+                        default:
+                            return PrimerLoadingMethod.Manual;
                     }
                 }
-
-                // A false result is turned into an exception, so callers never see a silent failed
-                // save.
-                bool saveResult = pyroSmartBO.Save(path);
-                if (!saveResult)
-                {
-                    throw new FileOperationException(FormattedMessages.FailedToSave(path));
-                }
-
-                if (saveResult && obj is IPyroSmart)
-                {
-                    ((IPyroSmart)pyroSmartBO).Name = System.IO.Path.GetFileNameWithoutExtension(pyroSmartBO.Source);
-                }
+                return PrimerLoadingMethod.Manual;
             }
-            else
+            // If the annealing section is missing, or the value is not one of the three handled,
+            // the stored method is left unchanged.
+            set
             {
-                throw new ArgumentException(ExceptionMessages.InputParameterIsOfWrongType, "obj");
+                if (Protocol != null && Protocol.PrimerAnnealing != null)
+                {
+                    if (value == PrimerLoadingMethod.Batch)
+                    {
+                        Protocol.PrimerAnnealing.PrimerLoadingMethod = PyroSmartDO_1_2.PrimerLoadingMethodST.BatchLoad;
+                    }
+                    else if (value == PrimerLoadingMethod.Automatic)
+                    {
+                        Protocol.PrimerAnnealing.PrimerLoadingMethod = PyroSmartDO_1_2.PrimerLoadingMethodST.Automatic;
+                    }
+                    else if (value == PrimerLoadingMethod.Manual)
+                    {
+                        Protocol.PrimerAnnealing.PrimerLoadingMethod = PyroSmartDO_1_2.PrimerLoadingMethodST.Manual;
+                    }
+                }
             }
         }
 
-        private bool CheckThatSaveSucceeded(string path, out string message)
+        public bool AutoGain
         {
-            if (!File.Exists(path))
+            get
             {
-                message = ExceptionMessages.FailedToSaveDocumentNoPath;
+                if (Protocol != null && Protocol.LoadESB != null)
+                {
+                    return Protocol.LoadESB.DoAutoGain;
+                }
                 return false;
             }
-            Pyro4ProtocolFA b = new Pyro4ProtocolFA();
-            b.Load(path);
-            message = LocalizedUserMessages.SaveSucceeded;
-            return true;
+            set { if (Protocol != null && Protocol.LoadESB != null) Protocol.LoadESB.DoAutoGain = value; }
         }
 
-        public void CopyPyroSmartObjectToClipboardAsString(string fileName)
+        public int AutoGainLevel
         {
-            IPyro4ProtocolBO o1 = Copy(fileName); // delivery a object in current application memory based on the file on hdd
-            if(null != o1)
+            get
             {
-                string data = string.Empty;
-                data = XMLSerialize(o1);
-                // The clipboard needs the caller's thread to be an STA thread, as Windows Forms
-                // requires.
-                System.Windows.Forms.Clipboard.SetDataObject(data);
-                // The copy was only needed to produce the XML and is disposed right after.
-                o1.Dispose();
+                if (Protocol != null && Protocol.LoadESB != null)
+                {
+                    return Protocol.LoadESB.TargetBackgroundLevel;
+                }
+                // 10 is returned only when the protocol or its LoadESB section is missing.
+                return 10;
             }
+            set { if (Protocol != null && Protocol.LoadESB != null) Protocol.LoadESB.TargetBackgroundLevel = value; }
         }
-    }
 
-    internal class Pyro4ProtocolBoPool 
-    {
-        public class WeakIPyro4ProtocolBOReference : WeakReference
+        public bool ESBManual
         {
-            public WeakIPyro4ProtocolBOReference(IPyro4ProtocolBO pyroSmartBO) : base(pyroSmartBO)
+            get
             {
+                if (Protocol != null && Protocol.LoadESB != null)
+                {
+                    return Protocol.LoadESB.ManualLoad;
+                }
+                return false;
             }
+            set { if (Protocol != null && Protocol.LoadESB != null) Protocol.LoadESB.ManualLoad = value; }
+        }
 
-            public string Source
+        public bool DoubleAShots
+        {
+            get
             {
-                // Target is read twice and may be collected in between; a null Target yields an
-                // empty Source, which never matches in Find.
-                get { return IsAlive == false || Target == null ? string.Empty : ((IPyro4ProtocolBO)Target).Source; }
-            }
-
-            public IPyro4ProtocolBO IPyro4ProtocolBO
-            {
-                get { return IsAlive == false || Target == null ? null : (IPyro4ProtocolBO)Target; }
+                if (Protocol != null && Protocol.Sequencing != null)
+                {
+                    return Protocol.Sequencing.DoubleAShots;
+                }
+                return false;
             }
         }
 
-        private static Pyro4ProtocolBoPool _instance = null;
-        private static Mutex _mutex = new Mutex();
-        private string _matchString = null;
+        public string[] GetPrimerInjectors()
+        {
+            // Substances come back in cartridge order, one per primer injector, repeats kept.
+            return Protocol.Summary.CartridgeContents.Where(x => x.IsPrimer).Select(x => x.Substance).ToArray();
+        }
+
         /// <summary>
-        /// Weak references let open documents be collected without removing them from the pool
-        /// explicitly.
+        /// This updates only the first entry whose name matches the assay, and appends a new entry
+        /// when there is none.
         /// </summary>
-        private List<WeakIPyro4ProtocolBOReference> _weakIPyro4ProtocolBOReferenceList = new List<WeakIPyro4ProtocolBOReference>(1000);
+        public void SetPrimerMapping(string assay, string injector)
+        {
+            var mapping = Protocol.Summary.AssayPrimers.FirstOrDefault(x => x.Name == assay);
+            if (mapping == null)
+            {
+                mapping = new PyroSmartDO_1_2.CAssayPrimer();
+                Protocol.Summary.AssayPrimers.Add(mapping);
+            }
+            mapping.Name = assay;
+            mapping.PrimerName = injector;
+        }
 
-        private Pyro4ProtocolBoPool()
+        /// <summary>
+        /// This removes every entry for the assay, duplicates included.
+        /// </summary>
+        public void RemovePrimerMapping(string assay)
+        {
+            Protocol.Summary.AssayPrimers.RemoveAll(x => x.Name == assay);
+        }
+
+        /// <summary>
+        /// If an assay name repeats, the later entry wins. A null assay name makes the dictionary
+        /// throw.
+        /// </summary>
+        public IDictionary<string, string> GetPrimerMappings()
+        {
+            Dictionary<string, string> map = new Dictionary<string,string>(Protocol.Summary.AssayPrimers.Count);
+            foreach (PyroSmartDO_1_2.CAssayPrimer ap in Protocol.Summary.AssayPrimers)
+            {
+                map[ap.Name] = ap.PrimerName;
+            }
+            return map;
+        }
+
+        #region ctor
+        public Pyro4ProtocolBO() : this(new Pyro4ProtocolFA())
+        {            
+        }
+
+        internal Pyro4ProtocolBO(PyroSmartDO_1_2.CPyro4Protocol protocol) : this(new Pyro4ProtocolFA(protocol))
         {
         }
 
-        public static Pyro4ProtocolBoPool Instance()
+        /// <summary>
+        /// The object is registered with the pool before _fa is assigned and before the derived
+        /// collections are built.
+        /// </summary>
+        public Pyro4ProtocolBO(Pyro4ProtocolFA fa)
         {
-            try
+            Pyro4ProtocolBoPool.Instance().Add(this);
+            _fa = fa;
+            _injectorContents = CreateInjectorContents();
+            _reagentUsageMap = CreateReagentUsageMap();
+        }
+
+        private List<IInjectorContents> CreateInjectorContents()
+        {
+            var summary = FA.Protocol.Summary;
+            List<IInjectorContents> l = new List<IInjectorContents>(summary.CartridgeContents.Count);
+            foreach (var ic in summary.CartridgeContents)
             {
-                _mutex.WaitOne();
-                if (_instance == null)
+                l.Add(new InjectorContent(ic));
+            }
+            return l;
+        }
+
+        /// <summary>
+        /// Every reagent named by a dispense must also appear as a cartridge substance; otherwise
+        /// the map lookups below throw KeyNotFoundException. The map and the injector list are
+        /// built in the constructor and rebuilt after Load and XMLDeserialize.
+        /// </summary>
+        private Dictionary<string, IReagentUsage> CreateReagentUsageMap()
+        {
+            var result = new Dictionary<string, IReagentUsage>();
+            var summary = FA.Protocol.Summary;
+            // If a substance appears twice, the later entry replaces the earlier one with a fresh
+            // zeroed usage.
+            foreach (PyroSmartDO_1_2.CInjectorContents ic in summary.CartridgeContents)
+            {
+                result[ic.Substance] = new ReagentUsage();
+            }
+
+            if (summary.PerformEnzymeSoak)
+            {
+                PyroSmartDO_1_2.CEnzymeSoak enzymeSoak = FA.Protocol.EnzymeSoak;
+                AddMapReagents(result, enzymeSoak.SoakReagents);
+                AddMapWashReagents(result, enzymeSoak.RemoveReagentWash);
+            }
+            if (summary.PerformLoadESB)
+            {
+                PyroSmartDO_1_2.CLoadESB loadESB = FA.Protocol.LoadESB;
+                AddMapReagents(result, loadESB.ESBReagents);
+                // The extra 8 static shots apply only when both E and S are cartridge substances.
+                if (result.ContainsKey("E") && result.ContainsKey("S"))
                 {
-                    _instance = new Pyro4ProtocolBoPool();
+                    result["E"].StaticShots += 8;
+                    result["S"].StaticShots += 8;
+
+                    // The "AB" entry exists here, because AddMapReagents has already looked it up
+                    // for the same dispense list.
+                    if (loadESB.ESBReagents.Any(x => x.Reagent == "AB"))
+                    {
+                        result["AB"].StaticShots += 12;
+                    }
                 }
-                _mutex.ReleaseMutex();
             }
-            catch (Exception)
+            if (summary.PerformPrimerAnnealing)
             {
-                _mutex.ReleaseMutex();
+                PyroSmartDO_1_2.CPrimerAnnealing primerAnnealing = FA.Protocol.PrimerAnnealing;
+                AddMapReagents(result, primerAnnealing.AnnealBufferReagents);
+                AddMapWashReagents(result, primerAnnealing.FinalWash);
             }
-            return _instance;
-        }
-
-
-        public void Add(IPyro4ProtocolBO pyroSmartBO)
-        {
-            lock (_weakIPyro4ProtocolBOReferenceList)
+            if (summary.PerformTemplateBinding)
             {
-                _weakIPyro4ProtocolBOReferenceList.Add( new WeakIPyro4ProtocolBOReference(pyroSmartBO) );
-
-                // Dead entries are purged on about one Add in ten, keeping the list from growing
-                // without scanning it on every Add.
-                Random r = new Random();
-                int number = r.Next(0, 10);
-                if( number == 0 )
+                PyroSmartDO_1_2.CTemplateBinding templateBinding = FA.Protocol.TemplateBinding;
+                AddMapReagents(result, templateBinding.BindingReagents);
+                AddMapWashReagents(result, templateBinding.SupernatantRemovalWash);
+            }
+            if (summary.PerformTemplateDenature)
+            {
+                if (summary.DenatureMethod == PyroSmartDO_1_2.DenatureMethodST.Chemical)
                 {
-                    ClearDeadReferences();
+                    PyroSmartDO_1_2.CChemicalDenaturation denat = FA.Protocol.ChemicalDenaturation;
+                    AddMapReagents(result, denat.DenaturationReagents);
+                    AddMapWashReagents(result, denat.SupernatantRemovalWash);
+                }
+                else
+                {
+                    throw new NotSupportedException("Thermal denat reagent calculations are not implemented.");
+                }
+
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Each dispense adds its shots per reaction plus 2 static shots. With waste wells the
+        /// static count also gains twice the shots: a 3-shot wash dispense adds 3 per reaction and
+        /// 2 + 6 = 8 static.
+        /// </summary>
+        private void AddMapReagents(IDictionary<string, IReagentUsage> map, List<PyroSmartDO_1_2.CReagentDispense> dispenses, bool includeWasteWells = false)
+        {
+            if (dispenses != null)
+            {
+                foreach (PyroSmartDO_1_2.CReagentDispense rd in dispenses)
+                {
+                    map[rd.Reagent].PerReactionShots += rd.Shots;
+                    map[rd.Reagent].StaticShots += 2;
+
+                    if (includeWasteWells)
+                    {
+                        map[rd.Reagent].StaticShots += rd.Shots * 2;
+                    }
+
+                }
+            }
+
+        }
+
+        private void AddMapWashReagents(IDictionary<string, IReagentUsage> map, PyroSmartDO_1_2.CWash wash)
+        {
+            if (wash != null && wash.WashSteps != null)
+            {
+                foreach (PyroSmartDO_1_2.CWashStep washStep in wash.WashSteps)
+                {
+                    // The dispenses are counted once per iteration, so a step with 2 iterations
+                    // doubles both counts, and zero or negative iterations add nothing.
+                    for (int iteration = 0; iteration < washStep.Iterations; iteration++)
+                    {
+                        AddMapReagents(map, washStep.Reagents, true);
+                    }
                 }
             }
         }
+        #endregion
 
+        #region Methods
 
+        #region IPyro4ProtocolBO methods
 
-        private void ClearDeadReferences()
+        public virtual bool Load(string path)
         {
-            _weakIPyro4ProtocolBOReferenceList.RemoveAll(pyroSmartBO => !pyroSmartBO.IsAlive);
+            bool loaded = FA.Load(path);
+            if (loaded)
+            {
+                _injectorContents = CreateInjectorContents();
+                _reagentUsageMap = CreateReagentUsageMap();
+            }
+            return loaded;
         }
 
-        public IPyro4ProtocolBO[] Find(string source)
+        public string XMLSerialize()
         {
-            lock (_weakIPyro4ProtocolBOReferenceList)
-            {
-                ClearDeadReferences();
+            return FA.XMLSerialize();
+        }
 
-                // The source is kept in a field because the match predicate takes only the list
-                // element; the lock keeps concurrent Find calls from sharing this field.
-                _matchString = source;
-                return _weakIPyro4ProtocolBOReferenceList.FindAll(FindObjectsWithMatchingSource).ConvertAll(ConvertToIPyro4ProtocolBO).ToArray();
+        public void XMLDeserialize(string pyroSmartDOXML)
+        {
+            FA.XMLDeserialize(pyroSmartDOXML);
+            _injectorContents = CreateInjectorContents();
+            _reagentUsageMap = CreateReagentUsageMap();
+        }
+
+        public bool Save(string path)
+        {
+            return FA.Save(path);
+        }
+
+        public bool Save()
+        {
+            return FA.Save();
+        }
+
+        public void Close()
+        {
+            if (FA != null)
+            {
+                FA.Close();
+            }
+        }
+        /// <summary>
+        /// Once disposed, this returns an empty string instead of a path.
+        /// </summary>
+        public string Source
+        {
+            get
+            {
+                if (FA == null)
+                {                    
+                    return string.Empty;
+                }
+                return FA.FilePath;
             }
         }
 
-        private bool FindObjectsWithMatchingSource(WeakIPyro4ProtocolBOReference w)
+        #endregion
+        #endregion
+
+        #region IDisposable
+        private Pyro4ProtocolFA _fa;
+        protected Pyro4ProtocolFA FA
         {
-            // Paths are compared in full form so relative and absolute spellings of the same file
-            // match; the comparison is case-sensitive and empty paths never match.
-            return w.IsAlive && !String.IsNullOrEmpty(w.Source) && !String.IsNullOrEmpty(_matchString) && (String.Compare(Path.GetFullPath(w.Source), Path.GetFullPath(_matchString)) == 0);
+            get { return _fa; }
         }
 
-        private IPyro4ProtocolBO ConvertToIPyro4ProtocolBO(WeakIPyro4ProtocolBOReference w)
+        protected bool HasData()
         {
-            // Target can become null if the object is collected after matching, so the array may
-            // hold null entries.
-            return (IPyro4ProtocolBO)w.Target;
+            return FA.Protocol != null;
+        }
+
+        public bool IsReadOnly
+        {
+            get { return FA.IsReadOnly; }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// _fa is disposed and set to null before Close runs, so on the Dispose(true) path Close
+        /// finds no FA and does nothing. Only the finalizer path, with disposing false, reaches
+        /// FA.Close.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (_fa != null)
+                {
+                    _fa.Dispose();
+                    _fa = null;
+                }
+            }
+            Close();
+        }
+
+        ~Pyro4ProtocolBO() { Dispose(false); }
+        #endregion
+
+        /// <summary>
+        /// The values are copied from the cartridge entry when it is built, so later edits to the
+        /// protocol do not show here.
+        /// </summary>
+        private class InjectorContent : IInjectorContents
+        {
+            public int CartridgeNumber { get; set; }
+            public int InjectorNumber { get; set; }
+            public bool IsPrimer { get; set; }
+            public string Substance { get; set; }
+
+            public InjectorContent(PyroSmartDO_1_2.CInjectorContents c)
+            {
+                this.CartridgeNumber = c.CartridgeNumber;
+                this.InjectorNumber = c.InjectorNumber;
+                this.IsPrimer = c.IsPrimer;
+                this.Substance = c.Substance;
+            }
+
+        }
+
+        /// <summary>
+        /// PerReactionShots scales with the number of reactions, while StaticShots is a fixed
+        /// overhead for the run.
+        /// </summary>
+        private class ReagentUsage : IReagentUsage
+        {
+            public int PerReactionShots     { get; set; }
+            public int StaticShots          { get; set; }
         }
     }
 }

@@ -819,25 +819,29 @@ namespace PririRa.Utils
             // InsufficentDataForAnalysis. pos must not exceed the list count.
             if (qualityOfBaseCalledSequence != null && qualityOfBaseCalledSequence.Count > 0 && pos > 0)
             {
-                // Entries other than the three marker strings and "[" are parsed as one-letter
-                // qualities, and an entry of any other length throws in ConvertStringToQuality.
+                // Entries other than the three marker strings and the brackets and parentheses
+                // are parsed as one-letter qualities, and an entry of any other length throws in
+                // ConvertStringToQuality.
                 // With the default markers, a marker entry falls through to
                 // InsufficentDataForAnalysis.
                 if (qualityOfBaseCalledSequence[pos - 1] != UnAnalyzedSiteString
                     && qualityOfBaseCalledSequence[pos - 1] != NotSupportedSiteString
                     && qualityOfBaseCalledSequence[pos - 1] != InsufficientDataString
-                    && qualityOfBaseCalledSequence[pos - 1] != AnalysisUtils.LeftBracket) // save some performance
+                    && qualityOfBaseCalledSequence[pos - 1] != AnalysisUtils.LeftBracket
+                    && qualityOfBaseCalledSequence[pos - 1] != AnalysisUtils.RightBracket
+                    && qualityOfBaseCalledSequence[pos - 1] != AnalysisUtils.LeftParenthesis
+                    && qualityOfBaseCalledSequence[pos - 1] != AnalysisUtils.RightParenthesis) // save some performance
                     return ConvertStringToQuality(qualityOfBaseCalledSequence[pos - 1]);
 
                 if (qualityOfBaseCalledSequence[pos - 1] == AnalysisUtils.LeftParenthesis 
                     || qualityOfBaseCalledSequence[pos - 1] == AnalysisUtils.RightParenthesis)
                 {
-                    if (qualityOfBaseCalledSequence.Count >= pos)
+                    if (qualityOfBaseCalledSequence.Count > pos)
                         return ConvertStringToQuality(qualityOfBaseCalledSequence[pos]);
                 }
 
-                // A "[" takes the quality of the entry before it. At the first position there is
-                // no such entry, and the result is InsufficentDataForAnalysis.
+                // A "[" or "]" takes the quality of the entry before it. At the first position there
+                // is no such entry, and the result is InsufficentDataForAnalysis.
                 if (qualityOfBaseCalledSequence[pos - 1] == AnalysisUtils.LeftBracket
                     || qualityOfBaseCalledSequence[pos - 1] == AnalysisUtils.RightBracket)
                 {
@@ -899,15 +903,15 @@ namespace PririRa.Utils
             // Example: {"P","C","F"} gives 0, 1 and 2.
             for (int i = currentQualityOfBaseCalledSequence.Count - 1; i >= 0; i--)
             {
-                // Because the scan runs backwards, an opening "[" or "(" sets the flag, and it
-                // stays set for entries further left until a ")" or "]" is met.
+                // Because the scan runs backwards, a closing "]" or ")" sets the flag, and it
+                // stays set for entries further left until a "(" or "[" is met.
                 if (currentQualityOfBaseCalledSequence[i].Equals(AnalysisUtils.LeftBracket)
                     || currentQualityOfBaseCalledSequence[i].Equals(AnalysisUtils.LeftParenthesis))
-                    insertionOngoing = true;
+                    insertionOngoing = false;
 
                 if (currentQualityOfBaseCalledSequence[i].Equals(AnalysisUtils.RightBracket)
                     || currentQualityOfBaseCalledSequence[i].Equals(AnalysisUtils.RightParenthesis))
-                    insertionOngoing = false;
+                    insertionOngoing = true;
 
                 // Failed and Check are recorded whatever the flag says; only Passed depends on it.
                 if (currentQualityOfBaseCalledSequence[i].Equals(AnalysisUtils.Failed) && !fkFound)

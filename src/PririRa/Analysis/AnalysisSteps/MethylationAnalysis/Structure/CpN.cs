@@ -57,16 +57,16 @@ namespace PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure
             {
                 if (snp.Alleles.Contains("C") && snp.Alleles.Contains("Y"))
                 {
-                    // A C/Y site counts only when the known direction is not Reverse, and an R/G
-                    // site only when it is not Forward. With Undefined, either pair matches.
-                    if (direction != SequenceDirection.Reverse)
+                    // A C/Y site counts only when the known direction is not Forward, and an R/G
+                    // site only when it is not Reverse. With Undefined, either pair matches.
+                    if (direction != SequenceDirection.Forward)
                         return true;
                 }
                 // This is a separate if, not an else, so a SNP with both pairs can still match
                 // through R/G when the direction excludes the C/Y match.
                 if (snp.Alleles.Contains("R") && snp.Alleles.Contains("G"))
                 {
-                    if (direction != SequenceDirection.Forward)
+                    if (direction != SequenceDirection.Reverse)
                         return true;
                 }
             }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 using PririRa.Interfaces;
+using PririRa.Utils;
 using PririRa.BusinessLayer.BusinessObjects;
 using AQ = PririRa.BusinessLayer.Analysis.AQ.AQ_1_0.Analysis;
 using GT = PririRa.BusinessLayer.Analysis.GT.GT_1_0.Analysis;
@@ -142,6 +143,18 @@ public class BusinessTests
         IWellSetup back = (IWellSetup)F.Load(path);
         Assert.Equal("assay", back.Name);
         Assert.Equal(Xml(analysis), Xml(back.GetWellAnalysisSetup(type, 1, 0)));
+    }
+
+    // A fixed SNP stringency level gives the same genotype and sum stringency.
+    [Theory]
+    [InlineData(StringencyLevel.Low, StringencyValue.Low)]
+    [InlineData(StringencyLevel.High, StringencyValue.High)]
+    public void SnpStringencyLevelSetsItsValues(StringencyLevel level, StringencyValue value)
+    {
+        var setup = GT.NewSetup(S2A);
+        setup.StringencyLevel = level;
+        Assert.Equal(value, setup.GenotypeStringencyValue);
+        Assert.Equal(value, setup.SNPSumDistanceStringencyValue);
     }
 
     // An AQ or SNP file with a second assay: only the first one is read.

@@ -2603,7 +2603,7 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
             {
                 case STStringencyLevel.Low:
                 {
-                    return STStringencyValue.High;
+                    return STStringencyValue.Low;
                 }
                 case STStringencyLevel.Medium:
                 {
@@ -2611,7 +2611,7 @@ namespace PririRa.BusinessLayer.Analysis.GT.GT_1_0
                 }
                 case STStringencyLevel.High:
                 {
-                    return STStringencyValue.Low;
+                    return STStringencyValue.High;
                 }
                 default:
                 {

@@ -151,6 +151,31 @@ public class AnalysisTests
         Assert.Equal("FFFFFFF", string.Concat(result.QualityOfBaseCalledSequence));
     }
 
+    // A "(" takes the quality after it (a last ")" has none); scanned backwards, a "(...)" group
+    // starts at its ")", so the "P" before it is the last Passed entry.
+    [Fact]
+    public void ParenthesisedGroupsOfAQualityListAreReadAsGroups()
+    {
+        var qualities = new System.Collections.Generic.List<string> { "P", "(", "F", "F", ")" };
+        Assert.Equal(Quality.Failed, AnalysisUtils.GetQualityAtPosition(2, qualities));
+        Assert.Equal(Quality.InsufficentDataForAnalysis, AnalysisUtils.GetQualityAtPosition(5, qualities));
+        Assert.Equal(0, AnalysisUtils.CalculateLastSpecifiedBaseIndex(qualities, Quality.Passed));
+    }
+
+    class CySite : SNP
+    {
+        public CySite() : base("C/T") { }
+        public override System.Collections.Specialized.StringCollection Alleles => new System.Collections.Specialized.StringCollection { "C", "Y" };
+    }
+
+    // A C/Y site reads as Reverse, so a Reverse sequence takes further C/Y sites and a Forward one none.
+    [Fact]
+    public void CySitesAreCpNsOfAReverseSequence()
+    {
+        Assert.True(CpN.IsCpN(SequenceDirection.Reverse, new CySite()));
+        Assert.False(CpN.IsCpN(SequenceDirection.Forward, new CySite()));
+    }
+
     [Fact]
     public void EmptyRawDataGivesNoResult()
     {

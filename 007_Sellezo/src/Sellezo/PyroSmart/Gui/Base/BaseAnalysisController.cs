@@ -300,8 +300,8 @@ namespace Sellezo.PyroSmart.Gui.Base
             _sb.Append("Time (ms)" + Convert.ToChar(delimitor) + "Block Temperature (°C)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) +
                 "Time (ms)" + Convert.ToChar(delimitor) + "Mixer Speed (Hz)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) +
                 "Time (ms)" + Convert.ToChar(delimitor) + "Pressure (mbar)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) +
-                "Time (ms)" + Convert.ToChar(delimitor) + "Process Chamber Lid Temperature (°C)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) +
-                "Time (ms)" + Convert.ToChar(delimitor) + "Cooler Temperature (°C)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) + 
+                "Time (ms)" + Convert.ToChar(delimitor) + "Cooler Temperature (°C)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) +
+                "Time (ms)" + Convert.ToChar(delimitor) + "Process Chamber Lid Temperature (°C)" + Convert.ToChar(delimitor) + Convert.ToChar(delimitor) + 
                 "Time (ms)" + Convert.ToChar(delimitor) + "Environment Temperature (°C)\r\n");
 
             for (int i = 0; i < maxlength; i++)

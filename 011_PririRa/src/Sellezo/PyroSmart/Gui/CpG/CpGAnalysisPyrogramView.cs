@@ -70,8 +70,9 @@ namespace Sellezo.PyroSmart.Gui.CpG
 
 		protected override void HandleAnalyzeAll()
 		{
-			// Runs the same high-resolution CpG analysis as the analyze-selected command.
-			_controller.AnalyzeSelected(AssayTypeFlag.HIGH_RESOLUTION_CPG);
+			// Runs the same high-resolution CpG analysis as the analyze-selected command, on every
+			// well.
+			_controller.AnalyzeAll(AssayTypeFlag.HIGH_RESOLUTION_CPG);
 		}
 
 		protected override void HandleAnalyzeSelected()

@@ -113,9 +113,10 @@ namespace PririRa.Gui.AQ {
             if (_plate_setup_control != null) {
                 UpdatePlateNavigator();
             }
-            int cell_number = _plate_setup_control.CurrentCell;
+            int cell_number = _plate_setup_control != null ? _plate_setup_control.CurrentCell : -1;
 
-            // -1 means no well is selected. The views keep showing whatever they showed before.
+            // -1 means no well is selected (or there is no plate navigator). The views keep showing
+            // whatever they showed before.
             if (cell_number == -1) { // No cell is selected
                 return;
             }

@@ -128,11 +128,10 @@ namespace PririRa.Gui.Meth
                 UpdatePlateNavigator();
             }
 
-            // _plate_setup_control is dereferenced here even when the null check above skipped
-            // navigator updates.
-            int cell = _plate_setup_control.CurrentCell;
+            int cell = _plate_setup_control != null ? _plate_setup_control.CurrentCell : -1;
             
-            // A value of -1 means no well is selected, and the view is left unchanged.
+            // A value of -1 means no well is selected (or there is no plate navigator), and the
+            // view is left unchanged.
             if(-1 == cell)
                 return;
 

@@ -219,9 +219,10 @@ namespace Sellezo.PyroSmart.Gui.CpG
                 UpdatePlateNavigator();
             }
 
-            int currentWellNr = _plate_setup_control.CurrentCell;
+            int currentWellNr = _plate_setup_control != null ? _plate_setup_control.CurrentCell : -1;
 
-            // -1 means no well is selected; the view is then left as it was.
+            // -1 means no well is selected (or there is no plate navigator); the view is then left
+            // as it was.
             if (currentWellNr == -1)
                 return;
 

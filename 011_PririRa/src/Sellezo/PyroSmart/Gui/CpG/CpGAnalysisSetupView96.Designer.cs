@@ -182,7 +182,7 @@ namespace Sellezo.PyroSmart.Gui.CpG
             {
                 UpdatePlateNavigator();
             }
-            int cell_number = _plate_setup_control.CurrentCell;
+            int cell_number = _plate_setup_control != null ? _plate_setup_control.CurrentCell : -1;
 
             if (cell_number == -1)
             {

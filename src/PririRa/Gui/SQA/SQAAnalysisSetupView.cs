@@ -245,13 +245,11 @@
             // Hard cast: a null setup controller passes through, but a controller of another type
             // throws InvalidCastException, unlike the "as" cast used in UpdateView.
             m_entryController = (SQAEntryController)_controller.GetWellSetupController(cell_number);
-            // Must be set!
-            m_entryController.AnalysisController = _controller;
 
-            // The null check comes after AnalysisController is assigned, so with a null controller
-            // that assignment fails first.
             if (m_entryController != null)
             {
+                // Must be set!
+                m_entryController.AnalysisController = _controller;
                 // Subscribes again on every well selection; a controller kept by _controller
                 // across selections gathers one extra handler per visit, and each raise reruns
                 // ctrl_UpdateScrollBar that many times.
@@ -299,11 +297,9 @@
                 UpdatePlateNavigator();
             }
 
-            // Reads _plate_setup_control even when the null check above skipped the navigator
-            // update, so a null control throws here.
-            int cell_number = _plate_setup_control.CurrentCell;
-            // -1 means no well is selected; nothing below runs and the previous well's display
-            // stays as it is.
+            int cell_number = _plate_setup_control != null ? _plate_setup_control.CurrentCell : -1;
+            // -1 means no well is selected (or there is no plate navigator); nothing below runs
+            // and the previous well's display stays as it is.
             if (cell_number == -1)
             {
                 return;
@@ -313,10 +309,10 @@
             // Same controller lookup as UpdateWellView's, but via "as", so a controller that is
             // not a BaseEntryController yields null here instead of throwing.
             m_entryController = _controller.GetWellSetupController(cell_number) as BaseEntryController;
-            m_entryController.AnalysisController = _controller;
 
             if (m_entryController != null)
             {
+                m_entryController.AnalysisController = _controller;
                 // Width is fixed at 620; height grows with the number of polymorphisms in the
                 // setup, so longer setups get a scrollable entry view.
                 base.EntryView.AutoScrollMinSize = new Size(620, base.EntryView.GetMinScrollSize(m_entryController.GetTotalNrPolymorphisms(m_entryController.GetSetup())));

@@ -199,9 +199,9 @@ namespace Sellezo.PyroSmart.Gui.SQA
             sqaPyrogramView1.Redraw();
 
             ctrl = (SQAEntryController)_controller.GetWellSetupController(cell_number);
-            ctrl.AnalysisController = _controller;
             if (ctrl != null)
             {
+                ctrl.AnalysisController = _controller;
                 // Keeps the entry view's scroll height in step when the controller reports a
                 // change.
                 ctrl.UpdateScrollBar += new BaseEntryController.UpdateScrollBarEventHandler(ctrl_UpdateScrollBar);
@@ -237,16 +237,17 @@ namespace Sellezo.PyroSmart.Gui.SQA
                 this.UpdatePlateNavigator();
             }
 
-            int cell_number = _plate_setup_control.CurrentCell;
-            // -1 means no well is selected; the view is then left as it is.
+            int cell_number = _plate_setup_control != null ? _plate_setup_control.CurrentCell : -1;
+            // -1 means no well is selected (or there is no plate navigator); the view is then left
+            // as it is.
             if (cell_number == -1) { return; }
             SetActiveWell(cell_number);
 
             ctrl = _controller.GetWellSetupController(cell_number) as BaseEntryController;
-            ctrl.AnalysisController = _controller;
 
             if (ctrl != null)
             {
+                ctrl.AnalysisController = _controller;
                 ((ScrollableControl)EntryView).AutoScrollMinSize = new Size(620, 
                     EntryFormSize.GetMinScrollSize(
                     ctrl.GetTotalNrPolymorphisms(ctrl.GetSetup()), AssayType.SQA));

@@ -72,6 +72,18 @@ public class ScreensMethSqaTests
         Assert.Equal("TGCACACA", controller.DispensationOrder);
     }
 
+    // Revert on a controller with nothing pending still writes the defaults to the well's document.
+    [Fact]
+    public void SqaRevertToDefaultOnACleanControllerReachesTheDocument()
+    {
+        IWellSetup setup = F.CreateWellSetup();
+        var first = new SQAEntryController(setup) { DispensationOrder = Order };
+        first.GetAnalysisParameters(out decimal a, out decimal check, out decimal failed, out int window, out _, out _, out _, out int[] known);
+        first.SetAnalysisParameters(a, check + 1, failed, window, known);
+        new SQAEntryController(setup).RevertAllParametersToDefault();
+        Assert.Equal(check, SQA.GetWellAnalysisSetup(setup).RLUCutOffCheckValue);
+    }
+
     // The child-form factory builds each analysis control with its controller and a provider.
     [Theory]
     [InlineData(false)]

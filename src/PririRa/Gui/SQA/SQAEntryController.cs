@@ -110,16 +110,16 @@ namespace PririRa.Gui.SQA
         }
 
         /// <summary>
-        /// Dirty is set after the sync. A setup that was clean before the reset is therefore not
-        /// written to the document by this call.
+        /// Dirty is set before the sync, so the defaults are written to the document even when
+        /// the setup was clean before the reset.
         /// </summary>
         public override void RevertAllParametersToDefault()
         {
             if (this.AnalysisSetup != null)
             {
                 this.AnalysisSetup.ToDefault();
-                this.SyncDocumentWithSetup();
                 base.Dirty = true;
+                this.SyncDocumentWithSetup();
             }
         }
 

@@ -185,8 +185,8 @@ namespace Sellezo.PyroSmart.Gui.SQA
                 // The parameters are reset on the setup itself, and the setup is then synced to
                 // the document.
                 AnalysisSetup.ToDefault();
-                SyncDocumentWithSetup();
                 this.Dirty = true;
+                SyncDocumentWithSetup();
             } 
         }
 

@@ -790,8 +790,8 @@ namespace PririRa.Gui.Base
                 // Resets every parameter held by the setup, then copies the result back into the
                 // document.
                 PolyWellAnalysisSetup.ToDefault();
+                this.Dirty = true;
                 this.SyncDocumentWithSetup();
-                this.Dirty = true;                
             }
         }
         #endregion Analysis settings

@@ -654,8 +654,8 @@ namespace Sellezo.PyroSmart.Gui.Base
             if (AnalysisSetup != null)
             {
                 PolyWellAnalysisSetup.ToDefault();
-                SyncDocumentWithSetup();
                 Dirty = true;
+                SyncDocumentWithSetup();
             }
         }
 

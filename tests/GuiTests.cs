@@ -160,6 +160,17 @@ public class GuiTests
         }
     }
 
+    // The lower pyrogram list takes an empty or missing selection: it shows no well then.
+    [Fact]
+    public void PyroViewListTakesAnEmptySelection()
+    {
+        using (var list = new PyroViewListContainer())
+        {
+            list.ShowPyroView(Controller(), new System.Collections.Generic.List<ICell>(), 0);
+            list.ShowPyroView(Controller(), null, 0);
+        }
+    }
+
     [Fact]
     public void PyrogramViewCopiesTheWellsPyrogramToTheClipboard()
     {

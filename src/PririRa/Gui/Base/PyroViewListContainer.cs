@@ -124,15 +124,12 @@ namespace PririRa.Gui.Base
                     vScrollBarPyroView.Enabled = false;
                 }
                 vScrollBarPyroView.Visible = true;
+                ShowPyroView(this._selectionList[p].CellNumber);
             }
             else
             {
                 vScrollBarPyroView.Visible = false;
             }
-
-            // Runs even in the empty or null branch above, so selection must hold an element at
-            // index p.
-            ShowPyroView(this._selectionList[p].CellNumber);
         }
 
         public void UpdateView()

@@ -10,6 +10,7 @@ using PririRa.Analysis.AnalysisMethods.MethylationAnalysis;
 using PririRa.Analysis.AnalysisMethods.PyrogramCharacterisationMethod;
 using PririRa.Analysis.AnalysisMethods.SQAAnalysis;
 using PririRa.Analysis.AnalysisSteps;
+using PririRa.Analysis.AnalysisSteps.AQAnalysis;
 using PririRa.Analysis.AnalysisSteps.GTAnalysis;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis;
 using PririRa.Analysis.AnalysisSteps.MethylationAnalysis.Structure;
@@ -174,6 +175,16 @@ public class AnalysisTests
     {
         Assert.True(CpN.IsCpN(SequenceDirection.Reverse, new CySite()));
         Assert.False(CpN.IsCpN(SequenceDirection.Forward, new CySite()));
+    }
+
+    // The program's deep copy (a binary round trip) keeps a result's pattern deviation.
+    [Fact]
+    public void ADeepCopiedFrequencyResultKeepsItsPatternDeviation()
+    {
+        var result = new FrequencyResult { ["C"] = 0.3m, PatternDeviation = 2.5 };
+        var copy = ObjectCloner<FrequencyResult>.CreateDeepCopy(result);
+        Assert.Equal(2.5, copy.PatternDeviation);
+        Assert.True(copy.Equals(result));
     }
 
     [Fact]

@@ -53,9 +53,18 @@ namespace PririRa.Analysis.AnalysisSteps.AQAnalysis
         protected FrequencyResult(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            // Only the dictionary entries are restored from serialized data. The pattern deviation
-            // always comes back as NaN.
-            patternDeviation = Double.NaN;
+            patternDeviation = info.GetDouble("PatternDeviation");
+        }
+
+        /// <summary>
+        /// Writes the entries and the pattern deviation for serialization.
+        /// </summary>
+        /// <param name="info"></param>
+        /// <param name="context"></param>
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("PatternDeviation", patternDeviation);
         }
 
         /// <summary>

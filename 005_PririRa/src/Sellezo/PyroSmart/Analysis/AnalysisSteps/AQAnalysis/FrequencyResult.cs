@@ -30,14 +30,22 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis
         }
 
         /// <summary>
-        /// Deserialization constructor required by Dictionary; patternDeviation is not restored
-        /// here and keeps its NaN default.
+        /// Deserialization constructor required by Dictionary; it also restores patternDeviation.
         /// </summary>
         protected FrequencyResult(
             System.Runtime.Serialization.SerializationInfo info,
             System.Runtime.Serialization.StreamingContext context)
             : base(info, context)
         {
+            patternDeviation = info.GetDouble("PatternDeviation");
+        }
+
+        public override void GetObjectData(
+            System.Runtime.Serialization.SerializationInfo info,
+            System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("PatternDeviation", patternDeviation);
         }
 
         /// <summary>

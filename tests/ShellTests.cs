@@ -15,6 +15,7 @@ using PririRa.Gui.Base;
 using PririRa.Gui.Run;
 using PririRa.Instrument.IDMD.Client;
 using PririRa.Interfaces;
+using PririRa.PlugInInterfaces;
 using PririRa.PlugIns;
 using PririRa.Utils;
 using PririRa.Utils.Instrument;
@@ -280,6 +281,18 @@ public class ShellTests
         Assert.True(PlugInManager.Instance.AreVersionsCompatible("1.2.x", "1.2.7"));
         Assert.False(PlugInManager.Instance.AreVersionsCompatible("1.3", "1.2.7"));
     }
+
+    // A plug-in rejected for its host version is reported without being created.
+    [Fact]
+    public void RejectedPlugInIsNotCreated()
+    {
+        var errors = new System.Collections.Generic.List<string>();
+        var plugIn = new Lazy<IPlugInReportFactory, MetaData>(() => throw new InvalidOperationException(), new MetaData());
+        Assert.Empty(PlugInManager.Instance.FilterPluginsByRequiredHostVersion(new[] { plugIn }, errors));
+        Assert.Single(errors);
+    }
+
+    class MetaData : IPlugInMetaData { public string RequiredHostVersion => "999"; }
 
     [Fact]
     public void LicenceCheckWithoutLicenceFileRefuses()

@@ -193,7 +193,7 @@ namespace PririRa.PlugIns
                         requiredHostVersion, currentHostVersion);
                     pluginLoadingErrors.Add(string.Format(
                         ExceptionMessages.PlugInNotLoaded,
-                        lazy.Value.GetType().FullName,
+                        typeof(TPlugin).FullName,
                         errMsg));
                 }
             }

@@ -34,7 +34,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         /// <returns></returns>
         public override string ToString()
         {
-            if (m_representationMode == RepresentationMode.BASE)
+            if (m_representationMode == RepresentationMode.FULL)
             {
                 return base.ToString();
             }
@@ -74,7 +74,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         {
             get
             {
-                if (m_representationMode == RepresentationMode.BASE)
+                if (m_representationMode == RepresentationMode.FULL)
                 {
                     // In base mode the index runs over the full representation string, slashes and
                     // parentheses included.
@@ -95,7 +95,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         {
             get
             {
-                if (m_representationMode == RepresentationMode.BASE)
+                if (m_representationMode == RepresentationMode.FULL)
                 {
                     return base.ToString().Length;
                 }

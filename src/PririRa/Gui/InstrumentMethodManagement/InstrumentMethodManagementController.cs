@@ -254,7 +254,7 @@ namespace PririRa.Gui.InstrumentMethodManagement
         /// Gets all the known instrument parameters indicated by the flag.
         /// </summary>
         /// <param name="fromDefaultLocation">Specifies if the default folder or the user folder is searched.</param>
-        /// <param name="systemType">Only instrument parameters of this system type are returned.</param>
+        /// <param name="systemType">Only instrument parameters of this system type are returned; None returns all.</param>
         /// <returns>returns an array with all unique instrument parameter names found. If no
         /// instrument parameter are found, an empty array is returned.</returns>
         public static string[] GetInstrumentParameters(bool fromDefaultLocation, SystemType systemType)
@@ -272,7 +272,7 @@ namespace PririRa.Gui.InstrumentMethodManagement
                     // We check the system type. If the user gives the PyroMark 24, don't show
                     // the PyroMark 96 instrument parameters, and vice versa.
                     var instrumentSystemtype = GetSystemType(Path.GetFileNameWithoutExtension(instrumentParametersPath1[i]));
-                    if (instrumentSystemtype == systemType)
+                    if (systemType == SystemType.None || instrumentSystemtype == systemType)
                     {
                         instrumentParameters.Add(Path.GetFileNameWithoutExtension(instrumentParametersPath1[i]));
                     }
@@ -292,8 +292,7 @@ namespace PririRa.Gui.InstrumentMethodManagement
         /// If no instrument parameter or method group are found, an empty array is returned.</returns>
         public static string[] GetInstrumentParameters()
         {
-            // SystemType.None lists only files whose type is None or could not be read; it is not
-            // a wildcard for all types.
+            // SystemType.None lists the files of every type.
             return GetInstrumentParameters(SystemType.None);
         }
 

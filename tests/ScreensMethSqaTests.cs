@@ -84,6 +84,16 @@ public class ScreensMethSqaTests
         Assert.Equal(check, SQA.GetWellAnalysisSetup(setup).RLUCutOffCheckValue);
     }
 
+    // Setting the order the document already holds still gives the fresh setup its full order.
+    [Fact]
+    public void SqaSameOrderAsTheDocumentReachesTheSetup()
+    {
+        IWellSetup setup = F.CreateWellSetup();
+        setup.DispensationOrder = Order;
+        var controller = new SQAEntryController(setup) { DispensationOrder = Order };
+        Assert.Equal(Order, controller.SQAAnalysisSetup.GetDispOrder());
+    }
+
     // The child-form factory builds each analysis control with its controller and a provider.
     [Theory]
     [InlineData(false)]

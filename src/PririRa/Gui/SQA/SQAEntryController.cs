@@ -178,11 +178,11 @@ namespace PririRa.Gui.SQA
             set
             {
                 int num;
-                // The converted full order goes to the document. The raw input is kept as the
-                // short order on the setup before the comparison, so it is updated even when the
-                // full order has not changed.
+                // The converted full order goes to the document. Both orders are set on the setup
+                // before the comparison, so they are updated even when the full order has not changed.
                 string str = DispOrder.ConvertDispOrder(value, out num);
                 this.SQAAnalysisSetup.SetShortDispOrder(value);
+                this.SQAAnalysisSetup.SetDispOrder(str);
                 if (this._document.DispensationOrder != str)
                 {
                     base.Dirty = true;
@@ -191,11 +191,9 @@ namespace PririRa.Gui.SQA
                 }
                 else
                 {
-                    // When the order is unchanged, the setup's full order and the document sync
-                    // are skipped.
+                    // When the order is unchanged, the document sync is skipped.
                     return;
                 }
-                this.SQAAnalysisSetup.SetDispOrder(str);
                 this.SyncDocumentWithSetup();
             }
         }

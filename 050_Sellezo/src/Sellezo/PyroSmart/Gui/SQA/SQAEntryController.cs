@@ -274,8 +274,12 @@ namespace Sellezo.PyroSmart.Gui.SQA
                 string newDispOrder = DispOrder.ConvertDispOrder(value);
                 if (newDispOrder.Length > 1000)
                     newDispOrder = newDispOrder.Substring(0, 1000);
-                // When the stored order is unchanged, the setter returns early and leaves the
-                // setup's orders and Dirty untouched.
+                SQAAnalysisSetup.SetDispOrder(newDispOrder);
+                // The short order is stored from the raw value, not from the converted and
+                // truncated one.
+                SQAAnalysisSetup.SetShortDispOrder(value);
+                // When the stored order is unchanged, the setter returns early and leaves Dirty
+                // untouched.
                 if (_document.DispensationOrder != newDispOrder)
                 {
                     Dirty = true;
@@ -283,10 +287,6 @@ namespace Sellezo.PyroSmart.Gui.SQA
                 }
                 else
                     return;
-                SQAAnalysisSetup.SetDispOrder(newDispOrder);
-                // The short order is stored from the raw value, not from the converted and
-                // truncated one.
-                SQAAnalysisSetup.SetShortDispOrder(value);
                 SyncDocumentWithSetup();
             }
         }
